@@ -1,0 +1,964 @@
+namespace pelteLin
+{
+    partial class frmUploadUsersTodevice_SelvoTro
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmUploadUsersTodevice_SelvoTro));
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.drp_EmployeeLocation = new System.Windows.Forms.ComboBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.drp_Departments = new System.Windows.Forms.ComboBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.drp_Company = new System.Windows.Forms.ComboBox();
+            this.lbl_Company = new System.Windows.Forms.Label();
+            this.chk_ListEmployeesWithBioDetails = new System.Windows.Forms.CheckBox();
+            this.btn_Filter = new System.Windows.Forms.Button();
+            this.txt_EmployeeName = new System.Windows.Forms.TextBox();
+            this.txt_EmployeeCode = new System.Windows.Forms.TextBox();
+            this.lbl_EmployeeName = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.drp_FilterLocations = new System.Windows.Forms.ComboBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.drp_FilterDevices = new System.Windows.Forms.ComboBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.btn_UploadWithRegistration = new System.Windows.Forms.Button();
+            this.drp_TimeZone = new System.Windows.Forms.ComboBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.btn_Unblock = new System.Windows.Forms.Button();
+            this.btn_BlockUsersInDevice = new System.Windows.Forms.Button();
+            this.chk_Palm = new System.Windows.Forms.CheckBox();
+            this.btn_DeleteUsersFromDevice = new System.Windows.Forms.Button();
+            this.chk_Face = new System.Windows.Forms.CheckBox();
+            this.btn_Upload = new System.Windows.Forms.Button();
+            this.chk_Card = new System.Windows.Forms.CheckBox();
+            this.chk_IsFP = new System.Windows.Forms.CheckBox();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.chk_CheckDeviceAll = new System.Windows.Forms.CheckBox();
+            this.DG_Devices = new System.Windows.Forms.DataGridView();
+            this.DeviceId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DeviceVendor = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.chk_clm = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.DeviceSName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.IpAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DeviceLocation = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Status = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ConnectionType = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CommKey = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.chk_CheckEmpAll = new System.Windows.Forms.CheckBox();
+            this.dg_EmployeesBio = new System.Windows.Forms.DataGridView();
+            this.chk_AllEmp = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.StringCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NumericCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FPIndexes = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.EmployeeCodeInDevice = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.EmployeeName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Company = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Department = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DetailedPrivilege = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FPCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.IsPassword = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.IsFace = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.IsPalm = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CardNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.BioPassword = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FPs = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Privilege = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ValidFromDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ValidToDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.BG_DeleteUsers = new System.ComponentModel.BackgroundWorker();
+            this.BG_UploadUsers = new System.ComponentModel.BackgroundWorker();
+            this.BG_BlockUsers = new System.ComponentModel.BackgroundWorker();
+            this.BG_UnBlock = new System.ComponentModel.BackgroundWorker();
+            this.panel1.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.panel3.SuspendLayout();
+            this.panel4.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
+            this.splitContainer1.Panel1.SuspendLayout();
+            this.splitContainer1.Panel2.SuspendLayout();
+            this.splitContainer1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.DG_Devices)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dg_EmployeesBio)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+            this.panel1.Controls.Add(this.drp_EmployeeLocation);
+            this.panel1.Controls.Add(this.label5);
+            this.panel1.Controls.Add(this.drp_Departments);
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this.drp_Company);
+            this.panel1.Controls.Add(this.lbl_Company);
+            this.panel1.Controls.Add(this.chk_ListEmployeesWithBioDetails);
+            this.panel1.Controls.Add(this.btn_Filter);
+            this.panel1.Controls.Add(this.txt_EmployeeName);
+            this.panel1.Controls.Add(this.txt_EmployeeCode);
+            this.panel1.Controls.Add(this.lbl_EmployeeName);
+            this.panel1.Controls.Add(this.label4);
+            this.panel1.Controls.Add(this.drp_FilterLocations);
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.drp_FilterDevices);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1176, 73);
+            this.panel1.TabIndex = 0;
+            // 
+            // drp_EmployeeLocation
+            // 
+            this.drp_EmployeeLocation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.drp_EmployeeLocation.FormattingEnabled = true;
+            this.drp_EmployeeLocation.Location = new System.Drawing.Point(736, 37);
+            this.drp_EmployeeLocation.Name = "drp_EmployeeLocation";
+            this.drp_EmployeeLocation.Size = new System.Drawing.Size(94, 21);
+            this.drp_EmployeeLocation.TabIndex = 26;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label5.ForeColor = System.Drawing.Color.Black;
+            this.label5.Location = new System.Drawing.Point(679, 40);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(54, 15);
+            this.label5.TabIndex = 25;
+            this.label5.Text = "Location";
+            // 
+            // drp_Departments
+            // 
+            this.drp_Departments.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.drp_Departments.FormattingEnabled = true;
+            this.drp_Departments.Location = new System.Drawing.Point(579, 37);
+            this.drp_Departments.Name = "drp_Departments";
+            this.drp_Departments.Size = new System.Drawing.Size(95, 21);
+            this.drp_Departments.TabIndex = 24;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.ForeColor = System.Drawing.Color.Black;
+            this.label3.Location = new System.Drawing.Point(501, 40);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(72, 15);
+            this.label3.TabIndex = 23;
+            this.label3.Text = "Department";
+            // 
+            // drp_Company
+            // 
+            this.drp_Company.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.drp_Company.FormattingEnabled = true;
+            this.drp_Company.Location = new System.Drawing.Point(739, 13);
+            this.drp_Company.Name = "drp_Company";
+            this.drp_Company.Size = new System.Drawing.Size(89, 21);
+            this.drp_Company.TabIndex = 22;
+            // 
+            // lbl_Company
+            // 
+            this.lbl_Company.AutoSize = true;
+            this.lbl_Company.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_Company.ForeColor = System.Drawing.Color.Black;
+            this.lbl_Company.Location = new System.Drawing.Point(678, 16);
+            this.lbl_Company.Name = "lbl_Company";
+            this.lbl_Company.Size = new System.Drawing.Size(59, 15);
+            this.lbl_Company.TabIndex = 21;
+            this.lbl_Company.Text = "Company";
+            // 
+            // chk_ListEmployeesWithBioDetails
+            // 
+            this.chk_ListEmployeesWithBioDetails.AutoSize = true;
+            this.chk_ListEmployeesWithBioDetails.Location = new System.Drawing.Point(344, 39);
+            this.chk_ListEmployeesWithBioDetails.Name = "chk_ListEmployeesWithBioDetails";
+            this.chk_ListEmployeesWithBioDetails.Size = new System.Drawing.Size(155, 17);
+            this.chk_ListEmployeesWithBioDetails.TabIndex = 11;
+            this.chk_ListEmployeesWithBioDetails.Text = "Employees With Bio Details";
+            this.chk_ListEmployeesWithBioDetails.UseVisualStyleBackColor = true;
+            this.chk_ListEmployeesWithBioDetails.Visible = false;
+            this.chk_ListEmployeesWithBioDetails.CheckedChanged += new System.EventHandler(this.chk_ListEmployeesWithBioDetails_CheckedChanged);
+            // 
+            // btn_Filter
+            // 
+            this.btn_Filter.Location = new System.Drawing.Point(892, 24);
+            this.btn_Filter.Name = "btn_Filter";
+            this.btn_Filter.Size = new System.Drawing.Size(62, 23);
+            this.btn_Filter.TabIndex = 18;
+            this.btn_Filter.Text = "Filter";
+            this.btn_Filter.UseVisualStyleBackColor = true;
+            this.btn_Filter.Click += new System.EventHandler(this.btn_Filter_Click);
+            // 
+            // txt_EmployeeName
+            // 
+            this.txt_EmployeeName.Location = new System.Drawing.Point(579, 12);
+            this.txt_EmployeeName.Name = "txt_EmployeeName";
+            this.txt_EmployeeName.Size = new System.Drawing.Size(94, 20);
+            this.txt_EmployeeName.TabIndex = 17;
+            // 
+            // txt_EmployeeCode
+            // 
+            this.txt_EmployeeCode.Location = new System.Drawing.Point(468, 12);
+            this.txt_EmployeeCode.Name = "txt_EmployeeCode";
+            this.txt_EmployeeCode.Size = new System.Drawing.Size(60, 20);
+            this.txt_EmployeeCode.TabIndex = 16;
+            // 
+            // lbl_EmployeeName
+            // 
+            this.lbl_EmployeeName.AutoSize = true;
+            this.lbl_EmployeeName.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_EmployeeName.Location = new System.Drawing.Point(533, 16);
+            this.lbl_EmployeeName.Name = "lbl_EmployeeName";
+            this.lbl_EmployeeName.Size = new System.Drawing.Size(41, 15);
+            this.lbl_EmployeeName.TabIndex = 15;
+            this.lbl_EmployeeName.Text = "Name";
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label4.Location = new System.Drawing.Point(387, 14);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(79, 15);
+            this.label4.TabIndex = 14;
+            this.label4.Text = "Device  Code";
+            // 
+            // drp_FilterLocations
+            // 
+            this.drp_FilterLocations.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.drp_FilterLocations.FormattingEnabled = true;
+            this.drp_FilterLocations.Location = new System.Drawing.Point(212, 9);
+            this.drp_FilterLocations.Name = "drp_FilterLocations";
+            this.drp_FilterLocations.Size = new System.Drawing.Size(88, 21);
+            this.drp_FilterLocations.TabIndex = 13;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Location = new System.Drawing.Point(151, 11);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(54, 15);
+            this.label2.TabIndex = 12;
+            this.label2.Text = "Location";
+            // 
+            // drp_FilterDevices
+            // 
+            this.drp_FilterDevices.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.drp_FilterDevices.FormattingEnabled = true;
+            this.drp_FilterDevices.Location = new System.Drawing.Point(53, 8);
+            this.drp_FilterDevices.Name = "drp_FilterDevices";
+            this.drp_FilterDevices.Size = new System.Drawing.Size(93, 21);
+            this.drp_FilterDevices.TabIndex = 11;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Location = new System.Drawing.Point(9, 11);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(44, 15);
+            this.label1.TabIndex = 10;
+            this.label1.Text = "Device";
+            // 
+            // panel2
+            // 
+            this.panel2.BackColor = System.Drawing.Color.White;
+            this.panel2.Controls.Add(this.btn_UploadWithRegistration);
+            this.panel2.Controls.Add(this.drp_TimeZone);
+            this.panel2.Controls.Add(this.label6);
+            this.panel2.Controls.Add(this.btn_Unblock);
+            this.panel2.Controls.Add(this.btn_BlockUsersInDevice);
+            this.panel2.Controls.Add(this.chk_Palm);
+            this.panel2.Controls.Add(this.btn_DeleteUsersFromDevice);
+            this.panel2.Controls.Add(this.chk_Face);
+            this.panel2.Controls.Add(this.btn_Upload);
+            this.panel2.Controls.Add(this.chk_Card);
+            this.panel2.Controls.Add(this.chk_IsFP);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel2.Location = new System.Drawing.Point(0, 468);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(1176, 32);
+            this.panel2.TabIndex = 0;
+            // 
+            // btn_UploadWithRegistration
+            // 
+            this.btn_UploadWithRegistration.Location = new System.Drawing.Point(858, 3);
+            this.btn_UploadWithRegistration.Name = "btn_UploadWithRegistration";
+            this.btn_UploadWithRegistration.Size = new System.Drawing.Size(143, 23);
+            this.btn_UploadWithRegistration.TabIndex = 17;
+            this.btn_UploadWithRegistration.Text = "Upload with Registration";
+            this.btn_UploadWithRegistration.UseVisualStyleBackColor = true;
+            this.btn_UploadWithRegistration.Visible = false;
+            this.btn_UploadWithRegistration.Click += new System.EventHandler(this.btn_UploadWithRegistration_Click);
+            // 
+            // drp_TimeZone
+            // 
+            this.drp_TimeZone.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.drp_TimeZone.FormattingEnabled = true;
+            this.drp_TimeZone.Items.AddRange(new object[] {
+            "1",
+            "2",
+            "3",
+            "4",
+            "5",
+            "6",
+            "7",
+            "8",
+            "9",
+            "10"});
+            this.drp_TimeZone.Location = new System.Drawing.Point(1077, 6);
+            this.drp_TimeZone.Name = "drp_TimeZone";
+            this.drp_TimeZone.Size = new System.Drawing.Size(60, 21);
+            this.drp_TimeZone.TabIndex = 11;
+            this.drp_TimeZone.Visible = false;
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(1013, 12);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(58, 13);
+            this.label6.TabIndex = 16;
+            this.label6.Text = "Time Zone";
+            this.label6.Visible = false;
+            // 
+            // btn_Unblock
+            // 
+            this.btn_Unblock.Location = new System.Drawing.Point(364, 5);
+            this.btn_Unblock.Name = "btn_Unblock";
+            this.btn_Unblock.Size = new System.Drawing.Size(113, 23);
+            this.btn_Unblock.TabIndex = 15;
+            this.btn_Unblock.Text = "Unblock Users";
+            this.btn_Unblock.UseVisualStyleBackColor = true;
+            this.btn_Unblock.Visible = false;
+            this.btn_Unblock.Click += new System.EventHandler(this.button1_Click_1);
+            // 
+            // btn_BlockUsersInDevice
+            // 
+            this.btn_BlockUsersInDevice.Location = new System.Drawing.Point(265, 5);
+            this.btn_BlockUsersInDevice.Name = "btn_BlockUsersInDevice";
+            this.btn_BlockUsersInDevice.Size = new System.Drawing.Size(94, 23);
+            this.btn_BlockUsersInDevice.TabIndex = 14;
+            this.btn_BlockUsersInDevice.Text = "Block Users";
+            this.btn_BlockUsersInDevice.UseVisualStyleBackColor = true;
+            this.btn_BlockUsersInDevice.Visible = false;
+            this.btn_BlockUsersInDevice.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // chk_Palm
+            // 
+            this.chk_Palm.AutoSize = true;
+            this.chk_Palm.Checked = true;
+            this.chk_Palm.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_Palm.Location = new System.Drawing.Point(503, 7);
+            this.chk_Palm.Name = "chk_Palm";
+            this.chk_Palm.Size = new System.Drawing.Size(49, 17);
+            this.chk_Palm.TabIndex = 13;
+            this.chk_Palm.Text = "Palm";
+            this.chk_Palm.UseVisualStyleBackColor = true;
+            // 
+            // btn_DeleteUsersFromDevice
+            // 
+            this.btn_DeleteUsersFromDevice.Location = new System.Drawing.Point(68, 3);
+            this.btn_DeleteUsersFromDevice.Name = "btn_DeleteUsersFromDevice";
+            this.btn_DeleteUsersFromDevice.Size = new System.Drawing.Size(191, 23);
+            this.btn_DeleteUsersFromDevice.TabIndex = 12;
+            this.btn_DeleteUsersFromDevice.Text = "Delete Users from Device";
+            this.btn_DeleteUsersFromDevice.UseVisualStyleBackColor = true;
+            this.btn_DeleteUsersFromDevice.Click += new System.EventHandler(this.btn_DeleteUsersFromDevice_Click);
+            // 
+            // chk_Face
+            // 
+            this.chk_Face.AutoSize = true;
+            this.chk_Face.Checked = true;
+            this.chk_Face.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_Face.Location = new System.Drawing.Point(569, 7);
+            this.chk_Face.Name = "chk_Face";
+            this.chk_Face.Size = new System.Drawing.Size(50, 17);
+            this.chk_Face.TabIndex = 11;
+            this.chk_Face.Text = "Face";
+            this.chk_Face.UseVisualStyleBackColor = true;
+            // 
+            // btn_Upload
+            // 
+            this.btn_Upload.Location = new System.Drawing.Point(779, 3);
+            this.btn_Upload.Name = "btn_Upload";
+            this.btn_Upload.Size = new System.Drawing.Size(75, 23);
+            this.btn_Upload.TabIndex = 10;
+            this.btn_Upload.Text = "Upload";
+            this.btn_Upload.UseVisualStyleBackColor = true;
+            this.btn_Upload.Click += new System.EventHandler(this.btn_Upload_Click);
+            // 
+            // chk_Card
+            // 
+            this.chk_Card.AutoSize = true;
+            this.chk_Card.Checked = true;
+            this.chk_Card.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_Card.Location = new System.Drawing.Point(722, 7);
+            this.chk_Card.Name = "chk_Card";
+            this.chk_Card.Size = new System.Drawing.Size(48, 17);
+            this.chk_Card.TabIndex = 1;
+            this.chk_Card.Text = "Card";
+            this.chk_Card.UseVisualStyleBackColor = true;
+            // 
+            // chk_IsFP
+            // 
+            this.chk_IsFP.AutoSize = true;
+            this.chk_IsFP.Checked = true;
+            this.chk_IsFP.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_IsFP.Location = new System.Drawing.Point(641, 7);
+            this.chk_IsFP.Name = "chk_IsFP";
+            this.chk_IsFP.Size = new System.Drawing.Size(75, 17);
+            this.chk_IsFP.TabIndex = 0;
+            this.chk_IsFP.Text = "Fingerprint";
+            this.chk_IsFP.UseVisualStyleBackColor = true;
+            // 
+            // panel3
+            // 
+            this.panel3.BackColor = System.Drawing.Color.White;
+            this.panel3.Controls.Add(this.panel4);
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel3.Location = new System.Drawing.Point(0, 73);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(1176, 395);
+            this.panel3.TabIndex = 0;
+            // 
+            // panel4
+            // 
+            this.panel4.Controls.Add(this.splitContainer1);
+            this.panel4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel4.Location = new System.Drawing.Point(0, 0);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(1176, 395);
+            this.panel4.TabIndex = 1;
+            // 
+            // splitContainer1
+            // 
+            this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer1.Location = new System.Drawing.Point(0, 0);
+            this.splitContainer1.Name = "splitContainer1";
+            // 
+            // splitContainer1.Panel1
+            // 
+            this.splitContainer1.Panel1.BackColor = System.Drawing.Color.White;
+            this.splitContainer1.Panel1.Controls.Add(this.chk_CheckDeviceAll);
+            this.splitContainer1.Panel1.Controls.Add(this.DG_Devices);
+            // 
+            // splitContainer1.Panel2
+            // 
+            this.splitContainer1.Panel2.BackColor = System.Drawing.Color.White;
+            this.splitContainer1.Panel2.Controls.Add(this.chk_CheckEmpAll);
+            this.splitContainer1.Panel2.Controls.Add(this.dg_EmployeesBio);
+            this.splitContainer1.Size = new System.Drawing.Size(1176, 395);
+            this.splitContainer1.SplitterDistance = 376;
+            this.splitContainer1.TabIndex = 0;
+            // 
+            // chk_CheckDeviceAll
+            // 
+            this.chk_CheckDeviceAll.AutoSize = true;
+            this.chk_CheckDeviceAll.BackColor = System.Drawing.Color.Transparent;
+            this.chk_CheckDeviceAll.Location = new System.Drawing.Point(4, 10);
+            this.chk_CheckDeviceAll.Name = "chk_CheckDeviceAll";
+            this.chk_CheckDeviceAll.Size = new System.Drawing.Size(15, 14);
+            this.chk_CheckDeviceAll.TabIndex = 9;
+            this.chk_CheckDeviceAll.UseVisualStyleBackColor = false;
+            this.chk_CheckDeviceAll.CheckedChanged += new System.EventHandler(this.chk_CheckAll_CheckedChanged);
+            // 
+            // DG_Devices
+            // 
+            this.DG_Devices.AllowUserToAddRows = false;
+            this.DG_Devices.AllowUserToDeleteRows = false;
+            this.DG_Devices.AllowUserToResizeRows = false;
+            this.DG_Devices.BackgroundColor = System.Drawing.Color.White;
+            this.DG_Devices.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.DG_Devices.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.DeviceId,
+            this.DeviceVendor,
+            this.chk_clm,
+            this.DeviceSName,
+            this.IpAddress,
+            this.DeviceLocation,
+            this.Status,
+            this.ConnectionType,
+            this.CommKey});
+            this.DG_Devices.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.DG_Devices.Location = new System.Drawing.Point(0, 0);
+            this.DG_Devices.MultiSelect = false;
+            this.DG_Devices.Name = "DG_Devices";
+            this.DG_Devices.RowHeadersVisible = false;
+            this.DG_Devices.RowHeadersWidth = 51;
+            this.DG_Devices.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.DG_Devices.Size = new System.Drawing.Size(376, 395);
+            this.DG_Devices.TabIndex = 8;
+            this.DG_Devices.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DG_Devices_DataError);
+            // 
+            // DeviceId
+            // 
+            this.DeviceId.DataPropertyName = "DeviceId";
+            this.DeviceId.HeaderText = "DeviceId";
+            this.DeviceId.MinimumWidth = 6;
+            this.DeviceId.Name = "DeviceId";
+            this.DeviceId.ReadOnly = true;
+            this.DeviceId.Visible = false;
+            this.DeviceId.Width = 125;
+            // 
+            // DeviceVendor
+            // 
+            this.DeviceVendor.DataPropertyName = "DeviceVendor";
+            this.DeviceVendor.HeaderText = "DeviceVendor";
+            this.DeviceVendor.MinimumWidth = 6;
+            this.DeviceVendor.Name = "DeviceVendor";
+            this.DeviceVendor.ReadOnly = true;
+            this.DeviceVendor.Visible = false;
+            this.DeviceVendor.Width = 125;
+            // 
+            // chk_clm
+            // 
+            this.chk_clm.FalseValue = "0";
+            this.chk_clm.HeaderText = "";
+            this.chk_clm.MinimumWidth = 6;
+            this.chk_clm.Name = "chk_clm";
+            this.chk_clm.ToolTipText = "Please select the checkbox in order to upload the users in this device.";
+            this.chk_clm.TrueValue = "1";
+            this.chk_clm.Width = 25;
+            // 
+            // DeviceSName
+            // 
+            this.DeviceSName.DataPropertyName = "DeviceSName";
+            this.DeviceSName.HeaderText = "Device Name";
+            this.DeviceSName.MinimumWidth = 6;
+            this.DeviceSName.Name = "DeviceSName";
+            this.DeviceSName.ReadOnly = true;
+            this.DeviceSName.Width = 125;
+            // 
+            // IpAddress
+            // 
+            this.IpAddress.DataPropertyName = "IpAddress";
+            this.IpAddress.HeaderText = "IP Address";
+            this.IpAddress.MinimumWidth = 6;
+            this.IpAddress.Name = "IpAddress";
+            this.IpAddress.ReadOnly = true;
+            this.IpAddress.Width = 90;
+            // 
+            // DeviceLocation
+            // 
+            this.DeviceLocation.DataPropertyName = "DeviceLocation";
+            this.DeviceLocation.HeaderText = "Location";
+            this.DeviceLocation.MinimumWidth = 6;
+            this.DeviceLocation.Name = "DeviceLocation";
+            this.DeviceLocation.ReadOnly = true;
+            this.DeviceLocation.Visible = false;
+            this.DeviceLocation.Width = 90;
+            // 
+            // Status
+            // 
+            this.Status.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.Status.HeaderText = "Status";
+            this.Status.MinimumWidth = 6;
+            this.Status.Name = "Status";
+            this.Status.ReadOnly = true;
+            // 
+            // ConnectionType
+            // 
+            this.ConnectionType.DataPropertyName = "ConnectionType";
+            this.ConnectionType.HeaderText = "ConnectionType";
+            this.ConnectionType.MinimumWidth = 6;
+            this.ConnectionType.Name = "ConnectionType";
+            this.ConnectionType.Visible = false;
+            this.ConnectionType.Width = 125;
+            // 
+            // CommKey
+            // 
+            this.CommKey.DataPropertyName = "CommKey";
+            this.CommKey.HeaderText = "CommKey";
+            this.CommKey.MinimumWidth = 6;
+            this.CommKey.Name = "CommKey";
+            this.CommKey.ReadOnly = true;
+            this.CommKey.Visible = false;
+            this.CommKey.Width = 125;
+            // 
+            // chk_CheckEmpAll
+            // 
+            this.chk_CheckEmpAll.AutoSize = true;
+            this.chk_CheckEmpAll.BackColor = System.Drawing.Color.Transparent;
+            this.chk_CheckEmpAll.Location = new System.Drawing.Point(5, 10);
+            this.chk_CheckEmpAll.Name = "chk_CheckEmpAll";
+            this.chk_CheckEmpAll.Size = new System.Drawing.Size(15, 14);
+            this.chk_CheckEmpAll.TabIndex = 10;
+            this.chk_CheckEmpAll.UseVisualStyleBackColor = false;
+            this.chk_CheckEmpAll.CheckedChanged += new System.EventHandler(this.chk_CheckEmpAll_CheckedChanged);
+            // 
+            // dg_EmployeesBio
+            // 
+            this.dg_EmployeesBio.AllowUserToAddRows = false;
+            this.dg_EmployeesBio.AllowUserToDeleteRows = false;
+            this.dg_EmployeesBio.AllowUserToResizeRows = false;
+            this.dg_EmployeesBio.BackgroundColor = System.Drawing.Color.White;
+            this.dg_EmployeesBio.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dg_EmployeesBio.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.chk_AllEmp,
+            this.StringCode,
+            this.NumericCode,
+            this.FPIndexes,
+            this.EmployeeCodeInDevice,
+            this.EmployeeName,
+            this.Company,
+            this.Department,
+            this.DetailedPrivilege,
+            this.FPCount,
+            this.IsPassword,
+            this.IsFace,
+            this.IsPalm,
+            this.CardNumber,
+            this.BioPassword,
+            this.FPs,
+            this.Privilege,
+            this.ValidFromDate,
+            this.ValidToDate});
+            this.dg_EmployeesBio.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dg_EmployeesBio.Location = new System.Drawing.Point(0, 0);
+            this.dg_EmployeesBio.MultiSelect = false;
+            this.dg_EmployeesBio.Name = "dg_EmployeesBio";
+            this.dg_EmployeesBio.RowHeadersVisible = false;
+            this.dg_EmployeesBio.RowHeadersWidth = 51;
+            this.dg_EmployeesBio.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dg_EmployeesBio.Size = new System.Drawing.Size(796, 395);
+            this.dg_EmployeesBio.TabIndex = 9;
+            this.dg_EmployeesBio.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dg_EmployeesBio_ColumnHeaderMouseClick);
+            this.dg_EmployeesBio.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dg_EmployeesBio_DataError);
+            // 
+            // chk_AllEmp
+            // 
+            this.chk_AllEmp.HeaderText = "";
+            this.chk_AllEmp.MinimumWidth = 6;
+            this.chk_AllEmp.Name = "chk_AllEmp";
+            this.chk_AllEmp.ToolTipText = "Please select the checkbox in order to upload this user in selected devices.";
+            this.chk_AllEmp.Width = 25;
+            // 
+            // StringCode
+            // 
+            this.StringCode.DataPropertyName = "StringCode";
+            this.StringCode.HeaderText = "StringCode";
+            this.StringCode.MinimumWidth = 6;
+            this.StringCode.Name = "StringCode";
+            this.StringCode.ReadOnly = true;
+            this.StringCode.Visible = false;
+            this.StringCode.Width = 125;
+            // 
+            // NumericCode
+            // 
+            this.NumericCode.DataPropertyName = "NumericCode";
+            this.NumericCode.HeaderText = "NumericCode";
+            this.NumericCode.MinimumWidth = 6;
+            this.NumericCode.Name = "NumericCode";
+            this.NumericCode.ReadOnly = true;
+            this.NumericCode.Visible = false;
+            this.NumericCode.Width = 125;
+            // 
+            // FPIndexes
+            // 
+            this.FPIndexes.DataPropertyName = "FPIndexes";
+            this.FPIndexes.HeaderText = "FPIndexes";
+            this.FPIndexes.MinimumWidth = 6;
+            this.FPIndexes.Name = "FPIndexes";
+            this.FPIndexes.ReadOnly = true;
+            this.FPIndexes.Visible = false;
+            this.FPIndexes.Width = 125;
+            // 
+            // EmployeeCodeInDevice
+            // 
+            this.EmployeeCodeInDevice.DataPropertyName = "EmployeeCodeInDevice";
+            this.EmployeeCodeInDevice.HeaderText = "Device  Code";
+            this.EmployeeCodeInDevice.MinimumWidth = 6;
+            this.EmployeeCodeInDevice.Name = "EmployeeCodeInDevice";
+            this.EmployeeCodeInDevice.ReadOnly = true;
+            this.EmployeeCodeInDevice.Width = 125;
+            // 
+            // EmployeeName
+            // 
+            this.EmployeeName.DataPropertyName = "EmployeeName";
+            this.EmployeeName.HeaderText = "Name";
+            this.EmployeeName.MinimumWidth = 6;
+            this.EmployeeName.Name = "EmployeeName";
+            this.EmployeeName.ReadOnly = true;
+            this.EmployeeName.Width = 90;
+            // 
+            // Company
+            // 
+            this.Company.DataPropertyName = "Company";
+            this.Company.HeaderText = "Company";
+            this.Company.MinimumWidth = 6;
+            this.Company.Name = "Company";
+            this.Company.ReadOnly = true;
+            this.Company.Visible = false;
+            this.Company.Width = 125;
+            // 
+            // Department
+            // 
+            this.Department.DataPropertyName = "Department";
+            this.Department.HeaderText = "Department";
+            this.Department.MinimumWidth = 6;
+            this.Department.Name = "Department";
+            this.Department.ReadOnly = true;
+            this.Department.Visible = false;
+            this.Department.Width = 125;
+            // 
+            // DetailedPrivilege
+            // 
+            this.DetailedPrivilege.DataPropertyName = "DetailedPrivilege";
+            this.DetailedPrivilege.HeaderText = "Privilage";
+            this.DetailedPrivilege.MinimumWidth = 6;
+            this.DetailedPrivilege.Name = "DetailedPrivilege";
+            this.DetailedPrivilege.ReadOnly = true;
+            this.DetailedPrivilege.Width = 90;
+            // 
+            // FPCount
+            // 
+            this.FPCount.DataPropertyName = "FPCount";
+            this.FPCount.HeaderText = "FPCount";
+            this.FPCount.MinimumWidth = 6;
+            this.FPCount.Name = "FPCount";
+            this.FPCount.ReadOnly = true;
+            this.FPCount.Width = 50;
+            // 
+            // IsPassword
+            // 
+            this.IsPassword.DataPropertyName = "IsPassword";
+            this.IsPassword.HeaderText = "IsPassword";
+            this.IsPassword.MinimumWidth = 6;
+            this.IsPassword.Name = "IsPassword";
+            this.IsPassword.ReadOnly = true;
+            this.IsPassword.Width = 70;
+            // 
+            // IsFace
+            // 
+            this.IsFace.DataPropertyName = "IsFace";
+            this.IsFace.HeaderText = "IsFace";
+            this.IsFace.MinimumWidth = 6;
+            this.IsFace.Name = "IsFace";
+            this.IsFace.ReadOnly = true;
+            this.IsFace.Width = 70;
+            // 
+            // IsPalm
+            // 
+            this.IsPalm.DataPropertyName = "IsPalm";
+            this.IsPalm.HeaderText = "IsPalm";
+            this.IsPalm.MinimumWidth = 6;
+            this.IsPalm.Name = "IsPalm";
+            this.IsPalm.ReadOnly = true;
+            this.IsPalm.Width = 70;
+            // 
+            // CardNumber
+            // 
+            this.CardNumber.DataPropertyName = "CardNumber";
+            this.CardNumber.HeaderText = "CardNumber";
+            this.CardNumber.MinimumWidth = 6;
+            this.CardNumber.Name = "CardNumber";
+            this.CardNumber.ReadOnly = true;
+            this.CardNumber.Width = 90;
+            // 
+            // BioPassword
+            // 
+            this.BioPassword.DataPropertyName = "BioPassword";
+            this.BioPassword.HeaderText = "Password";
+            this.BioPassword.MinimumWidth = 6;
+            this.BioPassword.Name = "BioPassword";
+            this.BioPassword.ReadOnly = true;
+            this.BioPassword.Visible = false;
+            this.BioPassword.Width = 70;
+            // 
+            // FPs
+            // 
+            this.FPs.DataPropertyName = "FPs";
+            this.FPs.HeaderText = "FPs";
+            this.FPs.MinimumWidth = 6;
+            this.FPs.Name = "FPs";
+            this.FPs.ReadOnly = true;
+            this.FPs.Visible = false;
+            this.FPs.Width = 125;
+            // 
+            // Privilege
+            // 
+            this.Privilege.DataPropertyName = "Privilege";
+            this.Privilege.HeaderText = "Privilege";
+            this.Privilege.MinimumWidth = 6;
+            this.Privilege.Name = "Privilege";
+            this.Privilege.ReadOnly = true;
+            this.Privilege.Visible = false;
+            this.Privilege.Width = 90;
+            // 
+            // ValidFromDate
+            // 
+            this.ValidFromDate.DataPropertyName = "ValidFromDate";
+            dataGridViewCellStyle1.Format = "dd-MMM-yyyy";
+            this.ValidFromDate.DefaultCellStyle = dataGridViewCellStyle1;
+            this.ValidFromDate.HeaderText = "Valid From";
+            this.ValidFromDate.MinimumWidth = 6;
+            this.ValidFromDate.Name = "ValidFromDate";
+            this.ValidFromDate.ReadOnly = true;
+            this.ValidFromDate.Width = 80;
+            // 
+            // ValidToDate
+            // 
+            this.ValidToDate.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.ValidToDate.DataPropertyName = "ValidToDate";
+            dataGridViewCellStyle2.Format = "dd-MMM-yyyy";
+            this.ValidToDate.DefaultCellStyle = dataGridViewCellStyle2;
+            this.ValidToDate.HeaderText = "Valid To";
+            this.ValidToDate.MinimumWidth = 6;
+            this.ValidToDate.Name = "ValidToDate";
+            this.ValidToDate.ReadOnly = true;
+            // 
+            // BG_DeleteUsers
+            // 
+            this.BG_DeleteUsers.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BG_DeleteUsers_DoWork);
+            // 
+            // BG_UploadUsers
+            // 
+            this.BG_UploadUsers.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BG_UploadUsers_DoWork);
+            // 
+            // BG_BlockUsers
+            // 
+            this.BG_BlockUsers.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BG_BlockUsers_DoWork);
+            // 
+            // BG_UnBlock
+            // 
+            this.BG_UnBlock.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BG_UnBlock_DoWork);
+            // 
+            // frmUploadUsersTodevice_SelvoTro
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1176, 500);
+            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmUploadUsersTodevice_SelvoTro";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Upload Users To Device";
+            this.Load += new System.EventHandler(this.frmUploadUsersTodevice_Load);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
+            this.panel3.ResumeLayout(false);
+            this.panel4.ResumeLayout(false);
+            this.splitContainer1.Panel1.ResumeLayout(false);
+            this.splitContainer1.Panel1.PerformLayout();
+            this.splitContainer1.Panel2.ResumeLayout(false);
+            this.splitContainer1.Panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
+            this.splitContainer1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.DG_Devices)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dg_EmployeesBio)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.SplitContainer splitContainer1;
+        private System.Windows.Forms.DataGridView DG_Devices;
+        private System.Windows.Forms.DataGridView dg_EmployeesBio;
+        private System.Windows.Forms.TextBox txt_EmployeeName;
+        private System.Windows.Forms.TextBox txt_EmployeeCode;
+        private System.Windows.Forms.Label lbl_EmployeeName;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.ComboBox drp_FilterLocations;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.ComboBox drp_FilterDevices;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btn_Filter;
+        private System.Windows.Forms.CheckBox chk_Card;
+        private System.Windows.Forms.CheckBox chk_IsFP;
+        private System.Windows.Forms.Button btn_Upload;
+        private System.Windows.Forms.CheckBox chk_CheckDeviceAll;
+        private System.Windows.Forms.CheckBox chk_CheckEmpAll;
+        private System.Windows.Forms.CheckBox chk_Face;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DeviceId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DeviceVendor;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn chk_clm;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DeviceSName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn IpAddress;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DeviceLocation;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Status;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ConnectionType;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CommKey;
+        private System.Windows.Forms.CheckBox chk_ListEmployeesWithBioDetails;
+        private System.Windows.Forms.ComboBox drp_Departments;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.ComboBox drp_Company;
+        private System.Windows.Forms.Label lbl_Company;
+        private System.Windows.Forms.ComboBox drp_EmployeeLocation;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Button btn_DeleteUsersFromDevice;
+        private System.Windows.Forms.CheckBox chk_Palm;
+        private System.Windows.Forms.Button btn_BlockUsersInDevice;
+        private System.Windows.Forms.Button btn_Unblock;
+        private System.ComponentModel.BackgroundWorker BG_DeleteUsers;
+        private System.ComponentModel.BackgroundWorker BG_UploadUsers;
+        private System.ComponentModel.BackgroundWorker BG_BlockUsers;
+        private System.ComponentModel.BackgroundWorker BG_UnBlock;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn chk_AllEmp;
+        private System.Windows.Forms.DataGridViewTextBoxColumn StringCode;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NumericCode;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FPIndexes;
+        private System.Windows.Forms.DataGridViewTextBoxColumn EmployeeCodeInDevice;
+        private System.Windows.Forms.DataGridViewTextBoxColumn EmployeeName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Company;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Department;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DetailedPrivilege;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FPCount;
+        private System.Windows.Forms.DataGridViewTextBoxColumn IsPassword;
+        private System.Windows.Forms.DataGridViewTextBoxColumn IsFace;
+        private System.Windows.Forms.DataGridViewTextBoxColumn IsPalm;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CardNumber;
+        private System.Windows.Forms.DataGridViewTextBoxColumn BioPassword;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FPs;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Privilege;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ValidFromDate;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ValidToDate;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.ComboBox drp_TimeZone;
+        private System.Windows.Forms.Button btn_UploadWithRegistration;
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorroTec.Models
+{
+    public class TDSExemptionWithMaxValue
+    {
+        public string ExemptionCategory { get; set; }
+        public decimal MaxExemptionLimit { get; set; }
+    }
+}
