@@ -180,7 +180,7 @@ namespace UniversalOfflineSDK
             JsonHelper jsonHelper = new JsonHelper();
             string JsonString = string.Empty;
             // A serialization failure returns early, before any network call.
-            if (jsonHelper.Serialize(out JsonString, personCreateParam))
+            if (jsonHelper.Serialize(ref JsonString, personCreateParam))
             {
                 DataForPersonCreate = GetDataForPersonCreate(JsonString);
             }
@@ -196,12 +196,12 @@ namespace UniversalOfflineSDK
             HttpHelper httpHelper = new HttpHelper();
             string EntityData = string.Empty;
             string httpResult = string.Empty;
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonCreate, DataForPersonCreate, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonCreate, DataForPersonCreate, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
-                // On success the out argument replaces the object created above with the device's
+                // On success the ref argument replaces the object created above with the device's
                 // own reply, including its msg, result and success.
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonCreateData>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonCreateData>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     // Appends the transport detail to msg rather than overwriting it, keeping any
@@ -283,14 +283,14 @@ namespace UniversalOfflineSDK
             HttpHelper httpHelper = new HttpHelper();
             string EntityData = string.Empty;
             string httpResult = string.Empty;
-            bool httpPostResultPersonDelete = httpHelper.HttpWebRequestPost(URLForPersonDelete, DataForPersonDelete, null, out httpResult, out EntityData);
+            bool httpPostResultPersonDelete = httpHelper.HttpWebRequestPost(URLForPersonDelete, DataForPersonDelete, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonDelete)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                // The out argument replaces the temporary object built above. The returned
+                // The ref argument replaces the temporary object built above. The returned
                 // object's msg, result and success are never set from this reply; only its data
                 // lists are filled.
-                bool contentJsonResultPersonDelete = jsonHelper.Deserialize<ContentResult<PersonDeleteData>>(EntityData, out contentResultPersonDeleteTemporary);
+                bool contentJsonResultPersonDelete = jsonHelper.Deserialize<ContentResult<PersonDeleteData>>(EntityData, ref contentResultPersonDeleteTemporary);
                 if (!contentJsonResultPersonDelete)
                 {
                     contentResultPersonDelete.msg += "接口调用失败 " + httpResult;
@@ -347,7 +347,7 @@ namespace UniversalOfflineSDK
 
             JsonHelper jsonHelper = new JsonHelper();
             string JsonString = string.Empty;
-            if (jsonHelper.Serialize(out JsonString, personUpdateParam))
+            if (jsonHelper.Serialize(ref JsonString, personUpdateParam))
             {
                 DataForPersonUpdate = GetDataForPersonUpdate(JsonString);
             }
@@ -363,10 +363,10 @@ namespace UniversalOfflineSDK
             HttpHelper httpHelper = new HttpHelper();
             string EntityData = string.Empty;
             string httpResult = string.Empty;
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonUpdate, DataForPersonUpdate, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonUpdate, DataForPersonUpdate, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonUpdateData>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonUpdateData>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -416,11 +416,11 @@ namespace UniversalOfflineSDK
             string EntityData = string.Empty;
             string httpResult = string.Empty;
             // Lookup uses GET, unlike create, update and delete, which use POST.
-            bool httpGetPostResultPersonCreate = httpHelper.HttpWebRequestGet(URLForPersonFind, DataForPersonFind, null, out httpResult, out EntityData);
+            bool httpGetPostResultPersonCreate = httpHelper.HttpWebRequestGet(URLForPersonFind, DataForPersonFind, null, ref httpResult, ref EntityData);
             if (httpGetPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<List<PersonFindSingleData>>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<List<PersonFindSingleData>>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -471,11 +471,11 @@ namespace UniversalOfflineSDK
             string EntityData = string.Empty;
             string httpResult = string.Empty;
             // Paging also uses GET, with the same failure handling as PersonFind.
-            bool httpGetPostResultPersonCreate = httpHelper.HttpWebRequestGet(URLForPersonFindByPage, DataForPersonFindByPage, null, out httpResult, out EntityData);
+            bool httpGetPostResultPersonCreate = httpHelper.HttpWebRequestGet(URLForPersonFindByPage, DataForPersonFindByPage, null, ref httpResult, ref EntityData);
             if (httpGetPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonFindByPageData>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonFindByPageData>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -524,12 +524,12 @@ namespace UniversalOfflineSDK
             HttpHelper httpHelper = new HttpHelper();
             string EntityData = string.Empty;
             string httpResult = string.Empty;
-            bool httpGetPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForFaceIcCardRegist, DataForFaceIcCardRegist, null, out httpResult, out EntityData);
+            bool httpGetPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForFaceIcCardRegist, DataForFaceIcCardRegist, null, ref httpResult, ref EntityData);
             if (httpGetPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
                 // On success the device's reply becomes the returned object.
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -591,7 +591,7 @@ namespace UniversalOfflineSDK
             string JsonString = string.Empty;
             // Serializes the flattened temporary object, not the caller's parameter, so the device
             // sees personId and a single passtime string.
-            if (jsonHelper.Serialize(out JsonString, personCreatePasstimeTemporaryParam))
+            if (jsonHelper.Serialize(ref JsonString, personCreatePasstimeTemporaryParam))
             {
                 DataForPersonCreatePasstime = GetDataForPersonCreatePasstime(JsonString);
             }
@@ -606,11 +606,11 @@ namespace UniversalOfflineSDK
             HttpHelper httpHelper = new HttpHelper();
             string EntityData = string.Empty;
             string httpResult = string.Empty;
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonCreatePasstime, DataForPersonCreatePasstime, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonCreatePasstime, DataForPersonCreatePasstime, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
                 // The reply replaces the result object used for the earlier failure paths.
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -667,10 +667,10 @@ namespace UniversalOfflineSDK
             string httpResult = string.Empty;
             // This endpoint is called with PUT. The other person calls here use POST or GET, so
             // the verb must not be unified with them.
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPut(URLForPersonPassTime, DataForPersonPassTime, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPut(URLForPersonPassTime, DataForPersonPassTime, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonPassTimeTemporaryData>>(EntityData, out contentResultPersonCreateTemporary);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<PersonPassTimeTemporaryData>>(EntityData, ref contentResultPersonCreateTemporary);
                 if (!contentJsonResultPersonCreate)
                 {
                     // Deserialization failed. data is nulled here, unlike the no-data success
@@ -763,11 +763,11 @@ namespace UniversalOfflineSDK
             HttpHelper httpHelper = new HttpHelper();
             string EntityData = string.Empty;
             string httpResult = string.Empty;
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonDeletePassTime, DataForPersonDeletePassTime, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonDeletePassTime, DataForPersonDeletePassTime, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -817,11 +817,11 @@ namespace UniversalOfflineSDK
             string EntityData = string.Empty;
             string httpResult = string.Empty;
             // A successful reply replaces the result, including its effective and invalid strings.
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonPermissionsCreate, DataForPersonPermissionsCreate, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonPermissionsCreate, DataForPersonPermissionsCreate, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -870,11 +870,11 @@ namespace UniversalOfflineSDK
             string httpResult = string.Empty;
             // This endpoint is also called with PUT, unlike the permission create and delete
             // calls, which use POST.
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPut(URLForPersonPermissionTime, DataForPersonPermissionTime, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPut(URLForPersonPermissionTime, DataForPersonPermissionTime, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;
@@ -923,11 +923,11 @@ namespace UniversalOfflineSDK
             string httpResult = string.Empty;
             // Same reply handling as the other SpecificParamStruct calls: adopt the device's reply
             // on success, otherwise set failure fields and null data.
-            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonPermissionsDelete, DataForPersonPermissionsDelete, null, out httpResult, out EntityData);
+            bool httpPostResultPersonCreate = httpHelper.HttpWebRequestPost(URLForPersonPermissionsDelete, DataForPersonPermissionsDelete, null, ref httpResult, ref EntityData);
             if (httpPostResultPersonCreate)
             {
                 JsonHelper jsonHelper = new JsonHelper();
-                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, out contentResultPersonCreate);
+                bool contentJsonResultPersonCreate = jsonHelper.Deserialize<ContentResult<SpecificParamStruct>>(EntityData, ref contentResultPersonCreate);
                 if (!contentJsonResultPersonCreate)
                 {
                     contentResultPersonCreate.msg += "接口调用失败 " + httpResult;

@@ -150,14 +150,14 @@ namespace UniversalOfflineSDK
 
             // Queries go out through the GET helper and deletes through the POST helper, all with
             // the same form-style body. Keep each endpoint on the helper it uses now.
-            bool operatingResult = httpHelper.HttpWebRequestGet(this.URLForNewFindRecords, this.DataForNewFindRecords, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestGet(this.URLForNewFindRecords, this.DataForNewFindRecords, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
                 // A response that arrives but fails to parse is marked as failed here. Deserialize
                 // may already have written into result, so msg is appended to, not replaced.
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -228,12 +228,12 @@ namespace UniversalOfflineSDK
 
             // Deletion is a POST. The body carries the password and the filter fields, and nothing
             // else limits what the device removes.
-            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForNewDeleteRecords, this.DataForNewDeleteRecords, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForNewDeleteRecords, this.DataForNewDeleteRecords, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -298,12 +298,12 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForNewDeleteRecordsByUnixTime, this.DataForNewDeleteRecordsByUnixTime, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForNewDeleteRecordsByUnixTime, this.DataForNewDeleteRecordsByUnixTime, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -370,12 +370,12 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestGet(this.URLForFindRecords, this.DataForFindRecords, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestGet(this.URLForFindRecords, this.DataForFindRecords, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -437,12 +437,12 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteRecords, this.DataForDeleteRecords, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteRecords, this.DataForDeleteRecords, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -502,12 +502,12 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteRecordsByUnixTime, this.DataForDeleteRecordsByUnixTime, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteRecordsByUnixTime, this.DataForDeleteRecordsByUnixTime, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -573,13 +573,13 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestGet(this.URLForFindICRecords, this.DataForFindICRecords, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestGet(this.URLForFindICRecords, this.DataForFindICRecords, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
 
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -639,12 +639,12 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteICRecords, this.DataForDeleteICRecords, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteICRecords, this.DataForDeleteICRecords, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
@@ -705,12 +705,12 @@ namespace UniversalOfflineSDK
             string responseString = string.Empty;
             string message = string.Empty;
 
-            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteICRecordsByUnixTime, this.DataForDeleteICRecordsByUnixTime, null, out message, out responseString);
+            bool operatingResult = httpHelper.HttpWebRequestPost(this.URLForDeleteICRecordsByUnixTime, this.DataForDeleteICRecordsByUnixTime, null, ref message, ref responseString);
 
             if (operatingResult)
             {
                 var jh = new JsonHelper();
-                if (!jh.Deserialize(responseString, out result))
+                if (!jh.Deserialize(responseString, ref result))
                 {
                     result.msg += "接口调用失败 " + message;
                     result.result = 0;
