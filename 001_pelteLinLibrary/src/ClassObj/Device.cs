@@ -61,7 +61,7 @@ namespace pelteLin_Library.ClassObj
 
         private string _Timezone;
 
-        private int _DeviceLocation;
+        private string _DeviceLocation;
 
         private string _TimeOut;
 
@@ -229,7 +229,7 @@ namespace pelteLin_Library.ClassObj
             get { return _Timezone; }
             set { _Timezone = value; }
         }
-        public int DeviceLocation
+        public string DeviceLocation
         {
             get { return _DeviceLocation; }
             set { _DeviceLocation = value; }

@@ -58,7 +58,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         // is removed before a new one is built, so a day never keeps two automatic
                         // entries.
                         objEmpLeaveEntryDAL.DeleteEmployeeLeaveEntryofAutoDeductionBetweenDates
-                        (EmployeeId, objAttendanceLogs.ProcessAttDate, objAttendanceLogs.ProcessAttDate, "");
+                        (EmployeeId, objAttendanceLogs.ProcessAttDate, objAttendanceLogs.ProcessAttDate);
                     }
                 }
             }

@@ -21,9 +21,9 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             string ValidateString = validateCategory(objHashtable);
             string Mystr = "";
-            AttendanceLogManagement attLog = new AttendanceLogManagement();
+            AttendanceLogDAL attLog = new AttendanceLogDAL();
             attLog.UpdateAttendanceEntryForMasterChanges();
-            LoggingManagement objlog = new LoggingManagement();
+            LoggingDAL objlog = new LoggingDAL();
             if (ValidateString == "")
             {
                 if (Convert.ToInt32(objHashtable["CategoryId"]) > 0)
@@ -78,9 +78,9 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public string DeleteCategory(int CategoryId)
         {
-            AttendanceLogManagement attLog = new AttendanceLogManagement();
+            AttendanceLogDAL attLog = new AttendanceLogDAL();
             attLog.UpdateAttendanceEntryForMasterChanges();
-            LoggingManagement objlog = new LoggingManagement();
+            LoggingDAL objlog = new LoggingDAL();
             string Mystr = "SELECT Count(*) from Employees where CategoryId=" + CategoryId.ToString() + " and RecordStatus=1";
             string Mystr1 = "Update  Categories set CategorySName='Del_'+CategorySName,RecordStatus=0 where CategoryId=" + CategoryId.ToString();
             int cnt = 0;

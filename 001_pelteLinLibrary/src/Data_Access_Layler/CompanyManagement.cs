@@ -17,7 +17,7 @@ namespace pelteLin_Library.Data_Access_Layler
     {
         public string AddorEditCompany(System.Collections.Hashtable objHashtable, string FilterExpression)
         {
-            LoggingManagement objlog = new LoggingManagement();
+            LoggingDAL objlog = new LoggingDAL();
             string Mystr = "";
             string ValidateString = validateCompany(objHashtable);
             Mystr = "";
@@ -76,7 +76,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         public string DeleteCompany(int CompanyId)
         {
-            LoggingManagement objlog=new LoggingManagement();
+            LoggingDAL objlog=new LoggingDAL();
             string Mystr = "SELECT Count(*) from UserCompanies where CompanyId="+CompanyId.ToString();
             string Mystr1 = "SELECT Count(*) from Employees where CompanyId="+CompanyId.ToString()+" and RecordStatus=1";
             string Mystr2 = "Update Companies set CompanySName='Del_'+CompanySName,RecordStatus=0 where CompanyId=" + CompanyId.ToString();

@@ -16,7 +16,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// </summary>
         public string AddorEditCustomer(Hashtable objHashtable, String FilterExpression)
         {
-            LoggingManagement objLoggingManagement = new LoggingManagement();
+            LoggingDAL objLoggingManagement = new LoggingDAL();
             string returnValue = validateCustomer(objHashtable);
             string strCommand = "";
             if (returnValue == "")
@@ -73,7 +73,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// </summary>
         public string DeleteCustomer(int CustomerId)
         {
-            LoggingManagement objLoggingManagement = new LoggingManagement();
+            LoggingDAL objLoggingManagement = new LoggingDAL();
             String strCommand = "SELECT Count(*) from Projects where CustomerId=" + CustomerId.ToString();
             String strCommand2 = "Delete From Customers where CustomerId=" + CustomerId.ToString();
             int Count = 0;

@@ -12,7 +12,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class CustomizeStatusCodeManagement : DatabaseGlobal
     {
-         private LoggingManagement objLoggingManagement = new LoggingManagement();
+         private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         public DataTable getCustomizeStatusCode()
         {

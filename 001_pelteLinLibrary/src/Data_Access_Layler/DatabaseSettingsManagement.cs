@@ -11,7 +11,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class DatabaseSettingsManagement : DatabaseGlobal
     {
-        private LoggingManagement objLoggingManagement = new LoggingManagement();
+        private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         /// <summary>
         /// Clears the cached connection and connection string so the next access builds them again

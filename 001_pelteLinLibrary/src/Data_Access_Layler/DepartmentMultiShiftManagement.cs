@@ -13,7 +13,7 @@ namespace pelteLin_Library.Data_Access_Layler
     public class DepartmentMultiShiftManagement : DatabaseGlobal
     {
 
-        private LoggingManagement objLoggingManagement = new LoggingManagement();
+        private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         /// <summary>
         /// Any existing plan for the same date and department is deleted before the insert, so

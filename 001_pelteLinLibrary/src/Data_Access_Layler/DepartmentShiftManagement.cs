@@ -7,11 +7,11 @@ namespace pelteLin_Library.Data_Access_Layler
 {
     public class DepartmentShiftManagement : pelteLin.DatabaseGlobal
     {
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
 
         public void AssignDepartmentShift(Hashtable objHashtable, string FilterExpression)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryDateRange("", objHashtable["Shiftdate"].ToString(), objHashtable["Shiftdate"].ToString());
             string SqlQuery = "";
            

@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Data;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,7 +29,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
 
             string Result = validateDevice(objHashtable);
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string SQL = "";
@@ -72,7 +73,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             string Result = validateImportDevice(objHashtable);
             string SQL = "";
-            AttendanceLogManagement obAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL obAttendanceLogManagement = new AttendanceLogDAL();
             obAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             if (Result == "")
             {
@@ -276,7 +277,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// <returns>Return result</returns>
         public string DeleteDevice(int DeviceId)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             for (DateTime TempDateTime = DateTime.Now.AddMonths(-9); TempDateTime <= DateTime.Now.AddMonths(3); TempDateTime = TempDateTime.AddMonths(1))
@@ -305,7 +306,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             DataGridManagement objDataGridManagement = new DataGridManagement();
             string DeviceId = "0";
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             DeviceManagement objDeviceManagement = new DeviceManagement();
@@ -676,7 +677,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     eTime_ExecuteNonQuery(SQL);
                     if (Count == 0)
                     {
-                        AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                        AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                         objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
                         SQL = generateInsertCommand(DeviceLogs, objHashtable);
                         eTime_ExecuteNonQuery(SQL);
@@ -798,7 +799,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     Count = Convert.ToInt16(eTime_ExecuteScalar(SQLCheck));
                     if (Count == 0)
                     {
-                        AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                        AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                         objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
                         SQL = generateInsertCommand(DeviceLogs, objHashtable);
                         eTime_ExecuteNonQuery(SQL);
@@ -913,11 +914,11 @@ namespace pelteLin_Library.Data_Access_Layler
                     Count = Convert.ToInt16(eTime_ExecuteScalar(SQLCheck));
                     if (Count == 0)
                     {
-                        AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                        AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                         objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
                         //no manual punch is created for a locked date
-                        pelteLin_Library.Data_Access_Layler.AttMonthManagement objAttMonthManagement = new AttMonthManagement();
+                        pelteLin_Library.Data_Access_Layler.AttMonthDAL objAttMonthManagement = new AttMonthDAL();
                         bool Xstatus = objAttMonthManagement.IsAttendanceLocked(objHashtable["LogDate"].ToString(), objHashtable["LogDate"].ToString());
                         if (Xstatus == true)
                         {
@@ -1024,7 +1025,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 Count = Convert.ToInt16(eTime_ExecuteScalar(SQLCheck));
                 if (Count == 0)
                 {
-                    AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                    AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                     objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
                     SQL = generateInsertCommand(DeviceLogs, objHashtable);
                     eTime_ExecuteNonQuery(SQL);
@@ -1271,7 +1272,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     SQL = "";
 
-                    AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                    AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                     objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice(BreakStr[2], BreakStr[3], 1);
 
                     string strEmpId = "";
@@ -1451,7 +1452,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// <param name="LogDate"></param>
         public void DeleteDeviceLogs(string UserId, DateTime LogDate)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice(UserId, LogDate.ToString("yyyy-MM-dd"), 1);
             string SQL = "Delete from DeviceLogs where UserId='" + UserId + "' and LogDate=#" + LogDate.ToString("yyyy-MM-dd HH:mm:ss") + "#";
             eTime_ExecuteNonQuery(SQL);
@@ -1515,7 +1516,7 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 for (; DateTimeFromDate.Month <= DateTimeToDate.Month && DateTimeFromDate.Year == DateTimeToDate.Year; DateTimeFromDate = DateTimeFromDate.AddMonths(1))
                 {
-                    AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                    AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                     objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice("", DateTimeFromDate.ToString("yyyy-MM-dd"), 1);
                     try
                     {
@@ -1533,7 +1534,7 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 for (; DateTimeFromDate.Month >= DateTimeToDate.Month && DateTimeToDate.Year >= DateTimeFromDate.Year; DateTimeFromDate = DateTimeFromDate.AddMonths(1))
                 {
-                    AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                    AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                     objAttendanceLogManagement.UpdateAttendanceEntryByEmployeeCodeInDevice("", DateTimeFromDate.ToString("yyyy-MM-dd"), 1);
                     try
                     {
@@ -2126,7 +2127,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         if (DateTime.Now.Date >= Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + Convert.ToDateTime(objReader["LastLeaveCreditedOn"]).ToString("MM-dd")))
                         {
-                            EmployeeLeaveEntryManagement objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryManagement();
+                            EmployeeLeaveEntryDAL objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryDAL();
                             if (dr == null)
                             {
                                 objEmployeeLeaveEntryManagement.CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, objReader["LeaveTypeId"].ToString(), Convert.ToDouble(objReader["YearlyLimit"]), DateTime.Now.Year.ToString(), DateTime.Now.Year + "-" + Convert.ToDateTime(objReader["LeaveTypeEffFrom"]).ToString("MM-dd"), DateTime.Now.Year + "-" + Convert.ToDateTime(objReader["LeaveTypeEffFrom"]).ToString("MM-dd"));
@@ -2142,7 +2143,7 @@ namespace pelteLin_Library.Data_Access_Layler
             }
 
             {
-                EmployeeLeaveEntryManagement objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryManagement();
+                EmployeeLeaveEntryDAL objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryDAL();
                 objEmployeeLeaveEntryManagement.UpdateEmployeeLeaveBalanceByEmployeeId(EmployeeId, Convert.ToDateTime(DOJ), Convert.ToDateTime(DOC), Gender);
             }
         }
@@ -2188,7 +2189,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// <param name="DeviceDirection"></param>
         public void UpdateLogDirectionByChangingDeviceDirectionforMonthWiseTable(string DeviceId, string DeviceDirection)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string SQL = string.Empty;
@@ -2229,7 +2230,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         public void UpdateLogDirectionByChangingDeviceDirection(string DeviceId, string DeviceDirection)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string SQL = string.Empty;
@@ -2260,7 +2261,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void UpdatePushLogDirectionByChangingDeviceDirection(string DeviceId, string DeviceDirection)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string SQL = string.Empty;
@@ -2283,7 +2284,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         public void SetAlternateAttDirection(string DeviceId, string DeviceDirection, DateTime FromLogDate, DateTime ToLogDate)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string SQL = string.Empty;
@@ -2643,7 +2644,7 @@ namespace pelteLin_Library.Data_Access_Layler
             return Value == null ? "" : Value.Replace("'", "''");
         }
 
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
     }
 
 }

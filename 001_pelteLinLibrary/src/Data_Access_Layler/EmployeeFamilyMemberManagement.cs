@@ -13,7 +13,7 @@ namespace pelteLin_Library.Data_Access_Layler
 {
     public class EmployeeFamilyMemberManagement : DatabaseGlobal
     {
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         
         public string AddorEditEmployeeFamilyMember(System.Collections.Hashtable objHashtable,String FilterExpression)
         {

@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Collections;
 using System.Web;
 using System.Data.OleDb;
@@ -11,7 +12,7 @@ namespace pelteLin_Library.Data_Access_Layler
 {
     public class EmployeeManagement : pelteLin.DatabaseGlobal
     {
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
 
         public string AddorEditEmployee(Hashtable objHashtable,string FilterExpression,string PreviousEmployeeCodeInDevice)
         {
@@ -21,7 +22,7 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 if (Convert.ToInt32(objHashtable["EmployeeId"]) > 0)
                 {
-                    AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                    AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                     objAttendanceLogManagement.UpdateAttendanceEntryForMasterChangesByEmployeeId(objHashtable["EmployeeId"].ToString());
                     string DOJ = "";
                     string DOC = "";
@@ -204,7 +205,7 @@ namespace pelteLin_Library.Data_Access_Layler
        {
 
            Boolean IsAnyLeaveAllotFromLeaveDay = false;
-           LeaveTypeManagement objLeaveTypeManagement = new LeaveTypeManagement();
+           LeaveTypeDAL objLeaveTypeManagement = new LeaveTypeDAL();
            IsAnyLeaveAllotFromLeaveDay =   objLeaveTypeManagement.IsAnyLeaveAllotFromLeaveDay();
            if (!IsAnyLeaveAllotFromLeaveDay) return;
 
@@ -530,7 +531,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         {
                             if (DateTime.Now.Date >= Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + Convert.ToDateTime(objOleDbDataReader["LastLeaveCreditedOn"]).ToString("MM-dd")))
                             {
-                                EmployeeLeaveEntryManagement objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryManagement();                      
+                                EmployeeLeaveEntryDAL objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryDAL();                      
                                 if (drEmpCategoryLeaveAllot == null)
                                 {
                                     objEmployeeLeaveEntryManagement.CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, objOleDbDataReader["LeaveTypeId"].ToString(),
@@ -547,7 +548,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 }
                 objOleDbDataReader.Close();
             }
-            EmployeeLeaveEntryManagement objEmployeeLeaveEntryManagement1 = new EmployeeLeaveEntryManagement();
+            EmployeeLeaveEntryDAL objEmployeeLeaveEntryManagement1 = new EmployeeLeaveEntryDAL();
             objEmployeeLeaveEntryManagement1.UpdateEmployeeLeaveBalanceByEmployeeId(EmployeeId, Convert.ToDateTime(DOJ), Convert.ToDateTime(DOC), Gender);
 
         }
@@ -622,7 +623,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         {
                             if (DateTime.Now.Date >= Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + Convert.ToDateTime(objOleDbDataReader["LastLeaveCreditedOn"]).ToString("MM-dd")))
                             {
-                                EmployeeLeaveEntryManagement objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryManagement();
+                                EmployeeLeaveEntryDAL objEmployeeLeaveEntryManagement = new EmployeeLeaveEntryDAL();
                                 if (drEmpCategoryLeaveAllot == null)
                                 {
                                     objEmployeeLeaveEntryManagement.CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, objOleDbDataReader["LeaveTypeId"].ToString(),
@@ -637,7 +638,7 @@ namespace pelteLin_Library.Data_Access_Layler
                             }
                         }
                     }
-                    EmployeeLeaveEntryManagement objEmployeeLeaveEntryManagement1 = new EmployeeLeaveEntryManagement();
+                    EmployeeLeaveEntryDAL objEmployeeLeaveEntryManagement1 = new EmployeeLeaveEntryDAL();
                     objEmployeeLeaveEntryManagement1.UpdateEmployeeLeaveBalanceByEmployeeIdLeaveTypeId(EmployeeId, NewDOJ, NewDOC, Gender, Convert.ToInt16(objOleDbDataReader["LeaveTypeId"]));
                     objEmployeeLeaveEntryManagement1.UpdateManualEmployeeLeaveAssignment(EmployeeId, objOleDbDataReader["LeaveTypeId"].ToString());
                 }
@@ -899,7 +900,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 else
                 {
                     #region " Update EmployeeAttendance Log in the Masterchanges "
-                    AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+                    AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
                     objAttendanceLogManagement.UpdateAttendanceEntryForMasterChangesByEmployeeId(EmployeeId.ToString());
                     #endregion
 

@@ -10,7 +10,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class EmployeeMultiShiftManagement : DatabaseGlobal
     {
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         /// <summary>
         /// For each employee, the existing overlapping ranges are trimmed, split or deleted before
         /// the new row is inserted, so the new range ends up the only one covering its dates.

@@ -7,14 +7,14 @@ namespace pelteLin_Library.Data_Access_Layler
     public class EmployeeShiftManagement : pelteLin.DatabaseGlobal
     {
 
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         public void AssignEmployeeShift(pelteLin_Library.ClassObj.EmployeeShift objEmployeeShift, string FilterExpression)
         {
-            AttendanceLogManagement objAttendanceLogManagement;
+            AttendanceLogDAL objAttendanceLogManagement;
             string strSQL;
             foreach (string EmployeeId in objEmployeeShift.EmployeeIds )
             { 
-                objAttendanceLogManagement = new AttendanceLogManagement();
+                objAttendanceLogManagement = new AttendanceLogDAL();
                 objAttendanceLogManagement.UpdateAttendanceEntryDateRange(EmployeeId, objEmployeeShift.Shiftdate, objEmployeeShift.ToDate);
  
                 objEmployeeShift.EmployeeId = Convert.ToInt32(EmployeeId);
@@ -75,7 +75,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         public void DeleteEmployeeShift(long EmployeeShiftId)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string strSQL="";

@@ -8,13 +8,13 @@ namespace pelteLin_Library.Data_Access_Layler
     public class EmployeeSpecialEntryManagement : pelteLin.DatabaseGlobal
     {
 
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         public string AssignEmployeeSpecialEntry(Hashtable objHashtable, string FilterExpression)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             string EmployeeId = objHashtable["EmployeeId"].ToString();
             objAttendanceLogManagement.UpdateAttendanceEntryDateRange(EmployeeId, objHashtable["SpecialEntryDate"].ToString(), objHashtable["ToDate"].ToString());
-            AttMonthManagement objAttMonthManagement = new AttMonthManagement();
+            AttMonthDAL objAttMonthManagement = new AttMonthDAL();
 
             bool isLocked = objAttMonthManagement.IsAttendanceLocked(objHashtable["SpecialEntryDate"].ToString(), objHashtable["ToDate"].ToString());
             if (isLocked)
@@ -73,11 +73,11 @@ namespace pelteLin_Library.Data_Access_Layler
 
            
 
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryDateRangeByEmployeeCodeInDevice(EmployeeCodeInDevice, SpecialEntryDate, ToDate);
 
 
-            AttMonthManagement objAttMonthManagement = new AttMonthManagement();
+            AttMonthDAL objAttMonthManagement = new AttMonthDAL();
 
             bool isLocked = objAttMonthManagement.IsAttendanceLocked(SpecialEntryDate, ToDate);
             if (isLocked)

@@ -14,13 +14,13 @@ namespace pelteLin_Library.Data_Access_Layler
     public class HolidayGroupManagement : DatabaseGlobal
     {
 
-        private LoggingManagement objLoggingManagement = new LoggingManagement();
+        private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         //Return Message varchar
         public string AddorEditHolidayGroup(Hashtable objHashtable, String FilterExpression)
         {
             // Pending attendance entries are updated before the holiday group master changes.
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             string Message = validateHolidayGroup(objHashtable);
             string QueryString = "";
@@ -82,7 +82,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// </summary>
         public string DeleteHolidayGroup(int HolidayGroupId)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             string QueryString1, QueryString2;
             QueryString1 = "SELECT Count(*) from Holidays where HolidayGroupId=" + HolidayGroupId.ToString();

@@ -8,10 +8,10 @@ namespace pelteLin_Library.Data_Access_Layler
     public class HolidayManagement : pelteLin.DatabaseGlobal
     {
 
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         public string AddorEditHoliday(Hashtable objHashtable, string FilterExpression)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
 
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             string strSQL = "";
@@ -69,7 +69,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
          public string ImportHoliday(Hashtable objHashtable, string FilterExpression)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
 
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             string strSQL = "";
@@ -124,7 +124,7 @@ namespace pelteLin_Library.Data_Access_Layler
          
         public string DeleteHoliday(int HolidayId,string HolidayType,string HolidayDate)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             string strSQL;
             int rec;

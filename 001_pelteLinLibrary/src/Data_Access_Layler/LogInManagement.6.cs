@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;

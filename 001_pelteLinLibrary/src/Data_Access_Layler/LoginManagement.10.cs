@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using pelteLin;
 using pelteLin_Library.ClassObj;
-using pelteLin_Library.ClassObj.DevicesMaster;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
@@ -11,7 +10,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// All statements go through eTime_ExecuteScalar and eTime_ExecuteNonQuery. Which SQL dialect
     /// is used depends only on pelteLin.DatabaseGlobal.DatabaseType.
     /// </summary>
-    public class LoginManagement : DatabaseGlobal
+    public partial class LoginManagement : DatabaseGlobal
     {
         /// <summary>
         /// Upgrades the schema from 7.0 to 7.1 for the database type in

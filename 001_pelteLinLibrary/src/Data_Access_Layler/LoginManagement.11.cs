@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using pelteLin_Library;
 using System.Data.OleDb;
-using pelteLin.Installation;
 using System.Management;
 using System.Windows.Forms;
 using System.Net.Mail;

@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Web;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using pelteLin;
-using pelteLin_Library.Managements;
 using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler

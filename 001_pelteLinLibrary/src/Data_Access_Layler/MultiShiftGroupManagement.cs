@@ -14,7 +14,7 @@ namespace pelteLin_Library.Data_Access_Layler
     public class MultiShiftGroupManagement : DatabaseGlobal
     {
 
-        private LoggingManagement objLoggingManagement = new LoggingManagement();
+        private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         //Return Message varchar
         public string AddorEditMultiShiftGroup(Hashtable objHashtable, String FilterExpression)

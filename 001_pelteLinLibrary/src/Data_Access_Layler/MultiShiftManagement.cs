@@ -11,7 +11,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class MultiShiftManagement : DatabaseGlobal
     {
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         /// <summary>
         /// A MultiShiftId greater than 0 means update, anything else means insert. The id is
         /// removed from the table before the SQL is generated, so it is never written as a column.

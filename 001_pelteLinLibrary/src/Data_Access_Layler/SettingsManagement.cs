@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Data.OleDb;
 using System.Collections;
 using pelteLin;
@@ -12,7 +13,7 @@ namespace pelteLin_Library.Data_Access_Layler
     {
         public string UpdateSettings(Hashtable objHashtable, string TableName)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string strSQL = generateUpdateCommand(TableName, objHashtable, "");

@@ -14,14 +14,14 @@ namespace pelteLin_Library.Data_Access_Layler
     public class ShiftGroupManagement : DatabaseGlobal
     {
 
-        private LoggingManagement objLoggingManagement = new LoggingManagement();
+        private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         //Return Message varchar
         public string AddorEditShiftGroup(Hashtable objHashtable, String FilterExpression)
         {
             // Attendance entries are brought up to date before the master data changes, so they
             // are processed against the shift groups as they stood.
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
             string Message = validateShiftGroup(objHashtable);
@@ -87,7 +87,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// </summary>
         public string DeleteShiftGroup(int ShiftGroupId)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
             string QueryString1, QueryString2;
             QueryString1 = "SELECT Count(*) from Employees where ShiftGroupId=" + ShiftGroupId.ToString();

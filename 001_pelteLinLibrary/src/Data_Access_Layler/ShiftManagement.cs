@@ -13,7 +13,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class ShiftManagement:DatabaseGlobal
     {
-        LoggingManagement objLoggingManagement = new LoggingManagement();
+        LoggingDAL objLoggingManagement = new LoggingDAL();
         
         /// <summary>
         /// Returns a user-facing message; an empty validation result means the row was written.
@@ -22,7 +22,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// </summary>
         public string AddorEditShift(Hashtable objHashtable,string FilterExpression)
         {
-            AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement ();
+            AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL ();
             // Runs before validation, so it happens even when the shift is then rejected and
             // nothing is saved.
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges ();
@@ -175,7 +175,7 @@ namespace pelteLin_Library.Data_Access_Layler
          /// </summary>
          public string DeleteShift(int ShiftId)
          {
-             AttendanceLogManagement objAttendanceLogManagement = new AttendanceLogManagement();
+             AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
              objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
              string strSQL = "SELECT Count(*) from EmployeeShift where ShiftId=" + ShiftId.ToString();

@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Collections.Generic;
 using System.Collections;
 using System.Data.OleDb;
@@ -20,7 +21,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             int vUserId = Convert.ToInt16(objHashtable["UserId"]);
             string vMsg = validateUser(objHashtable);
-            LoggingManagement objLoggingManagement = new LoggingManagement();
+            LoggingDAL objLoggingManagement = new LoggingDAL();
             String strSQL = "";
             if (vMsg == "")
             {
@@ -86,7 +87,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// </summary>
         public void ChangePassword(string NewPassword, string UserId)
         {
-            LoggingManagement objLoggingManagement = new LoggingManagement();
+            LoggingDAL objLoggingManagement = new LoggingDAL();
             string pwd = CommonFunction.Encrypt(NewPassword);
             string strSQL = "update SystemUsers set LoginPassword='" + (pwd ?? "").Replace("'", "''") + "' where UserId=" + Convert.ToInt32(UserId).ToString();
             eTime_ExecuteNonQuery(strSQL);
@@ -95,7 +96,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         public void UpdateUserLastLogin(string LastLogin, string UserId)
         {
-            LoggingManagement objLoggingManagement = new LoggingManagement();
+            LoggingDAL objLoggingManagement = new LoggingDAL();
             string strSQL = "update SystemUsers set LastLogin='" + (LastLogin ?? "").Replace("'", "''") + "' where UserId=" + Convert.ToInt32(UserId).ToString();
             eTime_ExecuteNonQuery(strSQL);
             objLoggingManagement.InserLog("LastLogin By- UserId"+ UserId);
@@ -127,7 +128,7 @@ namespace pelteLin_Library.Data_Access_Layler
          /// </summary>
          public string DeleteUser(int UserId)
          {
-             LoggingManagement objLoggingManagement = new LoggingManagement();
+             LoggingDAL objLoggingManagement = new LoggingDAL();
            string strCompanySQL="Delete from UserCompanies where UserId=" +  UserId.ToString();
            string strPermissionSQL = "Delete from UserPermissions where UserId=" + UserId.ToString();
            string strSQL = "Delete from SystemUsers where UserId=" + UserId.ToString();

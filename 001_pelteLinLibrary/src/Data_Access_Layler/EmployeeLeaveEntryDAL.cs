@@ -1,4 +1,5 @@
 using System;
+using TorroTec;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -9,9 +10,9 @@ using System.Windows.Forms;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class EmployeeLeaveEntryManagement : pelteLin.DatabaseGlobal
+    public class EmployeeLeaveEntryDAL : pelteLin.DatabaseGlobal
     {
-        private LoggingManagement objLoggingManagement = new LoggingManagement();
+        private LoggingDAL objLoggingManagement = new LoggingDAL();
 
         private static string SqlText(string value)
         {
@@ -148,10 +149,10 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 ArrayList arrdates = SplitDateWithWOAndHO(EmployeeId, Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate), Convert.ToDateTime(objEmployeeLeaveEntry.ToDate));
 
-                AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                 objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
 
-                AttMonthManagement attmonth = new AttMonthManagement();
+                AttMonthDAL attmonth = new AttMonthDAL();
                 bool islocked = attmonth.IsAttendanceLocked(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
                 if (islocked)
                 {
@@ -436,10 +437,10 @@ namespace pelteLin_Library.Data_Access_Layler
             int leavecountepty = 0;
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
             {
-                AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                 objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
 
-                AttMonthManagement attmonth = new AttMonthManagement();
+                AttMonthDAL attmonth = new AttMonthDAL();
                 bool islocked = attmonth.IsAttendanceLocked(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
                 if (islocked)
                 {
@@ -516,10 +517,10 @@ namespace pelteLin_Library.Data_Access_Layler
             int leavecountepty = 0;
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
             {
-                AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                 objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
 
-                AttMonthManagement attmonth = new AttMonthManagement();
+                AttMonthDAL attmonth = new AttMonthDAL();
                 bool islocked = attmonth.IsAttendanceLocked(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
                 if (islocked)
                 {
@@ -588,7 +589,7 @@ namespace pelteLin_Library.Data_Access_Layler
             int leavecountepty = 0;
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
             {
-                AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                 objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
 
                 objEmployeeLeaveEntry.EmployeeId = Convert.ToInt16(EmployeeId);
@@ -808,7 +809,7 @@ namespace pelteLin_Library.Data_Access_Layler
             double attendancestatus = 0;
             attendancestatus = Convert.ToDouble(objHashtable["LeaveStatus"]);
 
-            AttendanceLogManagement objAttLogMgn = new AttendanceLogManagement();
+            AttendanceLogDAL objAttLogMgn = new AttendanceLogDAL();
             objAttLogMgn.UpdateAttendanceEntryByDate(objHashtable["EmployeeId"].ToString(), objHashtable["WOP_HPDate"].ToString());
 
             Query = "select count(*) from EmployeesLeavesBalance where EmployeeId = " + objHashtable["EmployeeId"].ToString() + " and LeaveTypeId = " + objHashtable["LeaveTypeId"].ToString() + " and LeaveYear=" + year;
@@ -857,7 +858,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void InsertEmployeeCompOffBroker(string EmployeeId, string CompOffDate)
         {
-            AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+            AttendanceLogDAL objDBNew = new AttendanceLogDAL();
             objDBNew.UpdateAttendanceEntryByDate(EmployeeId, CompOffDate);
 
             string Query = "";
@@ -897,7 +898,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 string Todate = dr["ToDate"].ToString();
                 double NoOfDays = CommonFunction.GetLeaveDays(Fromdate, Todate, LeaveSataus.ToString());
 
-                AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                 objDBNew.UpdateAttendanceEntryDateRange(dr["EmployeeId"].ToString(), Fromdate, Todate);
 
                 if (isapproved)
@@ -945,7 +946,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
                     double NoOfDays = CommonFunction.GetLeaveDays(LeaveDate, ToDate, LeaveSataus.ToString());
 
-                    AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                    AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                     objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, LeaveDate, ToDate);
 
                     if (isapproved)
@@ -983,7 +984,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
                     double NoOfDays = CommonFunction.GetLeaveDays(LeaveDate, ToDate, LeaveSataus.ToString());
 
-                    AttendanceLogManagement objDBNew = new AttendanceLogManagement();
+                    AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                     objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, LeaveDate, ToDate);
 
                     if (isapproved)
@@ -2484,6 +2485,59 @@ namespace pelteLin_Library.Data_Access_Layler
             }
         }
 
+
+        /// <summary>
+        /// Books one leave entry for one employee through AssignEmployeeLeaveEntry and returns its
+        /// message. When no employee code is given it is looked up for the message.
+        /// </summary>
+        public string AssignEmployeeLeaveEntryView(string EmployeeCode, int EmployeeLeaveEntryId, int EmployeeId, string LeaveTypeId, string LeaveDate, string ToDate, string LeaveStatus, string Remarks, string ApplicableSession, int IsApproved, string ApprovedBy, string LastModifiedDate, int IsAutoDeduct, string Reason, string ContactNumber)
+        {
+            EmployeeLeaveEntry objEmployeeLeaveEntry = new EmployeeLeaveEntry();
+            objEmployeeLeaveEntry.EmployeeIds = new ArrayList { EmployeeId.ToString() };
+            objEmployeeLeaveEntry.EmployeeCodes = new ArrayList { EmployeeCode != "" ? EmployeeCode : new EmployeeManagement().GetEmployeeCodeByEmployeeId(EmployeeId.ToString()) };
+            objEmployeeLeaveEntry.LeaveTypeId = Convert.ToInt16(LeaveTypeId);
+            objEmployeeLeaveEntry.LeaveDate = LeaveDate;
+            objEmployeeLeaveEntry.ToDate = ToDate;
+            objEmployeeLeaveEntry.LeaveStatus = LeaveStatus;
+            objEmployeeLeaveEntry.Remarks = Remarks;
+            objEmployeeLeaveEntry.Reason = Reason;
+            objEmployeeLeaveEntry.ContactNumber = ContactNumber;
+            objEmployeeLeaveEntry.ApplicableSession = ApplicableSession;
+            objEmployeeLeaveEntry.IsApproved = IsApproved;
+            objEmployeeLeaveEntry.ApprovedBy = ApprovedBy;
+            objEmployeeLeaveEntry.LastModifiedBy = ApprovedBy;
+            objEmployeeLeaveEntry.LastModifiedDate = LastModifiedDate;
+            objEmployeeLeaveEntry.AppliedDate = LastModifiedDate;
+            objEmployeeLeaveEntry.ApprovedDeclinedDate = LastModifiedDate;
+            objEmployeeLeaveEntry.LeaveApplicationStatus = IsApproved == 1 ? "Approved" : "Pending";
+            objEmployeeLeaveEntry.ManagerRemarks = "";
+            objEmployeeLeaveEntry.LeaveSubCategory = "";
+            objEmployeeLeaveEntry.IsAutoDeduct = IsAutoDeduct;
+            return AssignEmployeeLeaveEntry(objEmployeeLeaveEntry, "");
+        }
+
+        /// <summary>
+        /// The balance of the leave year that the date falls in.
+        /// </summary>
+        public double getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDate(string EmployeeId, string LeaveTypeId, DateTime LeaveDate, string AccountName)
+        {
+            return getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(EmployeeId, LeaveTypeId, LeaveDate.Year.ToString());
+        }
+
+        /// <summary>
+        /// Remarks, leave status and leave type id of the employee's automatic deduction between
+        /// the dates, joined by '$'; empty when there is none.
+        /// </summary>
+        public string GetAutoDeductionLeaveRemarks_LeaveStatus_LeaveTypeId_BetweenDates(string EmployeeId, string FromDate, string ToDate, string AccountName)
+        {
+            DataTable objDataTable = eTime_FillDataTable("select Remarks,LeaveStatus,LeaveTypeId from EmployeeLeaveEntries where EmployeeId=? and LeaveDate between ? and ? and IsAutoDeduct=1",
+                Convert.ToInt32(EmployeeId), Convert.ToDateTime(FromDate).Date, Convert.ToDateTime(ToDate).Date);
+            if (objDataTable.Rows.Count == 0)
+            {
+                return "";
+            }
+            return objDataTable.Rows[0]["Remarks"] + "$" + objDataTable.Rows[0]["LeaveStatus"] + "$" + objDataTable.Rows[0]["LeaveTypeId"];
+        }
 
         #endregion
     }

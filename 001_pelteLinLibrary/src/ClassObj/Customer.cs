@@ -1,0 +1,8 @@
+namespace pelteLin_Library.ClassObj
+{
+    public class Customer
+    {
+        public string CustomerName { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,70 @@
+namespace pelteLin_Library.ClassObj
+{
+    public class Employee
+    {
+        public string AndroidDeviceIMEINo { get; set; }
+        public string BloodGroup { get; set; }
+        public int CTakeUnlimitedLe { get; set; }
+        public short CategoryId { get; set; }
+        public short CompanyId { get; set; }
+        public string CompanySName { get; set; }
+        public string ContactNo { get; set; }
+        public string DOB { get; set; }
+        public string DOC { get; set; }
+        public string DOJ { get; set; }
+        public string DOR { get; set; }
+        public short DepartmentId { get; set; }
+        public string DepartmentSName { get; set; }
+        public string Designation { get; set; }
+        public string DurationOfEmpFromDate { get; set; }
+        public string DurationOfEmpToDate { get; set; }
+        public string DutiesAndResponsibilities { get; set; }
+        public string EffectiveFrom { get; set; }
+        public string Email { get; set; }
+        public string EmployeeCode { get; set; }
+        public string EmployeeCodeInDevice { get; set; }
+        public string EmployeeDeviceGroup { get; set; }
+        public string EmployeeDevicePassword { get; set; }
+        public int EmployeeId { get; set; }
+        public string EmployeeName { get; set; }
+        public string EmployeeRFIDNumber { get; set; }
+        public string EmployementType { get; set; }
+        public string ExtensionNo { get; set; }
+        public string FRINExpireOn { get; set; }
+        public string FatherName { get; set; }
+        public string Gender { get; set; }
+        public string Grade { get; set; }
+        public int HolidayGroup { get; set; }
+        public int IsContractEmployeeAtt { get; set; }
+        public int IsMarkAndroidWebAttendance { get; set; }
+        public int IsRecieveNotification { get; set; }
+        public int IsSendApproveDeclineSMS { get; set; }
+        public string LeaveCreditFromDate { get; set; }
+        public string Location { get; set; }
+        public string LoginName { get; set; }
+        public string LoginPassword { get; set; }
+        public string MotherName { get; set; }
+        public int MultiShiftGroupId { get; set; }
+        public string Nationality { get; set; }
+        public string Nomenee1 { get; set; }
+        public string Nomenee2 { get; set; }
+        public string OfficialMobile { get; set; }
+        public string OfficialPhone { get; set; }
+        public string PANNo { get; set; }
+        public string PassportExpireOn { get; set; }
+        public string PermanentAddress { get; set; }
+        public string PersonaleMailID { get; set; }
+        public string PlaceOfBirth { get; set; }
+        public string Remarks { get; set; }
+        public string ReportTo { get; set; }
+        public string ResidentialAddress { get; set; }
+        public int ShiftGroupId { get; set; }
+        public int ShiftRotationMasterId { get; set; }
+        public string ShiftType { get; set; }
+        public string Status { get; set; }
+        public string Team { get; set; }
+        public string UIDNo { get; set; }
+        public string VoterIdNo { get; set; }
+        public string WorkPlace { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace pelteLin_Library.ClassObj
+{
+    public class EmployeesRoleGroup
+    {
+        public string EmployeeIds { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace pelteLin_Library.ClassObj
+{
+    public class HolidayGroup
+    {
+        public string Description { get; set; }
+        public string HolidayGroupCode { get; set; }
+        public string HolidayGroupName { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace pelteLin_Library.ClassObj
+{
+    public class MultiShiftDepartmentShift
+    {
+        public int DepartmentId { get; set; }
+        public int MultiShiftId1 { get; set; }
+        public int MultiShiftId2 { get; set; }
+        public int MultiShiftId3 { get; set; }
+        public int MultiShiftId4 { get; set; }
+        public int MultiShiftId5 { get; set; }
+        public int MultiShiftId6 { get; set; }
+        public int MultiShiftId7 { get; set; }
+        public int MultiShiftId8 { get; set; }
+        public int MultiShiftId9 { get; set; }
+        public string Shiftdate { get; set; }
+    }
+}
