@@ -1,3 +1,4 @@
+using TorroTec;
 using TorroTec.DataAccessLayer;
 using TorroTec.Models;
 using pelteLin_Library;

@@ -6,10 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using SmartOfficePayroll.AdditionalEarningListFiles;
-using SmartOfficePayroll.PayrollFiles;
-using SmartOfficePayroll.SalaryComponentFiles;
 using pelteLin_Library.Data_Access_Layler;
-using SmartOfficePayroll.AppTaskFiles;
 
 namespace SmartOfficePayroll.EmployeeAdditionalEarningFiles
 {
@@ -65,7 +62,7 @@ namespace SmartOfficePayroll.EmployeeAdditionalEarningFiles
         /// </summary>
         private void PopulateDataGrid()
         {
-            EmployeeManagement objEmployeement = new EmployeeManagement();
+            TorroTec.DataAccessLayer.EmployeeManagement objEmployeement = new TorroTec.DataAccessLayer.EmployeeManagement();
             string filter = GenarateFilterExpression();
             string sortExpression = "";
             pelteLin_Library.Data_Access_Layler.DataGridDAL DataRetrive = new DataGridDAL();

@@ -1,4 +1,3 @@
-using SmartOfficePayroll.BranchDetailsFiles;
 using TorroTec.DataAccessLayer;
 using TorroTec.Models;
 using System;

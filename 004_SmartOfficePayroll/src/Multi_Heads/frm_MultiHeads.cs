@@ -77,7 +77,7 @@ namespace SmartOfficePayroll.Multi_Heads
                 DataTable datatb = new DataTable();
 
                 datatb.Columns.Add("PresentDays");
-                datatb.Columns.Add("PayDays");
+                datatb.Columns.Add("SalaryPayDays");
                 // Typed as DateTime so the grid's MMM-yyyy cell format applies.
                 datatb.Columns.Add("SalaryMonthYear", typeof(DateTime));
                 datatb.Columns.Add("PF_EmployeePFAmount");
@@ -110,7 +110,7 @@ namespace SmartOfficePayroll.Multi_Heads
                     foreach (DataRow drsalary in dr)
                     {
                         drnew["PresentDays"] = drsalary["PresentDays"];
-                        drnew["PayDays"] = drsalary["SalaryPayDays"];
+                        drnew["SalaryPayDays"] = drsalary["SalaryPayDays"];
                         drnew["SalaryMonthYear"] = Convert.ToDateTime(drsalary["SalaryMonthYear"]);
                         drnew[drsalary["SalaryHeadName"].ToString().Replace(" ", "")] = drsalary["SalaryHeadAmount"];
 
@@ -125,20 +125,20 @@ namespace SmartOfficePayroll.Multi_Heads
 
                 // Deduction columns are removed only after every row is filled. The fill loop
                 // writes all four unconditionally and would throw on a column that is already
-                // gone. A column is kept when the id list contains its digit.
-                if (!SalaryHeadIds.Contains("4"))
+                // gone. A column is kept when the id list holds its head id.
+                if (!SalaryHeadIds.Split(',').Contains("4"))
                 {
                     datatb.Columns.Remove("PF_EmployeePFAmount");
                 }
-                if (!SalaryHeadIds.Contains("5"))
+                if (!SalaryHeadIds.Split(',').Contains("5"))
                 {
                     datatb.Columns.Remove("PTAmount");
                 }
-                if (!SalaryHeadIds.Contains("6"))
+                if (!SalaryHeadIds.Split(',').Contains("6"))
                 {
                     datatb.Columns.Remove("EmployeeESIAmount");
                 }
-                if (!SalaryHeadIds.Contains("8"))
+                if (!SalaryHeadIds.Split(',').Contains("8"))
                 {
                     datatb.Columns.Remove("TotalTaxDeducted");
                 }

@@ -6,6 +6,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using TorroTec;
 using TorroTec.DataAccessLayer;
 using pelteLin_Library.Data_Access_Layler;
 using System.Linq;
@@ -198,7 +199,7 @@ namespace SmartOfficePayroll.Reports
                             row1.LoanName = emp["LoanName"].ToString();
                             row1.LoanIssueDate = emp["LoanIssueDate"].ToString();
                             row1.LoanAmount = emp["LoanAmount"].ToString();
-                            row1.InterestRateAmount = emp["InterestRateAmount"].ToString();
+                            row1.InterestRateAmount = emp["InterestRate"].ToString();
                             row1.RecoverFrom = emp["RecoverFrom"].ToString();
                             row1.IsRecoverable = emp["IsRecoverable"].ToString();
                             row1.LumpSumAmount = emp["LumpSumAmount"].ToString();

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using pelteLin_Library;
-using pelteLin_Library.Common_Files;
 using pelteLin_Library.Data_Access_Layler;
 using Equin.ApplicationFramework;
+using TorroTec;
 using TorroTec.DataAccessLayer;
 using System.Data;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TorroTec.DataAccessLayer;
 using pelteLin_Library.Data_Access_Layler;
 using TorroTec;
-using SmartOfficePayroll.GeneratePayroll;
 
 
 namespace SmartOfficePayroll.Reports

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using TorroTec;
 using TorroTec.DataAccessLayer;
 
 namespace SmartOfficePayroll.Reports
