@@ -23,7 +23,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             string wodates = "";
             string HOdates = "";
-            EmployeeManagement employeemanagement = new EmployeeManagement();
+            EmployeeDAL employeemanagement = new EmployeeDAL();
             pelteLin_Library.ClassObj.Employee dsEmpDetails = employeemanagement.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             DataTable dtEmp = employeemanagement.WeeklyOff1AndWeeklyOff2Day(EmployeeId);
 
@@ -128,7 +128,7 @@ namespace pelteLin_Library.Data_Access_Layler
             DateTime fromdate = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate);
             DateTime todate = Convert.ToDateTime(objEmployeeLeaveEntry.ToDate);
 
-            SettingsManagement sm = new SettingsManagement();
+            SettingsDAL sm = new SettingsDAL();
             string strYearStartOn = sm.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn");
             DateTime dtYearStart = Convert.ToDateTime(strYearStartOn);
 
@@ -253,7 +253,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void AssignEmployeeLeaveEntryForMultiApproval(EmployeeLeaveEntry objEmployeeLeaveEntry)
         {
-            EmployeeManagement EmpMgn = new EmployeeManagement();
+            EmployeeDAL EmpMgn = new EmployeeDAL();
             DefineWorkFlowManagement WorkFlow = new DefineWorkFlowManagement();
             RoleGroupManagement roleMgn = new RoleGroupManagement();
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
@@ -347,7 +347,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         public void AssignEmployeeLeaveEntryForMultiApprovalUpdate(EmployeeLeaveEntry objEmployeeLeaveEntry)
         {
-            EmployeeManagement EmpMgn = new EmployeeManagement();
+            EmployeeDAL EmpMgn = new EmployeeDAL();
             DefineWorkFlowManagement WorkFlow = new DefineWorkFlowManagement();
             RoleGroupManagement roleMgn = new RoleGroupManagement();
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
@@ -1106,7 +1106,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             string Query = "";
             double count = 0;
-            SettingsManagement sm = new SettingsManagement();
+            SettingsDAL sm = new SettingsDAL();
             DateTime dtYearStart = Convert.ToDateTime(sm.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn"));
             string strCalendarYearStartDt = "";
             string strCalendarYearEndDt = "";
@@ -1151,7 +1151,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             string Query = "";
             double count = 0;
-            SettingsManagement sm = new SettingsManagement();
+            SettingsDAL sm = new SettingsDAL();
             DateTime dtYearStart = Convert.ToDateTime(sm.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn"));
             string strCalendarYearStartDt = "";
             string strCalendarYearEndDt = "";
@@ -1182,7 +1182,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             string Query = "";
             double count = 0;
-            SettingsManagement sm = new SettingsManagement();
+            SettingsDAL sm = new SettingsDAL();
             DateTime dtYearStart = Convert.ToDateTime(sm.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn"));
             string strCalendarYearStartDt = "";
             string strCalendarYearEndDt = "";
@@ -2479,7 +2479,7 @@ namespace pelteLin_Library.Data_Access_Layler
             }
             if (leavebalance > 0)
             {
-                EmployeeManagement employeemanagement = new EmployeeManagement();
+                EmployeeDAL employeemanagement = new EmployeeDAL();
                 string EmpCode = employeemanagement.GetEmployeeCodeByEmployeeId(EmployeeId);
                 ImportEmployeeLeaveBalance(EmpCode, LeaveTypeId, leavebalance, year);
             }
@@ -2494,7 +2494,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             EmployeeLeaveEntry objEmployeeLeaveEntry = new EmployeeLeaveEntry();
             objEmployeeLeaveEntry.EmployeeIds = new ArrayList { EmployeeId.ToString() };
-            objEmployeeLeaveEntry.EmployeeCodes = new ArrayList { EmployeeCode != "" ? EmployeeCode : new EmployeeManagement().GetEmployeeCodeByEmployeeId(EmployeeId.ToString()) };
+            objEmployeeLeaveEntry.EmployeeCodes = new ArrayList { EmployeeCode != "" ? EmployeeCode : new EmployeeDAL().GetEmployeeCodeByEmployeeId(EmployeeId.ToString()) };
             objEmployeeLeaveEntry.LeaveTypeId = Convert.ToInt16(LeaveTypeId);
             objEmployeeLeaveEntry.LeaveDate = LeaveDate;
             objEmployeeLeaveEntry.ToDate = ToDate;

@@ -13,7 +13,7 @@ using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class CategoryManagement : DatabaseGlobal
+    public class CategoryDAL : DatabaseGlobal
     {
         #region Category Function
 

@@ -8,7 +8,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// Data access for per-employee multi-shift assignments, where each row holds nine shift ids
     /// and a Shiftdate to ToDate date range.
     /// </summary>
-    public class EmployeeMultiShiftManagement : DatabaseGlobal
+    public class EmployeeMultiShiftDAL : DatabaseGlobal
     {
         LoggingDAL objLoggingManagement = new LoggingDAL();
         /// <summary>

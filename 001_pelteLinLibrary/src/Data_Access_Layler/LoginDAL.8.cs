@@ -6,7 +6,7 @@ using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler		//v3.3
 {
-    public partial class LoginManagement : pelteLin.DatabaseGlobal
+    public partial class LoginDAL : pelteLin.DatabaseGlobal
     {
         #region(Office Suite3.1ToSQlConvert)
 

@@ -9,7 +9,7 @@ using pelteLin;
 using System.Management;
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : pelteLin.DatabaseGlobal
+    public partial class LoginDAL : pelteLin.DatabaseGlobal
     {
         /// <summary>
         /// Upgrades the schema from the 6.7 version string to the 6.8 one, and does nothing unless

@@ -5,7 +5,7 @@ namespace pelteLin_Library.Data_Access_Layler
     using System;
     using System.Data.OleDb;
 
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         /// Upgrades the schema from 5.8 to 5.9 only when the stored version string is exactly the

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using System.Web;
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class DataGridManagement : pelteLin.DatabaseGlobal
+    public class DataGridDAL : pelteLin.DatabaseGlobal
     {
-        #region DataGridManagement Methods
+        #region DataGridDAL Methods
         //To Get the List of Records in DataGridview 
-        public DataTable getDataGridRecords(string EntityName, string FilterExpression, string FromDate = "", string ToDate = "")
+        public DataTable getDataGridRecords(string EntityName, string FilterExpression, string FromDate = "", string ToDate = "", string AccountName = "")
         {
 
             bool isSingleAttTableMonth = false;
@@ -691,7 +691,7 @@ namespace pelteLin_Library.Data_Access_Layler
             }
             else
             {
-                SettingsManagement settingQueryPro = new SettingsManagement();
+                SettingsDAL settingQueryPro = new SettingsDAL();
                 try
                 {
                     string IsSinglePrCal = "";
@@ -1813,17 +1813,17 @@ namespace pelteLin_Library.Data_Access_Layler
             eTime_FillDataTable(strSQL, FilterExpression, objDataTable);
         }
 
-        public void getDataGridRecordsWithSQL(string strSQL, ref DataTable objDataTable)
+        public void getDataGridRecordsWithSQL(string strSQL, ref DataTable objDataTable, string AccountName = "")
         {
             eTime_FillDataTable(strSQL, "", objDataTable);
         }
 
-        public DataTable getDataGridRecordsWithSQL(string strSQL)
+        public DataTable getDataGridRecordsWithSQL(string strSQL, string AccountName = "")
         {
             DataTable tblRecords = new DataTable();
             eTime_FillDataTable(strSQL, "", tblRecords);
             return tblRecords;
         }
-        #endregion DataGridManagement Methods
+        #endregion DataGridDAL Methods
     }
 }

@@ -7,7 +7,7 @@ using pelteLin;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         ///     Upgrades the database from Suite 7.2 - 8.0 to Suite 8.1

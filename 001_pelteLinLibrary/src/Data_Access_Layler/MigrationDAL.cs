@@ -9,7 +9,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// <summary>
     /// Moves DeviceLogs rows into per-month tables named DeviceLogs_&lt;month&gt;_&lt;year&gt;.
     /// </summary>
-    public class MigrationManagement : DatabaseGlobal
+    public class MigrationDAL : DatabaseGlobal
     {
         /// <summary>
         /// Doubles single quotes so a value can sit inside a SQL string literal. Null becomes an

@@ -16,7 +16,7 @@ using System.Data.Odbc;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : pelteLin.DatabaseGlobal
+    public partial class LoginDAL : pelteLin.DatabaseGlobal
     {
         #region ESS
         /// <summary>
@@ -472,7 +472,7 @@ namespace pelteLin_Library.Data_Access_Layler
             DeviceCount = eTime_ExecuteScalar(strSQL).ToString();
 
             string photoPath = "";
-            SettingsManagement objSMgmt = new SettingsManagement();
+            SettingsDAL objSMgmt = new SettingsDAL();
             photoPath = objSMgmt.GetSettingsScaler("MasterSettings", "EmployeePhotoRepository");
             // If the stored photo folder is missing, the setting is reset to a folder under the
             // application base directory. Quotes are doubled to fit inside the SQL literal.

@@ -10,7 +10,7 @@ using System.Text;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class EmployeeManagement : pelteLin.DatabaseGlobal
+    public class EmployeeDAL : pelteLin.DatabaseGlobal
     {
         LoggingDAL objLoggingManagement = new LoggingDAL();
 
@@ -134,12 +134,12 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void SegregateEmployeeCode()
         {
-            SettingsManagement objSettingsManagement = new SettingsManagement();
+            SettingsDAL objSettingsManagement = new SettingsDAL();
             pelteLin_Library.ClassObj.MasterDetail mMasterDetail = objSettingsManagement.GetMasterSettingsDetails();
             if (mMasterDetail.IsAutoGenerateEmpCode)
             {
                 string strSqlQuery = "Select EmployeeId,EmployeeCode from Employees where RecordStatus=1";
-                DataGridManagement objDataGridManagement = new DataGridManagement();
+                DataGridDAL objDataGridManagement = new DataGridDAL();
                 DataTable objDataTable = new DataTable();
                 objDataGridManagement.getDataGridRecordsWithSQL(strSqlQuery, ref objDataTable);
                 foreach (DataRow drRow in objDataTable.Rows)
@@ -209,10 +209,10 @@ namespace pelteLin_Library.Data_Access_Layler
            IsAnyLeaveAllotFromLeaveDay =   objLeaveTypeManagement.IsAnyLeaveAllotFromLeaveDay();
            if (!IsAnyLeaveAllotFromLeaveDay) return;
 
-           SettingsManagement objSettingsManagement = new SettingsManagement();
+           SettingsDAL objSettingsManagement = new SettingsDAL();
            pelteLin_Library.ClassObj.MasterDetail mMasterDetail = objSettingsManagement.GetMasterSettingsDetails();
            string strSqlQuery = "Select EmployeeId,LeaveCreditFromDate,DOJ from Employees where RecordStatus=1 and Status='Working'";
-           DataGridManagement objDataGridManagement = new DataGridManagement();
+           DataGridDAL objDataGridManagement = new DataGridDAL();
            DataTable objDataTable = new DataTable();
            objDataGridManagement.getDataGridRecordsWithSQL(strSqlQuery, ref objDataTable);
            foreach (DataRow drRow in objDataTable.Rows)
@@ -304,7 +304,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void AddEmployeeInDevice(int EmployeeId)
         {            
-            SettingsManagement objSettingsManagement = new SettingsManagement(); 
+            SettingsDAL objSettingsManagement = new SettingsDAL(); 
             string IsAddUserInDevice = objSettingsManagement.GetSettingsScaler("MasterSettings", "IsAddUserInDevice");            
             Boolean IsAddUserInDevice1 = Convert.ToBoolean(Convert.ToInt16(IsAddUserInDevice));
             if (IsAddUserInDevice1)
@@ -324,7 +324,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 else
                     DFCompanyId = Convert.ToInt16(EmployeeCompanyId);
 
-                DataGridManagement objDataGridManagement = new DataGridManagement();
+                DataGridDAL objDataGridManagement = new DataGridDAL();
                 DataTable objDataTable = new DataTable();
                 string StrSQL = string.Empty;
 
@@ -354,7 +354,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         objHashtable.Add("Status", "Pending");
                         objHashtable.Add("CreationDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                         objHashtable.Add("ExecutionDate", "1900-01-01");
-                        DeviceManagement objDeviceManagement = new DeviceManagement();
+                        DeviceDAL objDeviceManagement = new DeviceDAL();
                         objDeviceManagement.AddDeviceCommand(objHashtable, "");
 
                     }
@@ -1314,7 +1314,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             try
             {
-                SettingsManagement objSettingsManagement = new SettingsManagement();
+                SettingsDAL objSettingsManagement = new SettingsDAL();
                 pelteLin_Library.ClassObj.MasterDetail mMasterDetail = objSettingsManagement.GetMasterSettingsDetails();
                 if (mMasterDetail.IsResignEmpNotPFor)
                 {
@@ -1324,7 +1324,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     ToDate = (DateTime.Now).ToString("yyyy-MM-dd");
                     string SqlFilter = "";
                     SqlFilter = " AttendanceDate between #" + FromDate + "# and #" + ToDate + "#  order by AttendanceLogs.EmployeeId,AttendanceDate";
-                    DataGridManagement objDataGridManagement = new DataGridManagement();
+                    DataGridDAL objDataGridManagement = new DataGridDAL();
                     DataTable objDataTable = objDataGridManagement.getDataGridRecordsWithMaxRecords("AttendanceLogs", SqlFilter, 0, FromDate, ToDate);
                     DataTable objDataTableEmp = objDataGridManagement.getDataGridRecords("Employees", "", "", "");
                     foreach (DataRow drRow in objDataTableEmp.Rows)
@@ -1352,11 +1352,11 @@ namespace pelteLin_Library.Data_Access_Layler
             string strSqlQuery = "Update Employees set Status='Resigned',DOR='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where EmployeeCodeInDevice='" + EmployeeCodeInDevice + "'";
             eTime_ExecuteNonQuery(strSqlQuery);
             objLoggingManagement.InserLog("Delete Employee from Device - " + EmployeeCodeInDevice);
-            SettingsManagement objSettingsManagement = new SettingsManagement();
+            SettingsDAL objSettingsManagement = new SettingsDAL();
             string IsDeluserMaAsDeorResi = objSettingsManagement.GetSettingsScaler("MasterSettings", "IsDeluserMaAsDeorResi");        
             if (IsDeluserMaAsDeorResi != "0")
             {
-                DataGridManagement objDataGridManagement = new DataGridManagement();
+                DataGridDAL objDataGridManagement = new DataGridDAL();
                 DataTable objDataTable = new DataTable();
                 objDataGridManagement.getDataGridRecords("DeleteEmployeesPushDeviceBio", "EmployeeCodeInDevice='" + EmployeeCodeInDevice + "'", ref objDataTable);
 
@@ -1370,7 +1370,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     objHashtable.Add("Status", "Pending");
                     objHashtable.Add("CreationDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     objHashtable.Add("ExecutionDate", "1900-01-01");
-                    DeviceManagement objDeviceManagement = new DeviceManagement();
+                    DeviceDAL objDeviceManagement = new DeviceDAL();
                     objDeviceManagement.AddDeviceCommand(objHashtable, "");
 
                 }

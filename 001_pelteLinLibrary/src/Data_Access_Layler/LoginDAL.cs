@@ -8,7 +8,7 @@ using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         #region "Migrations"
         /// <summary>

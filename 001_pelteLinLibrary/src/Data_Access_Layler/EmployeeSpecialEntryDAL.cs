@@ -5,7 +5,7 @@ using System.Data.OleDb;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class EmployeeSpecialEntryManagement : pelteLin.DatabaseGlobal
+    public class EmployeeSpecialEntryDAL : pelteLin.DatabaseGlobal
     {
 
         LoggingDAL objLoggingManagement = new LoggingDAL();

@@ -15,7 +15,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// <summary>
     /// Handles the SQL for Device tables as and when required
     /// </summary>
-    public class DeviceManagement : DatabaseGlobal
+    public class DeviceDAL : DatabaseGlobal
     {
         /// <summary>
         /// To add new device or edit
@@ -304,12 +304,12 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public string DeleteDeviceBySerialNumber(string SerialNumber)
         {
-            DataGridManagement objDataGridManagement = new DataGridManagement();
+            DataGridDAL objDataGridManagement = new DataGridDAL();
             string DeviceId = "0";
             AttendanceLogDAL objAttendanceLogManagement = new AttendanceLogDAL();
             objAttendanceLogManagement.UpdateAttendanceEntryForMasterChanges();
 
-            DeviceManagement objDeviceManagement = new DeviceManagement();
+            DeviceDAL objDeviceManagement = new DeviceDAL();
             Device objDevice = objDeviceManagement.GetDeviceDetailsbySerialNumber(SerialNumber);
             DeviceId = objDevice.DeviceId.ToString();
 
@@ -335,9 +335,9 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public bool IsDeviceLogsExistsBySerialNumber(string SerialNumber)
         {
-            DataGridManagement objDataGridManagement = new DataGridManagement();
+            DataGridDAL objDataGridManagement = new DataGridDAL();
             string DeviceId = "0";
-            DeviceManagement objDeviceManagement = new DeviceManagement();
+            DeviceDAL objDeviceManagement = new DeviceDAL();
             Device objDevice = objDeviceManagement.GetDeviceDetailsbySerialNumber(SerialNumber);
             DeviceId = objDevice.DeviceId.ToString();
 
@@ -469,7 +469,7 @@ namespace pelteLin_Library.Data_Access_Layler
         public int GetCompanyIdByDeviceId(int DeviceId)
         {
 
-            SettingsManagement objSettingsManagement = new SettingsManagement();
+            SettingsDAL objSettingsManagement = new SettingsDAL();
             string IsNewUserInDefault = objSettingsManagement.GetSettingsScaler("MasterSettings", "IsNewUserInDefault");
             bool IsCreateEmployee = Convert.ToBoolean(Convert.ToInt16(IsNewUserInDefault));
             if (IsCreateEmployee)
@@ -1661,7 +1661,7 @@ namespace pelteLin_Library.Data_Access_Layler
         public void InsertParallelDatabaseLogs(string EmployeeCode, string LogDate, string DownloadDate, string punchDirection, string WorkCode, string DeviceId, string DeviceName)
         {
             // Get Parallel Database Export Setting's
-            SettingsManagement Settings = new SettingsManagement();
+            SettingsDAL Settings = new SettingsDAL();
             ParallelDatabaseExport objParallelDatabaseExport = Settings.GetParallelDatabaseExportDetails();
             if (Convert.ToBoolean(objParallelDatabaseExport.IsParallelDatabaseExport) == false)
             {
@@ -2442,7 +2442,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
             try
             {
-                SettingsManagement objSettingsManagement = new SettingsManagement();
+                SettingsDAL objSettingsManagement = new SettingsDAL();
                 object ObjIsMaster = objSettingsManagement.GetSettingsScaler("MasterSettings", "IsMasterClient");
                 object ObjIsSlave = objSettingsManagement.GetSettingsScaler("MasterSettings", "IsUploadDBFrmCmd");
 

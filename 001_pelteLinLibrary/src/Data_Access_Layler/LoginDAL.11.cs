@@ -15,7 +15,7 @@ using pelteLin_Library.ClassObj;
 #endregion
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : pelteLin.DatabaseGlobal 
+    public partial class LoginDAL : pelteLin.DatabaseGlobal 
     {
         #region "Methods "
         #region OFFICE SUITE 7.1 to 7.2

@@ -10,7 +10,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// All statements go through eTime_ExecuteScalar and eTime_ExecuteNonQuery. Which SQL dialect
     /// is used depends only on pelteLin.DatabaseGlobal.DatabaseType.
     /// </summary>
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         /// Upgrades the schema from 7.0 to 7.1 for the database type in

@@ -9,7 +9,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// <summary>
     /// Database maintenance and settings through the shared connection.
     /// </summary>
-    public class DatabaseSettingsManagement : DatabaseGlobal
+    public class DatabaseSettingsDAL : DatabaseGlobal
     {
         private LoggingDAL objLoggingManagement = new LoggingDAL();
 

@@ -8,7 +8,7 @@ using System.Net.NetworkInformation;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : pelteLin.DatabaseGlobal
+    public partial class LoginDAL : pelteLin.DatabaseGlobal
     {
         /// <summary>
         /// Upgrades a 6.6 database to 6.7 and writes the new version into objMasterDetail. Returns

@@ -11,7 +11,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// including byte order, padding, insert positions and prefix, must stay the same as the
     /// checking side, or existing keys will stop matching.
     /// </summary>
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         /// Both desktop and web: the identity is the SQL Server name and database, the Oracle host

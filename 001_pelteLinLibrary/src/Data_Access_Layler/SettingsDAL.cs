@@ -9,7 +9,7 @@ using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class SettingsManagement : DatabaseGlobal
+    public class SettingsDAL : DatabaseGlobal
     {
         public string UpdateSettings(Hashtable objHashtable, string TableName)
         {
@@ -270,7 +270,7 @@ namespace pelteLin_Library.Data_Access_Layler
             eTime_ExecuteNonQuery(strSQL);
         }
 
-        public void UpdateSettingsScaler(string TableName, string FieldName, string FieldValue)
+        public void UpdateSettingsScaler(string TableName, string FieldName, string FieldValue, string AccountName = "")
         {
             string strSQL = "";
             if (FieldName == "LastLogDownloadDate")
@@ -286,11 +286,53 @@ namespace pelteLin_Library.Data_Access_Layler
 
         }
 
-        public string GetSettingsScaler(string TableName, string FieldName)
+        public string GetSettingsScaler(string TableName, string FieldName, string AccountName = "")
         {
             string strSQL = "Select " + FieldName + " from " + TableName;
             string GeneratedScaler = eTime_ExecuteScalar(strSQL).ToString();
             return GeneratedScaler;
+        }
+
+        public string GetSettingsScalerStr(string TableName, string FieldName, string AccountName = "")
+        {
+            object objScaler = eTime_ExecuteScalar("Select " + FieldName + " from " + TableName);
+            return objScaler == null || objScaler == DBNull.Value ? "" : objScaler.ToString();
+        }
+
+        public int GetSettingsScalerInt(string TableName, string FieldName, string AccountName = "")
+        {
+            return eTime_ExecuteScalarInt("Select " + FieldName + " from " + TableName);
+        }
+
+        public bool GetSettingsScalerBool(string TableName, string FieldName, string AccountName = "")
+        {
+            object objScaler = eTime_ExecuteScalar("Select " + FieldName + " from " + TableName);
+            return objScaler != null && objScaler != DBNull.Value && Convert.ToBoolean(objScaler);
+        }
+
+        /// <summary>
+        /// As GetSettingsScalerBool, but false when the table or column does not exist.
+        /// </summary>
+        public bool GetSettingsScalerBoolTryCatch(string TableName, string FieldName, string AccountName = "")
+        {
+            try
+            {
+                return GetSettingsScalerBool(TableName, FieldName);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public string GetDeviceType(string AccountName = "")
+        {
+            return GetSettingsScalerStr("MasterSettings", "DeviceType");
+        }
+
+        public bool IsIncludeWOAInAbsent(string AccountName = "")
+        {
+            return GetSettingsScalerBoolTryCatch("MasterSettings", "IsIncludeWOAInAbsent");
         }
 
         #region ESSOption Methods
@@ -315,7 +357,7 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         #endregion
 
-        public MasterDetail GetMasterSettingsDetails()
+        public MasterDetail GetMasterSettingsDetails(string AccountName = "")
         {
             MasterDetail objMasterDetails = new MasterDetail();
             try
@@ -551,9 +593,9 @@ namespace pelteLin_Library.Data_Access_Layler
             return objWeeklySettings;
         }
 
-        public Maildetail GetMailSettingsDetails()
+        public SMTPMailSetting GetMailSettingsDetails(string AccountName = "")
         {
-            Maildetail objMaildetail = new Maildetail();
+            SMTPMailSetting objMaildetail = new SMTPMailSetting();
             try
             {
                 string strSQL = "select * from MailDetails";
@@ -561,11 +603,11 @@ namespace pelteLin_Library.Data_Access_Layler
                 objOleDbDataReader.Read();
 
                 objMaildetail.EnableSSL = Convert.ToInt16(objOleDbDataReader["EnableSSL"]);
-                objMaildetail.email = objOleDbDataReader["email"].ToString();
-                objMaildetail.SMTPHost = objOleDbDataReader["SMTPHost"].ToString();
-                objMaildetail.Port = objOleDbDataReader["Port"].ToString();
-                objMaildetail.SMTPUserName = objOleDbDataReader["SMTPUserName"].ToString();
-                objMaildetail.SMTPPassword = CommonFunction.Decrypt(objOleDbDataReader["SMTPPassword"].ToString());
+                objMaildetail.SenderEmail = objOleDbDataReader["email"].ToString();
+                objMaildetail.HostName = objOleDbDataReader["SMTPHost"].ToString();
+                objMaildetail.SMTPPort = objOleDbDataReader["Port"].ToString();
+                objMaildetail.SenderEmailUserName = objOleDbDataReader["SMTPUserName"].ToString();
+                objMaildetail.SenderEmailPassword = CommonFunction.Decrypt(objOleDbDataReader["SMTPPassword"].ToString());
                 objOleDbDataReader.Close();
             }
             catch (Exception)
@@ -782,7 +824,7 @@ namespace pelteLin_Library.Data_Access_Layler
             return BlockAppStatus;
         }
 
-        public SMSSettings GetSMSSettingsDetails()
+        public SMSSettings GetSMSSettingsDetails(string AccountName = "")
         {
             SMSSettings objSMSSettings = new SMSSettings();
             string strSQL = "select * from SMSSettings";

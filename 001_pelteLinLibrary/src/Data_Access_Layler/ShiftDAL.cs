@@ -11,7 +11,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// Shift master data: add/edit with validation, lookups by id or code, and retiring a shift by
     /// clearing RecordStatus rather than deleting the row.
     /// </summary>
-    public class ShiftManagement:DatabaseGlobal
+    public class ShiftDAL:DatabaseGlobal
     {
         LoggingDAL objLoggingManagement = new LoggingDAL();
         

@@ -14,7 +14,7 @@ namespace pelteLin_Library.Data_Access_Layler
     /// Upgrade steps run through the eTime_Execute helpers and the shared OLE DB connection from
     /// DatabaseGlobal.
     /// </summary>
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
 
         /// <summary>

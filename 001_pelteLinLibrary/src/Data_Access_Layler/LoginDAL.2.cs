@@ -5,7 +5,7 @@ using System.Data.OleDb;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement :DatabaseGlobal
+    public partial class LoginDAL :DatabaseGlobal
     {
         #region Version Changing Function
         /// <summary>

@@ -5,7 +5,7 @@ using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class MessageLogManagement:DatabaseGlobal
+    public class MessageLogDAL:DatabaseGlobal
     {
         /// <summary>
         /// DownloadDate is stamped with the local time of this machine. LogDate is stored as the

@@ -13,7 +13,7 @@ using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public class CompanyManagement : DatabaseGlobal
+    public class CompanyDAL : DatabaseGlobal
     {
         public string AddorEditCompany(System.Collections.Hashtable objHashtable, string FilterExpression)
         {

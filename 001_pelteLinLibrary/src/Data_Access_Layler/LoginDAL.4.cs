@@ -14,7 +14,7 @@ using pelteLin;
         /// MasterSettings.Version equals its exact source version string, and it writes the next
         /// version string inside the same transaction.
         /// </summary>
-        public partial class LoginManagement : DatabaseGlobal
+        public partial class LoginDAL : DatabaseGlobal
         {
             /// <summary>
             /// Upgrades the database from 5.9 to 6.0. The method returns "" both when the upgrade

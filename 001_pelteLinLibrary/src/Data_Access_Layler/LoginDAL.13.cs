@@ -9,7 +9,7 @@ using pelteLin;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
-    public partial class LoginManagement : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
 
         private string OfficueSuite81to82(ref ClassObj.MasterDetail objMasterDetail)
