@@ -1,0 +1,42 @@
+// Stand-in for System.Data.OleDb.OleDbDataAdapter: fills a DataTable or DataSet from a Jet query, opening and closing
+// a closed connection as a DataAdapter does.
+namespace System.Data.OleDb
+{
+    public sealed class OleDbDataAdapter : IDisposable
+    {
+        private readonly OleDbCommand command;
+
+        public OleDbDataAdapter(OleDbCommand selectCommand)
+        {
+            command = selectCommand;
+        }
+
+        public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
+        {
+            command = new OleDbCommand(selectCommandText, selectConnection);
+        }
+
+        public int Fill(DataTable dataTable)
+        {
+            bool closed = command.Connection != null && command.Connection.State == ConnectionState.Closed;
+            if (closed) command.Connection.Open();
+            try
+            {
+                return command.Run("Fill").Fill(dataTable);
+            }
+            finally
+            {
+                if (closed) command.Connection.Close();
+            }
+        }
+
+        public int Fill(DataSet dataSet)
+        {
+            return Fill(dataSet.Tables.Contains("Table") ? dataSet.Tables["Table"] : dataSet.Tables.Add("Table"));
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
