@@ -602,6 +602,46 @@ namespace TorroTec
             }
         }
 
+        /// <summary>
+        /// Runs a statement whose values are passed as OleDb parameters ("?" in the text, in order).
+        /// </summary>
+        public void SmartOfficePayroll_ExecuteNonQueryWithParameters(string cmdText, params object[] values)
+        {
+            if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
+            {
+                ConnctToDB();
+            }
+            OleDbCommand objOleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
+            foreach (object value in values)
+            {
+                objOleDbCommand.Parameters.AddWithValue("?", value);
+            }
+            objOleDbCommand.ExecuteNonQuery();
+            objOleDbCommand.Dispose();
+        }
+
+        /// <summary>
+        /// Returns the rows of a query whose values are passed as OleDb parameters ("?" in the text, in order).
+        /// </summary>
+        public DataTable SmartOfficePayroll_ReturnDataTableWithParameters(string cmdText, params object[] values)
+        {
+            DataTable dtTable = new DataTable();
+            if (objOleDbConnection == null || objOleDbConnection.State == ConnectionState.Closed || objOleDbConnection.State == ConnectionState.Broken)
+            {
+                ConnctToDB();
+            }
+            OleDbCommand objOleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
+            foreach (object value in values)
+            {
+                objOleDbCommand.Parameters.AddWithValue("?", value);
+            }
+            OleDbDataAdapter objOleDbAdapter = new OleDbDataAdapter(objOleDbCommand);
+            objOleDbAdapter.Fill(dtTable);
+            objOleDbCommand.Dispose();
+            objOleDbAdapter.Dispose();
+            return dtTable;
+        }
+
         public DataTable SmartOfficePayroll_ReturnDataTable(string cmdText, string AccountName = "")
         {
             if (IsCloudApp || IsSQLClientApp)

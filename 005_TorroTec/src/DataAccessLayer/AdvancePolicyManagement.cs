@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using TorroTec.DataExecutionLayer;
 using System.Data;
 using System.Data.SqlClient;
 using TorroTec.Models;

@@ -1,5 +1,3 @@
-using pelteLin_Library.DAL;
-using TorroTec.BusinessLogic;
 using TorroTec.Models;
 using System;
 using System.Collections.Generic;

@@ -29,7 +29,7 @@ namespace TorroTec.DataAccessLayer
         /// property of Type. A nonzero EmployeeId replaces the EmpName and EmpCode that were passed
         /// in.
         /// </summary>
-        public void AddAuditLogEntry(object Type, object OlderType, string EmpName="",string EmpCode="", string Command = "", int EmployeeId = 0)
+        public void AddAuditLogEntry(object Type, object OlderType = null, string EmpName="",string EmpCode="", string Command = "", int EmployeeId = 0)
         {
             EmployeeManagement objEmployeeManagement = new EmployeeManagement();
             Models.Employee objemployee = new Models.Employee();
@@ -297,7 +297,7 @@ namespace TorroTec.DataAccessLayer
         /// Same as AddAuditLogEntry, but the web branch records OperationName 'Delete'. The non-web
         /// branch still records 'AddEdit'.
         /// </summary>
-        public void DeleteLogAuditLogEntry(object Type, object OlderType, string EmpName="",string EmpCode="", string Command = "", int EmployeeId = 0)
+        public void DeleteLogAuditLogEntry(object Type, object OlderType = null, string EmpName="",string EmpCode="", string Command = "", int EmployeeId = 0)
         {
             EmployeeManagement objEmployeeManagement = new EmployeeManagement();
             Models.Employee objemployee = new Models.Employee();

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using TorroTec.Models;
 using TorroTec;
-using TorroTec.BusinessLogicLayer;
 using TorroTec.DataAccessLayer;
 
 namespace TorroTec.DataAccessLayer

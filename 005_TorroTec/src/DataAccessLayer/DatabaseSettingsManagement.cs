@@ -7,7 +7,6 @@ using System.Configuration;
 
 using TorroTec.Models;
 using TorroTec;
-using TorroTec.BusinessLogicLayer;
 using TorroTec.DataAccessLayer;
 
 namespace TorroTec.DataAccessLayer

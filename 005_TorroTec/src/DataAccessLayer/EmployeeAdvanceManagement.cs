@@ -2,7 +2,6 @@ using System; using System.Collections.Generic; using System.Diagnostics; using 
 using System.Data; using System.Data.SqlClient; using System.Data.OleDb;
 using TorroTec.Models;
 using pelteLin_Library.Data_Access_Layler;
-using static TorroTec.DataAccessLayer.ESSManagement;
 namespace TorroTec.DataAccessLayer
 {
     /// <summary>

@@ -12,7 +12,6 @@ using pelteLin_Library.Data_Access_Layler;
 using pelteLin_Library.ClassObj;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using pelteLin_Library.NewExceptionHandling;
 namespace TorroTec.DataAccessLayer
 {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using pelteLin_Library;
 using pelteLin_Library.Data_Access_Layler;
 using TorroTec.Models;
-using CommonFunctionsLibrary;
 
 namespace TorroTec.DataAccessLayer
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using TorroTec.Models;
-using TorroTec.Enums;
 using System.Data;
 using System.Globalization;
 using TorroTec;

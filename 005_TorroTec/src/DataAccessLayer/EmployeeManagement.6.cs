@@ -5,14 +5,9 @@ using System.Web;
 using System.Data;
 using System.Data.SqlClient;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using pelteLin_Library.Models;
 using DocumentFormat.OpenXml.Spreadsheet;
-using TorroTec.Reports;
 using System.Data.SqlTypes;
 using System.Web.Configuration;
-using PayRollService.Interface;
-using PayRollService.Payroll;
-using TorroTec.ServicesConTrollers;
 
 #endregion
 namespace TorroTec.DataAccessLayer

@@ -455,10 +455,5 @@ namespace TorroTec.DataAccessLayer
 
         }
 
-        private static string EscapeSqlLiteral(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
-
     }
 }

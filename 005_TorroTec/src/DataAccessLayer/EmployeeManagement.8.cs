@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using DocumentFormat.OpenXml.Spreadsheet;
 using TorroTec.Models;
-using pelteLin_Library.ClassObj;
 using System.Web;
 using System.Web.Mvc;
 using System.Data.SqlClient;
@@ -66,7 +65,7 @@ namespace TorroTec.DataAccessLayer
             return retItems;
 
         }
-        public string GetEmployeeAccessWiseFilterExpression(string FilterExpression, string AccountName="")
+        public string GetEmployeeAccessWiseFilterExpression(string FilterExpression = "", string AccountName="")
         {
             string filterexpression = "";
 
@@ -74,7 +73,7 @@ namespace TorroTec.DataAccessLayer
             {
                 if (System.Web.HttpContext.Current != null && System.Web.HttpContext.Current.Session != null && System.Web.HttpContext.Current.Session["objSystemUser"] != null)
                 {
-                    var objSystemUser = System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser;
+                    var objSystemUser = System.Web.HttpContext.Current.Session["objSystemUser"] as pelteLin_Library.ClassObj.SystemUser;
                     if (!Convert.ToBoolean(objSystemUser.IsAdmin))
                     {
                         if (objSystemUser.CompanyIds.Count > 0)

@@ -500,7 +500,7 @@ namespace TorroTec.DataAccessLayer
 
 
         #region
-        public void SendMail(string EmployeeId,string PayrollMonth,string ScreenName,string BodyContent,List<Employee> objEmployeeList)
+        public void SendMail(string EmployeeId,string PayrollMonth,string ScreenName,string BodyContent,List<Employee> objEmployeeList = null)
         {
             pelteLin_Library.Data_Access_Layler.SettingsDAL objSettingsDAL = new pelteLin_Library.Data_Access_Layler.SettingsDAL();
             if (objSettingsDAL.GetSettingsScalerBool("proll_MasterCompany", "IsCheckerMaker", ""))

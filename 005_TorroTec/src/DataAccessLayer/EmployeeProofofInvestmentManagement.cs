@@ -43,12 +43,12 @@ namespace TorroTec.DataAccessLayer
                 if (objEmployeeProofofInvestment.DeclaredAmount != -1)
                 {
                     string DeleteQuery = "delete from PRoll_EmployeeProofofInvestment where EmployeeId= " + objEmployeeProofofInvestment.EmployeeId.ToString() + " and FinancialYear=" + objEmployeeProofofInvestment.FinancialYear.ToString() + " and TDSExemptionId=" + objEmployeeProofofInvestment.TDSExemptionId.ToString() + " ";
-                    JaltaNixPayroll_ExecuteNonQuery(DeleteQuery, "");
+                    SmartOfficePayroll_ExecuteNonQuery(DeleteQuery, "");
                     string Query = "INSERT INTO PRoll_EmployeeProofofInvestment (EmployeeId, FinancialYear, TDSExemptionId, DeclaredAmount, IsProofSubmitted,Remarks,Status,Approved ,NoDocument) " +
                         " Values (" + objEmployeeProofofInvestment.EmployeeId.ToString() + ", '" + objEmployeeProofofInvestment.FinancialYear.ToString() + "', " + objEmployeeProofofInvestment.TDSExemptionId.ToString() + ", '" + objEmployeeProofofInvestment.DeclaredAmount.ToString() + "',  " +
                         " '" + objEmployeeProofofInvestment.IsProofSubmitted.ToString() + "','" + EscapeSqlText(objEmployeeProofofInvestment.Remarks) + "','" + EscapeSqlText(objEmployeeProofofInvestment.Status) + "','" + EscapeSqlText(objEmployeeProofofInvestment.Approved) + "'," + objEmployeeProofofInvestment.NoDocument.ToString() + " )";
 
-                    JaltaNixPayroll_ExecuteNonQuery(Query, "");
+                    SmartOfficePayroll_ExecuteNonQuery(Query, "");
                 }
 
             }
@@ -77,7 +77,7 @@ namespace TorroTec.DataAccessLayer
                     " IsProofSubmitted = '" + objEmployeeTDSExemption.IsProofSubmitted.ToString() + "',Remarks='" + EscapeSqlText(objEmployeeTDSExemption.Remarks) + "',Status='" + EscapeSqlText(objEmployeeTDSExemption.Status) + "',Approved='" + EscapeSqlText(objEmployeeTDSExemption.Approved) + "'  , NoDocument = " + objEmployeeTDSExemption.NoDocument.ToString() + " " +
                     " WHERE  EmployeeTDSExemptionId = " + objEmployeeTDSExemption.EmployeeProofofInvestmentId.ToString() + " ";
 
-                JaltaNixPayroll_ExecuteNonQuery(Query, "");
+                SmartOfficePayroll_ExecuteNonQuery(Query, "");
             }
             finally
             {
@@ -108,7 +108,7 @@ namespace TorroTec.DataAccessLayer
 
                 // A query that finds no row returns null, which Convert.ToInt16 turns into 0, so
                 // the insert path is taken.
-                int Count = Convert.ToInt16(JaltaNixPayroll_ExecuteScalar(CheckExistsCommand, ""));
+                int Count = Convert.ToInt16(SmartOfficePayroll_ExecuteScalar(CheckExistsCommand, ""));
                 if (Count > 0)
                 {
                     UpdateCommand = "UPDATE PRoll_EmployeePOIOtherIncome " +
@@ -131,7 +131,7 @@ namespace TorroTec.DataAccessLayer
                    
                 }
 
-                JaltaNixPayroll_ExecuteNonQuery(UpdateCommand, "");
+                SmartOfficePayroll_ExecuteNonQuery(UpdateCommand, "");
             }
             finally
             {
@@ -156,7 +156,7 @@ namespace TorroTec.DataAccessLayer
                 string SelectQuery = "SELECT     PRoll_TDSExemption.TDSExemptionId, Replace(PRoll_TDSExemption.ExemptionName,'PF Deduction','PFDeduction') as ExemptionName, ExemptionCategory, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber,[Description],'' as DescriptionHeader"
                     + " FROM         PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId  where (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) and EmployeeId=" + EmployeeId.ToString();
 
-                JaltaNixPayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
+                SmartOfficePayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
             }
             finally
             {
@@ -187,10 +187,10 @@ namespace TorroTec.DataAccessLayer
                     "WHERE  EmployeeId = " + EmployeeId.ToString() + " and RentPaidMonth between #" + BeginDate.ToString("yyyy-MM-dd") + "# and #" + EndDate.ToString("yyyy-MM-dd") + "# ";
 
 
-                JaltaNixPayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
+                SmartOfficePayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
                 
                 SelectQuery = "select IsCalculateHRAMonthly from proll_mastercompany";
-                int result = JaltaNixPayroll_ExecuteScalarOppositeInt(SelectQuery, "");
+                int result = SmartOfficePayroll_ExecuteScalarOppositeInt(SelectQuery, "");
                 double YearlyRentPaidDeclaredAmount = 0;
                 double YearlyRentPaidActualAmount = 0;
                 // A result of 0 means rent is taken yearly. Every month is then pre-filled with a
@@ -202,7 +202,7 @@ namespace TorroTec.DataAccessLayer
                     SelectQuery = "select * from proll_EmployeeTDSExemption"+
                    " WHERE  EmployeeId = " + EmployeeId.ToString() + " and TDSExemptionId=1 and FinancialYear=" + FinancialYear.ToString();
 
-                    JaltaNixPayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeTDSExemptionTDS, "");
+                    SmartOfficePayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeTDSExemptionTDS, "");
                     if (TablePRoll_EmployeeTDSExemptionTDS.Rows.Count > 0)
                     {
                         DataRow Row = TablePRoll_EmployeeTDSExemptionTDS.Rows[0];
@@ -220,7 +220,7 @@ namespace TorroTec.DataAccessLayer
                         // The metro flag comes from the company of the employee's first Employees
                         // row. It is applied to all twelve pre-filled months.
                         SelectQuery = "select IsMetro from companies where CompanyId=(select top 1 CompanyId from Employees where EmployeeId="+ EmployeeId.ToString()+ ")";
-                        bool IsMetro = JaltaNixPayroll_ExecuteScalarBool(SelectQuery, "");
+                        bool IsMetro = SmartOfficePayroll_ExecuteScalarBool(SelectQuery, "");
 
                         Result.AprMonthIsMetro = IsMetro;
 
@@ -432,7 +432,7 @@ namespace TorroTec.DataAccessLayer
                         " where EmployeeId=" + EmployeeId + " and RentPaidMonth=#" + Convert.ToDateTime(RentPaidMonth).ToString("yyyy-MM-dd") + "# ";
 
 
-                JaltaNixPayroll_ExecuteNonQuery(UpdateCommand, "");
+                SmartOfficePayroll_ExecuteNonQuery(UpdateCommand, "");
 
                 // The amounts are stored as whole numbers. Convert.ToInt32 rounds halves to even,
                 // so 2.5 becomes 2 and 3.5 becomes 4.
@@ -440,7 +440,7 @@ namespace TorroTec.DataAccessLayer
                        " Values (" + EmployeeId + ", '" + Convert.ToDateTime(RentPaidMonth).ToString("yyyy-MM-dd") + "',  " + Convert.ToInt32(RentPaidAmount).ToString() + ", " + Convert.ToInt32(DeclaredAmount).ToString() + ", " + IsMetro.ToString() + " )";
 
 
-                    JaltaNixPayroll_ExecuteNonQuery(Query, "");
+                    SmartOfficePayroll_ExecuteNonQuery(Query, "");
             }
             finally
             {
@@ -468,7 +468,7 @@ namespace TorroTec.DataAccessLayer
                 
                     //Delete Data
                     string UpdateCommand = "delete from PRoll_EmployeeTDSExemption where EmployeeId=" + EmployeeId + " and FinancialYear=" + FinancialYear + " and TDSExemptionId=1";
-                 JaltaNixPayroll_ExecuteNonQuery(UpdateCommand, "");
+                 SmartOfficePayroll_ExecuteNonQuery(UpdateCommand, "");
                 
                 // The amounts are rounded to whole numbers the same way as the monthly rent,
                 // halves going to even.
@@ -476,7 +476,7 @@ namespace TorroTec.DataAccessLayer
                     " Values (" + EmployeeId + ", '" + FinancialYear + "',1,  '" + Convert.ToInt32(DeclaredAmount).ToString() + "', '" + Convert.ToInt32(RentPaidAmount).ToString() + "', 1)";
 
 
-                JaltaNixPayroll_ExecuteNonQuery(Query, "");
+                SmartOfficePayroll_ExecuteNonQuery(Query, "");
             }
             finally
             {
@@ -502,7 +502,7 @@ namespace TorroTec.DataAccessLayer
                     "PRoll_EmployeeTDSExemption.TDSExemptionId WHERE PRoll_EmployeeTDSExemption.FinancialYear = " + FinancialYear.ToString() +
                     " and EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0 ";
 
-                JaltaNixPayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
+                SmartOfficePayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
                 List = CommonFunction.ConvertDataTable<EmployeeTDSExemption>(TablePRoll_EmployeeTDSExemption.Tables[0]);
             }
             finally
@@ -529,10 +529,10 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string SelectQuery = "SELECT * FROM PRoll_TDSExemption where  EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0" ;
-                JaltaNixPayroll_FillDataTable(SelectQuery, "", TableEmployeeProofofInvestment, "");
+                SmartOfficePayroll_FillDataTable(SelectQuery, "", TableEmployeeProofofInvestment, "");
 
                 SelectQuery = "SELECT * FROM PRoll_EmployeeProofofInvestment where   EmployeeId=" + EmployeeId.ToString();
-                JaltaNixPayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeProofofInvestment, "");
+                SmartOfficePayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeProofofInvestment, "");
 
 
                 // One model is built per exemption effective for the year or for every year
@@ -598,7 +598,7 @@ namespace TorroTec.DataAccessLayer
                     " FROM PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId" +
                     " where PRoll_EmployeeTDSExemption.FinancialYear = '" + FinancialYear.ToString() + "' and EffectiveFinancialYear='" + FinancialYear.ToString() + "' or EffectiveFinancialYear=0";
 
-                JaltaNixPayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
+                SmartOfficePayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
             }
             finally
             {
@@ -625,7 +625,7 @@ namespace TorroTec.DataAccessLayer
             " FROM   PRoll_EmployeeTDSExemption " +
             " WHERE  EmployeeTDSExemptionId = " + EmployeeTDSExemptionId.ToString();
 
-                JaltaNixPayroll_ExecuteNonQuery(Query, "");
+                SmartOfficePayroll_ExecuteNonQuery(Query, "");
             }
             finally
             {
@@ -648,14 +648,14 @@ namespace TorroTec.DataAccessLayer
                 // Counting first means an employee with no lock row for the year reads as not
                 // locked.
                 string CheckExistsCommand = "Select count(*)  from Proll_ITDeclarationIsRelesedLock where EmployeeId =" + EmployeeId.ToString() + " and FinancialYear =" + FinancialYear.ToString();
-                if (JaltaNixPayroll_ExecuteScalarInt(CheckExistsCommand, "") == 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(CheckExistsCommand, "") == 0)
                 {
                     return false;
                 }
 
                 CheckExistsCommand = "Select IsRelesedLock  from Proll_ITDeclarationIsRelesedLock where EmployeeId =" + EmployeeId.ToString() + " and FinancialYear =" + FinancialYear.ToString();
                 // Any nonzero IsRelesedLock value counts as locked.
-                return Convert.ToBoolean(JaltaNixPayroll_ExecuteScalarInt(CheckExistsCommand, ""));
+                return Convert.ToBoolean(SmartOfficePayroll_ExecuteScalarInt(CheckExistsCommand, ""));
             }
             finally
             {
@@ -698,7 +698,7 @@ namespace TorroTec.DataAccessLayer
             // further down matches no row for that employee and month.
             string CheckExistsCommand = "SELECT top 1 NetEarning,TotalDeduction from PRoll_EmployeeNetEarnings where EmployeeId=" + EmployeeId + " and PayrollMonth=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
             DataTable TableSalary = new DataTable();
-            JaltaNixPayroll_FillDataTable(CheckExistsCommand, "", TableSalary, "");
+            SmartOfficePayroll_FillDataTable(CheckExistsCommand, "", TableSalary, "");
             decimal NetEarning = 0, TotalDeduction = 0;
             if (TableSalary.Rows.Count > 0)
             {
@@ -721,9 +721,9 @@ namespace TorroTec.DataAccessLayer
                 " order by SalaryMonthYear asc";
             // The scalar read gives the old month total. It is replaced below by the table value
             // when a row exists, and it stays as the scalar result when none does.
-            TotalTaxDeducted1 = JaltaNixPayroll_ExecuteScalarDecimal(CheckExistsCommand, "");
+            TotalTaxDeducted1 = SmartOfficePayroll_ExecuteScalarDecimal(CheckExistsCommand, "");
 
-            JaltaNixPayroll_FillDataTable(CheckExistsCommand, "", Table, "");
+            SmartOfficePayroll_FillDataTable(CheckExistsCommand, "", Table, "");
             // With no deduction row for the month, the old tax and cess stay 0, so the whole new
             // amount is added to the year-to-date figures.
             if (Table.Rows.Count > 0)
@@ -738,7 +738,7 @@ namespace TorroTec.DataAccessLayer
             CheckExistsCommand = "select TaxPaidTillDateRawTax, TaxPaidTillDateEduCess  from PRoll_EmployeeTaxComputation " +
                 " where EmployeeId in(" + EmployeeId + ") and PayrollMonth =#" + SalaryMonthYear + "#" +
                 " order by PayrollMonth asc";
-            JaltaNixPayroll_FillDataTable(CheckExistsCommand, "", TableTax, "");
+            SmartOfficePayroll_FillDataTable(CheckExistsCommand, "", TableTax, "");
             if (TableTax.Rows.Count > 0)
             {
                 OldTaxPaidTillDateRawTax = Convert.ToDecimal(TableTax.Rows[0]["TaxPaidTillDateRawTax"]);
@@ -763,17 +763,17 @@ namespace TorroTec.DataAccessLayer
             // they write was worked out above from the rows read before any of them ran.
             CheckExistsCommand = "Update PRoll_ActualEmployeePF_ESI_PT_Deductions set CurentMonthEducationCess = '" + CurrectRowEducationCess.ToString() + "', CurentMonthRawTax = '" + CurrectRowTax.ToString() + "', TotalTaxDeducted='" + TotalTaxDeducted + "' where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + SalaryMonthYear + "#";
 
-            JaltaNixPayroll_ExecuteNonQuery(CheckExistsCommand, "");
+            SmartOfficePayroll_ExecuteNonQuery(CheckExistsCommand, "");
 
 
             CheckExistsCommand = "Update PRoll_EmployeeNetEarnings set NetEarning = '" + NewNetEarning.ToString() + "', TotalDeduction = '" + DefferenceTax.ToString() + "' where EmployeeId=" + EmployeeId + " and PayrollMonth=#" + SalaryMonthYear + "#";
 
-            JaltaNixPayroll_ExecuteNonQuery(CheckExistsCommand, "");
+            SmartOfficePayroll_ExecuteNonQuery(CheckExistsCommand, "");
 
 
             CheckExistsCommand = "Update PRoll_EmployeeTaxComputation set TaxPaidTillDateRawTax = '" + TaxPaidTillDateRawTax.ToString() + "', TaxPaidTillDateEduCess = '" + TaxPaidTillDateEducationCess.ToString() + "' where EmployeeId=" + EmployeeId + " and PayrollMonth=#" + SalaryMonthYear + "#";
 
-            JaltaNixPayroll_ExecuteNonQuery(CheckExistsCommand, "");
+            SmartOfficePayroll_ExecuteNonQuery(CheckExistsCommand, "");
 
 
         }
@@ -786,7 +786,7 @@ namespace TorroTec.DataAccessLayer
         public bool IsCalculateHRAMonthly()
         {
           string  CheckExistsCommand = "select IsCalculateHRAMonthly from proll_mastercompany";
-            return Convert.ToBoolean(JaltaNixPayroll_ExecuteScalarOppositeInt(CheckExistsCommand, ""));
+            return Convert.ToBoolean(SmartOfficePayroll_ExecuteScalarOppositeInt(CheckExistsCommand, ""));
           
 
         }
@@ -808,7 +808,7 @@ namespace TorroTec.DataAccessLayer
                 string SelectQuery = "SELECT * FROM   PRoll_EmployeePOIOtherIncome " +
             "WHERE  FinancialYear=" + FinancialYear.ToString() + " and EmployeeId=" + EmployeeId.ToString();
 
-                JaltaNixPayroll_FillDataset(SelectQuery, "",
+                SmartOfficePayroll_FillDataset(SelectQuery, "",
                 TablePRoll_EmployeeTDSExemption, "");
 
 

@@ -1297,7 +1297,7 @@ namespace TorroTec.DataAccessLayer
                     }
 
 
-                    SalaryHeadDetails objSalaryHeadDetails = objSalaryHeadManagement.GetSalaryHeadDetails(iSalaryHeadId);
+                    SalaryHead objSalaryHeadDetails = objSalaryHeadManagement.GetSalaryHeadDetails(iSalaryHeadId);
 
                     // Heads that accept declarations are further capped at the yearly FBP amount,
                     // which is the declared total when proofs are not checked and the proven total

@@ -353,6 +353,24 @@ namespace TorroTec.DataAccessLayer
             return objEmployeeTheoriticalFixedSalaryRateDetails;
         }
 
+        /// <summary>
+        /// The employee's theoretical deduction rate of one salary head for the month, 0 when there
+        /// is none.
+        /// </summary>
+        public decimal GetEmployeeTheoriticalDeductionByEmployeeId(int EmployeeId, DateTime SalaryMonthYear, int SalaryHeadId)
+        {
+            try
+            {
+                OpenConnection();
+                DataTable dt = SmartOfficePayroll_ReturnDataTableWithParameters("select SalaryHeadAmount from PRoll_EmployeeTheoriticalFixedDeductionRates where EmployeeId=? and SalaryMonthYear=? and SalaryHeadId=?", EmployeeId, SalaryMonthYear.Date, SalaryHeadId);
+                return dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value ? 0 : Convert.ToDecimal(dt.Rows[0][0]);
+            }
+            finally
+            {
+                CloseConnection();
+            }
+        }
+
         #endregion Get Method
 
         #endregion Method

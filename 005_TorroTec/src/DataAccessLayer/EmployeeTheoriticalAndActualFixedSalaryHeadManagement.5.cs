@@ -4,7 +4,7 @@ using System.Web;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         public DataTable GetEmployeeTheoriticalFixedEarningDataTable(int SalaryStructureId, DateTime SalaryMonthYear, string FilterExpression)
         {

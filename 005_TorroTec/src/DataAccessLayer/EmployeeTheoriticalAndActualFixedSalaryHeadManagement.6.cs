@@ -10,7 +10,7 @@ using System.Web;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement:DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement:DatabaseGlobal
     {
 
         public DataTable GetEmployeeEarnedFixedSalaryRateDetailsDataTable(int SalaryStructureId, DateTime SalaryMonthYear, DateTime ToMonthYear, string FilterExpression)

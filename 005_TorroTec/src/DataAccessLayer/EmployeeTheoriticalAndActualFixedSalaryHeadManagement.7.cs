@@ -14,7 +14,7 @@ namespace TorroTec.DataAccessLayer
     /// run through the DatabaseGlobal helper, which picks the connection from the account name
     /// passed in.
     /// </summary>
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         /// <summary>
         /// Returns one row per pay component per employee for the given month, in a single result

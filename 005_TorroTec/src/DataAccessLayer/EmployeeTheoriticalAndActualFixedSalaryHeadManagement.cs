@@ -8,7 +8,7 @@ using TorroTec.Models;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         /// <summary>
         /// Fills objReportModel from the saved layout row. If no row matches the id, the model is

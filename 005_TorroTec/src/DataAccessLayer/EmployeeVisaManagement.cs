@@ -7,7 +7,6 @@ using pelteLin_Library.Data_Access_Layler;
 using pelteLin_Library;
 using TorroTec.Models;
 using System.Web.Security;
-using TorroTec.Database.DataAccessLayer;
 
 /// <summary>
 /// Summary description for EmployeeVisaManagement

@@ -3,7 +3,6 @@ using System.Data;
 
 using TorroTec.Models;
 using TorroTec;
-using TorroTec.BusinessLogicLayer;
 using TorroTec.DataAccessLayer;
 
 namespace TorroTec.DataAccessLayer

@@ -7,6 +7,7 @@ namespace TorroTec.DataAccessLayer
     using System.Data;
     using System.Web;
     using pelteLin_Library.ClassObj;
+    using SystemUser = pelteLin_Library.ClassObj.SystemUser;
 
     public class PayrollDashBoardManagement : DatabaseGlobal
     {

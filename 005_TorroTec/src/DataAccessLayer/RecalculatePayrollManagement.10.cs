@@ -308,5 +308,25 @@ namespace TorroTec.DataAccessLayer
             }
             #endregion
         }
+
+        /// <summary>
+        /// The month's additional deductions (PRoll_EmployeeAdditionalDeductions of this pay month,
+        /// except those kept for the final settlement) become the employee's actual additional
+        /// deductions for the month, rounded to RoundLength places.
+        /// </summary>
+        private void CalculateAdditionalDeduction(string SalaryMonth, string EmployeeId, DataTable objSalaryStructureHeadsDataTable)
+        {
+            SmartOfficePayroll_ExecuteNonQueryWithParameters("delete from PRoll_ActualEmployeeAdditionalDeduction where SalaryMonthYear=? and EmployeeId=?", Convert.ToDateTime(SalaryMonth), Convert.ToInt32(EmployeeId));
+            SmartOfficePayroll_ExecuteNonQueryWithParameters("insert into PRoll_ActualEmployeeAdditionalDeduction(EmployeeId,AdditionalDeductionId,SalaryMonthYear,Amount) select EmployeeId,AdditionalDeductionId,PayMonth,ROUND(Amount,?) from PRoll_EmployeeAdditionalDeductions where PayMonth=? and EmployeeId=? and IsIncludeInFFS='false'", RoundLength, Convert.ToDateTime(SalaryMonth), Convert.ToInt32(EmployeeId));
+        }
+
+        /// <summary>
+        /// An approved expense advance whose balance is to be recovered in this payroll month
+        /// (BalanceRecoveredPayrollMonth) records the balance not covered by receipts as recovered.
+        /// </summary>
+        private void ExpenseAdvanceRecovered(string EmployeeId, string SalaryMonth)
+        {
+            SmartOfficePayroll_ExecuteNonQueryWithParameters("update PRoll_EmployeeExpenseAdvance set RecoveredBalanceAmount=BalanceAmountForProffSubmit, RecoveredBalanceAmountOn=? where EmployeeId=? and BalanceRecoveredPayrollMonth=? and IsApproved=1", DateTime.Now, Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonth));
+        }
     }
 }

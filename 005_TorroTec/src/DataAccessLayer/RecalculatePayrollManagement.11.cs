@@ -5,20 +5,15 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using TorroTec.Controllers.PayrollMVC;
 using NCalc;
-using TorroTec.Resources.UI;
 using System.Globalization;
 using DocumentFormat.OpenXml.Bibliography;
 using ClosedXML.Excel;
 using ClosedXML.Excel.CalcEngine;
-using TorroTec.Controllers.MobileMVC;
-using TorroTec.Controllers.CommonClasses;
-using TorroTec.Controllers.UploadExcel;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class RecalculatePayrollManagement : DatabaseGlobal
+    public partial class RecalculatePayrollManagement : DatabaseGlobal
     {
         /// <summary>
         /// Fills each payroll-process formula for one employee with placeholder values, evaluates

@@ -10,49 +10,8 @@ using System.Data.SqlClient;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class RecalculatePayrollManagement : DatabaseGlobal
+    public partial class RecalculatePayrollManagement : DatabaseGlobal
     {
-        #region Private Variable
-
-        DataTable tmpPRoll_EmployeeActualEarningSalaryHeadsWithAllComponent;
-        DataTable objtmpPRoll_SalaryStructureHeadsForFBP;
-        DataTable objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsDataTable;
-        DataTable objtmpTheoriticalSalaryCurrentMonthWithAllSalaryHeadsIncludingFBP;
-        DataTable objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP;
-        DataTable objFBPSalaryHeadDataTable;
-        DataTable objtmpPRoll_EmployeeArrearEarningSalaryAsOf;
-        DataTable tmpPRoll_SalaryStructureHeads2;
-        DataTable objPRoll_EmployeeActualEarningSalaryHeads2;
-
-        decimal PayDays;
-        bool IsNewTaxRegime;
-        int ShiftRotationMasterId;
-        int FinancialYear;
-        bool IsZeroSection10Exemption;
-        decimal SalaryCalendayDays;
-        decimal TotalannualIncomeas;
-        int RemainingMonth;
-        decimal GrossSalaryAandC;
-        bool IsTaxable;
-        bool IsOnetimeTax;
-        bool IsFullyExempted;
-        decimal NonTaxableUpperLimit;
-        int SalaryStructureHeadsId;
-        int SalaryHeadIdForAnnualIncome;
-        int TDSExemptionReferenceId;
-        decimal OneTimeTaxableAmountCurrentMonth;
-        DateTime SalaryMonthDateTime;
-        DateTime DOR;
-        string FromDate;
-        string ToDate;
-        string FBPCheckMonth;
-        string SalaryMonthVarchar;
-        string FinalcialYearBeginMonth;
-        bool IsRoundFigureAmount_Earned;
-        string FinancialYearBeginMonthCheck;
-
-        #endregion
-
         private void CheckAndCalculateFBP(string EmployeeId, string SalaryMonth)
         {
             #region FBP CALCULATION

@@ -5,7 +5,7 @@ using MoreLinq;
 namespace TorroTec.DataAccessLayer
 
 {
-    public class RecalculatePayrollManagement : DatabaseGlobal
+    public partial class RecalculatePayrollManagement : DatabaseGlobal
     {
         private void CalculatePFAndVolPF(string SalaryMonth, string EmployeeId, DataTable objSalaryStructureHeadsDataTable)
         {

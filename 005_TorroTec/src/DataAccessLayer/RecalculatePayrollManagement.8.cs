@@ -13,7 +13,7 @@ using System.Device.Location;
 
 namespace TorroTec.DataAccessLayer
 {
-    public partial class RecalculatePayrollManagement : TorroTec.DataAccessLayer.DatabaseGlobal
+    public partial class RecalculatePayrollManagement : TorroTec.DatabaseGlobal
     {
         /// <summary>
         /// Works out the rent-paid deduction for an employee under the old regime and stores it as

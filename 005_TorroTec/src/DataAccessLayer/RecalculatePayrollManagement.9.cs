@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
-using Smartacc;
-using SmartOfficeDataLibrary;
 using ClosedXML.Excel;
-using ExcelToDataLibrary;
 using pelteLin_Library;
 
 namespace TorroTec.DataAccessLayer

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using SmartOffice_Payroll.Resource;
-using SmartOffice_Payroll.ReportDataSet;
 using System.ComponentModel.DataAnnotations;
 using TorroTec.Models;
 using System.Data.OleDb;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using pelteLin_Library.ClassObj.Analytics;
-using TorroTec.BusinessObject;
 using System.Net.Mail;
 using pelteLin_Library.Data_Access_Layler;
 
@@ -17,7 +15,7 @@ using pelteLin_Library;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class ReportControllerManagement : DatabaseGlobal
+    public partial class ReportControllerManagement : DatabaseGlobal
     {
         /// <summary>
         /// Expects objDataSet tables by position: 0 establishment header, 1 employee PT rows, 2

@@ -17,15 +17,13 @@ using DocumentFormat.OpenXml;
 using System.Web;
 using System.Net.Mail;
 using System.Web.UI.HtmlControls;
-using SMARTAPP.Models;
-using ExtensionMethods;
 
 
 
 
 namespace TorroTec.DataAccessLayer
 {
-    public class ReportControllerManagement : DatabaseGlobal
+    public partial class ReportControllerManagement : DatabaseGlobal
     {
 
         public List<System.Data.DataTable> PFRegister_Click(DataSet objDataSet, string SalaryMonth)

@@ -9,7 +9,7 @@ using System.Text;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class ReportControllerManagement : DatabaseGlobal
+    public partial class ReportControllerManagement : DatabaseGlobal
     {
         private static string ToSafeIdList(string ids)
         {

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace TorroTec.DataAccessLayer
 {
-    public class ReportControllerManagement:DatabaseGlobal
+    public partial class ReportControllerManagement:DatabaseGlobal
     {
         /// <summary>
         /// Normalises a comma-separated id list by parsing each entry as a long and writing it back
@@ -518,6 +518,16 @@ namespace TorroTec.DataAccessLayer
             dt.AddFormURow(rw);
 
             return dt;
+        }
+
+        /// <summary>
+        /// True when the value holds one of the characters the PF (ECR) and ESI upload files do not
+        /// accept in names.
+        /// </summary>
+        bool ContainsSpecialChars(string value)
+        {
+            return new[] { "~", "`", "!", "@", "#", "$", "%", "^", "&", "*", "(", ")", "+", "=", "\"", "'", "{", "}", "[", "]", ";", "_", ":", "-" }
+                .Any(value.Contains);
         }
     }
 }

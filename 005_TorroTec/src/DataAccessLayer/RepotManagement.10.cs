@@ -11,7 +11,7 @@ namespace TorroTec.DataAccessLayer
     /// Builds the cost-to-company report. Every money column is text already formatted as Indian
     /// currency, so callers cannot sum the columns again.
     /// </summary>
-    public class RepotManagement : DatabaseGlobal
+    public partial class RepotManagement : DatabaseGlobal
     {
         // employee ctc detail report
         public DataTable EmployeeCTCReport(string EmployeeIds, string SalaryMonthYear,int MonthMultiply,string SortBy = " order by stringCode,NumericCode")

@@ -1,4 +1,3 @@
-using eTimetrackLib.Models;
 using Microsoft.SqlServer.Server;
 using NCalc;
 using TorroTec.Models;
@@ -14,7 +13,7 @@ namespace TorroTec.DataAccessLayer
     /// this class containts the Paroll Report related function
     /// for EmployeePayroll 
     /// </summary>
-    public class RepotManagement : DatabaseGlobal
+    public partial class RepotManagement : DatabaseGlobal
     {
         #region -----------------------------PT Report Start-------------------------------------
         /// <summary>
@@ -288,7 +287,7 @@ namespace TorroTec.DataAccessLayer
                 string CmdText = "SELECT * FROM   PRoll_CustomizePayrollReport where IsVerticalReport=" + IsVerticalReport.ToString();
                 this.SmartOfficePayroll_FillDataset(CmdText, "", objGetDataSet);
 
-                objXchange = eTimetrackLib.Utility.CommonFunction.ConvertDataTable<ReportModel>(objGetDataSet.Tables[0]);
+                objXchange = CommonFunction.ConvertDataTable<ReportModel>(objGetDataSet.Tables[0]);
 
             }
             finally

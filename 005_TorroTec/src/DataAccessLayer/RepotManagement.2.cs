@@ -6,7 +6,6 @@ using System.Web.Mvc;
 using System.Data.OleDb;
 using MoreLinq;
 using ClosedXML.Excel;
-using pelteLin_Library.Models;
 using pelteLin_Library;
 
 namespace TorroTec.DataAccessLayer

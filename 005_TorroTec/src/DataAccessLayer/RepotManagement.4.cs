@@ -12,7 +12,7 @@ namespace TorroTec.DataAccessLayer
     /// Report queries over the payroll tables. Connection handling and the fill and execute helpers
     /// come from DatabaseGlobal.
     /// </summary>
-    public class RepotManagement : DatabaseGlobal
+    public partial class RepotManagement : DatabaseGlobal
     {
         /// <summary>
         /// Returns one DataSet holding a single table with one row per employee, per deduction head

@@ -1,5 +1,3 @@
-using pelteLin;
-using SmartOfficePayrollLibrary.DataAccessLayer;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,10 +1,7 @@
 using ClosedXML.Excel;
 using DocumentFormat.OpenXml.Spreadsheet;
-using pelteLin_Library.TorroTec.CommonLibrary;
 using MoreLinq;
 using NCalc;
-using SmartOfficePayroll.CommonUtility;
-using SmartOfficePayroll.DataAccessLayer;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -61,13 +61,13 @@ namespace TorroTec.DataAccessLayer
                 // 18, 0" suffix in the message is part of the exception text the caller receives.
                 string SqlCommandSalarySructure = "select 1 from PRoll_SalaryStructure where SalaryStructureName='" + EscapeSql(objSalaryStructure.SalaryStructureName) + "'";
                 
-                if (JaltaNixPayroll_ExecuteScalarInt(SqlCommandSalarySructure, "") > 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(SqlCommandSalarySructure, "") > 0)
                 {
                     throw new Exception("SalaryStructure Name is already exists., 18, 0");
                 }
                 string SqlCommand = "INSERT INTO PRoll_SalaryStructure (SalaryStructureName, IsSalaryRateDefinedOnGross, Remarks,IsActualDaysPerMonth,IsOnlyWorkingDays,IsFixed30DaysInMonth,IsEditableDaysInMonth,SalaryCalendarDays,IsMidOfMonth,FormulaId,SalaryCalendarFormulaId)"+ 
                     " Values ('" + EscapeSql(objSalaryStructure.SalaryStructureName) + "', " + objSalaryStructure.IsSalaryRateDefinedOnGross.ToString() + ", '" + EscapeSql(objSalaryStructure.Remarks) + "'," + objSalaryStructure.IsActualDaysPerMonth.ToString() + "," + objSalaryStructure.IsOnlyWorkingDays.ToString() + "," + objSalaryStructure.IsFixed30DaysInMonth.ToString() + "," + objSalaryStructure.IsEditableDaysInMonth.ToString() + "," + objSalaryStructure.SalaryCalendarDays.ToString() + "," + objSalaryStructure.IsMidOfMonth.ToString() + "," + objSalaryStructure.FormulaId.ToString() + "," + objSalaryStructure.SalaryCalendarFormulaId.ToString() + ")";
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommand, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommand, string.Empty);
             }
             finally
             {
@@ -167,7 +167,7 @@ namespace TorroTec.DataAccessLayer
                 // heads can match more than one row.
                 string SqlCommandemployees = "select IsOpenComponent from PRoll_SalaryStructureHeads inner join PRoll_SalaryHeads on PRoll_SalaryStructureHeads.SalaryHeadId=PRoll_SalaryHeads.SalaryHeadId " +
                     " where PRoll_SalaryHeads.SalaryHeadName='" + EscapeSql(SalaryHeadName) + "' and SalaryStructureId=" + ToSqlId(SalaryStructureId).ToString();
-                TRUE = JaltaNixPayroll_ExecuteScalarBool(SqlCommandemployees, "");
+                TRUE = SmartOfficePayroll_ExecuteScalarBool(SqlCommandemployees, "");
 
             }
             finally
@@ -195,7 +195,7 @@ namespace TorroTec.DataAccessLayer
 
                 string SqlCommandemployees = "select IsOpenComponent from PRoll_SalaryStructureHeads  " +
                     " where SalaryHeadId=" + ToSqlId(SalaryHeadId).ToString() + " and SalaryStructureId=" + ToSqlId(SalaryStructureId).ToString();
-                TRUE = JaltaNixPayroll_ExecuteScalarBool(SqlCommandemployees, "");
+                TRUE = SmartOfficePayroll_ExecuteScalarBool(SqlCommandemployees, "");
 
             }
             finally
@@ -220,7 +220,7 @@ namespace TorroTec.DataAccessLayer
                 // again under its own name does not count as a duplicate.
                 string SqlCommandSalarySructure = "select 1 from PRoll_SalaryStructure where SalaryStructureName='" + EscapeSql(objSalaryStructure.SalaryStructureName) + "' and SalaryStructureId<> " + objSalaryStructure.SalaryStructureId.ToString();
 
-                if (JaltaNixPayroll_ExecuteScalarInt(SqlCommandSalarySructure, "") > 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(SqlCommandSalarySructure, "") > 0)
                 {
                     throw new Exception("SalaryStructure Name is already exists., 18, 0");
                 }
@@ -236,7 +236,7 @@ namespace TorroTec.DataAccessLayer
                 + ",FormulaId=" + objSalaryStructure.FormulaId.ToString() + ""
                 + ",SalaryCalendarFormulaId=" + objSalaryStructure.SalaryCalendarFormulaId.ToString() + ""
                 + " WHERE  SalaryStructureId = " + objSalaryStructure.SalaryStructureId.ToString() + "   ";
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommand, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommand, string.Empty);
             }
             finally
             {
@@ -260,7 +260,7 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 string SqlCommand = "SELECT *  FROM  PRoll_SalaryStructure WHERE SalaryStructureId = "
                                    + SalaryStructureId.ToString();
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
                 if (dataSet.Tables[0].Rows.Count > 0)
                 {
                     // Convert.ToInt16 throws OverflowException for ids above 32767.
@@ -304,7 +304,7 @@ namespace TorroTec.DataAccessLayer
 
                 OpenConnection();
                 string SqlCommand = " SELECT *  FROM   PRoll_SalaryStructure  ";
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
 
                 list = CommonFunction.ConvertDataTable<SalaryStructure>(dataSet.Tables[0]);
 
@@ -328,7 +328,7 @@ namespace TorroTec.DataAccessLayer
 
                 OpenConnection();
                 string SqlCommand = " SELECT SalaryStructureName  FROM   PRoll_SalaryStructure where SalaryStructureId= " + ToSqlId(SalaryStructureId).ToString();
-                list = JaltaNixPayroll_ExecuteScalarString(SqlCommand, string.Empty);
+                list = SmartOfficePayroll_ExecuteScalarString(SqlCommand, string.Empty);
 
             }
             finally
@@ -352,7 +352,7 @@ namespace TorroTec.DataAccessLayer
 
                 OpenConnection();
                 string SqlCommand = " SELECT *  FROM   PRoll_SalaryStructure  ";
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
 
                 
             }
@@ -380,7 +380,7 @@ namespace TorroTec.DataAccessLayer
 
                 OpenConnection();
                 string SqlCommand = "SELECT SalaryStructureId  FROM   PRoll_SalaryStructure  ";
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
 
                 foreach (DataRow datarow in dataSet.Tables[0].Rows)
                 {
@@ -414,7 +414,7 @@ namespace TorroTec.DataAccessLayer
                 string SqlCommand1 = "select 1 from PRoll_SalaryStructureHeads where SalaryStructureId="
                                       + SalaryStructureId.ToString();
 
-                if (JaltaNixPayroll_ExecuteScalarInt(SqlCommand1, "") > 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(SqlCommand1, "") > 0)
                 {
                     throw new Exception("SalaryStructure cannot be deleted; Salary Heads are assigned for this salary structure., 18, 0");
                 }
@@ -423,7 +423,7 @@ namespace TorroTec.DataAccessLayer
                 // Employees that are inactive or not 'Working' do not block the delete.
                 string SqlCommandEmployee = "select 1 from Employees where SalaryStructureId="
                                      + SalaryStructureId.ToString() + " and RecordStatus=1 and Status='Working'";
-                if (JaltaNixPayroll_ExecuteScalarInt(SqlCommandEmployee, "") > 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(SqlCommandEmployee, "") > 0)
                 {
                     throw new Exception("SalaryStructure cannot be deleted; it is used in Employees., 18, 0");
                 }
@@ -431,7 +431,7 @@ namespace TorroTec.DataAccessLayer
 
                 string SqlCommand = "DELETE  FROM  PRoll_SalaryStructure WHERE  SalaryStructureId = "
                                     + SalaryStructureId.ToString();
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommand, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommand, string.Empty);
             }
             finally
             {
@@ -453,7 +453,7 @@ namespace TorroTec.DataAccessLayer
                 // Returns true when at least one structure has this flag set, not a particular
                 // structure.
                 string SqlCommand = "select 1 from PRoll_SalaryStructure where IsEditableDaysInMonth='true'";
-                if (JaltaNixPayroll_ExecuteScalarInt(SqlCommand, "") > 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(SqlCommand, "") > 0)
                 {
                     True = true;
                 }
@@ -481,7 +481,7 @@ namespace TorroTec.DataAccessLayer
 
                 OpenConnection();
                 string SqlCommand = "select 1 from PRoll_SalaryStructure where IsMidOfMonth='true'";
-                if (JaltaNixPayroll_ExecuteScalarInt(SqlCommand, "") > 0)
+                if (SmartOfficePayroll_ExecuteScalarInt(SqlCommand, "") > 0)
                 {
                     True = true;
                 }

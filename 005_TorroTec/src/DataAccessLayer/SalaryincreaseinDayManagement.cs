@@ -43,7 +43,7 @@ namespace TorroTec.DataAccessLayer
                                 + parsedEmployeeId.ToString()
                                 + " and FromDate = #"
                                 + objSalaryincreaseinDay.FromDate.ToString("yyyy-MM-dd") + "#";
-                        JaltaNixPayroll_ExecuteNonQuery(SqlDeleteZero, string.Empty);
+                        SmartOfficePayroll_ExecuteNonQuery(SqlDeleteZero, string.Empty);
 
                         /*** Insert Details For Each Employee ***/
                         string SqlCommand = "Insert Into PRoll_SalaryInncDay (EmployeeId , GrossAmount , CTCAmount , FromDate) values ("
@@ -51,7 +51,7 @@ namespace TorroTec.DataAccessLayer
                                 + objSalaryincreaseinDay.CTCAmount.ToString() + " , #" + objSalaryincreaseinDay.FromDate.ToString("yyyy-MM-dd") + "#)";
                         // The amounts go into the SQL through ToString() with no quoting, so they
                         // must render as plain numbers.
-                        JaltaNixPayroll_ExecuteNonQuery(SqlCommand, string.Empty);
+                        SmartOfficePayroll_ExecuteNonQuery(SqlCommand, string.Empty);
 
                     }
                 }
@@ -72,7 +72,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string SqlCommand = "Delete from PRoll_SalaryInncDay where SalaryInncDayId = " + SalaryInncDayId.ToString();
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommand, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommand, string.Empty);
             }
             finally
             {
@@ -96,7 +96,7 @@ namespace TorroTec.DataAccessLayer
             // Employees.
             string SqlCommand = "SELECT     PRoll_SalaryInncDay.SalaryInncDayId, PRoll_SalaryInncDay.EmployeeId, PRoll_SalaryInncDay.CTCAmount, Employees.EmployeeName,Employees.EmployeeCode, PRoll_SalaryInncDay.GrossAmount, Employees.EmployeeCode ,PRoll_SalaryInncDay.FromDate FROM         PRoll_SalaryInncDay INNER JOIN       Employees ON PRoll_SalaryInncDay.EmployeeId = Employees.EmployeeId";
 
-            JaltaNixPayroll_FillDataTable(SqlCommand, string.Empty, ds, string.Empty);
+            SmartOfficePayroll_FillDataTable(SqlCommand, string.Empty, ds, string.Empty);
 
             return ds;
 

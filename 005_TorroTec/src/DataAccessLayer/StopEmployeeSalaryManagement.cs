@@ -57,18 +57,18 @@ namespace TorroTec.DataAccessLayer
                               + "Values (" + parsedEmployeeId.ToString() + ", '" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd") + "', '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "', "
                               + "'" + EscapeSql(objStopEmployeeSalary.LastModifiedBy) + "')";
 
-                        JaltaNixPayroll_ExecuteNonQuery(SqlCommandStopEmpSal, string.Empty);
+                        SmartOfficePayroll_ExecuteNonQuery(SqlCommandStopEmpSal, string.Empty);
 
                         foreach (string pMonth in pMonthList)
                         {
                             string SqlCommandIsSalaryRetained = "update PRoll_EmployeeNetEarnings set IsSalaryOnStop='true' where EmployeeId=" + parsedEmployeeId.ToString() + " and PayrollMonth=#" + pMonth + "#";
-                            JaltaNixPayroll_ExecuteNonQuery(SqlCommandIsSalaryRetained, string.Empty);
+                            SmartOfficePayroll_ExecuteNonQuery(SqlCommandIsSalaryRetained, string.Empty);
                         }
 
                         string SqlCommandEmpMast = "update Employees set FinalSettlementSalaryHoldFrom=#" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd") + "#"
                                                     + " where EmployeeId=" + parsedEmployeeId.ToString();
 
-                        JaltaNixPayroll_ExecuteNonQuery(SqlCommandEmpMast, string.Empty);
+                        SmartOfficePayroll_ExecuteNonQuery(SqlCommandEmpMast, string.Empty);
                     }
                 }
             }
@@ -98,18 +98,18 @@ namespace TorroTec.DataAccessLayer
                                 + "' WHERE  StopEmployeeSalaryId = '" + objStopEmployeeSalary.StopEmployeeSalaryId.ToString()
                                 + "' ";
 
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommandupdate, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommandupdate, string.Empty);
 
                 string SqlCommandEmpMast = "update Employees set FinalSettlementSalaryHoldFrom='" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd")
                                                    + "' where EmployeeId='" + objStopEmployeeSalary.EmployeeId.ToString() + "'  ";
 
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommandEmpMast, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommandEmpMast, string.Empty);
 
 
                 string pUpdateNetEarnings = " update PRoll_EmployeeNetEarnings set IsSalaryOnStop=1 where EmployeeId='" + objStopEmployeeSalary.EmployeeId.ToString()
                                             + "' and PayrollMonth=#" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd") + "#";
                 
-                 JaltaNixPayroll_ExecuteNonQuery(pUpdateNetEarnings, string.Empty);
+                 SmartOfficePayroll_ExecuteNonQuery(pUpdateNetEarnings, string.Empty);
 
 
             }
@@ -139,7 +139,7 @@ namespace TorroTec.DataAccessLayer
                                 + " FROM PRoll_StopEmployeeSalary INNER JOIN Employees ON PRoll_StopEmployeeSalary.EmployeeId = Employees.EmployeeId "
                                 + "   WHERE StopEmployeeSalaryId = '" + StopEmployeeSalaryId.ToString() + "'";
 
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
                 // The connection is closed early because the rows are already in the DataSet. The
                 // finally block calls CloseConnection again.
                 CloseConnection();
@@ -199,7 +199,7 @@ namespace TorroTec.DataAccessLayer
                 }
 
 
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
 
                 list = CommonFunction.ConvertDataTable<StopEmployeeSalary>(dataSet.Tables[0]);
 
@@ -229,7 +229,7 @@ namespace TorroTec.DataAccessLayer
                         + "   FROM PRoll_StopEmployeeSalary INNER JOIN Employees ON PRoll_StopEmployeeSalary.EmployeeId = Employees.EmployeeId "
                         + "   WHERE PayrollMonth>= #" + PayrollMonth.ToString("yyyy-MM-dd") + "#";
 
-                JaltaNixPayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
+                SmartOfficePayroll_FillDataset(SqlCommand, string.Empty, dataSet, string.Empty);
 
             }
             finally
@@ -254,7 +254,7 @@ namespace TorroTec.DataAccessLayer
             // Any locked month at or after the given month counts, not just that month.
             string SqlCommand = "select COUNT(*) from PRoll_Month where PayrollMonth>= #" + PayrollMonth.ToString("yyyy-MM-dd") + "# and IsAttendanceLocked=true";
 
-            if (JaltaNixPayroll_ExecuteScalarInt(SqlCommand, "") > 0)
+            if (SmartOfficePayroll_ExecuteScalarInt(SqlCommand, "") > 0)
             {
                 IsLocked = true;
             }
@@ -277,7 +277,7 @@ namespace TorroTec.DataAccessLayer
                 // The stop month is read first because both lock checks and the later reset depend
                 // on it. An id with no matching row makes the conversion fail before anything is
                 // deleted.
-                DateTime Month = Convert.ToDateTime(JaltaNixPayroll_ExecuteScalar(SqlCommandGetPayrollMonth, string.Empty));
+                DateTime Month = Convert.ToDateTime(SmartOfficePayroll_ExecuteScalar(SqlCommandGetPayrollMonth, string.Empty));
 
                 // Resuming a salary is refused while any month from the stop month onward is
                 // locked, so that locked payroll data is not changed.
@@ -296,17 +296,17 @@ namespace TorroTec.DataAccessLayer
                 // The employee id is read before the delete because the row is gone afterwards.
                 string SqlCommandEmployeeId = " select EmployeeId from PRoll_StopEmployeeSalary WHERE  StopEmployeeSalaryId = " + StopEmployeeSalaryId.ToString();
 
-                int EmployeeId = JaltaNixPayroll_ExecuteScalarInt(SqlCommandEmployeeId, string.Empty);
+                int EmployeeId = SmartOfficePayroll_ExecuteScalarInt(SqlCommandEmployeeId, string.Empty);
 
                 string SqlCommand = " DELETE FROM   PRoll_StopEmployeeSalary WHERE  StopEmployeeSalaryId = " + StopEmployeeSalaryId.ToString();
 
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommand, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommand, string.Empty);
 
 
 
                 string SqlCommandEmpMast = "  update Employees set FinalSettlementSalaryHoldFrom=null where EmployeeId=" + EmployeeId.ToString();
 
-                JaltaNixPayroll_ExecuteNonQuery(SqlCommandEmpMast, string.Empty);
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommandEmpMast, string.Empty);
 
 
 
@@ -317,7 +317,7 @@ namespace TorroTec.DataAccessLayer
                 foreach (string pMonth in pMonthList)
                 {
                     string SqlCommandIsSalaryRetained = "update PRoll_EmployeeNetEarnings set IsSalaryOnStop=0 where EmployeeId=" + EmployeeId + " and PayrollMonth=#" + pMonth + "#";
-                    JaltaNixPayroll_ExecuteNonQuery(SqlCommandIsSalaryRetained, string.Empty);
+                    SmartOfficePayroll_ExecuteNonQuery(SqlCommandIsSalaryRetained, string.Empty);
                 }
             }
             finally

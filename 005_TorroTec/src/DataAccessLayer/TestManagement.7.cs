@@ -17,7 +17,7 @@ namespace TorroTec.DataAccessLayer
     /// Data access for a user's login profile, deriving from DatabaseGlobal for its connection and
     /// query helpers.
     /// </summary>
-    public class TestManagement : DatabaseGlobal
+    public partial class TestManagement : DatabaseGlobal
     {
 
  

@@ -1,4 +1,3 @@
-using DataAccessLayer.Models;
 using System;
 using System.Web;
 

@@ -1,0 +1,7 @@
+namespace TorroTec.Models
+{
+    public class EmployeeAdditionalDeduction
+    {
+        public string AdditionalDeductionName { get; set; }
+    }
+}

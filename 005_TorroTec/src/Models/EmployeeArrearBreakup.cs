@@ -1,0 +1,6 @@
+namespace TorroTec.Models
+{
+    public class EmployeeArrearBreakup
+    {
+    }
+}

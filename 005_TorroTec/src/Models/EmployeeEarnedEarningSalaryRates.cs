@@ -1,0 +1,8 @@
+namespace TorroTec.Models
+{
+    public class EmployeeEarnedEarningSalaryRates
+    {
+        public int EmployeeId { get; set; }
+        public string SalaryHeadName { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorroTec.Models
+{
+    public class LandLordDetails
+    {
+        public string LandLordName { get; set; }
+        public string LandLordPANNo { get; set; }
+    }
+}
