@@ -15,9 +15,13 @@ namespace System.Data.OleDb
             CommandType = CommandType.Text;
         }
 
-        public OleDbCommand(string cmdText, OleDbConnection connection) : this()
+        public OleDbCommand(string cmdText) : this()
         {
             CommandText = cmdText;
+        }
+
+        public OleDbCommand(string cmdText, OleDbConnection connection) : this(cmdText)
+        {
             Connection = connection;
         }
 

@@ -18,11 +18,17 @@ namespace System.Data.OleDb
 
         public int Fill(DataTable dataTable)
         {
+            return Fill(0, 0, dataTable);
+        }
+
+        /// <summary>Fills the first table with maxRecords rows (0: all) from startRecord on.</summary>
+        public int Fill(int startRecord, int maxRecords, params DataTable[] dataTables)
+        {
             bool closed = command.Connection != null && command.Connection.State == ConnectionState.Closed;
             if (closed) command.Connection.Open();
             try
             {
-                return command.Run("Fill").Fill(dataTable);
+                return command.Run("Fill").Fill(dataTables[0], startRecord, maxRecords);
             }
             finally
             {

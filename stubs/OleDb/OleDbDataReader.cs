@@ -93,8 +93,10 @@ namespace System.Data.OleDb
         }
 
         /// <summary>Adds the rows to the table, adding the columns it lacks (a repeated name gets a number, as a DataAdapter does).</summary>
-        internal int Fill(DataTable table)
+        internal int Fill(DataTable table, int startRecord, int maxRecords)
         {
+            List<object[]> taken = rows.GetRange(Math.Min(startRecord, rows.Count), Math.Max(0, rows.Count - startRecord));
+            if (maxRecords > 0 && taken.Count > maxRecords) taken = taken.GetRange(0, maxRecords);
             var columns = new DataColumn[names.Length];
             var seen = new List<string>();
             for (int i = 0; i < names.Length; i++)
@@ -105,7 +107,7 @@ namespace System.Data.OleDb
                 columns[i] = table.Columns.Contains(name) ? table.Columns[name] : table.Columns.Add(name, types[i]);
             }
             table.BeginLoadData();
-            foreach (object[] values in rows)
+            foreach (object[] values in taken)
             {
                 DataRow row = table.NewRow();
                 for (int i = 0; i < values.Length; i++)
@@ -122,7 +124,7 @@ namespace System.Data.OleDb
                 table.Rows.Add(row);
             }
             table.EndLoadData();
-            return rows.Count;
+            return taken.Count;
         }
 
         private static object Value(SqliteDataReader reader, int i, Type type)
