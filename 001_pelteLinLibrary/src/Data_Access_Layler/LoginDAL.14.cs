@@ -364,6 +364,51 @@ namespace pelteLin_Library.Data_Access_Layler
         }
         #endregion
 
+        private delegate string UpgradeStep(ref MasterDetail objMasterDetail);
+
+        /// <summary>
+        /// Signs a user in. A login name and encrypted password that match no active row of
+        /// SystemUsers set objSystemUser to null and return "". Otherwise the database is brought
+        /// up to date by the upgrade steps in order (each one acts only on the version it knows),
+        /// the user's details and companies are read, and objMasterDetail is filled with the
+        /// licence state. A failing step stops the login and its message is returned. The desktop
+        /// passes false for both flags.
+        /// </summary>
+        public string UserLogin(ref SystemUser objSystemUser, ref MasterDetail objMasterDetail, bool IsWebLogin, bool IsEmployeeLogin)
+        {
+            object objUserId = eTime_ExecuteScalar("select UserId from SystemUsers where LoginName=? and LoginPassword=? and RecordStatus=1", objSystemUser.LoginName, objSystemUser.LoginPassword);
+            if (objUserId == null || objUserId == DBNull.Value)
+            {
+                objSystemUser = null;
+                return "";
+            }
+            string strMessage = "";
+            foreach (UpgradeStep objUpgradeStep in new UpgradeStep[] {
+                OfficeSuite51to52, OfficeSuite52to53, OfficeSuite53to54, OfficeSuite54to55, OfficeSuite55to56, OfficeSuite56to57,
+                OfficeSuite57to58, OfficeSuite58to59, OfficeSuite59to60, OfficeSuite60to61, OfficeSuite61to62, OfficeSuite62to63,
+                OfficeSuite63to64, OfficeSuite64to65, OfficeSuite65to66, OfficeSuite66to67, OfficeSuite67to68, OfficeSuite68to69,
+                OfficeSuite69to70, OfficueSuite70to71, OfficeSuite71to72, OfficueSuite72to81, OfficueSuite81to82, OfficueSuite84to85 })
+            {
+                strMessage = objUpgradeStep(ref objMasterDetail);
+                if (strMessage != "")
+                {
+                    return strMessage;
+                }
+            }
+            objSystemUser = new UserManagement().GetSystemUserDetails(Convert.ToInt32(objUserId));
+            objSystemUser.UserId = Convert.ToInt32(objUserId);
+            objSystemUser.strCompanyIds = string.Join(",", objSystemUser.CompanyIds.ToArray());
+            objSystemUser.DepartmentIds = "";
+            objSystemUser.LocationIds = "";
+            CheckLicenseKey(ref objMasterDetail);
+            return "";
+        }
+
+        public string GetOptionalHolidayType()
+        {
+            return Convert.ToString(eTime_ExecuteScalar("select OptionalHolidayType from MasterSettings"));
+        }
+
         /// <summary>
         /// Fills objMasterDetail with the licence keys, the trial expiry, the licensed and actual
         /// counts, and the validity flags for attendance and payroll. Any flag not set here keeps
