@@ -668,6 +668,156 @@ namespace TorroTec.DataAccessLayer
             return ds;
         }
 
+        /// <summary>
+        /// The earned salary of each paid employee of the month, one record an employee: the actual
+        /// amount of each head of the salary structure in force on StructureDate (earnings in slots 1
+        /// to 15, deductions in slots 1 to 10, in structure order), of the first five additional
+        /// earnings, additional deductions, advances and loans, the statutory deductions, the pay
+        /// days and the totals. IsConsiderHoldSalary 0 leaves out held and stopped salaries.
+        /// </summary>
+        public System.Collections.Generic.List<Models.EmployeeActualFixedSalaryRateDetails> GetEmployeeActualSalaryRateDetails(int SalaryStructureId, DateTime SalaryMonthYear, DateTime StructureDate, string FilterExpression, int IsConsiderHoldSalary)
+        {
+            var list = new System.Collections.Generic.List<Models.EmployeeActualFixedSalaryRateDetails>();
+            DataSet ds = GetEmployeeActualFixedSalaryRateDetailsDataSet(SalaryStructureId, SalaryMonthYear.ToString("yyyy-MM-dd"), FilterExpression, IsConsiderHoldSalary != 0);
+            DataTable dtHeads = new EmployeeManagement().GetSalaryStructureHeadsDataTable(SalaryStructureId, StructureDate.ToString("yyyy-MM-dd"), true);
+            DataRow[] earningHeads = dtHeads.Select("IsEarning=true");
+            DataRow[] deductionHeads = dtHeads.Select("IsEarning=false");
+            string[] additionalEarnings = ds.Tables[6].AsEnumerable().Select(r => Convert.ToString(r["AdditionalEarningName"])).Distinct().Take(5).ToArray();
+            string[] additionalDeductions = ds.Tables[7].AsEnumerable().Select(r => Convert.ToString(r["AdditionalDeductionName"])).Distinct().Take(5).ToArray();
+            string[] advances = ds.Tables[8].AsEnumerable().Select(r => Convert.ToString(r["AdvanceName"])).Distinct().Take(5).ToArray();
+            string[] loans = ds.Tables[9].AsEnumerable().Select(r => Convert.ToString(r["LoanName"])).Distinct().Take(5).ToArray();
 
+            foreach (DataRow drEmployee in ds.Tables[4].AsEnumerable().GroupBy(r => Convert.ToInt32(r["EmployeeId"])).Select(g => g.First()))
+            {
+                int EmployeeId = Convert.ToInt32(drEmployee["EmployeeId"]);
+                var obj = new Models.EmployeeActualFixedSalaryRateDetails
+                {
+                    EmployeeId = EmployeeId,
+                    EmployeeCode = Convert.ToString(drEmployee["EmployeeCode"]),
+                    EmployeeName = Convert.ToString(drEmployee["EmployeeName"]),
+                    CompanySName = Convert.ToString(drEmployee["CompanySName"]),
+                    DepartmentSName = Convert.ToString(drEmployee["DepartmentSName"])
+                };
+                Type type = obj.GetType();
+                for (int i = 0; i < earningHeads.Length && i < 15; i++)
+                {
+                    type.GetProperty("SalaryHeadEarningName" + (i + 1)).SetValue(obj, Convert.ToString(earningHeads[i]["SalaryHeadName"]), null);
+                    type.GetProperty("SalaryHeadEarningId" + (i + 1) + "Amount").SetValue(obj, SumOf(ds.Tables[4], EmployeeId, "SalaryHeadId=" + earningHeads[i]["SalaryHeadId"], "SalaryHeadAmount"), null);
+                }
+                for (int i = 0; i < deductionHeads.Length && i < 10; i++)
+                {
+                    type.GetProperty("SalaryHeadDeductionName" + (i + 1)).SetValue(obj, Convert.ToString(deductionHeads[i]["SalaryHeadName"]), null);
+                    type.GetProperty("SalaryHeadDeductionId" + (i + 1) + "Amount").SetValue(obj, SumOf(ds.Tables[5], EmployeeId, "SalaryHeadId=" + deductionHeads[i]["SalaryHeadId"], "SalaryHeadAmount"), null);
+                }
+                for (int i = 0; i < additionalEarnings.Length; i++)
+                {
+                    type.GetProperty("SalaryHeadAdditionalEarningName" + (i + 1)).SetValue(obj, additionalEarnings[i], null);
+                    type.GetProperty("SalaryHeadAdditionalEarningId" + (i + 1) + "Amount").SetValue(obj, SumOf(ds.Tables[6], EmployeeId, "AdditionalEarningName='" + additionalEarnings[i].Replace("'", "''") + "'", "Amount"), null);
+                }
+                for (int i = 0; i < additionalDeductions.Length; i++)
+                {
+                    type.GetProperty("SalaryHeadAdditionalDeductionName" + (i + 1)).SetValue(obj, additionalDeductions[i], null);
+                    type.GetProperty("SalaryHeadAdditionalDeductionId" + (i + 1) + "Amount").SetValue(obj, SumOf(ds.Tables[7], EmployeeId, "AdditionalDeductionName='" + additionalDeductions[i].Replace("'", "''") + "'", "Amount"), null);
+                }
+                for (int i = 0; i < advances.Length; i++)
+                {
+                    type.GetProperty("SalaryHeadAdvanceName" + (i + 1)).SetValue(obj, advances[i], null);
+                    type.GetProperty("SalaryHeadAdvanceId" + (i + 1) + "Amount").SetValue(obj, SumOf(ds.Tables[8], EmployeeId, "AdvanceName='" + advances[i].Replace("'", "''") + "'", "AmountRecovered"), null);
+                }
+                for (int i = 0; i < loans.Length; i++)
+                {
+                    type.GetProperty("SalaryHeadLoanName" + (i + 1)).SetValue(obj, loans[i], null);
+                    type.GetProperty("SalaryHeadLoanId" + (i + 1) + "Amount").SetValue(obj, SumOf(ds.Tables[9], EmployeeId, "LoanName='" + loans[i].Replace("'", "''") + "'", "AmountRecovered"), null);
+                }
+
+                obj.PF_EmployeePFAmount = SumOf(ds.Tables[10], EmployeeId, "", "PF_EmployeePFAmount");
+                obj.PF_EmployeeVolPFAmount = SumOf(ds.Tables[10], EmployeeId, "", "PF_EmployeeVolPFAmount");
+                obj.PF_EmployeerPFAmount = SumOf(ds.Tables[10], EmployeeId, "", "PF_EmployeerPFAmount");
+                obj.PF_SuppEmployeePFAmount = SumOf(ds.Tables[10], EmployeeId, "", "SupplementaryEmployeePFAmount");
+                obj.PF_SuppEmployerPFAmount = SumOf(ds.Tables[10], EmployeeId, "", "SupplementaryEmployerPFAmount");
+                obj.EPF_EPS_DiffContri = SumOf(ds.Tables[10], EmployeeId, "", "EPF_EPS_DiffContri");
+                obj.EmployeeESIAmount = SumOf(ds.Tables[10], EmployeeId, "", "EmployeeESIAmount");
+                obj.EmployerESIAmount = SumOf(ds.Tables[10], EmployeeId, "", "EmployerESIAmount");
+                obj.ESI_SuppEmployeeESIAmount = SumOf(ds.Tables[10], EmployeeId, "", "SupplementaryEmployeeESIAmount");
+                obj.ESI_SuppEmployerESIAmount = SumOf(ds.Tables[10], EmployeeId, "", "SupplementaryEmployerESIAmount");
+                obj.PTAmount = SumOf(ds.Tables[10], EmployeeId, "", "PTAmount");
+                obj.LWFEmployeeContri = SumOf(ds.Tables[10], EmployeeId, "", "LWFEmployeeContri");
+                obj.LWFEmployerContri = SumOf(ds.Tables[10], EmployeeId, "", "LWFEmployerContri");
+                obj.GratuityDeducted = SumOf(ds.Tables[10], EmployeeId, "", "GratuityDeducted");
+                obj.TotalTaxDeducted = SumOf(ds.Tables[10], EmployeeId, "", "TotalTaxDeducted");
+                obj.OneTimeTaxDeducted = SumOf(ds.Tables[10], EmployeeId, "", "OneTimeTax");
+
+                DataRow drDays = ds.Tables[11].Select("EmployeeId=" + EmployeeId).FirstOrDefault();
+                if (drDays != null)
+                {
+                    obj.TotalPayDays = drDays["SalaryPayDays"] == DBNull.Value ? 0 : Convert.ToDecimal(drDays["SalaryPayDays"]);
+                    obj.TotalPresentDays = drDays["PresentDays"] == DBNull.Value ? 0 : Convert.ToDecimal(drDays["PresentDays"]);
+                    obj.IsOverrideValue = ds.Tables[11].Columns.Contains("IsOverrideValue") && drDays["IsOverrideValue"] != DBNull.Value && Convert.ToBoolean(drDays["IsOverrideValue"]);
+                }
+
+                obj.EarningTotal = SumOf(ds.Tables[4], EmployeeId, "", "SalaryHeadAmount") + SumOf(ds.Tables[6], EmployeeId, "", "Amount");
+                obj.DeductionTotal = SumOf(ds.Tables[5], EmployeeId, "", "SalaryHeadAmount") + SumOf(ds.Tables[7], EmployeeId, "", "Amount")
+                    + SumOf(ds.Tables[8], EmployeeId, "", "AmountRecovered") + SumOf(ds.Tables[9], EmployeeId, "", "AmountRecovered")
+                    + obj.PF_EmployeePFAmount + obj.PF_EmployeeVolPFAmount + obj.PF_SuppEmployeePFAmount + obj.EmployeeESIAmount + obj.ESI_SuppEmployeeESIAmount
+                    + obj.PTAmount + obj.LWFEmployeeContri + obj.GratuityDeducted + obj.TotalTaxDeducted + obj.OneTimeTaxDeducted;
+                obj.NetAmount = obj.EarningTotal - obj.DeductionTotal;
+                list.Add(obj);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The actual earnings and deductions of the month, one entry a head and employee, for one
+        /// employee (EmployeeId) or the employees listed in EmployeeIds, each with the journal
+        /// voucher of its salary head and the employee's department.
+        /// </summary>
+        public Tuple<System.Collections.Generic.List<Models.Earning>, System.Collections.Generic.List<Models.Deduction>> GetEmployeeActualSalaryRateDetailsByEmployeeId(int SalaryStructureId, int EmployeeId, DateTime SalaryMonthYear, bool IsConsiderHoldSalary, string EmployeeIds)
+        {
+            string FilterExpression = EmployeeId > 0 ? "Employees.EmployeeId in (" + EmployeeId + ")" : "Employees.EmployeeId in (" + string.Join(",", (EmployeeIds ?? "").Split(',').Where(id => id.Trim() != "").Select(id => Convert.ToInt32(id).ToString()).DefaultIfEmpty("0")) + ")";
+            DataSet ds = GetEmployeeActualFixedSalaryRateDetailsDataSet(SalaryStructureId, SalaryMonthYear.ToString("yyyy-MM-dd"), FilterExpression, IsConsiderHoldSalary);
+            JVManagement objJVManagement = new JVManagement();
+            var earnings = new System.Collections.Generic.List<Models.Earning>();
+            var deductions = new System.Collections.Generic.List<Models.Deduction>();
+            foreach (DataRow dr in ds.Tables[4].Rows)
+            {
+                Models.JV objJV = objJVManagement.GetJVDetailsBySalaryHeadId(Convert.ToInt32(dr["SalaryHeadId"]));
+                earnings.Add(new Models.Earning
+                {
+                    EarningId = Convert.ToInt32(dr["SalaryHeadId"]),
+                    EarningName = Convert.ToString(dr["SalaryHeadName"]),
+                    EarningAmount = dr["SalaryHeadAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["SalaryHeadAmount"]),
+                    IsPayInSalaryPayslip = dr["IsPayInSalaryPayslip"] != DBNull.Value && Convert.ToBoolean(dr["IsPayInSalaryPayslip"]),
+                    IsPayInReimbrusmentPayslip = dr["IsPayInReimbrusmentPayslip"] != DBNull.Value && Convert.ToBoolean(dr["IsPayInReimbrusmentPayslip"]),
+                    DepartmentSName = Convert.ToString(dr["DepartmentSName"]),
+                    JVName = objJV.JVName,
+                    JVCode = objJV.JVCode,
+                    IsShowInOtherExpense = objJV.IsShowInOtherExpense
+                });
+            }
+            foreach (DataRow dr in ds.Tables[5].Rows)
+            {
+                Models.JV objJV = objJVManagement.GetJVDetailsBySalaryHeadId(Convert.ToInt32(dr["SalaryHeadId"]));
+                deductions.Add(new Models.Deduction
+                {
+                    DeductionId = Convert.ToInt32(dr["SalaryHeadId"]),
+                    DeductionName = Convert.ToString(dr["SalaryHeadName"]),
+                    DeductionAmount = dr["SalaryHeadAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["SalaryHeadAmount"]),
+                    DepartmentSName = Convert.ToString(dr["DepartmentSName"]),
+                    JVName = objJV.JVName,
+                    JVCode = objJV.JVCode
+                });
+            }
+            return Tuple.Create(earnings, deductions);
+        }
+
+        private static decimal SumOf(DataTable dt, int EmployeeId, string Filter, string Column)
+        {
+            decimal total = 0;
+            foreach (DataRow dr in dt.Select("EmployeeId=" + EmployeeId + (Filter == "" ? "" : " and " + Filter)))
+            {
+                total += dr[Column] == DBNull.Value ? 0 : Convert.ToDecimal(dr[Column]);
+            }
+            return total;
+        }
     }
 }

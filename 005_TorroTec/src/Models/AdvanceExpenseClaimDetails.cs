@@ -11,7 +11,7 @@ namespace TorroTec.Models
         public DateTime ApprovedOn { get; set; }
         public decimal BalanceAmountForProffSubmit { get; set; }
         public DateTime BalanceRecoveredPayrollMonth { get; set; }
-        public decimal DeleteStatus { get; set; }
+        public int DeleteStatus { get; set; }
         public string EmployeeClaimStatus { get; set; }
         public string EmployeeCode { get; set; }
         public int EmployeeExpenseAdvanceId { get; set; }

@@ -2,21 +2,70 @@ namespace TorroTec.Models
 {
     public class EmployeeActualFixedSalaryRateDetails
     {
+        public string CompanySName { get; set; }
+        public decimal DeductionTotal { get; set; }
+        public string DepartmentSName { get; set; }
+        public decimal EarningTotal { get; set; }
+        public string EmployeeCode { get; set; }
+        public decimal EmployeeESIAmount { get; set; }
+        public int EmployeeId { get; set; }
+        public string EmployeeName { get; set; }
+        public decimal EmployerESIAmount { get; set; }
+        public decimal EPF_EPS_DiffContri { get; set; }
+        public decimal ESI_SuppEmployeeESIAmount { get; set; }
+        public decimal ESI_SuppEmployerESIAmount { get; set; }
+        public decimal GratuityDeducted { get; set; }
+        public bool IsOverrideValue { get; set; }
+        public decimal LWFEmployeeContri { get; set; }
+        public decimal LWFEmployerContri { get; set; }
+        public decimal NetAmount { get; set; }
+        public decimal OneTimeTaxDeducted { get; set; }
+        public decimal PF_EmployeePFAmount { get; set; }
+        public decimal PF_EmployeerPFAmount { get; set; }
+        public decimal PF_EmployeeVolPFAmount { get; set; }
+        public decimal PF_SuppEmployeePFAmount { get; set; }
+        public decimal PF_SuppEmployerPFAmount { get; set; }
+        public decimal PTAmount { get; set; }
+        public decimal SalaryHeadAdditionalDeductionId1Amount { get; set; }
+        public decimal SalaryHeadAdditionalDeductionId2Amount { get; set; }
+        public decimal SalaryHeadAdditionalDeductionId3Amount { get; set; }
+        public decimal SalaryHeadAdditionalDeductionId4Amount { get; set; }
+        public decimal SalaryHeadAdditionalDeductionId5Amount { get; set; }
         public string SalaryHeadAdditionalDeductionName1 { get; set; }
         public string SalaryHeadAdditionalDeductionName2 { get; set; }
         public string SalaryHeadAdditionalDeductionName3 { get; set; }
         public string SalaryHeadAdditionalDeductionName4 { get; set; }
         public string SalaryHeadAdditionalDeductionName5 { get; set; }
+        public decimal SalaryHeadAdditionalEarningId1Amount { get; set; }
+        public decimal SalaryHeadAdditionalEarningId2Amount { get; set; }
+        public decimal SalaryHeadAdditionalEarningId3Amount { get; set; }
+        public decimal SalaryHeadAdditionalEarningId4Amount { get; set; }
+        public decimal SalaryHeadAdditionalEarningId5Amount { get; set; }
         public string SalaryHeadAdditionalEarningName1 { get; set; }
         public string SalaryHeadAdditionalEarningName2 { get; set; }
         public string SalaryHeadAdditionalEarningName3 { get; set; }
         public string SalaryHeadAdditionalEarningName4 { get; set; }
         public string SalaryHeadAdditionalEarningName5 { get; set; }
+        public decimal SalaryHeadAdvanceId1Amount { get; set; }
+        public decimal SalaryHeadAdvanceId2Amount { get; set; }
+        public decimal SalaryHeadAdvanceId3Amount { get; set; }
+        public decimal SalaryHeadAdvanceId4Amount { get; set; }
+        public decimal SalaryHeadAdvanceId5Amount { get; set; }
         public string SalaryHeadAdvanceName1 { get; set; }
         public string SalaryHeadAdvanceName2 { get; set; }
         public string SalaryHeadAdvanceName3 { get; set; }
         public string SalaryHeadAdvanceName4 { get; set; }
         public string SalaryHeadAdvanceName5 { get; set; }
+        public decimal SalaryHeadDeductionId10Amount { get; set; }
+        public decimal SalaryHeadDeductionId1Amount { get; set; }
+        public decimal SalaryHeadDeductionId2Amount { get; set; }
+        public decimal SalaryHeadDeductionId3Amount { get; set; }
+        public decimal SalaryHeadDeductionId4Amount { get; set; }
+        public decimal SalaryHeadDeductionId5Amount { get; set; }
+        public decimal SalaryHeadDeductionId6Amount { get; set; }
+        public decimal SalaryHeadDeductionId7Amount { get; set; }
+        public decimal SalaryHeadDeductionId8Amount { get; set; }
+        public decimal SalaryHeadDeductionId9Amount { get; set; }
         public string SalaryHeadDeductionName1 { get; set; }
         public string SalaryHeadDeductionName10 { get; set; }
         public string SalaryHeadDeductionName2 { get; set; }
@@ -27,6 +76,21 @@ namespace TorroTec.Models
         public string SalaryHeadDeductionName7 { get; set; }
         public string SalaryHeadDeductionName8 { get; set; }
         public string SalaryHeadDeductionName9 { get; set; }
+        public decimal SalaryHeadEarningId10Amount { get; set; }
+        public decimal SalaryHeadEarningId11Amount { get; set; }
+        public decimal SalaryHeadEarningId12Amount { get; set; }
+        public decimal SalaryHeadEarningId13Amount { get; set; }
+        public decimal SalaryHeadEarningId14Amount { get; set; }
+        public decimal SalaryHeadEarningId15Amount { get; set; }
+        public decimal SalaryHeadEarningId1Amount { get; set; }
+        public decimal SalaryHeadEarningId2Amount { get; set; }
+        public decimal SalaryHeadEarningId3Amount { get; set; }
+        public decimal SalaryHeadEarningId4Amount { get; set; }
+        public decimal SalaryHeadEarningId5Amount { get; set; }
+        public decimal SalaryHeadEarningId6Amount { get; set; }
+        public decimal SalaryHeadEarningId7Amount { get; set; }
+        public decimal SalaryHeadEarningId8Amount { get; set; }
+        public decimal SalaryHeadEarningId9Amount { get; set; }
         public string SalaryHeadEarningName1 { get; set; }
         public string SalaryHeadEarningName10 { get; set; }
         public string SalaryHeadEarningName11 { get; set; }
@@ -42,10 +106,18 @@ namespace TorroTec.Models
         public string SalaryHeadEarningName7 { get; set; }
         public string SalaryHeadEarningName8 { get; set; }
         public string SalaryHeadEarningName9 { get; set; }
+        public decimal SalaryHeadLoanId1Amount { get; set; }
+        public decimal SalaryHeadLoanId2Amount { get; set; }
+        public decimal SalaryHeadLoanId3Amount { get; set; }
+        public decimal SalaryHeadLoanId4Amount { get; set; }
+        public decimal SalaryHeadLoanId5Amount { get; set; }
         public string SalaryHeadLoanName1 { get; set; }
         public string SalaryHeadLoanName2 { get; set; }
         public string SalaryHeadLoanName3 { get; set; }
         public string SalaryHeadLoanName4 { get; set; }
         public string SalaryHeadLoanName5 { get; set; }
+        public decimal TotalPayDays { get; set; }
+        public decimal TotalPresentDays { get; set; }
+        public decimal TotalTaxDeducted { get; set; }
     }
 }

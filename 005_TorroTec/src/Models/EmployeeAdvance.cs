@@ -10,7 +10,7 @@ namespace TorroTec.Models
         public string ApprovalStatus { get; set; }
         public string ApprovedBy { get; set; }
         public DateTime ApprovedOn { get; set; }
-        public decimal DeleteStatus { get; set; }
+        public int DeleteStatus { get; set; }
         public int EmployeeAdvanceId { get; set; }
         public int EmployeeId { get; set; }
         public string EmployeeIds { get; set; }

@@ -8,7 +8,7 @@ namespace TorroTec.Models
         public DateTime AppliedOn { get; set; }
         public DateTime ApprovedOrDeclineOn { get; set; }
         public string ApproveOrDeclinedBy { get; set; }
-        public decimal DeleteStatus { get; set; }
+        public int DeleteStatus { get; set; }
         public int EmployeeExpenseAdvanceId { get; set; }
         public int EmployeeExpenseAdvanceReceiptId { get; set; }
         public int EmployeeId { get; set; }

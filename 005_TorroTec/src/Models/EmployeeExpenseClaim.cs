@@ -18,7 +18,7 @@ namespace TorroTec.Models
         public string ConferenceOrganizer { get; set; }
         public string ConsuptionType { get; set; }
         public string DataConsumedInGB { get; set; }
-        public decimal DeleteStatus { get; set; }
+        public int DeleteStatus { get; set; }
         public string DepartureDateTime { get; set; }
         public DateTime DepartureFrom { get; set; }
         public string ElecticityBoard { get; set; }
