@@ -16,6 +16,7 @@ using zkemkeeper;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
+using TorroTec;
 
 
 namespace WindowsService1
@@ -25,6 +26,59 @@ namespace WindowsService1
         // Create a logger for use in this class
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         static object thisLock = new object();
+
+        public Service1()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnStart(string[] args)
+        {
+            Writelog("Service started");
+            timer1.Start();
+        }
+
+        protected override void OnStop()
+        {
+            timer1.Stop();
+            Writelog("Service stopped");
+        }
+
+        private void timer1_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            lock (thisLock)
+            {
+                // Punches land in the month-wise log tables (DeviceLogs_<month>_<year>); the
+                // previous month's table is sent too, for punches left over at a month's end.
+                foreach (DateTime LogMonth in new[] { DateTime.Now.AddMonths(-1), DateTime.Now })
+                {
+                    string TableName = "DeviceLogs_" + LogMonth.Month + "_" + LogMonth.Year;
+                    try
+                    {
+                        // The month-wise tables are created without the API columns this service writes.
+                        try { new SettingsDAL().ExecuteNonQuery("ALTER TABLE " + TableName + " Add IsSuccessAPI Number, APIResponseText Memo"); }
+                        catch { }
+                        SendAPIDataTableWise(TableName);
+                    }
+                    catch (Exception ex)
+                    { WriteErrorlog(ex); }
+                }
+                try
+                { TakeDatabaseBackup(); }
+                catch (Exception ex)
+                { WriteErrorlog(ex); }
+            }
+        }
+
+        private void Writelog(string Message)
+        {
+            log.Info(Message);
+        }
+
+        private void WriteErrorlog(Exception ex)
+        {
+            log.Error(ex.Message, ex);
+        }
 
         #region API Tables code
         private void SendAPIDataTableWise(string TableName)
@@ -123,7 +177,7 @@ namespace WindowsService1
         private void TakeDatabaseBackup()
         {
             SettingsDAL settingdal = new SettingsDAL();
-            ClassObj.MasterDetail objMD;
+            pelteLin_Library.ClassObj.MasterDetail objMD;
             objMD = settingdal.GetMasterSettingsDetails("");
 
             if (Convert.ToBoolean(objMD.IsAutoBackUp))
