@@ -410,7 +410,11 @@ namespace pelteLin
             using (OleDbCommand objOleDbCommand = CreateCommand(AddFilterExpression(cmdText, FilterExpression)))
             using (OleDbDataAdapter objOleDbAdapter = new OleDbDataAdapter(objOleDbCommand))
             {
-                objOleDbAdapter.Fill(0, MaxRecords, objDataTable);
+                objOleDbAdapter.Fill(objDataTable);
+            }
+            while (MaxRecords > 0 && objDataTable.Rows.Count > MaxRecords)
+            {
+                objDataTable.Rows.RemoveAt(objDataTable.Rows.Count - 1);
             }
         }
 

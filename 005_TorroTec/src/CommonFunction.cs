@@ -27,6 +27,19 @@ namespace TorroTec
     {
 
         public static DataTable objCustomizeStatusCodeDataTable;
+
+        /// <summary>
+        /// Fills a year list with the ten years before this one, this year and the next.
+        /// </summary>
+        public static void LoadYear(ref System.Windows.Forms.ComboBox objComboBox)
+        {
+            objComboBox.Items.Clear();
+            for (int Year = DateTime.Now.Year - 10; Year <= DateTime.Now.Year + 1; Year++)
+            {
+                objComboBox.Items.Add(Year.ToString());
+            }
+            objComboBox.Text = DateTime.Now.Year.ToString();
+        }
      
 
 

@@ -9,7 +9,7 @@ namespace pelteLin_Library.ClassObj
         public ArrayList EmployeeIds { get; set; }
         public string EmployeeName { get; set; }
         public string LastModifiedBy { get; set; }
-        public string MultiShiftEmployeeShiftId { get; set; }
+        public int MultiShiftEmployeeShiftId { get; set; }
         public int MultiShiftId1 { get; set; }
         public int MultiShiftId2 { get; set; }
         public int MultiShiftId3 { get; set; }

@@ -8,6 +8,7 @@ namespace pelteLin_Library.ClassObj
         public short IsSMSRequired { get; set; }
         public string LastOutText { get; set; }
         public string NoPunchesText { get; set; }
+        public string LateByText { get; set; }
         public string PresentText { get; set; }
         public string SMSPassword { get; set; }
         public string SMSURL { get; set; }

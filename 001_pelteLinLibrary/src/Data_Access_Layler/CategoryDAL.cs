@@ -95,9 +95,9 @@ namespace pelteLin_Library.Data_Access_Layler
             return "Category Deleted Successfully.";
         }
 
-        public Category GetCategoryDetails(int CategoryId)
+        public AttSettings GetCategoryDetails(int CategoryId)
         {
-            Category objCategory = new Category();
+            AttSettings objCategory = new AttSettings();
             string Mystr = "select * from Categories where CategoryId=" + CategoryId.ToString();
             OleDbDataReader objReader = eTime_ExecuteReader(Mystr);
             objReader.Read();
@@ -106,22 +106,22 @@ namespace pelteLin_Library.Data_Access_Layler
                 objCategory.CategoryId = Convert.ToInt32(objReader["CategoryId"].ToString());
                 objCategory.CategoryName = objReader["CategoryName"].ToString();
                 objCategory.CategorySName = objReader["CategorySName"].ToString();
-                objCategory.OTFormula = objReader["OTFormula"] == DBNull.Value ? "OT Not Applicable" : objReader["OTFormula"].ToString();
+                objCategory.OverTimeFormula = objReader["OTFormula"] == DBNull.Value ? "OT Not Applicable" : objReader["OTFormula"].ToString();
                 objCategory.TotalDurationFormula = objReader["TotalDurationFormula"] == DBNull.Value ? "WorkDuration+OT" : objReader["TotalDurationFormula"].ToString();
                 objCategory.WorkDurationFormula = objReader["WorkDurationFormula"] == DBNull.Value ? "Within Shift Worked Duration" : objReader["WorkDurationFormula"].ToString();
-                objCategory.MinOT = objReader["MinOT"] == DBNull.Value ? "0" : objReader["MinOT"].ToString();
-                objCategory.IsMaxOT = objReader["IsMaxOT"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsMaxOT"]);
+                objCategory.MinOverTime = objReader["MinOT"] == DBNull.Value ? "0" : objReader["MinOT"].ToString();
+                objCategory.IsMaximumOverTime = objReader["IsMaxOT"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsMaxOT"]);
 
-                objCategory.MaxOT = objReader["MaxOT"] == DBNull.Value ? "0" : objReader["MaxOT"].ToString();
-                objCategory.IsConsiderFirstAndLastPunch = objReader["IsConsiderFirstAndLastPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderFirstAndLastPunch"]);
-                objCategory.GraceTimeForLateComing = objReader["GraceTimeForLateComing"] == DBNull.Value ? "0" : objReader["GraceTimeForLateComing"].ToString();
-                objCategory.GracetimeForEarlyGoing = objReader["GracetimeForEarlyGoing"] == DBNull.Value ? "0" : objReader["GracetimeForEarlyGoing"].ToString();
-                objCategory.IsNeglectLastInPunch = objReader["IsNeglectLastInPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsNeglectLastInPunch"]);
-                objCategory.IsWeeklyOff1 = objReader["IsWeeklyOff1"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsWeeklyOff1"]);
-                objCategory.WeeklyOff1Day = objReader["WeeklyOff1Day"] == DBNull.Value ? "" : objReader["WeeklyOff1Day"].ToString();
-                objCategory.IsWeeklyOff2 = objReader["IsWeeklyOff2"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsWeeklyOff2"]);
-                objCategory.WeeklyOff2Day = objReader["WeeklyOff2Day"] == DBNull.Value ? "" : objReader["WeeklyOff2Day"].ToString();
-                objCategory.WeeklyOff2days = objReader["WeeklyOff2days"] == DBNull.Value ? "" : objReader["WeeklyOff2days"].ToString();
+                objCategory.MaximumOvertime = objReader["MaxOT"] == DBNull.Value ? "0" : objReader["MaxOT"].ToString();
+                objCategory.IsCalculateDayFirstLastPunch = objReader["IsConsiderFirstAndLastPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderFirstAndLastPunch"]);
+                objCategory.ApplicableGraceLateBy = objReader["GraceTimeForLateComing"] == DBNull.Value ? "0" : objReader["GraceTimeForLateComing"].ToString();
+                objCategory.ApplicableGraceEarlyBy = objReader["GracetimeForEarlyGoing"] == DBNull.Value ? "0" : objReader["GracetimeForEarlyGoing"].ToString();
+                objCategory.IsDiscardLastInPunch = objReader["IsNeglectLastInPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsNeglectLastInPunch"]);
+                objCategory.IsWO1 = objReader["IsWeeklyOff1"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsWeeklyOff1"]);
+                objCategory.WO1Day = objReader["WeeklyOff1Day"] == DBNull.Value ? "" : objReader["WeeklyOff1Day"].ToString();
+                objCategory.IsWO2 = objReader["IsWeeklyOff2"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsWeeklyOff2"]);
+                objCategory.WO2Day = objReader["WeeklyOff2Day"] == DBNull.Value ? "" : objReader["WeeklyOff2Day"].ToString();
+                objCategory.WO2Days = objReader["WeeklyOff2days"] == DBNull.Value ? "" : objReader["WeeklyOff2days"].ToString();
 
 
                 objCategory.IsDeductBreakHourFromD = objReader["IsDeductBreakHourFromD"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsDeductBreakHourFromD"]);
@@ -153,8 +153,8 @@ namespace pelteLin_Library.Data_Access_Layler
                 objCategory.ForSinglePunch = objReader["ForSinglePunch"] == DBNull.Value ? "In punch + 1 mins" : objReader["ForSinglePunch"].ToString();
                 objCategory.IsConLeaveInSandwitch = objReader["IsConLeaveInSandwitch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConLeaveInSandwitch"]);
                 objCategory.IsConIntrPunchInBreak = objReader["IsConIntrPunchInBreak"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConIntrPunchInBreak"]);
-                objCategory.IsConsiderEarlyComingPunch = objReader["IsConsiderEarlyComingPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderEarlyComingPunch"]);
-                objCategory.IsConsiderLateGoingPunch = objReader["IsConsiderLateGoingPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderLateGoingPunch"]);
+                objCategory.IsEarlyComingPunchApplicable = objReader["IsConsiderEarlyComingPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderEarlyComingPunch"]);
+                objCategory.IsLateGoingPunchApplicable = objReader["IsConsiderLateGoingPunch"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderLateGoingPunch"]);
                 objCategory.ConsiderWP_HPInOT = objReader["ConsiderWP_HPInOT"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["ConsiderWP_HPInOT"]);
                 objCategory.IsRoundOTtoNearestHour = objReader["IsRoundOTtoNearestHour"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsRoundOTtoNearestHour"]);
                 objCategory.IsCalculateHalfCompOff = objReader["IsCalculateHalfCompOff"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsCalculateHalfCompOff"]);

@@ -310,7 +310,7 @@ namespace pelteLin_Library.Data_Access_Layler
             if (IsAddUserInDevice1)
             {                
                 string SQLString = "Select CompanyId from Employees where EmployeeId="+EmployeeId;
-                pelteLin_Library.ClassObj.Employee objEmployee = GetEmployeeDetails(EmployeeId);
+                pelteLin_Library.ClassObj.Staff objEmployee = GetEmployeeDetails(EmployeeId);
                 pelteLin_Library.ClassObj.EmployeeBioDetails objEmployeeBioDetails = GetEmployeeBioDetailsByEmployeeId(objEmployee.EmployeeCodeInDevice);
                 Object EmployeeCompanyId = eTime_ExecuteScalar(SQLString);
                 int DFCompanyId = 1;
@@ -336,16 +336,16 @@ namespace pelteLin_Library.Data_Access_Layler
                     int DeviceId = Convert.ToInt16(drRow["DeviceId"].ToString());
                     if (DeviceId > 5)
                     {
-                        string Title = "Upload User " + objEmployee.EmployeeName;
+                        string Title = "Upload User " + objEmployee.StaffName;
                         string DeviceCommand = "";
                         
                         if (!String.IsNullOrWhiteSpace(objEmployeeBioDetails.CardNumber) && objEmployeeBioDetails.CardNumber.Trim() !="0")
                         {
-                            DeviceCommand = "DATA UPDATE USERINFO PIN=" + objEmployee.EmployeeCodeInDevice + "\tName=" + objEmployee.EmployeeName + "\tCard=" + objEmployeeBioDetails.CardNumber;
+                            DeviceCommand = "DATA UPDATE USERINFO PIN=" + objEmployee.EmployeeCodeInDevice + "\tName=" + objEmployee.StaffName + "\tCard=" + objEmployeeBioDetails.CardNumber;
                         }
                         else
                         {
-                            DeviceCommand = "DATA UPDATE USERINFO PIN=" + objEmployee.EmployeeCodeInDevice + "\tName=" + objEmployee.EmployeeName;
+                            DeviceCommand = "DATA UPDATE USERINFO PIN=" + objEmployee.EmployeeCodeInDevice + "\tName=" + objEmployee.StaffName;
                         }
                         Hashtable objHashtable = new Hashtable();
                         objHashtable.Add("Title", Title);
@@ -1390,9 +1390,9 @@ namespace pelteLin_Library.Data_Access_Layler
             objLoggingManagement.InserLog("Delete Employee - " + EmployeeId);
             return "Employee Deleted Successfully.";
         }
-        public pelteLin_Library.ClassObj.Employee GetEmployeeDetails(int EmployeeId)
+        public pelteLin_Library.ClassObj.Staff GetEmployeeDetails(int EmployeeId)
         {
-            pelteLin_Library.ClassObj.Employee objEmployee = new pelteLin_Library.ClassObj.Employee();
+            pelteLin_Library.ClassObj.Staff objEmployee = new pelteLin_Library.ClassObj.Staff();
             string strSqlQuery = string.Empty;
             strSqlQuery = "select * from Employees where EmployeeId=" + EmployeeId.ToString();
             OleDbDataReader objDataReader = eTime_ExecuteReader(strSqlQuery);
@@ -1416,14 +1416,14 @@ namespace pelteLin_Library.Data_Access_Layler
                 objEmployee.LeaveCreditFromDate = objDataReader["LeaveCreditFromDate"] == System.DBNull.Value ? "3000-01-01" : Convert.ToDateTime(objDataReader["LeaveCreditFromDate"]).ToString("yyyy-MM-dd");
                 objEmployee.DOR =objDataReader["DOR"] == System.DBNull.Value ? "3000-01-01" : Convert.ToDateTime(objDataReader["DOR"]).ToString("yyyy-MM-dd");
                 objEmployee.Email = objDataReader["Email"] == System.DBNull.Value ?"" :  objDataReader["Email"].ToString();
-                objEmployee.EmployeeCode = objDataReader["EmployeeCode"].ToString();
+                objEmployee.StaffCode = objDataReader["EmployeeCode"].ToString();
                 objEmployee.LoginName = objDataReader["LoginName"] == System.DBNull.Value ? "" : objDataReader["LoginName"].ToString();
                 objEmployee.LoginPassword = objDataReader["LoginPassword"].ToString() != "" ? CommonFunction.Decrypt(objDataReader["LoginPassword"].ToString()) : "";
                 objEmployee.EmployeeCodeInDevice = objDataReader["EmployeeCodeInDevice"].ToString();
                 objEmployee.EmployeeDeviceGroup = objDataReader["EmployeeDeviceGroup"].ToString();
                 objEmployee.EmployeeDevicePassword = objDataReader["EmployeeDevicePassword"].ToString();
                 objEmployee.EmployeeId = Convert.ToInt32(objDataReader["EmployeeId"]);
-                objEmployee.EmployeeName = objDataReader["EmployeeName"].ToString();
+                objEmployee.StaffName = objDataReader["EmployeeName"].ToString();
                 objEmployee.EmployeeRFIDNumber = objDataReader["EmployeeRFIDNumber"] == System.DBNull.Value ? "" : objDataReader["EmployeeRFIDNumber"].ToString();
                 objEmployee.EmployementType = objDataReader["EmployementType"] == System.DBNull.Value ? "" : objDataReader["EmployementType"].ToString();
                 objEmployee.FatherName = objDataReader["FatherName"] == System.DBNull.Value ? "" : objDataReader["FatherName"].ToString();
@@ -1465,9 +1465,9 @@ namespace pelteLin_Library.Data_Access_Layler
             objDataReader.Close();
             return objEmployee;
         }
-        public pelteLin_Library.ClassObj.Employee GetEmployeeDetailWithCompanyDepartment(int EmployeeId)
+        public pelteLin_Library.ClassObj.Staff GetEmployeeDetailWithCompanyDepartment(int EmployeeId)
         {
-            pelteLin_Library.ClassObj.Employee objEmployee = new pelteLin_Library.ClassObj.Employee();
+            pelteLin_Library.ClassObj.Staff objEmployee = new pelteLin_Library.ClassObj.Staff();
             string strSqlQuery = string.Empty;
             strSqlQuery = "select EmployeeCode,EmployeeName,CompanySName,DepartmentSName " +
                           "FROM (Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId " +
@@ -1477,8 +1477,8 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 objEmployee.CompanySName = objDataReader["CompanySName"].ToString();
                 objEmployee.DepartmentSName = objDataReader["DepartmentSName"].ToString();
-                objEmployee.EmployeeCode = objDataReader["EmployeeCode"].ToString();
-                objEmployee.EmployeeName = objDataReader["EmployeeName"].ToString();
+                objEmployee.StaffCode = objDataReader["EmployeeCode"].ToString();
+                objEmployee.StaffName = objDataReader["EmployeeName"].ToString();
             }
             objDataReader.Close();
             return objEmployee;
@@ -1514,9 +1514,9 @@ namespace pelteLin_Library.Data_Access_Layler
             eTime_ExecuteNonQuery(SQLSTring);
         }
 
-        public pelteLin_Library.ClassObj.Employee GetEmployeeDetailsByEmployeeCode(string EmployeeCode)
+        public pelteLin_Library.ClassObj.Staff GetEmployeeDetailsByEmployeeCode(string EmployeeCode)
         {
-            pelteLin_Library.ClassObj.Employee objEmployee = new pelteLin_Library.ClassObj.Employee();
+            pelteLin_Library.ClassObj.Staff objEmployee = new pelteLin_Library.ClassObj.Staff();
             string strSqlQuery = string.Empty;
             strSqlQuery = "select * from Employees where EmployeeCode='" + EmployeeCode + "' and RecordStatus=1";
             OleDbDataReader objDataReader = eTime_ExecuteReader(strSqlQuery);
@@ -1536,14 +1536,14 @@ namespace pelteLin_Library.Data_Access_Layler
                 objEmployee.DOJ = Convert.ToDateTime(objDataReader["DOJ"]).ToString("yyyy-MM-dd");
                 objEmployee.DOR = Convert.ToDateTime(objDataReader["DOR"]).ToString("yyyy-MM-dd");
                 objEmployee.Email = objDataReader["Email"].ToString();
-                objEmployee.EmployeeCode = objDataReader["EmployeeCode"].ToString();
+                objEmployee.StaffCode = objDataReader["EmployeeCode"].ToString();
                 objEmployee.LoginName = objDataReader["LoginName"].ToString();
                 objEmployee.LoginPassword = objDataReader["LoginPassword"].ToString() != "" ? CommonFunction.Decrypt(objDataReader["LoginPassword"].ToString()) : "";
                 objEmployee.EmployeeCodeInDevice = objDataReader["EmployeeCodeInDevice"].ToString();
                 objEmployee.EmployeeDeviceGroup = objDataReader["EmployeeDeviceGroup"].ToString();
                 objEmployee.EmployeeDevicePassword = objDataReader["EmployeeDevicePassword"].ToString();
                 objEmployee.EmployeeId = Convert.ToInt32(objDataReader["EmployeeId"]);
-                objEmployee.EmployeeName = objDataReader["EmployeeName"].ToString();
+                objEmployee.StaffName = objDataReader["EmployeeName"].ToString();
                 objEmployee.EmployeeRFIDNumber = objDataReader["EmployeeRFIDNumber"].ToString();
                 objEmployee.EmployementType = objDataReader["EmployementType"].ToString();
                 objEmployee.FatherName = objDataReader["FatherName"].ToString();
@@ -1984,7 +1984,7 @@ namespace pelteLin_Library.Data_Access_Layler
             return GetLeaveApprovalWorkFlowId;
         }
 
-        public void GetEmployeeIdsDepartmentIds(string filterExpression, ref string EmployeeIds, ref string DepartmentIds, ref string EmployeeCodeInDevices)
+        public void GetEmployeeIdsDepartmentIds(string filterExpression, ref string EmployeeIds, ref string DepartmentIds, ref string EmployeeCodeInDevices, string AccountName = "")
         {
             string strSqlQuery = string.Empty;
             if (filterExpression != "")
@@ -2067,7 +2067,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public string GetEmployeeeMailByEmployeeId(string EmployeeId)
         {
-            pelteLin_Library.ClassObj.Employee objEmployee = new pelteLin_Library.ClassObj.Employee();
+            pelteLin_Library.ClassObj.Staff objEmployee = new pelteLin_Library.ClassObj.Staff();
             string strSqlQuery = string.Empty;
             string modEmail = "";
             strSqlQuery = "select Email from Employees where EmployeeId=" + EmployeeId;

@@ -24,7 +24,7 @@ namespace pelteLin_Library.Data_Access_Layler
             string wodates = "";
             string HOdates = "";
             EmployeeDAL employeemanagement = new EmployeeDAL();
-            pelteLin_Library.ClassObj.Employee dsEmpDetails = employeemanagement.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            pelteLin_Library.ClassObj.Staff dsEmpDetails = employeemanagement.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             DataTable dtEmp = employeemanagement.WeeklyOff1AndWeeklyOff2Day(EmployeeId);
 
             for (DateTime i = FromDate; i <= ToDate; i = i.AddDays(1))
@@ -259,7 +259,7 @@ namespace pelteLin_Library.Data_Access_Layler
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
             {
                 objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(EmployeeId);
-                pelteLin_Library.ClassObj.Employee emp = EmpMgn.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                pelteLin_Library.ClassObj.Staff emp = EmpMgn.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
 
                 string DefinedWorkFlowId = EmpMgn.GetLeaveApprovalWorkFlowId(emp.Location);
                 if (DefinedWorkFlowId != "0")
@@ -353,7 +353,7 @@ namespace pelteLin_Library.Data_Access_Layler
             foreach (string EmployeeId in objEmployeeLeaveEntry.EmployeeIds)
             {
                 objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(EmployeeId);
-                pelteLin_Library.ClassObj.Employee emp = EmpMgn.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                pelteLin_Library.ClassObj.Staff emp = EmpMgn.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
 
                 string DefinedWorkFlowId = EmpMgn.GetLeaveApprovalWorkFlowId(emp.Location);
                 if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate && objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)

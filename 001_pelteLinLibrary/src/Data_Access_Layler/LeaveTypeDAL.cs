@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using pelteLin;
+using pelteLin_Library.ClassObj;
 
 namespace pelteLin_Library.Data_Access_Layler
 {
@@ -16,6 +18,26 @@ namespace pelteLin_Library.Data_Access_Layler
         public bool IsAnyLeaveAllotFromLeaveDay()
         {
             return Convert.ToInt32(eTime_ExecuteScalar("select count(*) from LeaveTypes where RecordStatus=1 and AllotFrom=?", "LeaveDate")) > 0;
+        }
+
+        public string GetLeaveTypeIdByLeaveTypeCode(string LeaveTypeCode)
+        {
+            return Convert.ToString(eTime_ExecuteScalar("select LeaveTypeId from LeaveTypes where LeaveTypeCode=? and RecordStatus=1", LeaveTypeCode));
+        }
+
+        public LeaveType GetLeaveTypeDetails(int LeaveTypeId, string AccountName = "")
+        {
+            LeaveType objLeaveType = new LeaveType();
+            DataTable objDataTable = eTime_FillDataTable("select * from LeaveTypes where LeaveTypeId=?", LeaveTypeId);
+            if (objDataTable.Rows.Count > 0)
+            {
+                DataRow objDataRow = objDataTable.Rows[0];
+                objLeaveType.Gender = objDataRow["Gender"].ToString();
+                objLeaveType.LeaveCarryMaxLimit = objDataRow["CarryForwardLimit"] == DBNull.Value ? 0 : Convert.ToDouble(objDataRow["CarryForwardLimit"]);
+                objLeaveType.LeaveEncashmentMinBalance = objDataTable.Columns.Contains("LeaveEncashmentMinBalance") && objDataRow["LeaveEncashmentMinBalance"] != DBNull.Value ? Convert.ToDouble(objDataRow["LeaveEncashmentMinBalance"]) : 0;
+                objLeaveType.LeaveEncashmentMaxEncash = objDataTable.Columns.Contains("LeaveEncashmentMaxEncash") && objDataRow["LeaveEncashmentMaxEncash"] != DBNull.Value ? Convert.ToDouble(objDataRow["LeaveEncashmentMaxEncash"]) : 0;
+            }
+            return objLeaveType;
         }
     }
 }

@@ -5,7 +5,7 @@ using pelteLin;
 namespace pelteLin_Library.Data_Access_Layler
 {
     /// <summary>
-    /// Fills the filter and pick lists of the screens. Each list is a Value and a Text column;
+    /// Fills the filter and pick lists of the screens. Each list is an Id and a Name column;
     /// "All" and "None" carry the value 0.
     /// </summary>
     public class ListDAL : DatabaseGlobal
@@ -16,53 +16,53 @@ namespace pelteLin_Library.Data_Access_Layler
             switch (ListName)
             {
                 case "Company":
-                    strSQL = "select CompanyId as [Value], CompanySName as [Text] from Companies where RecordStatus=1";
+                    strSQL = "select CompanyId as Id, CompanySName as Name from Companies where RecordStatus=1";
                     break;
                 case "Department":
-                    strSQL = "select DepartmentId as [Value], DepartmentSName as [Text] from Departments where RecordStatus=1";
+                    strSQL = "select DepartmentId as Id, DepartmentSName as Name from Departments where RecordStatus=1";
                     break;
                 case "Category":
-                    strSQL = "select CategoryId as [Value], CategorySName as [Text] from Categories where RecordStatus=1";
+                    strSQL = "select CategoryId as Id, CategorySName as Name from Categories where RecordStatus=1";
                     break;
                 case "Designation":
                 case "EmployeeDesignation":
-                    strSQL = "select DesignationsName as [Value], DesignationsName as [Text] from Designations";
+                    strSQL = "select DesignationsName as Id, DesignationsName as Name from Designations";
                     break;
                 case "EmploymentType":
-                    strSQL = "select EmploymentTypeName as [Value], EmploymentTypeName as [Text] from EmploymentType";
+                    strSQL = "select EmploymentTypeName as Id, EmploymentTypeName as Name from EmploymentType";
                     break;
                 case "EmploymentStatus":
-                    strSQL = "select Status as [Value], Status as [Text] from EmploymentStatus";
+                    strSQL = "select Status as Id, Status as Name from EmploymentStatus";
                     break;
                 case "Location":
                 case "EmpLocation":
-                    strSQL = "select LocationId as [Value], LocationName as [Text] from Locations";
+                    strSQL = "select LocationId as Id, LocationName as Name from Locations";
                     break;
                 case "DeviceLocation":
-                    strSQL = "select distinct DeviceLocation as [Value], DeviceLocation as [Text] from Devices where DeviceLocation<>''";
+                    strSQL = "select distinct DeviceLocation as Id, DeviceLocation as Name from Devices where DeviceLocation<>''";
                     break;
                 case "Device":
-                    strSQL = "select DeviceId as [Value], DeviceSName as [Text] from Devices";
+                    strSQL = "select DeviceId as Id, DeviceSName as Name from Devices";
                     break;
                 case "MultiShift":
-                    strSQL = "select MultiShiftId as [Value], MultiShiftCode as [Text] from MultiShifts where RecordStatus=1";
+                    strSQL = "select MultiShiftId as Id, MultiShiftCode as Name from MultiShifts where RecordStatus=1";
                     break;
                 case "ShiftWithWeeklyOff":
-                    strSQL = "select ShiftId as [Value], ShiftCode as [Text] from Shifts where RecordStatus=1";
+                    strSQL = "select ShiftId as Id, ShiftCode as Name from Shifts where RecordStatus=1";
                     break;
                 case "FlexibleShift":
-                    strSQL = "select ShiftId as [Value], ShiftCode as [Text] from Shifts where RecordStatus=1 and ShiftType='Flexible'";
+                    strSQL = "select ShiftId as Id, ShiftCode as Name from Shifts where RecordStatus=1 and ShiftType='Flexible'";
                     break;
                 case "LeaveTypeWithRHAndCOFF":
-                    strSQL = "select LeaveTypeId as [Value], LeaveTypeCode as [Text] from LeaveTypes where RecordStatus=1";
+                    strSQL = "select LeaveTypeId as Id, LeaveTypeCode as Name from LeaveTypes where RecordStatus=1";
                     break;
                 case "RestrcitedHoliday":
-                    strSQL = "select HolidayId as [Value], HolidayName & ' (' & Format(HolidayDate,'yyyy-mm-dd') & ')' as [Text] from Holidays where HolidayType='Restricted'";
+                    strSQL = "select HolidayId as Id, HolidayName & ' (' & Format(HolidayDate,'yyyy-mm-dd') & ')' as Name from Holidays where HolidayType='Restricted'";
                     break;
             }
             DataTable objDataTable = new DataTable();
-            objDataTable.Columns.Add("Value", typeof(string));
-            objDataTable.Columns.Add("Text", typeof(string));
+            objDataTable.Columns.Add("Id", typeof(string));
+            objDataTable.Columns.Add("Name", typeof(string));
             if (IsAddAll)
             {
                 objDataTable.Rows.Add("0", "All");
@@ -75,7 +75,7 @@ namespace pelteLin_Library.Data_Access_Layler
             eTime_FillDataTable(strSQL, FilterExpression, objItemsDataTable);
             foreach (DataRow objDataRow in objItemsDataTable.Rows)
             {
-                objDataTable.Rows.Add(objDataRow["Value"].ToString(), objDataRow["Text"].ToString());
+                objDataTable.Rows.Add(objDataRow["Id"].ToString(), objDataRow["Name"].ToString());
             }
             return objDataTable;
         }
@@ -85,10 +85,10 @@ namespace pelteLin_Library.Data_Access_Layler
             DataTable objDataTable = GetItems(ListName, FilterExpression, IsAddAll, IsAddNone);
             if (IsSorted)
             {
-                objDataTable.DefaultView.Sort = "Text";
+                objDataTable.DefaultView.Sort = "Name";
             }
-            objComboBox.DisplayMember = "Text";
-            objComboBox.ValueMember = "Value";
+            objComboBox.DisplayMember = "Name";
+            objComboBox.ValueMember = "Id";
             objComboBox.DataSource = objDataTable.DefaultView;
             if (SelectedValue != "")
             {
@@ -98,8 +98,8 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void GetItems_ListBox(string ListName, ListBox objListBox, bool IsAddAll, string FilterExpression)
         {
-            objListBox.DisplayMember = "Text";
-            objListBox.ValueMember = "Value";
+            objListBox.DisplayMember = "Name";
+            objListBox.ValueMember = "Id";
             objListBox.DataSource = GetItems(ListName, FilterExpression, IsAddAll, false);
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using TorroTec;
 using System.Data.OleDb;
 using System.Collections;
@@ -842,10 +843,30 @@ namespace pelteLin_Library.Data_Access_Layler
             objSMSSettings.NoPunchesText = objOleDbDataReader["NoPunchesText"].ToString();
             objSMSSettings.PresentText = objOleDbDataReader["PresentText"].ToString();
             objSMSSettings.AbsentText = objOleDbDataReader["AbsentText"].ToString();
+            objSMSSettings.LateByText = objOleDbDataReader["LateByText"].ToString();
             objSMSSettings.SuccessStatusValue = objOleDbDataReader["SuccessStatusValue"] == DBNull.Value ? "" : objOleDbDataReader["SuccessStatusValue"].ToString();
 
             objOleDbDataReader.Close();
             return objSMSSettings;
+        }
+
+        /// <summary>
+        /// The settings of the parallel export of calculated attendance, as the screen saves them
+        /// in ParallelAttExportDetails: flags as numbers, the rest as text.
+        /// </summary>
+        public ParallelAttExport GetParallelAttExportDetails()
+        {
+            ParallelAttExport objParallelAttExport = new ParallelAttExport();
+            DataTable objDataTable = new DataTable();
+            eTime_FillDataTable("select * from ParallelAttExportDetails", "", objDataTable);
+            foreach (System.Reflection.PropertyInfo objProperty in typeof(ParallelAttExport).GetProperties())
+            {
+                if (objDataTable.Rows.Count > 0 && objDataTable.Columns.Contains(objProperty.Name) && objDataTable.Rows[0][objProperty.Name] != DBNull.Value)
+                {
+                    objProperty.SetValue(objParallelAttExport, Convert.ChangeType(objDataTable.Rows[0][objProperty.Name], objProperty.PropertyType));
+                }
+            }
+            return objParallelAttExport;
         }
 
         public ParallelDatabaseExport GetParallelDatabaseExportDetails()

@@ -4,34 +4,34 @@ namespace pelteLin_Library.ClassObj
     /// These are public fields rather than properties, so data binding that works only with
     /// properties will not see them.
     /// </summary>
-    public class Category
+    public class AttSettings
     {
         public int CategoryId;
         public string CategoryName;
         public string CategorySName;
-        public string OTFormula;
+        public string OverTimeFormula;
         /// <summary>
         /// The minute and time thresholds are stored as text, so each one must be parsed before it
         /// is compared. An empty or null value has to be handled by the reader.
         /// </summary>
-        public string MinOT;
+        public string MinOverTime;
         /// <summary>
         /// The int fields named Is are 0 or 1 switches. Most of them gate the text threshold stored
         /// next to them.
         /// </summary>
-        public int IsMaxOT;
-        public string MaxOT;
-        public int IsConsiderFirstAndLastPunch;
-        public string GraceTimeForLateComing;
-        public string GracetimeForEarlyGoing;
-        public int IsNeglectLastInPunch;
-        public int IsWeeklyOff1;
-        public string WeeklyOff1Day;
-        public int IsWeeklyOff2;
-        public string WeeklyOff2Day;
-        public string WeeklyOff2days;
-        public int IsConsiderEarlyComingPunch;
-        public int IsConsiderLateGoingPunch;
+        public int IsMaximumOverTime;
+        public string MaximumOvertime;
+        public int IsCalculateDayFirstLastPunch;
+        public string ApplicableGraceLateBy;
+        public string ApplicableGraceEarlyBy;
+        public int IsDiscardLastInPunch;
+        public int IsWO1;
+        public string WO1Day;
+        public int IsWO2;
+        public string WO2Day;
+        public string WO2Days;
+        public int IsEarlyComingPunchApplicable;
+        public int IsLateGoingPunchApplicable;
         public int IsDeductBreakHourFromD;
         public int IsRoundOTtoNearestHour;
         public int IsConMissPunchInPrAb;

@@ -1,6 +1,6 @@
 namespace pelteLin_Library.ClassObj
 {
-    public class Employee
+    public class Staff
     {
         public string AndroidDeviceIMEINo { get; set; }
         public string BloodGroup { get; set; }
@@ -21,12 +21,12 @@ namespace pelteLin_Library.ClassObj
         public string DutiesAndResponsibilities { get; set; }
         public string EffectiveFrom { get; set; }
         public string Email { get; set; }
-        public string EmployeeCode { get; set; }
+        public string StaffCode { get; set; }
         public string EmployeeCodeInDevice { get; set; }
         public string EmployeeDeviceGroup { get; set; }
         public string EmployeeDevicePassword { get; set; }
         public int EmployeeId { get; set; }
-        public string EmployeeName { get; set; }
+        public string StaffName { get; set; }
         public string EmployeeRFIDNumber { get; set; }
         public string EmployementType { get; set; }
         public string ExtensionNo { get; set; }
