@@ -288,8 +288,7 @@ namespace UniversalOfflineSDK
             {
                 JsonHelper jsonHelper = new JsonHelper();
                 // The ref argument replaces the temporary object built above. The returned
-                // object's msg, result and success are never set from this reply; only its data
-                // lists are filled.
+                // object takes the reply's msg, result and success, and its data lists are filled.
                 bool contentJsonResultPersonDelete = jsonHelper.Deserialize<ContentResult<PersonDeleteData>>(EntityData, ref contentResultPersonDeleteTemporary);
                 if (!contentJsonResultPersonDelete)
                 {
@@ -300,6 +299,9 @@ namespace UniversalOfflineSDK
                 }
                 else
                 {
+                    contentResultPersonDelete.msg = contentResultPersonDeleteTemporary.msg;
+                    contentResultPersonDelete.result = contentResultPersonDeleteTemporary.result;
+                    contentResultPersonDelete.success = contentResultPersonDeleteTemporary.success;
                     // Each comma-separated ID in the reply becomes one list entry, e.g. "a,b"
                     // gives ["a","b"]. The entries are appended to the lists created with the
                     // result object.

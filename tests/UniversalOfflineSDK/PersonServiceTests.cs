@@ -46,6 +46,7 @@ namespace Tests.UniversalOfflineSDK
                 Assert.Equal("Asha", created.data.name);
                 Assert.Equal(new[] { "7:Asha" }, listed.data.Select(p => p.id + ":" + p.name));
                 Assert.Equal(new[] { "7" }, deleted.data.effective);
+                Assert.True(deleted.success, deleted.msg);
                 Assert.True(listedAfter.success);
                 Assert.Empty(listedAfter.data);
             }
