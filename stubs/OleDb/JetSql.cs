@@ -1,5 +1,5 @@
 // Stand-in for the Jet 4.0 SQL dialect behind "Provider=Microsoft.Jet.OLEDB.4.0": rewrites the Jet forms the
-// suite's SQL uses into SQLite's (column types of Jet DDL, ALTER TABLE lists, SELECT TOP n, #date# literals,
+// suite's SQL uses into SQLite's (column types of Jet DDL, ALTER TABLE lists, SELECT ... INTO, SELECT TOP n, #date# literals,
 // Yes/No literals, IsNull(x), string '+', ALIKE, DELETE *, @@IDENTITY, per-table index names) and maps SQLite's
 // errors to the Jet messages the code looks for.
 using System.Collections.Generic;
@@ -65,6 +65,10 @@ namespace System.Data.OleDb
                     result.AddRange(AlterColumn(connection, Unquote(table), items[0]));
                 else
                     result.Add(Join(Rewrite(toks)));
+            }
+            else if (words.Count > 4 && words[0].Is("SELECT") && IntoAt(toks) > 0)
+            {
+                result.AddRange(SelectInto(connection, toks, IntoAt(toks)));
             }
             else if (words.Count > 4 && words[0].Is("CREATE") && (words[1].Is("INDEX") || words[2].Is("INDEX")))
             {
@@ -228,6 +232,20 @@ namespace System.Data.OleDb
             }
             items.Add(item);
             return items;
+        }
+
+        /// <summary>Where a SELECT names its INTO table (at the outer level, before FROM); 0 if it does not.</summary>
+        private static int IntoAt(List<Tok> toks)
+        {
+            int depth = 0;
+            for (int i = 0; i < toks.Count; i++)
+            {
+                if (toks[i].Text == "(") depth++;
+                else if (toks[i].Text == ")") depth--;
+                else if (depth == 0 && toks[i].Is("FROM")) return 0;
+                else if (depth == 0 && toks[i].Is("INTO")) return i;
+            }
+            return 0;
         }
 
         private static int Next(List<Tok> toks, int i)
@@ -398,12 +416,43 @@ namespace System.Data.OleDb
         /// <summary>SQLite cannot change a column's type in place, so the table is built again around the new one.</summary>
         private static List<string> AlterColumn(SqliteConnection connection, string table, List<Tok> item)
         {
-            List<Tok> words = item.FindAll(t => t.Kind != Kind.Space);
-            string column = Unquote(words[0].Text);
-            var defs = new List<string>();
+            string column = Unquote(item.Find(t => t.Kind != Kind.Space).Text);
             var names = new List<string>();
-            string createSql = "";
             var indexes = new List<string>();
+            List<string> defs = Columns(connection, table, column, item, names, indexes);
+            string temp = "[" + table + "__jet]";
+            var result = new List<string>();
+            result.Add("CREATE TABLE " + temp + " (" + string.Join(", ", defs) + ")");
+            result.Add("INSERT INTO " + temp + " SELECT " + string.Join(", ", names) + " FROM [" + table + "]");
+            result.Add("DROP TABLE [" + table + "]");
+            result.Add("ALTER TABLE " + temp + " RENAME TO [" + table + "]");
+            result.AddRange(indexes);
+            return result;
+        }
+
+        /// <summary>
+        /// Jet's make-table query (SELECT ... INTO t FROM ...): a copy of one whole table keeps its column types.
+        /// </summary>
+        private static List<string> SelectInto(SqliteConnection connection, List<Tok> toks, int into)
+        {
+            int name = Next(toks, into + 1), from = Next(toks, name + 1);
+            List<Tok> list = toks.GetRange(1, into - 1).FindAll(t => t.Kind != Kind.Space);
+            int source = Next(toks, from + 1), after = Next(toks, source + 1);
+            string target = Join(toks.GetRange(name, 1));
+            string rest = Join(Rewrite(toks.GetRange(from, toks.Count - from)));
+            if (list.Count == 1 && list[0].Text == "*" && (after == toks.Count || toks[after].Is("WHERE") || toks[after].Is("ORDER")))
+            {
+                List<string> defs = Columns(connection, Unquote(toks[source].Text), null, null, new List<string>(), new List<string>());
+                return new List<string> { "CREATE TABLE " + target + " (" + string.Join(", ", defs) + ")", "INSERT INTO " + target + " SELECT * " + rest };
+            }
+            return new List<string> { "CREATE TABLE " + target + " AS SELECT " + Join(Rewrite(toks.GetRange(1, into - 1))) + " " + rest };
+        }
+
+        /// <summary>The column definitions of a table (with one column given a new definition), its column names and index statements.</summary>
+        private static List<string> Columns(SqliteConnection connection, string table, string column, List<Tok> item, List<string> names, List<string> indexes)
+        {
+            var defs = new List<string>();
+            string createSql = "";
             using (var cmd = new SqliteCommand("SELECT type, sql FROM sqlite_master WHERE tbl_name = @t AND sql IS NOT NULL", connection))
             {
                 cmd.Parameters.Add(new SqliteParameter("@t", table));
@@ -414,6 +463,8 @@ namespace System.Data.OleDb
                         else if (r.GetString(0) == "index") indexes.Add(r.GetString(1));
                     }
             }
+            if (createSql == "")
+                throw new OleDbException("The Microsoft Jet database engine cannot find the input table or query '" + table + "'.  Make sure it exists and that its name is spelled correctly.", null);
             bool found = false;
             using (var cmd = new SqliteCommand("PRAGMA table_info([" + table + "])", connection))
             using (SqliteDataReader r = cmd.ExecuteReader())
@@ -441,16 +492,9 @@ namespace System.Data.OleDb
                     defs.Add(def);
                     names.Add("[" + name + "]");
                 }
-            if (!found)
+            if (column != null && !found)
                 throw new OleDbException("The field '" + column + "' does not exist in table '" + table + "'.", null);
-            string temp = "[" + table + "__jet]";
-            var result = new List<string>();
-            result.Add("CREATE TABLE " + temp + " (" + string.Join(", ", defs) + ")");
-            result.Add("INSERT INTO " + temp + " SELECT " + string.Join(", ", names) + " FROM [" + table + "]");
-            result.Add("DROP TABLE [" + table + "]");
-            result.Add("ALTER TABLE " + temp + " RENAME TO [" + table + "]");
-            result.AddRange(indexes);
-            return result;
+            return defs;
         }
     }
 }
