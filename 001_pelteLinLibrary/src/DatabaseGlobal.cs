@@ -56,7 +56,7 @@ namespace pelteLin
 
         public const string vw_AttCalculation_EmployeeLeaveEntry = "SELECT EmployeeLeaveEntries.*, LeaveTypes.LeaveTypeCode FROM EmployeeLeaveEntries INNER JOIN LeaveTypes ON EmployeeLeaveEntries.LeaveTypeId = LeaveTypes.LeaveTypeId";
 
-        public const string vw_AttCalculation_EmployeeShift = "SELECT EmployeeShifts.*, Shifts.ShiftCode FROM EmployeeShifts INNER JOIN Shifts ON EmployeeShifts.ShiftId = Shifts.ShiftId";
+        public const string vw_AttCalculation_EmployeeShift = "SELECT EmployeeShift.*, Shifts.ShiftCode FROM EmployeeShift INNER JOIN Shifts ON EmployeeShift.ShiftId = Shifts.ShiftId";
 
         public const string vw_AttCalculation_FlexibleShiftDetails = "SELECT * FROM Shifts WHERE ShiftType='Flexible'";
 
@@ -134,7 +134,7 @@ namespace pelteLin
 
         public const string vw_EmployeeNoPunchSMSDetails = "SELECT EmployeeNoPunchSMSDetails.*, Employees.EmployeeCode, Employees.EmployeeName, Employees.EmployeeCodeInDevice FROM EmployeeNoPunchSMSDetails INNER JOIN Employees ON EmployeeNoPunchSMSDetails.EmployeeId = Employees.EmployeeId";
 
-        public const string vw_EmployeeShift = "SELECT EmployeeShifts.*, Employees.EmployeeCode, Employees.EmployeeName, Shifts.ShiftCode, Shifts.ShiftName FROM (EmployeeShifts INNER JOIN Employees ON EmployeeShifts.EmployeeId = Employees.EmployeeId) INNER JOIN Shifts ON EmployeeShifts.ShiftId = Shifts.ShiftId";
+        public const string vw_EmployeeShift = "SELECT EmployeeShift.*, Employees.EmployeeCode, Employees.EmployeeName, Shifts.ShiftCode, Shifts.ShiftName FROM (EmployeeShift INNER JOIN Employees ON EmployeeShift.EmployeeId = Employees.EmployeeId) INNER JOIN Shifts ON EmployeeShift.ShiftId = Shifts.ShiftId";
 
         public const string vw_EmployeeTraining = "SELECT EmployeeTraining.*, Employees.EmployeeCode, Employees.EmployeeName, Employees.EmployeeCodeInDevice FROM EmployeeTraining INNER JOIN Employees ON EmployeeTraining.EmployeeId = Employees.EmployeeId";
 
@@ -226,7 +226,7 @@ namespace pelteLin
 
         public const string vw_ShiftRoster = "SELECT * FROM ShiftRoster";
 
-        public const string vw_SpecialEntry = "SELECT SpecialEntries.*, Employees.EmployeeCode, Employees.EmployeeName, Employees.CompanyId, Employees.DepartmentId FROM SpecialEntries INNER JOIN Employees ON SpecialEntries.EmployeeId = Employees.EmployeeId";
+        public const string vw_SpecialEntry = "SELECT EmployeeSpecialEntries.*, Employees.EmployeeCode, Employees.EmployeeName, Employees.CompanyId, Employees.DepartmentId FROM EmployeeSpecialEntries INNER JOIN Employees ON EmployeeSpecialEntries.EmployeeId = Employees.EmployeeId";
 
         public const string vw_SystemUsers = "SELECT * FROM SystemUsers";
 

@@ -46,7 +46,7 @@ namespace pelteLin_Library.Data_Access_Layler
             objEmployees = objDataGridDAL.getDataGridRecords("AttCalculation_EmployeeDetails", strEmployees);
             objCategories = objDataGridDAL.getDataGridRecords("AttCalculation_Categories", "");
             objShifts = objDataGridDAL.getDataGridRecords("AttCalculation_ShiftDetails", "");
-            objEmployeeShifts = objDataGridDAL.getDataGridRecords("AttCalculation_EmployeeShift", strEmployees.Replace("EmployeeId", "EmployeeShifts.EmployeeId"));
+            objEmployeeShifts = objDataGridDAL.getDataGridRecords("AttCalculation_EmployeeShift", strEmployees.Replace("EmployeeId", "EmployeeShift.EmployeeId"));
             objDepartmentShifts = objDataGridDAL.getDataGridRecords("AttCalculation_DepartmentShiftDetails", DepartmentIds.Trim(',') == "" ? "" : "DepartmentShifts.DepartmentId in (" + DepartmentIds.Trim(',') + ")");
             objRosterShifts = objDataGridDAL.getDataGridRecords("AttCalculation_ShiftRotationMasterShiftDetails", "");
             objHolidays = objDataGridDAL.getDataGridRecords("AttCalculation_HolidayDetails", "");

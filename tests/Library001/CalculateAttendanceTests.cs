@@ -1,0 +1,63 @@
+using System;
+using System.Collections;
+using System.Data;
+using pelteLin_Library.ClassObj;
+using pelteLin_Library.Data_Access_Layler;
+using Xunit;
+
+namespace Tests.Library001
+{
+    [Collection("Database")]
+    public class CalculateAttendanceTests
+    {
+        private static string NewEmployee(string ForSinglePunch)
+        {
+            LoginTests.NewDatabase();
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+            Assert.Equal("", LoginTests.Login("smart", "smart", ref objSystemUser, ref objMasterDetail));
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            objSettingsDAL.ExecuteNonQuery("insert into Companies(CompanyFName,CompanySName,RecordStatus) values('Company','C1',1)");
+            objSettingsDAL.ExecuteNonQuery("insert into Departments(DepartmentFName,DepartmentSName,CompanyId,RecordStatus) values('Department','D1',1,1)");
+            objSettingsDAL.ExecuteNonQuery("insert into Shifts(ShiftName,ShiftCode,BeginTime,EndTime,ShiftDuration,RecordStatus) values('General','GS','09:00','18:00',540,1)");
+            objSettingsDAL.ExecuteNonQuery("insert into Categories(CategoryName,CategorySName,GraceTimeForLateComing,GracetimeForEarlyGoing,IsWeeklyOff1,WeeklyOff1Day,ForSinglePunch,RecordStatus) values('Category','CAT',10,0,1,'Sunday','" + ForSinglePunch + "',1)");
+            objSettingsDAL.ExecuteNonQuery("insert into Employees(EmployeeCode,EmployeeName,EmployeeCodeInDevice,CompanyId,DepartmentId,CategoryId,DOJ,DOR,Status,ShiftType,RecordStatus) values('E101','Employee','101',1,1,1,#2020-01-01#,#3000-01-01#,'Working','Single Shift in a Day',1)");
+            return new DataGridDAL().getDataGridRecordsWithSQL("select EmployeeId from Employees where EmployeeCode='E101'").Rows[0]["EmployeeId"].ToString();
+        }
+
+        private static void Punch(string LogDate)
+        {
+            new DeviceDAL().AddDeviceLogs(new Hashtable { { "DownloadDate", LogDate }, { "DeviceId", "1" }, { "UserId", "101" }, { "LogDate", LogDate }, { "Direction", "in" }, { "AttDirection", "in" } }, 1);
+        }
+
+        private static DataRow Day(string EmployeeId, string AttendanceDate)
+        {
+            // The upgrade to 8.1 keeps a desktop's attendance in the one table AttendanceLogs.
+            return new DataGridDAL().getDataGridRecordsWithSQL("select * from AttendanceLogs where EmployeeId=" + EmployeeId + " and AttendanceDate=#" + AttendanceDate + "#").Rows[0];
+        }
+
+        private static void Calculate(string EmployeeId)
+        {
+            new CalculateAttendance("2025-03-03 00:00", "2025-03-09 23:59", "1", EmployeeId, "Desktop", "1").CalculateEmployeeAttendance("2025-03-03 00:00", "2025-03-09 23:59", EmployeeId, false);
+        }
+
+        [Fact]
+        public void PunchesOfTheWeekBecomePresentAbsentAndWeeklyOff()
+        {
+            string EmployeeId = NewEmployee("");
+            Punch("2025-03-03 09:20:00");
+            Punch("2025-03-03 18:05:00");
+
+            Calculate(EmployeeId);
+
+            DataRow objPresent = Day(EmployeeId, "2025-03-03");
+            Assert.Equal("P", objPresent["StatusCode"]);
+            Assert.Equal("2025-03-03 09:20", objPresent["InTime"]);
+            Assert.Equal("2025-03-03 18:05", objPresent["OutTime"]);
+            Assert.Equal(525, Convert.ToInt32(objPresent["Duration"]));
+            Assert.Equal(20, Convert.ToInt32(objPresent["LateBy"]));
+            Assert.Equal("A", Day(EmployeeId, "2025-03-04")["StatusCode"]);
+            Assert.Equal("WO", Day(EmployeeId, "2025-03-09")["StatusCode"]);
+        }
+    }
+}

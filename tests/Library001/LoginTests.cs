@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using pelteLin;
+using pelteLin_Library.ClassObj;
+using pelteLin_Library.Data_Access_Layler;
+using TorroTec;
+using Xunit;
+
+namespace Tests.Library001
+{
+    /// <summary>
+    /// Each test gets its own database, made by the stand-in from the base schema at 5.1.
+    /// </summary>
+    [Collection("Database")]
+    public class LoginTests
+    {
+        internal static void NewDatabase()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "Library001", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql"), Path.Combine(strFolder, "SmartOffice.sql"));
+            DatabaseGlobal.objOleDbConnection = null;
+            DatabaseGlobal.DatabaseType = "MS Access";
+            DatabaseGlobal.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(strFolder, "SmartOffice.mdb");
+        }
+
+        internal static string Login(string LoginName, string Password, ref SystemUser objSystemUser, ref MasterDetail objMasterDetail)
+        {
+            objSystemUser = new SystemUser { LoginName = LoginName, LoginPassword = CommonFunction.Encrypt(Password) };
+            objMasterDetail = new MasterDetail();
+            return new LoginDAL().UserLogin(ref objSystemUser, ref objMasterDetail, false, false);
+        }
+
+        [Fact]
+        public void RightPasswordClimbsToTheLastVersionAndStartsTheTrial()
+        {
+            NewDatabase();
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+
+            Assert.Equal("", Login("smart", "smart", ref objSystemUser, ref objMasterDetail));
+
+            Assert.NotNull(objSystemUser);
+            Assert.Equal(1, objSystemUser.IsAdmin);
+            Assert.Equal("Pelvalio Smart Office Suite 8.4", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
+            Assert.True(objMasterDetail.IsTrialVersion);
+            Assert.Equal(DateTime.Now.Date.AddDays(14), objMasterDetail.ExpiredDate.Date);
+        }
+
+        [Fact]
+        public void WrongPasswordGivesNoUserAndLeavesTheDatabaseAlone()
+        {
+            NewDatabase();
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+
+            Assert.Equal("", Login("smart", "wrong", ref objSystemUser, ref objMasterDetail));
+
+            Assert.Null(objSystemUser);
+            Assert.Equal("Pelvalio Smart Office Suite 5.1", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
+        }
+    }
+}
