@@ -92,7 +92,7 @@ namespace pelteLin
 
         public const string vw_DailyLOPSettings = "SELECT * FROM PRoll_DailyLOPSettings";
 
-        public const string vw_DeleteEmployeesPushDeviceBios = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.UserId = Employees.EmployeeCodeInDevice WHERE Employees.EmployeeId IS NULL OR Employees.RecordStatus=0";
+        public const string vw_DeleteEmployeesPushDeviceBios = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice WHERE Employees.EmployeeId IS NULL OR Employees.RecordStatus=0";
 
         public const string vw_DepartmentMultiShift = "SELECT MultiShiftDepartmentShift.*, Departments.DepartmentSName FROM MultiShiftDepartmentShift INNER JOIN Departments ON MultiShiftDepartmentShift.DepartmentId = Departments.DepartmentId";
 
@@ -140,13 +140,13 @@ namespace pelteLin
 
         public const string vw_Employees = "SELECT Employees.*, Companies.CompanyFName, Companies.CompanySName, Departments.DepartmentFName, Departments.DepartmentSName, Categories.CategorySName FROM ((Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId WHERE Employees.RecordStatus=1";
 
-        public const string vw_EmployeesBios = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.UserId = Employees.EmployeeCodeInDevice";
+        public const string vw_EmployeesBios = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
 
-        public const string vw_EmployeesBiosWithcompanyDepartment = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName, Companies.CompanySName, Departments.DepartmentSName FROM ((EmployeesBio INNER JOIN Employees ON EmployeesBio.UserId = Employees.EmployeeCodeInDevice) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId";
+        public const string vw_EmployeesBiosWithcompanyDepartment = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName, Companies.CompanySName, Departments.DepartmentSName FROM ((EmployeesBio INNER JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId";
 
         public const string vw_EmployeesDetails = "SELECT Employees.*, Companies.CompanyFName, Companies.CompanySName, Departments.DepartmentFName, Departments.DepartmentSName, Categories.CategorySName FROM ((Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId";
 
-        public const string vw_EmployeesPushDeviceBios = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.UserId = Employees.EmployeeCodeInDevice WHERE Employees.RecordStatus=1";
+        public const string vw_EmployeesPushDeviceBios = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice WHERE Employees.RecordStatus=1";
 
         public const string vw_EmployeesPushUsersFP = "SELECT * FROM UsersFP";
 
@@ -218,7 +218,7 @@ namespace pelteLin
 
         public const string vw_RoleGroup = "SELECT * FROM RoleGroup";
 
-        public const string vw_SearchDeviceUsers = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.UserId = Employees.EmployeeCodeInDevice";
+        public const string vw_SearchDeviceUsers = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
 
         public const string vw_Shift = "SELECT * FROM Shifts WHERE RecordStatus=1";
 
@@ -234,7 +234,7 @@ namespace pelteLin
 
         public const string vw_Training = "SELECT * FROM Training";
 
-        public const string vw_UserInDevice = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.UserId = Employees.EmployeeCodeInDevice";
+        public const string vw_UserInDevice = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
 
         public const string vw_Vacancy = "SELECT * FROM Vacancies";
 

@@ -1,3 +1,4 @@
+using System;
 using pelteLin;
 
 namespace pelteLin_Library.Data_Access_Layler
@@ -42,6 +43,25 @@ namespace pelteLin_Library.Data_Access_Layler
         public void UpdateAttendanceEntryByDate(string EmployeeId, string AttendanceDate)
         {
             MarkAttendanceForRecalculation();
+        }
+
+        /// <summary>
+        /// Called when reading a month's attendance table failed: a month not calculated yet has
+        /// no table, which is then made with the columns of AttendanceLogs; any other failure is
+        /// passed on.
+        /// </summary>
+        public void CheckExistenceOfTable(string TableName, string AccountName, Exception objException)
+        {
+            try
+            {
+                eTime_ExecuteScalar("select count(*) from " + TableName);
+            }
+            catch (Exception)
+            {
+                eTime_ExecuteNonQuery("select * into " + TableName + " from AttendanceLogs where AttendanceLogId=0");
+                return;
+            }
+            throw objException;
         }
     }
 }

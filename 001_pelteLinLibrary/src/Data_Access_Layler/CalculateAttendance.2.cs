@@ -247,10 +247,9 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 eTime_ExecuteNonQuery("delete from " + strTable + " where EmployeeId=? and AttendanceDate=?", objAttendance.EmployeeId, dtDate);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // The month has no table yet: it takes the columns of AttendanceLogs.
-                eTime_ExecuteNonQuery("select * into " + strTable + " from AttendanceLogs where AttendanceLogId=0");
+                new AttendanceLogDAL().CheckExistenceOfTable(strTable, "", ex);
             }
             eTime_ExecuteNonQuery("insert into " + strTable + "(AttendanceDate,EmployeeId,ShiftId,InTime,InDeviceId,OutTime,OutDeviceId,PunchRecords,Duration,ShiftDuration,LateBy,EarlyBy,OverTime,"
                 + "MissedOutPunch,MissedInPunch,WeeklyOff,Holiday,IsOnLeave,LeaveTypeId,LeaveType,LeaveStatus,LeaveRemarks,Present,Absent,Status,StatusCode,Remarks) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",

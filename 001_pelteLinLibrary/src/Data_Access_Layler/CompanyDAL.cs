@@ -151,5 +151,13 @@ namespace pelteLin_Library.Data_Access_Layler
             int cnt = Convert.ToInt16(eTime_ExecuteScalar(Mystr));
             return cnt;
         }
+
+        /// <summary>
+        /// The short names of the companies of a comma separated id list, comma separated.
+        /// </summary>
+        public string getCompanySNameByCompanyId(string CompanyIds)
+        {
+            return string.Join(",", CompanyIds.Split(',').Where(Id => Id.Trim() != "").Select(Id => Convert.ToString(eTime_ExecuteScalar("select CompanySName from Companies where CompanyId=?", Convert.ToInt32(Id)))));
+        }
     }
 }

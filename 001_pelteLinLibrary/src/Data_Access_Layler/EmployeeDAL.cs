@@ -376,7 +376,7 @@ namespace pelteLin_Library.Data_Access_Layler
             string DataTableName = "";
             while (dtDate <= toDate)
             {
-                DataTableName = "DeviceLogs_" + dtDate.ToString("M-yyyy");
+                DataTableName = "DeviceLogs_" + dtDate.Month + "_" + dtDate.Year;
                 strSqlQuery = "Update " + DataTableName + " set UserId='" + NewDeviceCode + "' where UserId='" + OldDeviceCode + "'";
                 eTime_ExecuteNonQuery(strSqlQuery);
                 dtDate = dtDate.AddMonths(1);
@@ -410,7 +410,11 @@ namespace pelteLin_Library.Data_Access_Layler
 
         }
 
-        private void AddLocationDesignation(string Location,string Designation)
+        /// <summary>
+        /// Adds the location and the designation when they are new, and returns the id of the
+        /// location given or, when none is, of the designation.
+        /// </summary>
+        public int AddLocationDesignation(string Location,string Designation)
         {
             Int32 LocationCount = 0;
             Int32 DesignationCount = 0;
@@ -439,6 +443,8 @@ namespace pelteLin_Library.Data_Access_Layler
                 eTime_ExecuteNonQuery(Sql_Cmd);
                 objLoggingManagement.InserLog(" Added Designations  -" + Designation);
             }
+            return Location != "" ? Convert.ToInt32(eTime_ExecuteScalar("select LocationId from Locations where LocationName=?", Location))
+                : Convert.ToInt32(eTime_ExecuteScalar("select DesignationId from Designations where DesignationsName=?", Designation));
         }
 
         public string GetDesignationById(string DesignationId)
@@ -2179,6 +2185,51 @@ namespace pelteLin_Library.Data_Access_Layler
                 }
             }
             FPs = strTemplates.ToString();
+        }
+
+        public int CheckDepartment(string DepartmentSName)
+        {
+            return Convert.ToInt32(eTime_ExecuteScalar("select DepartmentId from Departments where DepartmentSName=? and RecordStatus=1", DepartmentSName));
+        }
+
+        public int CheckCompany(string CompanySName)
+        {
+            return Convert.ToInt32(eTime_ExecuteScalar("select CompanyId from Companies where CompanySName=? and RecordStatus=1", CompanySName));
+        }
+
+        /// <summary>
+        /// True when the employee is 60 or older today.
+        /// </summary>
+        public bool IsEmployeeSeniorSetizen(int EmployeeId)
+        {
+            object objDOB = eTime_ExecuteScalar("select DOB from Employees where EmployeeId=?", EmployeeId);
+            return objDOB != null && objDOB != DBNull.Value && Convert.ToDateTime(objDOB).AddYears(60) <= DateTime.Now.Date;
+        }
+
+        public string GetStringCodeNumericCodeByEmployeeId(string EmployeeId)
+        {
+            DataTable objDataTable = eTime_FillDataTable("select StringCode,NumericCode from Employees where EmployeeId=?", Convert.ToInt32(EmployeeId));
+            return objDataTable.Rows.Count == 0 ? "" : objDataTable.Rows[0]["StringCode"].ToString() + objDataTable.Rows[0]["NumericCode"].ToString();
+        }
+
+        /// <summary>
+        /// The company, department and designation the employee moves to by a change that takes
+        /// effect after the month given (the latest such row of EmployeesAudit); an empty Staff
+        /// when there is none.
+        /// </summary>
+        public pelteLin_Library.ClassObj.Staff GetTransferedEmployeeByEmployeeCode(string EmployeeCode, object SalaryMonth)
+        {
+            pelteLin_Library.ClassObj.Staff objStaff = new pelteLin_Library.ClassObj.Staff();
+            DataTable objDataTable = eTime_FillDataTable("select EmployeesAudit.EmployeeCode,EmployeesAudit.Designation,Companies.CompanySName,Departments.DepartmentSName from (EmployeesAudit inner join Companies on EmployeesAudit.CompanyId=Companies.CompanyId) inner join Departments on EmployeesAudit.DepartmentId=Departments.DepartmentId where EmployeesAudit.EmployeeCode=? and EmployeesAudit.EffectiveFrom>? order by EmployeesAudit.EffectiveFrom desc",
+                EmployeeCode, Convert.ToDateTime(SalaryMonth));
+            if (objDataTable.Rows.Count > 0)
+            {
+                objStaff.StaffCode = objDataTable.Rows[0]["EmployeeCode"].ToString();
+                objStaff.Designation = objDataTable.Rows[0]["Designation"].ToString();
+                objStaff.CompanySName = objDataTable.Rows[0]["CompanySName"].ToString();
+                objStaff.DepartmentSName = objDataTable.Rows[0]["DepartmentSName"].ToString();
+            }
+            return objStaff;
         }
     }
 }

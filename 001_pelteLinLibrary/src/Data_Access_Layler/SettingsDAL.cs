@@ -553,7 +553,7 @@ namespace pelteLin_Library.Data_Access_Layler
             WeeklySettings objWeeklySettings = new WeeklySettings();
             try
             {
-                string strSQL = "select * from dbo.PRoll_WeeklySettings";
+                string strSQL = "select * from PRoll_WeeklySettings";
                 OleDbDataReader objOleDbDataReader = eTime_ExecuteReader(strSQL);
                 objOleDbDataReader.Read();
                 objWeeklySettings.IsWeekly = Convert.ToInt16(objOleDbDataReader["IsWeekly"]);
