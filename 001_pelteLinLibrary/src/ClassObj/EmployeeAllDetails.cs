@@ -17,7 +17,10 @@ namespace pelteLin_Library.ClassObj
         public string EmployementType { get; set; }
         public string Gender { get; set; }
         public string Grade { get; set; }
+        public string Location { get; set; }
+        public string NumericCode { get; set; }
         public string Status { get; set; }
+        public string StringCode { get; set; }
         public string Team { get; set; }
     }
 }

@@ -1666,6 +1666,9 @@ namespace pelteLin_Library.Data_Access_Layler
                 objEmployeeInnerjoinDetails.CompanyFName = objDataReader["CompanyFName"].ToString();
                 objEmployeeInnerjoinDetails.CompanySName = objDataReader["CompanySName"].ToString();
                 objEmployeeInnerjoinDetails.DepartmentSName = objDataReader["DepartmentSName"].ToString();
+                objEmployeeInnerjoinDetails.Location = objDataReader["Location"].ToString();
+                objEmployeeInnerjoinDetails.StringCode = objDataReader["StringCode"].ToString();
+                objEmployeeInnerjoinDetails.NumericCode = objDataReader["NumericCode"].ToString();
 
             }
             objDataReader.Close();

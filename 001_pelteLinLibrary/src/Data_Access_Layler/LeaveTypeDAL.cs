@@ -33,7 +33,7 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 DataRow objDataRow = objDataTable.Rows[0];
                 objLeaveType.Gender = objDataRow["Gender"].ToString();
-                objLeaveType.LeaveCarryMaxLimit = objDataRow["CarryForwardLimit"] == DBNull.Value ? 0 : Convert.ToDouble(objDataRow["CarryForwardLimit"]);
+                objLeaveType.LeaveCarryMaxLimit = objDataRow["CarryForwardLimit"] == DBNull.Value ? 0 : Convert.ToInt32(objDataRow["CarryForwardLimit"]);
                 objLeaveType.LeaveEncashmentMinBalance = objDataTable.Columns.Contains("LeaveEncashmentMinBalance") && objDataRow["LeaveEncashmentMinBalance"] != DBNull.Value ? Convert.ToDouble(objDataRow["LeaveEncashmentMinBalance"]) : 0;
                 objLeaveType.LeaveEncashmentMaxEncash = objDataTable.Columns.Contains("LeaveEncashmentMaxEncash") && objDataRow["LeaveEncashmentMaxEncash"] != DBNull.Value ? Convert.ToDouble(objDataRow["LeaveEncashmentMaxEncash"]) : 0;
             }
