@@ -59,5 +59,49 @@ namespace Tests.Library001
             Assert.Equal("A", Day(EmployeeId, "2025-03-04")["StatusCode"]);
             Assert.Equal("WO", Day(EmployeeId, "2025-03-09")["StatusCode"]);
         }
+
+        [Theory]
+        [InlineData("", "A", "")]
+        [InlineData("Shift End Time", "P", "2025-03-03 18:00")]
+        public void ASinglePunchFollowsTheCategory(string ForSinglePunch, string StatusCode, string OutTime)
+        {
+            string EmployeeId = NewEmployee(ForSinglePunch);
+            Punch("2025-03-03 09:00:00");
+
+            Calculate(EmployeeId);
+
+            DataRow objDay = Day(EmployeeId, "2025-03-03");
+            Assert.Equal(StatusCode, objDay["StatusCode"]);
+            Assert.Equal(OutTime, objDay["OutTime"]);
+            Assert.Equal(1, Convert.ToInt32(objDay["MissedOutPunch"]));
+        }
+
+        [Fact]
+        public void AnApprovedLeaveTakesTheAbsentDay()
+        {
+            string EmployeeId = NewEmployee("");
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            objSettingsDAL.ExecuteNonQuery("insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,RecordStatus) values('Casual Leave','CL',1)");
+            string LeaveTypeId = new DataGridDAL().getDataGridRecordsWithSQL("select LeaveTypeId from LeaveTypes where LeaveTypeCode='CL'").Rows[0][0].ToString();
+            objSettingsDAL.ExecuteNonQuery("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) values(" + EmployeeId + "," + LeaveTypeId + ",#2025-03-05#,#2025-03-05#,'1',1)");
+
+            Calculate(EmployeeId);
+
+            DataRow objDay = Day(EmployeeId, "2025-03-05");
+            Assert.Equal("CL", objDay["StatusCode"]);
+            Assert.Equal(0, Convert.ToDouble(objDay["Absent"]));
+            Assert.Equal("A", Day(EmployeeId, "2025-03-06")["StatusCode"]);
+        }
+
+        [Fact]
+        public void ALockedMonthIsLeftAsItIs()
+        {
+            string EmployeeId = NewEmployee("");
+            new SettingsDAL().ExecuteNonQuery("insert into PRoll_Month(PayrollMonth,PayrollBeginDate,PayrollEndDate,SalaryCalendayDays,IsAttendanceLocked) values(#2025-03-01#,#2025-03-01#,#2025-03-31#,31,1)");
+
+            Calculate(EmployeeId);
+
+            Assert.Equal(0, new DataGridDAL().getDataGridRecordsWithSQL("select * from AttendanceLogs where EmployeeId=" + EmployeeId).Rows.Count);
+        }
     }
 }
