@@ -44,6 +44,7 @@ namespace System.Data.OleDb
             string script = Path.ChangeExtension(dataSource, ".sql");
             if (create && !File.Exists(script))
                 throw new OleDbException("Could not find file '" + dataSource + "'.", null);
+            JetFunctions.Register();
             var connection = new SqliteConnection("Data Source=" + dataSource + ";Default Timeout=30");
             connection.Open();
             if (create)
