@@ -43,6 +43,8 @@ namespace Tests.Library001
             Assert.NotNull(objSystemUser);
             Assert.Equal(1, objSystemUser.IsAdmin);
             Assert.Equal("Pelvalio Smart Office Suite 8.4", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
+            // The category screen saves columns that only the last step adds on Access.
+            new SettingsDAL().ExecuteNonQuery("update Categories set KeepTotMonHrsToMaxMonHrs=0, IsConPenaltyDaysInPayDays=0, DailyHrsDuration=8");
             Assert.True(objMasterDetail.IsTrialVersion);
             Assert.Equal(DateTime.Now.Date.AddDays(14), objMasterDetail.ExpiredDate.Date);
         }

@@ -124,6 +124,69 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSQL);
                     }
                     catch (Exception ex) { }
+                    // Columns the screens and the payroll read and write in tables that earlier
+                    // steps create without them on Access. Each table is its own block: once the
+                    // columns are there, its ALTER throws and nothing else is touched.
+                    try
+                    {
+                        strSQL = "ALTER TABLE Categories Add KeepTotMonHrsToMaxMonHrs Number,IsConsiderWOHODuration Number,DailyHrsDuration Double,RoundOffToNearest Text(50),IsCalLateEarlyForHalfPresent Number,IsAutoGrantCompOff Number,IsRoundDownOTtoNearestHour Number,IsCalHalfCompOffNormalOT Number,IsCalNoCompOffNormalOT Number,CalHalfCompOffNormalOTMins Text(50),CalNoCompOffNormalOTMins Text(50),MinAllowedOutDuration Text(50)";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE Categories Add IsDailyLateByMinsInPenalty Number,IsDailyEarlyByMinsInPenalty Number,IsContiLateInPenalty Number,IsContiEarlyInPenalty Number,IsShiftMarkAfterInPenalty Number,IsShiftMarkBeforeInPenalty Number,IsHalfPresentLessDInPenalty Number,IsAbsentLessDInPenalty Number,IsHalfPresentLRecInPenalty Number,IsAbsentLRecInPenalty Number,IsHalfPresentERecInPenalty Number,IsAbsentERecInPenalty Number,IsConPenaltyDaysInPayDays Number";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE Categories Add IsRoundFigureAmount_Earned Number,MonthlyGraceTime Number,IsRoundFigureSalaryHeadAmount Number";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE PRoll_Month Add DailyHours Double,IsPublishPayslip Number";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE AuditLogDetails Add EmpName Text(100),EmpCode Text(50),Command Memo";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE EmployeeCompOffRequest Add LeaveStatus Text(50)";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE EmployeeFamilyMember Add Remarks Text(255),Address Text(255)";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE Locations Add LeaveApprovalWorkFlowId Number,OdApprovalWorkFlowId Number,AttRegularizeApprovalWorkFlowId Number";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE UsersFP Add BioType Text(50),DeviceId Number";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
+                    try
+                    {
+                        strSQL = "ALTER TABLE LeaveTypes Add IsEarnedLeave Number";
+                        eTime_ExecuteNonQuery(strSQL);
+                    }
+                    catch (Exception ex) { }
                 }
                 else if (pelteLin.DatabaseGlobal.DatabaseType == "SQL Server")
                 {
