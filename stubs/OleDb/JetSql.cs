@@ -1,6 +1,6 @@
 // Stand-in for the Jet 4.0 SQL dialect behind "Provider=Microsoft.Jet.OLEDB.4.0": rewrites the Jet forms the
 // suite's SQL uses into SQLite's (column types of Jet DDL, ALTER TABLE lists, SELECT ... INTO, SELECT TOP n, #date# literals,
-// Yes/No literals, IsNull(x), string '+' and '&', ALIKE, DELETE *, @@IDENTITY, per-table index names) and maps SQLite's
+// Yes/No literals, IsNull(x), string '+' and '&', '/' as floating-point division, ALIKE, DELETE *, @@IDENTITY, per-table index names) and maps SQLite's
 // errors to the Jet messages the code looks for.
 using System.Collections.Generic;
 using System.Globalization;
@@ -305,6 +305,11 @@ namespace System.Data.OleDb
                 else if (t.Text == "&" || (t.Text == "+" && ((before != null && Textual(before)) || (after != null && Textual(after)))))
                 {
                     output.Add(new Tok(Kind.Sym, "||"));
+                }
+                else if (t.Text == "/")
+                {
+                    // Jet divides as floating point, SQLite keeps whole numbers whole.
+                    output.Add(new Tok(Kind.Sym, "* 1.0 /"));
                 }
                 else if (t.Is("ALIKE"))
                 {
