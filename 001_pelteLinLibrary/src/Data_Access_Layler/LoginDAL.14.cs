@@ -141,7 +141,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     catch (Exception ex) { }
                     try
                     {
-                        strSQL = "ALTER TABLE Categories Add IsRoundFigureAmount_Earned Number,MonthlyGraceTime Number,IsRoundFigureSalaryHeadAmount Number";
+                        strSQL = "ALTER TABLE Categories Add IsRoundFigureAmount_Earned Number,MonthlyGraceTime Number,IsRoundFigureSalaryHeadAmount Number,IsSyncThirdPartyAPI Number";
                         eTime_ExecuteNonQuery(strSQL);
                     }
                     catch (Exception ex) { }
