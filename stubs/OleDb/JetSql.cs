@@ -13,6 +13,8 @@ namespace System.Data.OleDb
     {
         private enum Kind { Word, Str, Date, Num, Sym, Space }
 
+        private static readonly System.Text.RegularExpressions.Regex DateText = new System.Text.RegularExpressions.Regex(@"^'(\d{4}-\d{1,2}-\d{1,2}|\d{1,2}/\d{1,2}/\d{4}|\d{1,2}-[A-Za-z]{3}-\d{4}|\d{4}-[A-Za-z]{3}-\d{1,2})( \d{1,2}:\d{2}(:\d{2})?( [AP]M)?)?'$");
+
         private class Tok
         {
             public Kind Kind;
@@ -282,6 +284,11 @@ namespace System.Data.OleDb
                 {
                     output.Add(new Tok(Kind.Str, "'" + DateLiteral(t.Text) + "'"));
                 }
+                else if (t.Kind == Kind.Str && DateText.IsMatch(t.Text) && IsDate(t.Text.Trim('\'')))
+                {
+                    // Jet reads such text as the date it names wherever a date is meant; kept in one form it compares as that date.
+                    output.Add(new Tok(Kind.Str, "'" + DateLiteral(t.Text.Trim('\'')) + "'"));
+                }
                 else if (t.Is("TOP") && after != null && after.Kind == Kind.Num && before != null && (before.Is("SELECT") || before.Is("DISTINCT")))
                 {
                     limits[depth] = after.Text;
@@ -333,6 +340,12 @@ namespace System.Data.OleDb
         {
             double d;
             return t.Kind == Kind.Str && !double.TryParse(t.Text.Trim('\''), NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+        }
+
+        private static bool IsDate(string text)
+        {
+            DateTime value;
+            return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out value);
         }
 
         /// <summary>Jet reads #...# in US order; stored as text that sorts as the date does.</summary>

@@ -45,6 +45,16 @@ namespace Tests.Database
         }
 
         [Fact]
+        public void DateWrittenAsTextMatchesTheSameDateInAnotherForm()
+        {
+            Db db = NewDatabase();
+            db.eTime_ExecuteNonQuery("insert into PRoll_EmployeeNetEarnings(EmployeeId,PayrollMonth,NetEarning) values(7,'" + new DateTime(2025, 3, 1).ToString(System.Globalization.CultureInfo.InvariantCulture) + "',1000)");
+
+            Assert.Equal(1000.0, db.eTime_ExecuteScalar("select NetEarning from PRoll_EmployeeNetEarnings where EmployeeId=7 and PayrollMonth='2025-3-1'"));
+            Assert.Equal(0.12, db.eTime_ExecuteScalar("select NetEarning*(12/100)/1000 from PRoll_EmployeeNetEarnings"));
+        }
+
+        [Fact]
         public void RolledBackTransactionLeavesNoRowAndRefusesCommandsOutsideIt()
         {
             Db db = NewDatabase();
