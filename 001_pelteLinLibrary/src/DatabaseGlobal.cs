@@ -244,7 +244,7 @@ namespace pelteLin
 
         private static string[] ReadDatabaseSettings()
         {
-            string[] strSettings = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt");
+            string[] strSettings = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"));
             Array.Resize(ref strSettings, Math.Max(strSettings.Length, 10));
             DatabaseType = strSettings[0];
             return strSettings;
@@ -258,7 +258,7 @@ namespace pelteLin
                 string strMsAccessDBPath = strSettings[1];
                 if (string.IsNullOrEmpty(strMsAccessDBPath))
                 {
-                    strMsAccessDBPath = AppDomain.CurrentDomain.BaseDirectory + "SmartOffice.mdb";
+                    strMsAccessDBPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.mdb");
                 }
                 if (DatabaseType == "MS Access")
                 {
