@@ -1,10 +1,12 @@
 // Stand-in for the Jet 4.0 SQL dialect behind "Provider=Microsoft.Jet.OLEDB.4.0": rewrites the Jet forms the
-// suite's SQL uses into SQLite's (column types of Jet DDL, ALTER TABLE lists, SELECT ... INTO, SELECT TOP n, #date# literals,
-// Yes/No literals, IsNull(x), string '+' and '&', '/' as floating-point division, ALIKE, DELETE *, @@IDENTITY, per-table index names) and maps SQLite's
-// errors to the Jet messages the code looks for.
+// suite's SQL uses into SQLite's (the column types of Jet DDL, ALTER TABLE column lists and ALTER COLUMN,
+// SELECT ... INTO, SELECT TOP n, #date# literals and date text, Yes/No literals, IsNull(x), '+' and '&' on text,
+// '/' as floating-point division, ALIKE, DELETE *, @@IDENTITY, index names per table) and gives SQLite's errors
+// in the Jet words the code looks for.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -13,7 +15,8 @@ namespace System.Data.OleDb
     {
         private enum Kind { Word, Str, Date, Num, Sym, Space }
 
-        private static readonly System.Text.RegularExpressions.Regex DateText = new System.Text.RegularExpressions.Regex(@"^'(\d{4}-\d{1,2}-\d{1,2}|\d{1,2}/\d{1,2}/\d{4}|\d{1,2}-[A-Za-z]{3}-\d{4}|\d{4}-[A-Za-z]{3}-\d{1,2})( \d{1,2}:\d{2}(:\d{2})?( [AP]M)?)?'$");
+        /// <summary>Text in the forms the code writes dates in; Jet takes it for the date wherever a date is meant.</summary>
+        private static readonly Regex DateText = new Regex(@"^'(\d{4}-\d{1,2}-\d{1,2}|\d{1,2}/\d{1,2}/\d{4}|\d{1,2}-[A-Za-z]{3}-\d{4}|\d{4}-[A-Za-z]{3}-\d{1,2})( \d{1,2}:\d{2}(:\d{2})?( [AP]M)?)?'$");
 
         private class Tok
         {
@@ -117,7 +120,8 @@ namespace System.Data.OleDb
             }
             else if (message.StartsWith("duplicate column name: "))
             {
-                message = "Field '" + message.Substring("duplicate column name: ".Length) + "' already exists in table.";
+                List<Tok> words = Lex(sql, false).FindAll(t => t.Kind != Kind.Space);
+                message = "Field '" + message.Substring("duplicate column name: ".Length) + "' already exists in table '" + (words.Count > 2 ? Unquote(words[2].Text) : "") + "'.";
             }
             return new OleDbException(message, ex);
         }
