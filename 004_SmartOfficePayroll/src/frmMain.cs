@@ -33,7 +33,7 @@ namespace SmartOfficePayroll
         {
             Text = "Payroll - " + LoginModule.SelectedPayrollMonth;
             List<RecordList> employees = new ListManagement().GetRecordListItems("Employees", "EmployeeId",
-                "EmployeeName+'-'+EmployeeCode", "Employees.RecordStatus=1", false, true, true, "");
+                "EmployeeName+'-'+EmployeeCode", "Employees.RecordStatus=1", false, true, false, "");
             drp_Employee.DataSource = employees;
             drp_Employee.ValueMember = "value";
             drp_Employee.DisplayMember = "text";
@@ -99,7 +99,11 @@ namespace SmartOfficePayroll
 
         private void employeeEarnedSalaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenScreen(new frm_EmployeeEarnedSalary());
+            frm_EmployeeEarnedSalary frm = new frm_EmployeeEarnedSalary();
+            // Its designer opens it minimized, which Mono cannot do for an MDI child: it opens at
+            // its normal size.
+            frm.WindowState = FormWindowState.Normal;
+            OpenScreen(frm);
         }
 
         private void employeeFBPDeclarationToolStripMenuItem_Click(object sender, EventArgs e)

@@ -272,7 +272,7 @@ namespace SmartOfficePayroll.Reports
                 CriteriaCondition = CriteriaCondition + " EmployeeId>0 order by StringCode,NumericCode";
 
                 pelteLin_Library.Data_Access_Layler.EmployeeDAL DAL = new pelteLin_Library.Data_Access_Layler.EmployeeDAL();
-                DAL.GetEmployeeIdsDepartmentIds(CriteriaCondition, ref EmployeeIds, ref DepartmentIds, 0);
+                DAL.GetEmployeeIdsDepartmentIds(CriteriaCondition, ref EmployeeIds, ref DepartmentIds);
 
                 // The id lists come back ending in a comma. "4,9," becomes "4,9" so it fits inside
                 // in(...).

@@ -357,7 +357,7 @@ namespace SmartOfficePayroll.Reports
                 // handed to GetEmployeeIdsDepartmentIds.
                 strWhere = strWhere + " EmployeeId>0 order by StringCode,NumericCode";
                 EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-                objEmployeeDAL.GetEmployeeIdsDepartmentIds(strWhere, ref EmployeeIds, ref DepartmentIds, 0);
+                objEmployeeDAL.GetEmployeeIdsDepartmentIds(strWhere, ref EmployeeIds, ref DepartmentIds);
 
                 // Trailing commas are removed so callers get a plain comma list.
                 if (DepartmentIds != "")

@@ -402,7 +402,7 @@ namespace SmartOfficePayroll.Reports
                 //Getting Required Employee Ids And Department Ids
 
                 EmployeeDAL employeeDAL = new EmployeeDAL();
-                employeeDAL.GetEmployeeIdsDepartmentIds(SqlClause, ref CustomEmpIds, ref CustomDepartmentIds, 0);
+                employeeDAL.GetEmployeeIdsDepartmentIds(SqlClause, ref CustomEmpIds, ref CustomDepartmentIds);
                 // The ids come back comma-separated, and a trailing comma is removed. For example,
                 // "12,15," becomes "12,15".
                 if (CustomDepartmentIds != "" && CustomDepartmentIds.EndsWith(",") == true)

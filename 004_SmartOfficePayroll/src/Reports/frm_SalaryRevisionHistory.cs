@@ -252,7 +252,7 @@ namespace SmartOfficePayroll.Reports
                 // the whole clause is just this condition.
                 strQuery = strQuery + " EmployeeId>0 order by StringCode,NumericCode";
                 EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-                objEmployeeDAL.GetEmployeeIdsDepartmentIds(strQuery, ref employeeIds, ref departmentIds, 0);
+                objEmployeeDAL.GetEmployeeIdsDepartmentIds(strQuery, ref employeeIds, ref departmentIds);
                 if (departmentIds != "")
                 {
                     if (departmentIds.EndsWith(","))

@@ -377,7 +377,7 @@ namespace SmartOfficePayroll.Reports
                 // This closes the " and " left by any group above. It also sorts on the same keys
                 // that the register queries are given.
                 cond += " EmployeeId>0 order by StringCode,NumericCode";
-                new pelteLin_Library.Data_Access_Layler.EmployeeDAL().GetEmployeeIdsDepartmentIds(cond, ref employeeIds, ref departmentIds, 0);
+                new pelteLin_Library.Data_Access_Layler.EmployeeDAL().GetEmployeeIdsDepartmentIds(cond, ref employeeIds, ref departmentIds);
 
                 // The id lists come back with a trailing comma, which is dropped here. Example:
                 // "12,15," becomes "12,15".
