@@ -181,8 +181,12 @@ namespace System.Data.OleDb
                 }
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(sql[i + 1])))
                 {
-                    while (i < n && (char.IsLetterOrDigit(sql[i]) || sql[i] == '.')) i++;
+                    while (i < n && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
+                    if (i + 1 < n && (sql[i] == 'e' || sql[i] == 'E') && (char.IsDigit(sql[i + 1]) || sql[i + 1] == '-' || sql[i + 1] == '+'))
+                        for (i += 2; i < n && char.IsDigit(sql[i]); i++) { }
                     toks.Add(new Tok(Kind.Num, sql.Substring(start, i - start)));
+                    // Jet ends a number where a word begins ("1and"); SQLite wants them apart.
+                    if (i < n && (char.IsLetter(sql[i]) || sql[i] == '_')) toks.Add(new Tok(Kind.Space, " "));
                 }
                 else
                 {
