@@ -49,6 +49,9 @@ namespace System.Data.OleDb
         {
             List<Tok> toks = Lex(sql, false);
             while (toks.Count > 0 && (toks[toks.Count - 1].Kind == Kind.Space || toks[toks.Count - 1].Text == ";")) toks.RemoveAt(toks.Count - 1);
+            while (toks.Count > 0 && toks[0].Kind == Kind.Space) toks.RemoveAt(0);
+            // Jet runs a query written in parentheses as the query.
+            while (toks.Count > 2 && toks[0].Text == "(" && Close(toks, 0) == toks.Count) toks = toks.GetRange(1, toks.Count - 2);
             List<Tok> words = toks.FindAll(t => t.Kind != Kind.Space);
             var result = new List<string>();
 
@@ -433,6 +436,10 @@ namespace System.Data.OleDb
                     def = name + " " + type + size + " COLLATE NOCASE"; break;
                 case "NUMBER":
                     def = name + " DOUBLE"; break;
+                case "YESNO":
+                case "BIT":
+                    // A Jet Yes/No field is No until set.
+                    def = name + " " + type + " DEFAULT 0"; break;
                 default:
                     def = (name + " " + type + size).Trim(); break;
             }
