@@ -9,8 +9,8 @@ namespace TorroTec
     {
         public static bool CreateExcelDocument(DataTable dt, string xlsxFilePath, string[] strDateColumns = null)
         {
-            pelteLin_Library.Data_Access_Layler.SettingsDAL sdal = new pelteLin_Library.Data_Access_Layler.SettingsDAL();
-            bool b = sdal.GetCloudApp();
+            TorroTec.DataAccessLayer.DatabaseSettingsManagement sdal = new TorroTec.DataAccessLayer.DatabaseSettingsManagement();
+            bool b = sdal.GetIsCloudApp();
             string strDocumentPath;
             strDocumentPath = AppDomain.CurrentDomain.BaseDirectory + "\\EmployeesDocuments\\";
 
@@ -92,9 +92,9 @@ namespace TorroTec
 
         public static bool CreateExcelDocument(DataSet objDataSet, string xlsxFilePath)
         {
-            pelteLin_Library.Data_Access_Layler.SettingsDAL sdal = new pelteLin_Library.Data_Access_Layler.SettingsDAL();
+            TorroTec.DataAccessLayer.DatabaseSettingsManagement sdal = new TorroTec.DataAccessLayer.DatabaseSettingsManagement();
 
-            bool b=  sdal.GetCloudApp();
+            bool b=  sdal.GetIsCloudApp();
             string strDocumentPath;
             strDocumentPath = AppDomain.CurrentDomain.BaseDirectory + "\\EmployeesDocuments\\";
 

@@ -24,14 +24,14 @@ namespace TorroTec.DataAccessLayer
                     objHashtable.Remove("AdvancePolicyId");
                     strCommand = generateUpdateCommand("proll_AdvancePolicy", objHashtable, FilterExpression);
                     SmartOfficePayroll_ExecuteNonQuery(strCommand, "");
-                    obj.InserLog(" Advance Policy  updated  - " + objHashtable["AdvancePolicyName"].ToString().Trim(), "0", "0", "");
+                    obj.InserLog(" Advance Policy  updated  - " + objHashtable["AdvancePolicyName"].ToString().Trim());
                     return "Advance Policy Update Successfully.";
 
                 }
                 objHashtable.Remove("AdvancePolicyId");
                 strCommand = generateInsertCommand("proll_AdvancePolicy", objHashtable);
                 SmartOfficePayroll_ExecuteNonQuery(strCommand, "");
-                obj.InserLog(" Advance Policy   Added  - " + objHashtable["AdvancePolicyName"].ToString().Trim(), "0", "0", "");
+                obj.InserLog(" Advance Policy   Added  - " + objHashtable["AdvancePolicyName"].ToString().Trim());
                 return "Advance Policy Saved Successfully.";
 
             }

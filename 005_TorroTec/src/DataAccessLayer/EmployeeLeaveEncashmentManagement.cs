@@ -34,7 +34,7 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                double LeaveBalance = new EmployeeLeaveEntryDAL().getemployeeLeaveBalanceByLeaveTypeIdEmployeeId_LeaveEncashment(objEmployeeLeaveEncashment.EmployeeId.ToString(), objEmployeeLeaveEncashment.LeaveTypeId.ToString(), objEmployeeLeaveEncashment.LeaveYear.ToString());
+                double LeaveBalance = new EmployeeLeaveEntryDAL().getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(objEmployeeLeaveEncashment.EmployeeId.ToString(), objEmployeeLeaveEncashment.LeaveTypeId.ToString(), objEmployeeLeaveEncashment.LeaveYear.ToString());
 
                 // The split must match the total exactly, with decimal comparison and no
                 // tolerance. 1000 must equal, for example, 600 taxable plus 400 exempt.
@@ -201,7 +201,7 @@ namespace TorroTec.DataAccessLayer
             }
 
             LeaveType objLeaveType = new LeaveTypeDAL().GetLeaveTypeDetails(LeaveTypeId, "");
-            double LeaveBalance = new EmployeeLeaveEntryDAL().getemployeeLeaveBalanceByLeaveTypeIdEmployeeId_LeaveEncashment(EmployeeId.ToString(), LeaveTypeId.ToString(), LeaveYear);
+            double LeaveBalance = new EmployeeLeaveEntryDAL().getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(EmployeeId.ToString(), LeaveTypeId.ToString(), LeaveYear);
             // The balance is read for LeaveYear, while salary figures come from ReferMonth. The
             // two may be in different years.
             double Remain = LeaveBalance - EncashmentDays;

@@ -163,6 +163,7 @@ namespace TorroTec.DataAccessLayer
             double arg3 = 10000000;
             double arg4 = 10000000;
             double arg5 = 10000000;
+            double arg6 = 10000000;
             if (functionArgs.Parameters.Count() >= 1)
             {
                 arg1 = Convert.ToDouble(functionArgs.Parameters[0].Evaluate());
@@ -185,10 +186,10 @@ namespace TorroTec.DataAccessLayer
             }
             if (functionArgs.Parameters.Count() >= 6)
             {
-                Convert.ToDouble(functionArgs.Parameters[5].Evaluate());
+                arg6 = Convert.ToDouble(functionArgs.Parameters[5].Evaluate());
             }
 
-            double[] args2 = { arg1, arg2, arg3, arg4, arg5 };
+            double[] args2 = { arg1, arg2, arg3, arg4, arg5, arg6 };
             functionArgs.Result = args2.Min();
         }
         private void Max(string name, FunctionArgs functionArgs)
@@ -198,6 +199,7 @@ namespace TorroTec.DataAccessLayer
             double arg3 = 0;
             double arg4 = 0;
             double arg5 = 0;
+            double arg6 = 0;
             if (functionArgs.Parameters.Count() >= 1)
             {
                 arg1 = Convert.ToDouble(functionArgs.Parameters[0].Evaluate());
@@ -220,10 +222,10 @@ namespace TorroTec.DataAccessLayer
             }
             if (functionArgs.Parameters.Count() >= 6)
             {
-                Convert.ToDouble(functionArgs.Parameters[5].Evaluate());
+                arg6 = Convert.ToDouble(functionArgs.Parameters[5].Evaluate());
             }
 
-            double[] args2 = { arg1, arg2, arg3, arg4, arg5 };
+            double[] args2 = { arg1, arg2, arg3, arg4, arg5, arg6 };
             functionArgs.Result = args2.Max();
         }
 

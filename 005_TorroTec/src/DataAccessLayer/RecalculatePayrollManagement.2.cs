@@ -61,15 +61,12 @@ namespace TorroTec.DataAccessLayer
             MaxLossOnPropertyAmount = dr["MaxLossOnPropertyAmount"] == System.DBNull.Value ? 0 : Convert.ToDecimal(dr["MaxLossOnPropertyAmount"]);
             Max80EEAmount = dr["Max80EEAmount"] == System.DBNull.Value ? 0 : Convert.ToDecimal(dr["Max80EEAmount"]);
             string Month = "";
-            // TaxCalculationMonth is matched against text shaped like "4,". IndexOf must be
-            // greater than 0, so a month at position 0 does not match. For example, in ",4,5," the
-            // month 4 sits at index 1 and sets IsCalculateTax. A list written as "4,5," with no
-            // leading comma would never match month 4. The match also works on the raw text, so
-            // month 2 would match inside ",12,".
-            Month = dtmSalaryMonth.Month + ",";
+            // TaxCalculationMonth lists the months between commas, as in ",4,5,". The month is
+            // matched with the commas on both sides, so month 2 does not match inside ",12,".
+            Month = "," + dtmSalaryMonth.Month + ",";
             // IsCalculateTax is only ever set to true here and is never reset. A value left over
             // in the field from an earlier call stays in force.
-            if (ApplicableMonthForTaxCalculation.IndexOf(Month) > 0)
+            if (ApplicableMonthForTaxCalculation.IndexOf(Month) >= 0)
             {
                 IsCalculateTax = true;
             }            

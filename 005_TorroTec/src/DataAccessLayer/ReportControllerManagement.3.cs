@@ -504,11 +504,10 @@ namespace TorroTec.DataAccessLayer
                             objEmployeeAdvanceTransaction.PrePayAmount = drFindEmployee["AdjusteddAmountToRecover"] == DBNull.Value ? 0 : Convert.ToDecimal(drFindEmployee["AdjusteddAmountToRecover"]);
                             objEmployeeAdvanceTransaction.AdvanceName = drFindEmployee["AdvanceName"].ToString();
                             
-                            // The advance is looked up using the EmployeeAdvanceId of the
-                            // employee's first row (objDataRow), not the current row. Every
-                            // transaction for that employee therefore shows the same issue date,
-                            // principal and rate.
-                            int intEmployeeAdvanceId = objDataRow["EmployeeAdvanceId"] == DBNull.Value ? 0 : Convert.ToInt32(objDataRow["EmployeeAdvanceId"]);
+                            // The advance is looked up using the EmployeeAdvanceId of the current
+                            // recovery row, so each transaction shows its own advance's issue
+                            // date, principal and rate.
+                            int intEmployeeAdvanceId = drFindEmployee["EmployeeAdvanceId"] == DBNull.Value ? 0 : Convert.ToInt32(drFindEmployee["EmployeeAdvanceId"]);
                             DataRow dr = objEmployeeAdvance.Select(" EmployeeAdvanceId=" + intEmployeeAdvanceId).FirstOrDefault();
                             if (dr != null)
                             {
