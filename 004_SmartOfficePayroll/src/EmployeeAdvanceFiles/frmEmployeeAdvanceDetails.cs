@@ -86,6 +86,8 @@ namespace SmartOfficePayroll.EmployeeAdvanceFiles
                 EmployeeAdvanceId = EmployeeAdvanceId,
                RateOfInterest = (txt_rateofintrest.Text.Trim() == "") ? 0 : Convert.ToDecimal(txt_rateofintrest.Text),
                 EmployeeId = EmployeeId,
+                // AddEmployeeAdvance saves one advance per id of this list.
+                EmployeeIds = EmployeeId.ToString(),
                 LastModifiedOn = DateTime.Now,
                 LastModifiedBy = ""
             };
