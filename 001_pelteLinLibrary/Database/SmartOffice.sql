@@ -211,7 +211,7 @@ CREATE TABLE ReplacementDepartment (ReplacementDepartmentId AUTOINCREMENT Not Nu
 CREATE TABLE RoleGroup (RoleGroupId AUTOINCREMENT Not Null Primary key, RoleGroupName Text(50), Description Memo);
 CREATE TABLE RoleGroupEmployees (RoleGroupEmployeeId AUTOINCREMENT Not Null Primary key, RoleGroupId int, EmployeeId int);
 CREATE TABLE SalesForce_EmployeeVisitTemplate (EmployeeVisitId int, Field1Value Number, Field2Value Number, Field3Value Number, Field4Value Number, Field5Value Number, Field6Value Number, Field7Value Number);
-CREATE TABLE SalesForce_VisitTemplate (SalesForceVisitTemplateId int, VisitTemplateName Text(255));
+CREATE TABLE SalesForce_VisitTemplate (SalesForceVisitTemplateId int, VisitTemplateName Text(255), Field1Name Text(255), Field2Name Text(255), Field3Name Text(255), Field4Name Text(255), Field5Name Text(255), Field6Name Text(255), Field7Name Text(255));
 CREATE TABLE ShiftAllowanceRates (ShiftAllowanceRateId AUTOINCREMENT Not Null Primary key, Days Number, DepartmentId int, ShiftAllowanceRate Number, ShiftId int);
 CREATE TABLE SurchargeRates (EffectiveFrom DateTime, FinancialYear Number, SurchargeRate Number);
 CREATE TABLE SurchargeRates_NewRegime (EffectiveFrom DateTime, FinancialYear Number, SurchargeRate Number);
