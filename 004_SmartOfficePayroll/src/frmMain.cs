@@ -64,8 +64,7 @@ namespace SmartOfficePayroll
 
         private void OpenScreen(Form frm)
         {
-            frm.MdiParent = this;
-            frm.Show();
+            frm.Show(this);
         }
 
         private void allotEmployeeAdditionalEarningToolStripMenuItem_Click(object sender, EventArgs e)
@@ -100,8 +99,8 @@ namespace SmartOfficePayroll
         private void employeeEarnedSalaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frm_EmployeeEarnedSalary frm = new frm_EmployeeEarnedSalary();
-            // Its designer opens it minimized, which Mono cannot do for an MDI child: it opens at
-            // its normal size.
+            // Its designer opens it minimized and without a taskbar button, where it could not be
+            // reached: it opens at its normal size.
             frm.WindowState = FormWindowState.Normal;
             OpenScreen(frm);
         }
