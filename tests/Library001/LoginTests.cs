@@ -19,9 +19,9 @@ namespace Tests.Library001
             string strFolder = Path.Combine(Path.GetTempPath(), "Library001", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(strFolder);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql"), Path.Combine(strFolder, "SmartOffice.sql"));
-            DatabaseGlobal.objOleDbConnection = null;
-            DatabaseGlobal.DatabaseType = "MS Access";
-            DatabaseGlobal.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(strFolder, "SmartOffice.mdb");
+            pelteLin.DatabaseGlobal.objOleDbConnection = null;
+            pelteLin.DatabaseGlobal.DatabaseType = "MS Access";
+            pelteLin.DatabaseGlobal.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(strFolder, "SmartOffice.mdb");
         }
 
         internal static string Login(string LoginName, string Password, ref SystemUser objSystemUser, ref MasterDetail objMasterDetail)

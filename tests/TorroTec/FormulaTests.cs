@@ -1,0 +1,48 @@
+using System;
+using System.Data;
+using TorroTec.DataAccessLayer;
+using Xunit;
+
+namespace Tests.TorroTec
+{
+    [Collection("Database")]
+    public class FormulaTests
+    {
+        /// <summary>
+        /// The formula screen's check: salary components and the other placeholders are replaced
+        /// by sample values and the expression must evaluate.
+        /// </summary>
+        [Fact]
+        public void VerifyFormula_AcceptsAnEvaluableFormulaAndReportsABrokenOne()
+        {
+            PayrollDatabase.Create();
+            var objFormulaManagement = new FormulaManagement();
+
+            Tuple<string, bool, string> good = objFormulaManagement.VerifyFormula("Max(Component{Basic}*0.4, {Gross Salary})", "Component{Basic}$Component{HRA}");
+            Assert.True(good.Item2, good.Item1);
+            Assert.Equal("Max(1*0.4, 1)", good.Item3);
+
+            Tuple<string, bool, string> broken = objFormulaManagement.VerifyFormula("Component{Basic}*", "Component{Basic}");
+            Assert.False(broken.Item2);
+        }
+
+        /// <summary>
+        /// Allotting an employee's salary evaluates the structure's formula heads; Min takes every
+        /// argument, the sixth too.
+        /// </summary>
+        [Fact]
+        public void AllotSalary_FormulaMinTakesItsSixthArgument()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('Cap', 'Min(50000,40000,30000,20000,10000,{Gross Salary}*0.1)', '')");
+            int FormulaId = db.SmartOfficePayroll_ExecuteScalarInt("select max(FormulaId) from PRoll_Formula");
+            int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
+            int CapId = db.AddHead(SalaryStructureId, "Cap", 3, "Formula", FormulaId);
+
+            new EmployeeManagement().AllotAmountToSalaryHeadsByEmployeeId(db.EmployeeId, new DateTime(2025, 2, 1), new DateTime(2025, 2, 1), "Salary Structure");
+
+            DataTable dt = db.Rows("select SalaryHeadAmount from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + db.EmployeeId + " and SalaryMonthYear=#2025-02-01# and SalaryHeadId=" + CapId);
+            Assert.Equal(2800m, Convert.ToDecimal(dt.Rows[0]["SalaryHeadAmount"]));
+        }
+    }
+}
