@@ -2,7 +2,9 @@
 -- "Pelvalio Smart Office Suite 5.1": the tables and columns the code reads and writes that no
 -- migration step creates or adds. The steps in LoginDAL climb it to the current version at login.
 -- A missing SmartOffice.mdb is created from this file beside it. Rows: the MasterSettings row, the first login
--- and the one (empty) row of each settings table the code only reads and updates.
+-- and the one (empty) row of each settings table the code only reads and updates, and the five system
+-- devices (ids 1-5: the upgrade steps set their type, licences count only devices above 5, days
+-- without punches point at device 3 and outdoor entries at device 2).
 CREATE TABLE MasterSettings (Version Text(100), LiecenceKey Text(255), TrialDate Text(100), IsDeviceCodeSame Number, IsFixedShift Number, IsAutoShift Number, ShiftBeginTime Text(50), ShiftEndTime Text(50), PunchBeginDuration Number, MinDiffBetweenTwoPunch Number, AttendanceYearStartOn DateTime, MemoAbsentSubject Text(255), MemoAbsentText Memo, MemoLateEarlySubject Text(255), MemoLateEarlyText Memo, MemoMissedPunchSubject Text(255), MemoMissedPunchText Memo, MemoHalfDayForLateEarlySubject Text(255), MemoHalfDayForLateEarlyText Memo, MemoSignature Memo, WEBURL Text(255), DeviceType Text(50), IsBiometricAttendance Number, IsCheckDeviceAuth Number, IsEnableApprovedByMail Number, IsIncludeWOAInAbsent Number, IsValidatePANNo Number, IsValidatePFNO Number, IsValidateUANNo Number, IsValidateUIDNo Number, IsSendDataInAPI Number, APIURL Text(255), MethodType Text(50), BodyText Memo, SuccessResponseCode Text(50), APIPrivateKey Text(255), DomainName Text(255), APIId Text(255));
 CREATE TABLE SystemUsers (UserId AUTOINCREMENT Not Null Primary key, LoginName Text(100), LoginPassword Text(255), IsAdmin Number, RoleName Text(100), RecordStatus Number, AccessI YesNo);
 CREATE TABLE Permissions (PermissionId int Not Null Primary key, Permission Text(255), ParentId int);
@@ -125,7 +127,7 @@ CREATE TABLE PRoll_EmployeeKYCDocumentDetails (EmployeePFKYCDetailsId AUTOINCREM
 CREATE TABLE PRoll_EmployeeLeaveEncashment (EmployeeLeaveEncashmentId AUTOINCREMENT Not Null Primary key, ChequeDDDate DateTime, ChequeDDNo Text(255), DateOfPayment DateTime, EmployeeId int, EncashmentAmount Number, ExemptedAmount Number, FormulaId int, JVID int, LeaveTypeId int, LeaveYear Number, MaxAmount Number, MaxLeaveToEncash Number, NoOfEncashLeave Text(255), PaymentMode Text(255), PayMonth DateTime, ReferMonth DateTime, TaxableAmount Number);
 CREATE TABLE PRoll_EmployeeLetOutHouseProperty (EmployeeLetOutHousePropertyId AUTOINCREMENT Not Null Primary key, EmployeeId int, FinancialYear int, Address Text(50), GrossAnnualValue Number, IsLetOut Number, MuncipalTaxPaid Number, LetOutInterest Number, NetAnnualValue Number, IncomeFromHP Number, ITDeductionAmount Number, Lender1Name Text(255), Lender1PANNo Text(255), Lender2Name Text(255), Lender2PANNo Text(255), Lender3Name Text(255), Lender3PANNo Text(255), TotalEligibleDeduction Number);
 CREATE TABLE PRoll_EmployeeLoan (EmployeeLoanId AUTOINCREMENT Not Null Primary key, EmployeeId int, FinancialInstitutionId int, InterestAmount Number, InterestRate Number, IsRecoverable Number, LoanAccountNo Text(255), LoanAmount Number, LoanId int, LoanIssueDate DateTime, LumpSumAmount Number, NoOfInstallement Number, RecoverFrom Text(255), Remarks Text(255));
-CREATE TABLE PRoll_EmployeeLoanPaymentDetails (EmployeeLoanPaymentDetailId AUTOINCREMENT Not Null Primary key, EmployeeId int, EmployeeLoanId int, ExistingAdjustedMonth DateTime, IsAdjustInAllFutureMonth Number, IsAdjustInExistingMonth Number, IsAdjustInNewMonth Number, IsRecovered Number, LastModifiedDate DateTime, LoanAmountToRecover Number, LoanId int, LoanRecoverMontYear Number, Remarks Text(255));
+CREATE TABLE PRoll_EmployeeLoanPaymentDetails (EmployeeLoanPaymentDetailId AUTOINCREMENT Not Null Primary key, EmployeeId int, EmployeeLoanId int, ExistingAdjustedMonth DateTime, IsAdjustInAllFutureMonth Number, IsAdjustInExistingMonth Number, IsAdjustInNewMonth Number, IsRecovered Number, LastModifiedDate DateTime, LoanAmountToRecover Number, LoanId int, LoanRecoverMontYear DateTime, Remarks Text(255));
 CREATE TABLE PRoll_EmployeeLOPReversalAmount (EmployeeLOPReversalAmountId AUTOINCREMENT Not Null Primary key, EmployeeId int, SalaryHeadId int, LOPReversalAmount Number, LOPReversalRefMonth DateTime);
 CREATE TABLE PRoll_EmployeeLTAAdjustment (BalanceAmount Number, EmployeeId int, PayrollMonth DateTime);
 CREATE TABLE Proll_EmployeeMonthlyRentPaid (EmployeeMonthlyRentPaidId AUTOINCREMENT Not Null Primary key, EmployeeId int, RentPaidMonth DateTime, RentPaidAmount Number, DeclaredAmount Number, IsMetro Number, LanlordName Text(255), LanlordPANNumber Text(255));
@@ -175,7 +177,7 @@ CREATE TABLE PRoll_ITSlab (Amount_Maxium Number, Amount_Minium Number, Deduction
 CREATE TABLE Proll_journalvoucher (IsGrossTotal Number, IsJVCredit Number, IsNetEarning Number, IsShowInOtherExpense Number, IsTotalDeduction Number, JVCode Text(255), JVID int, JVName Text(255));
 CREATE TABLE PRoll_LaborWelfareDetails (ContributionPeroid1 Number, ContributionPeroid2 Number, ContributionPeroid3 Number, EmployeeContribution Number, EmployeeContriFormula Number, EmployerContribution Number, EmployerContriFormula Number, StateId int, EffectiveFrom DateTime);
 CREATE TABLE Proll_LateEarlyDeductionEarning (EmployeeId int, SalaryHeadId int);
-CREATE TABLE PRoll_Loan (LoanId AUTOINCREMENT Not Null Primary key, LoanName Number);
+CREATE TABLE PRoll_Loan (LoanId AUTOINCREMENT Not Null Primary key, LoanName Text(255));
 CREATE TABLE PRoll_LTABlockYears (LTABlockId int);
 CREATE TABLE PRoll_MasterCompany (Email Text(255), FBPCheckMonth DateTime, FullPayMultiShiftId int, IsCalculateEmployerESIRoundOff Number, IsCalculateESIRoundOff Number, IsCalculateHRAMonthly Number, IsCarryForwardLastYearSettings Number, IsCheckerMaker Number, IsConsiderArrearforHRACalc Number, IsShiftAllowanceApprovalRequired Number, IsShowHindi Number, MasterCompanyAddress Text(255), MasterCompanyCode Text(255), MasterCompanyGroupCode Text(255), MasterCompanyName Text(255), MasterCompanyPFNo Text(255), MasterCompanyType Text(255), ResponsiblePerosnName Text(255), IsShowZeroTheoriticalInPayslip YesNo, PT_AdditionalDeductionId int, MaxLossOnPropertyAmount Number, Max80EEAmount Number);
 CREATE TABLE Proll_MonthCheckBoxList (MonthCheckBoxListId AUTOINCREMENT Not Null Primary key, CheckBoxListID int, IsCarryForward Number, PayrollMonth DateTime);
@@ -218,6 +220,11 @@ CREATE TABLE SurchargeRates_NewRegime (EffectiveFrom DateTime, FinancialYear Num
 CREATE TABLE Team (TeamId AUTOINCREMENT Not Null Primary key, TeamName Text(255));
 INSERT INTO MasterSettings (Version, LiecenceKey, TrialDate) VALUES ('Pelvalio Smart Office Suite 5.1', '', '');
 INSERT INTO SystemUsers (LoginName, LoginPassword, IsAdmin, RoleName, RecordStatus, AccessI) VALUES ('smart', 'jkWKDuONdf4=', 1, 'Admin', 1, 0);
+INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 1', 'S1');
+INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 2', 'S2');
+INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 3', 'S3');
+INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 4', 'S4');
+INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 5', 'S5');
 INSERT INTO SMSSettings (IsSMSRequired) VALUES (0);
 INSERT INTO MailDetails (EnableSSL) VALUES (0);
 INSERT INTO DeviceSettings (IsAutoDownLoading, DownloadInterval, IsAutoClearLogs, IsDownLoadingFromBegining) VALUES (0, 0, 0, 0);

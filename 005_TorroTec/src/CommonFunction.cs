@@ -340,11 +340,11 @@ namespace TorroTec
             DateTime dte = Convert.ToDateTime(PayrollMonth);
             if (dte.Month <= 3)
             {
-                return Convert.ToDateTime((DateTime.Now.Year) + "-03-30");
+                return Convert.ToDateTime((dte.Year) + "-03-30");
             }
             else
             {
-                return Convert.ToDateTime((DateTime.Now.Year + 1) + "-03-30");
+                return Convert.ToDateTime((dte.Year + 1) + "-03-30");
             }
 
         }
