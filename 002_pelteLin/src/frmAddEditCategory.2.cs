@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using pelteLin_Library.Data_Access_Layler;
 using pelteLin_Library;
-using pelteLin_Library.GlobalUtilities;
-using pelteLin_Library.BusinessLogicLayer;
 using log4net;
 using log4net.Config;
 
@@ -26,7 +24,7 @@ namespace pelteLin
 
             // Every value below comes from this one object. Nothing here reloads it, so the
             // controls show its state at the time of this call.
-            ClassObj.AttSettings objSet = new CategoryDAL().GetCategoryDetails(CategoryId);
+            pelteLin_Library.ClassObj.AttSettings objSet = new CategoryDAL().GetCategoryDetails(CategoryId);
             txt_CategotyName.Text = objSet.CategoryName;
             txt_ShortName.Text = objSet.CategorySName;
 

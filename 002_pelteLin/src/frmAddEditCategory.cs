@@ -3,11 +3,53 @@ using System.Windows.Forms;
 using pelteLin_Library;
 using pelteLin_Library.Data_Access_Layler;
 using System.Collections;
+using TorroTec;
 
 namespace pelteLin
 {
 public partial class frmAddEditCategory : Form
     {
+        /// <summary>
+        /// Id of the category to edit, set by the opener; 0 adds a new category.
+        /// </summary>
+        public int CategoryId = 0;
+
+        /// <summary>
+        /// The configured word for "Category"; SetCustomText fills it at the end of Load.
+        /// </summary>
+        private string CategoryCustomText = string.Empty;
+
+        public frmAddEditCategory()
+        {
+            InitializeComponent();
+        }
+
+        private void frmAddEditCategory_Load(object sender, EventArgs e)
+        {
+            // The lists are bound first so LoadCategoryDetails can select the stored values.
+            LoadFlexibleShift();
+            LoadLeaveTypes();
+            if (CategoryId != 0)
+            {
+                LoadCategoryDetails();
+            }
+            SetCustomText();
+        }
+
+        /// <summary>
+        /// Fills the twelve leave-type lists of the late/early deduction rules.
+        /// </summary>
+        private void LoadLeaveTypes()
+        {
+            foreach (ComboBox drp in new ComboBox[] { drp_DeductContiLateLeaveType1, drp_DeductContiLateLeaveType2, drp_DeductContiLateLeaveType3,
+                drp_DeductContiEarlyLeaveType1, drp_DeductContiEarlyLeaveType2, drp_DeductContiEarlyLeaveType3,
+                drp_DeductLateByLeaveType1, drp_DeductLateByLeaveType2, drp_DeductLateByLeaveType3,
+                drp_DeductEarlyByLeaveType1, drp_DeductEarlyByLeaveType2, drp_DeductEarlyByLeaveType3 })
+            {
+                new ListDAL().GetItems_ComboBox("LeaveTypeWithRHAndCOFF", drp, "", false, true, "", false);
+            }
+        }
+
         /// <summary>
         /// Validates the category form, builds one Hashtable of column values keyed by stored field
         /// name, and hands it to CategoryDAL for an insert or an update. Every validation failure

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Configuration;
 using System.Data;
 using System.Windows.Forms;
+using pelteLin_Library.Data_Access_Layler;
 
 namespace pelteLin
 {

@@ -6,7 +6,6 @@ using System.Configuration;
 using pelteLin_Library.Data_Access_Layler;
 using pelteLin_Library.ClassObj;
 using System.Collections;
-using pelteLin_Library.ClassAPI;
 
 namespace pelteLin
 {

@@ -333,8 +333,9 @@ namespace pelteLin
         {
             string HolidayDate = "";
             string Remarks = "";
-            string ApprovedBy = "";
-            bool IsApproved = true;
+            // As in the other leave screens, an unapproved entry is sent with a blank approver.
+            string ApprovedBy = chk_IsApproved.Checked ? txt_ApprovedBy.Text.Trim() : "";
+            bool IsApproved = chk_IsApproved.Checked;
 
             if (drp_Holiday.Text == "None")
             {
@@ -367,16 +368,15 @@ namespace pelteLin
 
                     Remarks = txt_Remarks.Text;
 
-                        // Books a one-day leave: the same from and to date, "1.00" days and an
-                        // approved flag of 1. Each call replaces Message with that employee's
-                        // reply.
-                        Message = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView("", Leaveid, Convert.ToInt32(EmployeeId), "1", Presentdate.ToString("yyyy-MM-dd"), Presentdate.ToString("yyyy-MM-dd"),
+                        // Books a one-day leave: the same from and to date and "1.00" days.
+                        // Each employee's reply is added to Message.
+                        string Reply = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView("", Leaveid, Convert.ToInt32(EmployeeId), "1", Presentdate.ToString("yyyy-MM-dd"), Presentdate.ToString("yyyy-MM-dd"),
                         "1.00", Remarks, "All", Convert.ToInt32(IsApproved), ApprovedBy, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 0,"","");
 
                     // The leave-balance text is reworded first. "Employee" in the result is then
                     // swapped for the configured term.
-                    Message = Message.Replace("No more leaves are available for this leave type", "does not have any restricted holiday balance").Replace("Employee", EmployeeCustomText);
-                    Message = Message.Replace("Leave Assigned Successfully", "Restricted Holiday Assigned Successfully".Replace("Employee", EmployeeCustomText));
+                    Reply = Reply.Replace("No more leaves are available for this leave type", "does not have any restricted holiday balance").Replace("Employee", EmployeeCustomText);
+                    Message += Reply.Replace("Leave Assigned Successfully", "Restricted Holiday Assigned Successfully".Replace("Employee", EmployeeCustomText));
 
                     AttemptCount = AttemptCount + 1;
 

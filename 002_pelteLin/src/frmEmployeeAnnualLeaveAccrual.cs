@@ -7,6 +7,7 @@ using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using TorroTec;
 
 namespace pelteLin
 {
@@ -126,7 +127,7 @@ namespace pelteLin
                 }
 
 
-                DataTable dt = objDataGridDAL.getDataGridRecordsWithMaxRecords("Employee", Condition, Convert.ToInt16(MaxRecords), "", "", "", "");
+                DataTable dt = objDataGridDAL.getDataGridRecordsWithMaxRecords("Employee", Condition, Convert.ToInt16(MaxRecords), "", "");
                 EmployeeDAL empDAL = new EmployeeDAL();
                 string strFilterExpression = GenarateFilterExpression();
                 string EmpIds = "";
@@ -196,7 +197,9 @@ namespace pelteLin
                                 intTotalTakenCount = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryCountByFinancialYear(empId, LeaveTypeId, leaveYear);
                             }
 
-                            double yearlycreditedcount = objEmployeeLeaveEntryDAL.GetEmployeeYearlyCredited(empId, LeaveTypeId, leaveYear);
+                            // Credits count when their cycle falls in the selected attendance year.
+                            DateTime dtCycleStart = Convert.ToDateTime(leaveYear + "-" + attYearStartOn.ToString("MM-dd"));
+                            double yearlycreditedcount = objEmployeeLeaveEntryDAL.GetEmployeeYearlyCredited(empId, LeaveTypeId, dtCycleStart.ToString("yyyy-MM-dd"), dtCycleStart.AddYears(1).AddDays(-1).ToString("yyyy-MM-dd"));
                             creditedCount1 = yearlycreditedcount - intTotalTakenCount;
                             LeaveLapse = creditedCount1 - objLeaveType.LeaveCarryMaxLimit;
                             if (LeaveLapse < 0)
@@ -359,6 +362,7 @@ namespace pelteLin
                        OpeningBalance, NextYear, NextYear + "-01-01", false);
 
                     }
+                    cout++;
                     int progress = Convert.ToInt32(((float)cout / (float)selectedEmp.Count()) * 100);
                     toolStripProgressBar1.Value = progress;
                     toolStripProgressBar1.Increment(progress);

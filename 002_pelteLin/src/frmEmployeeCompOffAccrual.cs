@@ -306,7 +306,7 @@ namespace pelteLin
                         CompOffRequest.Add("LastModifiedBy", User.objSystemUser.LoginName);
                         CompOffRequest.Add("Reason", txt_Remarks.Text);
                         
-                        new EmployeeLeaveEntryDAL().AssignEmployeeCompOffRequest(CompOffRequest, 0, RequestReferanceCode);
+                        new EmployeeLeaveEntryDAL().AssignEmployeeCompOffRequest(CompOffRequest, "");
                         Message += "Employee " + EmployeeCode + " Comp Off Grant Request Applied Successfully on " + CurrOTDate.ToString("dd-MMM-yyyy") + "." + Environment.NewLine;
                         CurrOTDate = CurrOTDate.AddDays(1);
                         continue;

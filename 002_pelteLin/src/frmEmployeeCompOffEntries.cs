@@ -132,7 +132,7 @@ namespace pelteLin
                 // Restricts the grid to leave type 2 entries on top of the user's filters.
                 FilterExpression = FilterExpression + " and EmployeeLeaveEntries.LeaveTypeId=2";
 
-                DataTable EmployeesLeaveEntries = objEmployeeLeaveEntriesDAL.getDataGridRecordsWithMaxRecords("EmployeeLeaveEntry", FilterExpression, Convert.ToInt32(RecordPerPage), "", "", "", "");
+                DataTable EmployeesLeaveEntries = objEmployeeLeaveEntriesDAL.getDataGridRecordsWithMaxRecords("EmployeeLeaveEntry", FilterExpression, Convert.ToInt32(RecordPerPage), "", "");
                 bindingSource1.DataSource = EmployeesLeaveEntries;
 
                 DG_EmployeeCompOff.DataSource = bindingSource1;
@@ -361,9 +361,9 @@ namespace pelteLin
         }
         public void EditEmployeeCompOff()
         {
-            // Editing needs permission 61 unless the user is an admin. It does not check 94, which
-            // only enables the Edit button, and the check also applies to the double-click path.
-            if ((User.objSystemUser.PermissionIds.IndexOf((short)61) < 0) && Convert.ToBoolean(User.objSystemUser.IsAdmin) == false)
+            // Editing needs permission 94 (the Edit button's) unless the user is an admin; the
+            // check also applies to the double-click path.
+            if ((User.objSystemUser.PermissionIds.IndexOf((short)94) < 0) && Convert.ToBoolean(User.objSystemUser.IsAdmin) == false)
             {
                 MessageBox.Show("You do not have permission to perform this action.", "Edit Employee CompOff Entry", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using TorroTec;
 
 #endregion Package details
 
@@ -227,7 +228,7 @@ namespace pelteLin
                 string filterExp = GenerateFilterExpression();
                 // Entries with LeaveTypeId 1 or 2 never appear on this screen.
                 filterExp += " and EmployeeLeaveEntries.LeaveTypeId>2";
-                DataTable returnTxtSource = objdataGridDAL.getDataGridRecordsWithMaxRecords("EmployeeLeaveEntry", filterExp, Convert.ToInt32(recPerPage), "", "", "", "");
+                DataTable returnTxtSource = objdataGridDAL.getDataGridRecordsWithMaxRecords("EmployeeLeaveEntry", filterExp, Convert.ToInt32(recPerPage), "", "");
                 // Computed here rather than fetched. The grid's TotalLeaveDays column binds to it
                 // by name because AutoGenerateColumns is off.
                 returnTxtSource.Columns.Add("TotalLeaveDays", typeof(double));
@@ -240,9 +241,10 @@ namespace pelteLin
                     // .Date drops the time so only calendar days take part in the difference.
                     DateTime FromDate = Convert.ToDateTime(dr["LeaveDate"]).Date;
                     DateTime ToDate = Convert.ToDateTime(dr["ToDate"]).Date;
-                    // Days are scaled by LeaveStatus; for example a day difference of 3 with a
-                    // LeaveStatus of 0.5 gives 1.5.
-                    var TotalleaveDays = (CommonFunction.ExcatDateDiff(DateInterval.Day, FromDate, ToDate)) * LeaveStatus;
+                    // Both ends count, as in the leave balance (CommonFunction.GetLeaveDays), and
+                    // days are scaled by LeaveStatus; for example 1 to 3 May with a LeaveStatus of
+                    // 0.5 gives 1.5, and a one-day leave of 1.00 gives 1.
+                    var TotalleaveDays = (CommonFunction.ExcatDateDiff(DateInterval.Day, FromDate, ToDate) + 1) * LeaveStatus;
                     dr["TotalLeaveDays"] = TotalleaveDays;
                 }
 

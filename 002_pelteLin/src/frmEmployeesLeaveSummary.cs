@@ -6,6 +6,7 @@ using System.Linq;
 using pelteLin_Library.Data_Access_Layler;
 using System.Configuration;
 using System.Diagnostics;
+using TorroTec;
 
 namespace pelteLin
 {
@@ -297,7 +298,7 @@ namespace pelteLin
                                 {
                                     //here carry forword leave not need to show
                                     taken = objLeaveEntyDAL.GetEmployeeLeaveEntryCountByFinancialYear(empId, dtLeaveTypes.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
-                                    balance = objLeaveEntyDAL.getemployeeLeaveBalanceByLeaveTypeIdFinancialYear(rows[0]["EmployeeCode"].ToString(), dtLeaveTypes.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
+                                    balance = objLeaveEntyDAL.getemployeeLeaveBalanceByLeaveTypeId(rows[0]["EmployeeCode"].ToString(), dtLeaveTypes.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
                                     string carryForword = "0";
                                     balance = (Convert.ToDouble(balance) + Convert.ToDouble(carryForword)).ToString();
                                 }

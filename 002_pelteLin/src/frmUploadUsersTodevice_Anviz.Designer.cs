@@ -28,7 +28,7 @@ namespace pelteLin
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmUploadUsersTodevice_Hysoon));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmUploadUsersTodevice_Anviz));
             this.panel1 = new System.Windows.Forms.Panel();
             this.drp_EmployeeLocation = new System.Windows.Forms.ComboBox();
             this.label5 = new System.Windows.Forms.Label();

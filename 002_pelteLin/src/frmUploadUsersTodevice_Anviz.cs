@@ -80,10 +80,10 @@ namespace pelteLin
             // Admins skip this block and keep both buttons as the designer set them.
             if (!Convert.ToBoolean(User.objSystemUser.IsAdmin) == true)
             {
+                btn_Upload.Enabled = false;
+                btn_DeleteUsersFromDevice.Enabled = false;
                 foreach (var item in User.objSystemUser.PermissionIds)
                 {
-                    btn_Upload.Enabled = false;
-                    btn_DeleteUsersFromDevice.Enabled = false;
                     if (item.ToString() == "199")  //Add Users
                     {
                         btn_Upload.Enabled = true;

@@ -1,6 +1,6 @@
 namespace pelteLin
 {
-    using pelteLin_Library.Bo_class;
+    using AnvizDemo;
     using pelteLin_Library.Data_Access_Layler;
     using log4net;
     using System;
@@ -75,10 +75,10 @@ namespace pelteLin
         {
             if (!Convert.ToBoolean(User.objSystemUser.IsAdmin))
             {
+                btn_Upload.Enabled = false;
+                btn_DeleteUsersFromDevice.Enabled = false;
                 foreach (var id in User.objSystemUser.PermissionIds)
                 {
-                    btn_Upload.Enabled = false;
-                    btn_DeleteUsersFromDevice.Enabled = false;
                     if (id.ToString() == "199")
                         btn_Upload.Enabled = true;
                     if (id.ToString() == "200")
@@ -550,7 +550,7 @@ namespace pelteLin
                             // The 0x40 and 0x20 types take the 28-byte text id for fingerprints.
                             // The other types below pass the 5-byte numeric id built for the
                             // person record.
-                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint_VER_4_NEWID(anviz_handle, DevIdx, byte_EmployeeCode, Convert.ToByte(curFpIndex), FpData, curFingerprint.Length);
+                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint_VER_4_NEWID(anviz_handle, DevIdx, byte_EmployeeCode, Convert.ToByte(curFpIndex), FpData, FpData.Length);
                             log.Info("{" + DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "}--CChex_UploadFingerPrint -  " + iret_UPF);
                         }
                     }
@@ -642,7 +642,7 @@ namespace pelteLin
                                 continue;
                             byte[] FpData = ConvertStringToBytes(curFingerprint);
                             byte[] byte_EmployeeCode = string_to_my_unicodebyte(28, EmployeeCodeInDevice);
-                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint(anviz_handle, DevIdx, byte_EmployeeCode, Convert.ToByte(curFpIndex), FpData, curFingerprint.Length);
+                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint(anviz_handle, DevIdx, byte_EmployeeCode, Convert.ToByte(curFpIndex), FpData, FpData.Length);
                             log.Info("{" + DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "}--CChex_UploadFingerPrint -  " + iret_UPF);
                         }
                     }
@@ -701,7 +701,7 @@ namespace pelteLin
                             if (curFpIndex < 0 || string.IsNullOrWhiteSpace(curFingerprint))
                                 continue;
                             byte[] FpData = ConvertStringToBytes(curFingerprint);
-                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint(anviz_handle, DevIdx, EmployeeInfo.EmployeeId, Convert.ToByte(curFpIndex), FpData, curFingerprint.Length);
+                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint(anviz_handle, DevIdx, EmployeeInfo.EmployeeId, Convert.ToByte(curFpIndex), FpData, FpData.Length);
                             log.Info("{" + DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "}--CChex_UploadFingerPrint -  " + iret_UPF);
                         }
                     }
@@ -771,7 +771,7 @@ namespace pelteLin
                             if (curFpIndex < 0 || string.IsNullOrWhiteSpace(curFingerprint))
                                 continue;
                             byte[] FpData = ConvertStringToBytes(curFingerprint);
-                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint(anviz_handle, DevIdx, EmployeeInfo.EmployeeId, Convert.ToByte(curFpIndex), FpData, curFingerprint.Length);
+                            int iret_UPF = AnvizDemo.AnvizNew.CChex_UploadFingerPrint(anviz_handle, DevIdx, EmployeeInfo.EmployeeId, Convert.ToByte(curFpIndex), FpData, FpData.Length);
                             log.Info("{" + DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "}--CChex_UploadFingerPrint -  " + iret_UPF);
                         }
                     }

@@ -1,5 +1,4 @@
 using Axzkemkeeper;
-using pelteLin_Library.Common;
 using pelteLin_Library.Data_Access_Layler;
 using System;
 using System.Collections;

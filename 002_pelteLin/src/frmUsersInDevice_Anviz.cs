@@ -139,12 +139,12 @@ namespace pelteLin
                             // Copies nodeSize bytes from the native address into ppInfo,
                             // overwriting every field read on the previous pass.
                             RtlMoveMemory(ref ppInfo, (int)Result, nodeSize);
+                            // Steps to the next record. With a nodeSize of 40, the third
+                            // record starts 80 bytes after the block start.
+                            Result += nodeSize;
                             if (ppInfo.PersonID >= 0)
                             {
 
-                                // Steps to the next record. With a nodeSize of 40, the third
-                                // record starts 80 bytes after the block start.
-                                Result += nodeSize;
                                 string EmployeeCode = ppInfo.PersonID.ToString().Replace("Í", "").Replace("\0", "");
                                 // The raw byte fields are zero-padded, so the null characters are
                                 // stripped after decoding.

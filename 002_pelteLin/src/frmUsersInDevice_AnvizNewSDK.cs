@@ -274,7 +274,8 @@ namespace pelteLin
         private void btn_Filter_Click(object sender, EventArgs e)
         {
             // Filtering works by requesting the full list again; the filter boxes are applied as
-            // each record arrives.
+            // each record arrives, so the rows of the previous list are cleared first.
+            dg_EmployeesBio.Rows.Clear();
             AnvizNew.CChex_ListPersonInfo(anviz_handle, DeviceIdx);
         }
 

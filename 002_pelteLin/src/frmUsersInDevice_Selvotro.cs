@@ -192,7 +192,7 @@ namespace pelteLin
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmUsersInDevice_Indigo));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmUsersInDevice_Selvotro));
             this.panel1 = new Panel();
             this.button1 = new Button();
             this.btn_Refresh = new Button();

@@ -179,7 +179,7 @@ namespace pelteLin
             string empIds = GetEmployeesIdsDepartmentIds()[0];
             // The counting below treats consecutive rows as consecutive days. This clause puts
             // each employee's rows in date order. The # delimiters mark date literals.
-            string strCriteria = "AttendanceLogs.EmployeeId in(" + empIds + "0) and AttendanceDate between #" + dtp_FromDate.Value.ToString("yyyy-MM-dd") + "# and #" + dtp_ToDate.Value.ToString("yyyy-MM-dd") + "# order by AttendanceDate";
+            string strCriteria = "AttendanceLogs.EmployeeId in(" + empIds + ",0) and AttendanceDate between #" + dtp_FromDate.Value.ToString("yyyy-MM-dd") + "# and #" + dtp_ToDate.Value.ToString("yyyy-MM-dd") + "# order by AttendanceDate";
             DataGridDAL objDataGridDAL = new DataGridDAL();
             Attendance.ContinuousAbnormalityDataTable dtAbnormality = new Attendance.ContinuousAbnormalityDataTable();
 

@@ -7,6 +7,7 @@ using pelteLin_Library;
 using pelteLin_Library.Data_Access_Layler;
 using Microsoft.Reporting.WinForms;
 using System.Configuration;
+using TorroTec;
 
 namespace pelteLin
 {

@@ -14,6 +14,7 @@ using pelteLin_Library.ClassObj;
 using pelteLin_Library.Data_Access_Layler;
 
 using pelteLin.Reports;
+using TorroTec;
 
 namespace pelteLin
 {

@@ -11,6 +11,7 @@ using pelteLin_Library;
 using pelteLin_Library.ClassObj;
 using pelteLin_Library.Data_Access_Layler;
 using Microsoft.Reporting.WinForms;
+using TorroTec;
 
 namespace pelteLin
 {
@@ -168,7 +169,7 @@ namespace pelteLin
                             objDataTableAttendance.Select("AttendanceDate >= '" + s + "' and AttendanceDate <='" + s2 +
                                                           "' and EmployeeId=" + s1);
 
-                        int PresentCount = 0;
+                        double PresentCount = 0;
                         int AbsentCount = 0;
                         int HolidayCount = 0;
                         int HolidayPresentCount = 0;
@@ -230,7 +231,7 @@ namespace pelteLin
                                 sStatusCode.Equals("½PCL") || sStatusCode.Equals("½PL") ||
                                 sStatusCode.Equals("½PE"))
                             {
-                                PresentCount = Convert.ToInt32(PresentCount + 0.5);
+                                PresentCount = PresentCount + 0.5;
                             }
                             else if (Convert.ToBoolean(drEntry["IsOnLeave"]) && sLeaveTypeId.Equals("3"))
                             {
