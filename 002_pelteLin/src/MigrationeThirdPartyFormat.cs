@@ -875,6 +875,7 @@ namespace pelteLin
                             leaveEntry.LastModifiedBy = User.objSystemUser.LoginName;
                             leaveEntry.LeaveStatus = strLoCustom;
                             EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
+                            objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntry(leaveEntry, "");
                         }
                         catch (Exception ex)
                         {

@@ -8,6 +8,8 @@ using System.Configuration;
 using pelteLin_Library.Data_Access_Layler;
 using pelteLin_Library.ClassObj;
 using pelteLin_Library;
+using Data_Access_Layler = pelteLin_Library.Data_Access_Layler;
+using TorroTec;
 using System.Threading.Tasks;
 using System.Diagnostics;
 
@@ -197,7 +199,7 @@ namespace pelteLin
                             try
                             {
                                     EmployeeLeaveEntryDAL objEmployeeLeaveEntry = new EmployeeLeaveEntryDAL();
-                                    objEmployeeLeaveEntry.CreditEmployeeLeaveBalance(0, 0, "",false);
+                                    objEmployeeLeaveEntry.CreditEmployeeLeaveBalance(0);
                             }
                             catch (Exception Ex) { }
                         });

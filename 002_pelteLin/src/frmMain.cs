@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using pelteLin_Library.Model_Classes;
 using pelteLin_Library.Data_Access_Layler;
 using log4net;
 using System.Data.OleDb;
-using pelteLin.BussinesLayer;
-using pelteLin.ExportClass;
 using RestSharp;
 
 namespace pelteLin
@@ -369,7 +366,7 @@ namespace pelteLin
             frm.WindowState = FormWindowState.Maximized;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void EmployeeLeaveEntrytoolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Leave entries open as a non-modal MDI child, a new copy per click.
             frmEmployeeLeaveEntries frm = new frmEmployeeLeaveEntries();
@@ -457,7 +454,7 @@ namespace pelteLin
             frm.WindowState = FormWindowState.Minimized;
             frm.WindowState = FormWindowState.Maximized;
         }
-        private void importEmployeeToolStripMenuItem_Click(object sender, EventArgs e)
+        private void importEmployeeOtherDetailsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // ActionName is set before ShowDialog, because the dialog's own load runs inside
             // ShowDialog. Setting it afterwards would come too late for that run.
@@ -465,7 +462,7 @@ namespace pelteLin
             frm.ActionName = "Import Employees Other Details";
             frm.ShowDialog();
         }
-        private void oToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ExportEmployeeOtherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmExportEmployeeDetails frm = new frmExportEmployeeDetails();
             // As with the import, ActionName must be assigned before ShowDialog to be in place
@@ -473,13 +470,13 @@ namespace pelteLin
             frm.ActionName = "Export Employees Other Details";
             frm.ShowDialog();
         }
-        private void importToolStripMenuItem_Click(object sender, EventArgs e)
+        private void importLeaveBalanceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Opens modally. The main window stays blocked until the import dialog closes.
             frm_ImportEmployeeLeaveBalance frm = new frm_ImportEmployeeLeaveBalance();
             frm.ShowDialog();
         }
-        private void exportEmployeeLeaveSummaryToolStripMenuItem_Click(object sender, EventArgs e)
+        private void exportEmployeeLeaveSummaryToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             frmExportEmployeeLeaveBalance frm = new frmExportEmployeeLeaveBalance();
             frm.ShowDialog();

@@ -173,7 +173,7 @@ namespace pelteLin
             // 
             // txt_LateByText
             // 
-            this.txt_LateByText.ContextMenuStrip = this.contextMenuStrip_Present;
+            this.txt_LateByText.ContextMenuStrip = this.contextMenuStrip_LateBy;
             this.txt_LateByText.Location = new System.Drawing.Point(107, 212);
             this.txt_LateByText.Name = "txt_LateByText";
             this.txt_LateByText.Size = new System.Drawing.Size(579, 20);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using pelteLin_Library;
 using pelteLin_Library.ClassObj;
 using pelteLin_Library.Data_Access_Layler;
+using TorroTec;
 
 namespace pelteLin
 {

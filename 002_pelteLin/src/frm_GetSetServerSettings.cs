@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Net;
 using pelteLin_Library;
+using TorroTec;
 
 namespace pelteLin
 {

@@ -9,6 +9,7 @@ using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using pelteLin_Library.Data_Access_Layler;
 using System.ServiceProcess;
+using TorroTec;
 
 namespace pelteLin
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
+using pelteLin_Library.Data_Access_Layler;
 
 namespace pelteLin.Reports
 {
