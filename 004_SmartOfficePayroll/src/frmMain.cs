@@ -22,7 +22,7 @@ namespace SmartOfficePayroll
     /// </summary>
     public partial class frmMain : Form
     {
-        private DataTable dtEmployeeAdditionalEarnings = new DataTable();
+        private DataTable dtEmployeeAdditionalEarnings;
 
         public frmMain()
         {
@@ -42,11 +42,7 @@ namespace SmartOfficePayroll
 
         private void LoadEmployeeAdditionalEarnings()
         {
-            dtEmployeeAdditionalEarnings = new DataTable();
-            if (LoginModule.SelectedPayrollMonth != "")
-            {
-                dtEmployeeAdditionalEarnings = new EmployeeAdditionalEarningManagement().GetEmployeeAdditionalEarningsDataTable(Convert.ToDateTime(LoginModule.SelectedPayrollMonth));
-            }
+            dtEmployeeAdditionalEarnings = new EmployeeAdditionalEarningManagement().GetEmployeeAdditionalEarningsDataTable(Convert.ToDateTime(LoginModule.SelectedPayrollMonth));
             List<RecordList> earnings = new List<RecordList>();
             foreach (DataRow dr in dtEmployeeAdditionalEarnings.Rows)
             {
