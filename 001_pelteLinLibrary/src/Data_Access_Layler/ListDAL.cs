@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 using pelteLin;
@@ -60,22 +61,24 @@ namespace pelteLin_Library.Data_Access_Layler
                     strSQL = "select HolidayId as Id, HolidayName & ' (' & Format(HolidayDate,'yyyy-mm-dd') & ')' as Name from Holidays where HolidayType='Restricted'";
                     break;
             }
+            DataTable objItemsDataTable = new DataTable();
+            eTime_FillDataTable(strSQL, FilterExpression, objItemsDataTable);
+            // The Id column keeps the type the query gives (a number for the id keys), so a
+            // screen's SelectedValue of that type finds its item.
             DataTable objDataTable = new DataTable();
-            objDataTable.Columns.Add("Id", typeof(string));
+            objDataTable.Columns.Add("Id", objItemsDataTable.Columns["Id"].DataType);
             objDataTable.Columns.Add("Name", typeof(string));
             if (IsAddAll)
             {
-                objDataTable.Rows.Add("0", "All");
+                objDataTable.Rows.Add(Convert.ChangeType(0, objDataTable.Columns["Id"].DataType), "All");
             }
             if (IsAddNone)
             {
-                objDataTable.Rows.Add("0", "None");
+                objDataTable.Rows.Add(Convert.ChangeType(0, objDataTable.Columns["Id"].DataType), "None");
             }
-            DataTable objItemsDataTable = new DataTable();
-            eTime_FillDataTable(strSQL, FilterExpression, objItemsDataTable);
             foreach (DataRow objDataRow in objItemsDataTable.Rows)
             {
-                objDataTable.Rows.Add(objDataRow["Id"].ToString(), objDataRow["Name"].ToString());
+                objDataTable.Rows.Add(objDataRow["Id"], objDataRow["Name"].ToString());
             }
             return objDataTable;
         }
@@ -92,7 +95,7 @@ namespace pelteLin_Library.Data_Access_Layler
             objComboBox.DataSource = objDataTable.DefaultView;
             if (SelectedValue != "")
             {
-                objComboBox.SelectedValue = SelectedValue;
+                objComboBox.SelectedValue = Convert.ChangeType(SelectedValue, objDataTable.Columns["Id"].DataType);
             }
         }
 

@@ -201,7 +201,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// Returns an empty Shift object when no row matches. Null optional columns get defaults,
         /// e.g. "11:00" for the half-day mark times and "00:00" for start-from and next-day end.
         /// </summary>
-        public ClassObj.Shift GetShiftDetails(int ShiftId)
+        public ClassObj.Shift GetShiftDetails(int ShiftId, string AccountName = "")
         {
             ClassObj.Shift objShift = new ClassObj.Shift();
             string strSQL = "select * from Shifts where ShiftId=" + ShiftId.ToString();               
