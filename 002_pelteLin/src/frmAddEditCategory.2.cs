@@ -149,9 +149,9 @@ namespace pelteLin
             chk_IsPerformSameConsecutiveEarly.Checked = Convert.ToBoolean(objSet.IsPerformSameConsecutiveEarly);
             rbtn_IsDeductContiEarlyLeave.Checked = Convert.ToBoolean(objSet.IsDeductContiEarlyLeave);
             drp_DeductContiEarlyLeaveDay.Text = objSet.DeductContiEarlyLeaveDay;
-            drp_DeductContiEarlyLeaveType1.SelectedValue = objSet.DeductContiEarlyLeaveType1.ToString();
-            drp_DeductContiEarlyLeaveType2.SelectedValue = objSet.DeductContiEarlyLeaveType2.ToString();
-            drp_DeductContiEarlyLeaveType3.SelectedValue = objSet.DeductContiEarlyLeaveType3.ToString();
+            drp_DeductContiEarlyLeaveType1.SelectedValue = objSet.DeductContiEarlyLeaveType1;
+            drp_DeductContiEarlyLeaveType2.SelectedValue = objSet.DeductContiEarlyLeaveType2;
+            drp_DeductContiEarlyLeaveType3.SelectedValue = objSet.DeductContiEarlyLeaveType3;
             drp_DeductContiEarlyLeaveEarlyFor.Text = objSet.DeductContiEarlyLeaveEarlyFor.ToString();
             chk_IsDeduct_Le_Ab_LateByMins.Checked = Convert.ToBoolean(objSet.IsDeduct_Le_Ab_LateByMins);
             rbtn_IsDeductLateByLeave.Checked = Convert.ToBoolean(objSet.IsDeductLateByLeave);

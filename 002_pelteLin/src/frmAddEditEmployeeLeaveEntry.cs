@@ -45,7 +45,7 @@ namespace pelteLin
             new ListDAL().GetItems_ComboBox("LeaveTypeWithRHAndCOFF", drp_LeaveType, "LeaveTypeId>2", false, false, "", false);
             objEmployeeLeaveEntry = new EmployeeLeaveEntryDAL().GetEmployeeLeaveEntryDetails(EmployeeLeaveEntryId);
             lbl_Employee.Text = objEmployeeLeaveEntry.EmployeeCode + " - " + objEmployeeLeaveEntry.EmployeeName;
-            drp_LeaveType.SelectedValue = objEmployeeLeaveEntry.LeaveTypeId.ToString();
+            drp_LeaveType.SelectedValue = objEmployeeLeaveEntry.LeaveTypeId;
             dtp_FromDate.Value = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate);
             dtp_ToDate.Value = Convert.ToDateTime(objEmployeeLeaveEntry.ToDate);
             drp_LeaveStatus.Text = objEmployeeLeaveEntry.LeaveStatus;

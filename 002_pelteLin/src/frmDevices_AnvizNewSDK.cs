@@ -26,7 +26,9 @@ namespace pelteLin
 
         private void frmDevices_AnvizNewSDK_Load(object sender, EventArgs e)
         {
-            DG_Devices.DataSource = new DataGridDAL().getDataGridRecords("Device", "", "", "", "");
+            // Devices 1 to 5 are the suite's own entry points (manual entry and the like), not
+            // terminals.
+            DG_Devices.DataSource = new DataGridDAL().getDataGridRecords("Device", "DeviceId>5", "", "", "");
         }
 
         /// <summary>

@@ -297,6 +297,8 @@ namespace pelteLin
                         }
 
                         CompOffRequest = new Hashtable();
+                        // Comp-off is leave type 2; its balance is credited for the day.
+                        CompOffRequest.Add("LeaveTypeId", 2);
                         CompOffRequest.Add("LeaveStatus", DG[0]["CompOff"].ToString());
                         CompOffRequest.Add("EmployeeId", EmployeeId);
                         CompOffRequest.Add("WOP_HPDate", CurrOTDate.ToString("yyyy-MM-dd"));

@@ -1,9 +1,10 @@
 // Stand-in for the FK (Hysoon) terminal SDK wrapper FKAttendDLL. No hardware is reached: each address
 // of this machine is one plain in-memory device, empty when first connected to in this process. It
-// holds its users' names, privileges and enrolled backup numbers, and the push-server address set on
-// it. One connection at a time, handle 1 (the only handle the suite passes). Only the members the
-// suite calls are here. Return values: 1 = done; -1 = no connection / refused; -2 = no such user or
-// enroll data on the device.
+// holds its users' names, privileges and enrolled backup numbers (put there only by
+// FK_PutEnrollData_StringID, a test's own call: nothing in the suite enrols on an FK device), and the
+// push-server address set on it. One connection at a time, handle 1 (the only handle the suite
+// passes). Only the members the suite calls are here. Return values: 1 = done; -1 = no connection /
+// refused; -2 = no such user or enroll data on the device.
 using System.Collections.Generic;
 
 public static class FKAttendDLL
@@ -22,6 +23,8 @@ public static class FKAttendDLL
     private class Device
     {
         public Dictionary<string, User> Users = new Dictionary<string, User>();
+        /// <summary>The enrolled records listed by FK_ReadAllUserID, handed out one per call.</summary>
+        public Queue<KeyValuePair<string, int>> Listed = new Queue<KeyValuePair<string, int>>();
         public bool Enabled = true;
         public string ServerHost = "";
         public int ServerPort;
@@ -172,6 +175,79 @@ public static class FKAttendDLL
     public static int FK_SetUserName(int anHandleIndex, uint anEnrollNumber, string astrUserName)
     {
         return FK_SetUserName_StringID(anHandleIndex, anEnrollNumber.ToString(), astrUserName);
+    }
+
+    /// <summary>Enrols data under one backup number (0-9 fingers, 10 password, 11 card, 12 face).</summary>
+    public static int FK_PutEnrollData_StringID(int anHandleIndex, string apEnrollNumber, int anBackupNumber, int anMachinePrivilege, byte[] apnEnrollData, int anPassWord)
+    {
+        Device device = Connected(anHandleIndex);
+        if (device == null)
+            return ERR_NOT_CONNECTED;
+        lock (device)
+        {
+            User user;
+            if (!device.Users.TryGetValue(apEnrollNumber, out user))
+            {
+                user = new User();
+                device.Users.Add(apEnrollNumber, user);
+            }
+            user.Privilege = anMachinePrivilege;
+            user.BackupNumbers.Add(anBackupNumber);
+        }
+        return RUN_SUCCESS;
+    }
+
+    /// <summary>Lists the device's enrolled records for FK_GetAllUserID_StringID to hand out.</summary>
+    public static int FK_ReadAllUserID(int anHandleIndex)
+    {
+        Device device = Connected(anHandleIndex);
+        if (device == null)
+            return ERR_NOT_CONNECTED;
+        lock (device)
+        {
+            device.Listed.Clear();
+            foreach (KeyValuePair<string, User> user in device.Users)
+                foreach (int backup in user.Value.BackupNumbers)
+                    device.Listed.Enqueue(new KeyValuePair<string, int>(user.Key, backup));
+        }
+        return RUN_SUCCESS;
+    }
+
+    /// <summary>The next listed record; -2 once all have been handed out.</summary>
+    public static int FK_GetAllUserID_StringID(int anHandleIndex, ref string apEnrollNumber, ref int anBackupNumber, ref int anMachinePrivilege, ref int anEnableFlag)
+    {
+        Device device = Connected(anHandleIndex);
+        if (device == null)
+            return ERR_NOT_CONNECTED;
+        lock (device)
+        {
+            if (device.Listed.Count == 0)
+                return ERR_NO_DATA;
+            KeyValuePair<string, int> record = device.Listed.Dequeue();
+            User user;
+            if (!device.Users.TryGetValue(record.Key, out user))
+                return ERR_NO_DATA;
+            apEnrollNumber = record.Key;
+            anBackupNumber = record.Value;
+            anMachinePrivilege = user.Privilege;
+            anEnableFlag = 1;
+        }
+        return RUN_SUCCESS;
+    }
+
+    public static int FK_GetUserName_StringID(int anHandleIndex, string apEnrollNumber, ref string astrUserName)
+    {
+        Device device = Connected(anHandleIndex);
+        if (device == null)
+            return ERR_NOT_CONNECTED;
+        lock (device)
+        {
+            User user;
+            if (apEnrollNumber == null || !device.Users.TryGetValue(apEnrollNumber, out user))
+                return ERR_NO_DATA;
+            astrUserName = user.Name;
+        }
+        return RUN_SUCCESS;
     }
 
     private static Device Connected(int anHandleIndex)
