@@ -76,6 +76,23 @@ namespace Tests.Library001
             Assert.Equal(1, Convert.ToInt32(objDay["MissedOutPunch"]));
         }
 
+        [Theory]
+        [InlineData("2025-03-09 14:00:00", 1.0)]
+        [InlineData("2025-03-09 11:00:00", 0.5)]
+        public void WorkingTheWeeklyOffEarnsCompOffByTheCategoryLimit(string OutPunch, double CompOff)
+        {
+            string EmployeeId = NewEmployee("");
+            new SettingsDAL().ExecuteNonQuery("update Categories set IsCalculateHalfCompOff=1, CalculateHalfCompOffMins=240");
+            Punch("2025-03-09 09:00:00");
+            Punch(OutPunch);
+
+            Calculate(EmployeeId);
+
+            Assert.Equal("WOP", Day(EmployeeId, "2025-03-09")["StatusCode"]);
+            Assert.Equal(CompOff, Convert.ToDouble(Day(EmployeeId, "2025-03-09")["CompOff"]));
+            Assert.Equal(0, Convert.ToDouble(Day(EmployeeId, "2025-03-04")["CompOff"]));
+        }
+
         [Fact]
         public void AnApprovedLeaveTakesTheAbsentDay()
         {

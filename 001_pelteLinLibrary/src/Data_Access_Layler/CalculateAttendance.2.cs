@@ -228,6 +228,17 @@ namespace pelteLin_Library.Data_Access_Layler
                 objAttendance.Absent = 1;
             }
 
+            // Comp-off earned on the day: working a weekly off or holiday earns a whole day, and
+            // overtime on a working day does where the category grants comp-off for it; the
+            // category's limits bring it down to half a day or none.
+            bool IsWorkedOff = objAttendance.StatusCode == "WOP" || objAttendance.StatusCode == "HP";
+            if (objCategory != null && (IsWorkedOff || (objAttendance.Present > 0 && objAttendance.OverTime > 0 && (Number(objCategory, "IsCalNoCompOffNormalOT") == 1 || Number(objCategory, "IsCalHalfCompOffNormalOT") == 1))))
+            {
+                double dblWorked = IsWorkedOff ? objAttendance.Duration : objAttendance.OverTime;
+                objAttendance.CompOff = Number(objCategory, IsWorkedOff ? "IsCalculateNoCompOff" : "IsCalNoCompOffNormalOT") == 1 && dblWorked < Minutes(objCategory, IsWorkedOff ? "CalculateNoCompOffMins" : "CalNoCompOffNormalOTMins", 0).TotalMinutes ? 0
+                    : Number(objCategory, IsWorkedOff ? "IsCalculateHalfCompOff" : "IsCalHalfCompOffNormalOT") == 1 && dblWorked < Minutes(objCategory, IsWorkedOff ? "CalculateHalfCompOffMins" : "CalHalfCompOffNormalOTMins", 0).TotalMinutes ? 0.5 : 1;
+            }
+
             // An approved leave covers the absent part of the day.
             if (objAttendance.IsOnLeave == 1 && objAttendance.WeeklyOff == 0 && objAttendance.Holiday == 0)
             {
@@ -252,11 +263,11 @@ namespace pelteLin_Library.Data_Access_Layler
                 new AttendanceLogDAL().CheckExistenceOfTable(strTable, "", ex);
             }
             eTime_ExecuteNonQuery("insert into " + strTable + "(AttendanceDate,EmployeeId,ShiftId,InTime,InDeviceId,OutTime,OutDeviceId,PunchRecords,Duration,ShiftDuration,LateBy,EarlyBy,OverTime,"
-                + "MissedOutPunch,MissedInPunch,WeeklyOff,Holiday,IsOnLeave,LeaveTypeId,LeaveType,LeaveStatus,LeaveRemarks,Present,Absent,Status,StatusCode,Remarks) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                + "MissedOutPunch,MissedInPunch,WeeklyOff,Holiday,IsOnLeave,LeaveTypeId,LeaveType,LeaveStatus,LeaveRemarks,Present,Absent,Status,StatusCode,Remarks,CompOff) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
                 dtDate, objAttendance.EmployeeId, objAttendance.ShiftId, objAttendance.InTime, objAttendance.InDeviceId, objAttendance.OutTime, objAttendance.OutDeviceId, objAttendance.PunchRecords,
                 objAttendance.Duration, objAttendance.ShiftDuration, objAttendance.LateBy, objAttendance.EarlyBy, objAttendance.OverTime, objAttendance.MissedOutPunch, objAttendance.MissedInPunch,
                 objAttendance.WeeklyOff, objAttendance.Holiday, objAttendance.IsOnLeave, objAttendance.LeaveTypeId, objAttendance.LeaveType, objAttendance.LeaveStatus, objAttendance.LeaveRemarks ?? "",
-                objAttendance.Present, objAttendance.Absent, objAttendance.Status, objAttendance.StatusCode, CalledFrom);
+                objAttendance.Present, objAttendance.Absent, objAttendance.Status, objAttendance.StatusCode, CalledFrom, objAttendance.CompOff);
         }
 
         /// <summary>
