@@ -244,7 +244,6 @@ namespace pelteLin
                         htParamters.Add("LOGRECORDLOCATION", " ");
                         htParamters.Add("Lattitude", " ");
                         htParamters.Add("Longitude", " ");
-                        htParamters.Add("NetworkLattitude", " ");
                         DeviceDAL dal = new DeviceDAL();
                         dal.AddDeviceLogs(htParamters, 1);
                     }

@@ -55,7 +55,9 @@ namespace pelteLin
             frmUsersInDevice_Hysoon frm = new frmUsersInDevice_Hysoon();
             frm.ipAddress = drDevice["IpAddress"].ToString();
             frm.ConnectionType = drDevice["ConnectionType"].ToString();
-            int.TryParse(drDevice["CommKey"].ToString(), out frm.CommKey);
+            int CommKey;
+            int.TryParse(drDevice["CommKey"].ToString(), out CommKey);
+            frm.CommKey = CommKey;
             if (!frm.TestConnection())
             {
                 MessageBox.Show("Unable to connect to the device.", "Users in Device", MessageBoxButtons.OK, MessageBoxIcon.Error);
