@@ -200,7 +200,7 @@ namespace pelteLin
 
         public const string vw_MultiShiftEmployeeShift = "SELECT MultiShiftEmployeeShift.*, Employees.EmployeeCode, Employees.EmployeeName FROM MultiShiftEmployeeShift INNER JOIN Employees ON MultiShiftEmployeeShift.EmployeeId = Employees.EmployeeId";
 
-        public const string vw_MultiShiftEmployees = "SELECT Employees.*, Companies.CompanyFName, Companies.CompanySName, Departments.DepartmentFName, Departments.DepartmentSName, Categories.CategorySName FROM ((Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId WHERE Employees.RecordStatus=1 AND Employees.ShiftType='Multi Shift in a Day'";
+        public const string vw_MultiShiftEmployees = "SELECT Employees.*, Companies.CompanyFName, Companies.CompanySName, Departments.DepartmentFName, Departments.DepartmentSName, Categories.CategorySName FROM ((Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId WHERE Employees.RecordStatus=1 AND Employees.ShiftType='Multiple Shifts in a Day'";
 
         public const string vw_MultiShiftGroups = "SELECT * FROM MultiShiftGroups";
 

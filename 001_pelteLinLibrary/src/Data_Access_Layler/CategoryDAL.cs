@@ -213,6 +213,32 @@ namespace pelteLin_Library.Data_Access_Layler
                 objCategory.IsMarkWOAHOAforLDur = objReader["IsMarkWOAHOAforLDur"] == DBNull.Value ? 1 : Convert.ToInt32(objReader["IsMarkWOAHOAforLDur"]);
                 objCategory.IsUseHHmmss = objReader["IsUseHHmmss"] == DBNull.Value ? 1 : Convert.ToInt32(objReader["IsUseHHmmss"]);
                 objCategory.IsLateEarlyInStatus = objReader["IsLateEarlyInStatus"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsLateEarlyInStatus"]);
+                objCategory.CalHalfCompOffNormalOTMins = objReader["CalHalfCompOffNormalOTMins"] == DBNull.Value ? "0" : objReader["CalHalfCompOffNormalOTMins"].ToString();
+                objCategory.CalNoCompOffNormalOTMins = objReader["CalNoCompOffNormalOTMins"] == DBNull.Value ? "0" : objReader["CalNoCompOffNormalOTMins"].ToString();
+                objCategory.MinAllowedOutDuration = objReader["MinAllowedOutDuration"] == DBNull.Value ? "0" : objReader["MinAllowedOutDuration"].ToString();
+                objCategory.RoundOffToNearest = objReader["RoundOffToNearest"] == DBNull.Value ? "0" : objReader["RoundOffToNearest"].ToString();
+                objCategory.DailyHrsDuration = objReader["DailyHrsDuration"] == DBNull.Value ? 0 : Convert.ToDouble(objReader["DailyHrsDuration"]);
+                objCategory.IsAbsentERecInPenalty = objReader["IsAbsentERecInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsAbsentERecInPenalty"]);
+                objCategory.IsAbsentLRecInPenalty = objReader["IsAbsentLRecInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsAbsentLRecInPenalty"]);
+                objCategory.IsAbsentLessDInPenalty = objReader["IsAbsentLessDInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsAbsentLessDInPenalty"]);
+                objCategory.IsAutoGrantCompOff = objReader["IsAutoGrantCompOff"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsAutoGrantCompOff"]);
+                objCategory.IsCalHalfCompOffNormalOT = objReader["IsCalHalfCompOffNormalOT"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsCalHalfCompOffNormalOT"]);
+                objCategory.IsCalLateEarlyForHalfPresent = objReader["IsCalLateEarlyForHalfPresent"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsCalLateEarlyForHalfPresent"]);
+                objCategory.IsCalNoCompOffNormalOT = objReader["IsCalNoCompOffNormalOT"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsCalNoCompOffNormalOT"]);
+                objCategory.IsCheckTillLastOut = objReader["IsCheckTillLastOut"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsCheckTillLastOut"]);
+                objCategory.IsConPenaltyDaysInPayDays = objReader["IsConPenaltyDaysInPayDays"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConPenaltyDaysInPayDays"]);
+                objCategory.IsConsiderWOHODuration = objReader["IsConsiderWOHODuration"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsConsiderWOHODuration"]);
+                objCategory.IsContiEarlyInPenalty = objReader["IsContiEarlyInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsContiEarlyInPenalty"]);
+                objCategory.IsContiLateInPenalty = objReader["IsContiLateInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsContiLateInPenalty"]);
+                objCategory.IsDailyEarlyByMinsInPenalty = objReader["IsDailyEarlyByMinsInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsDailyEarlyByMinsInPenalty"]);
+                objCategory.IsDailyLateByMinsInPenalty = objReader["IsDailyLateByMinsInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsDailyLateByMinsInPenalty"]);
+                objCategory.IsHalfPresentERecInPenalty = objReader["IsHalfPresentERecInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsHalfPresentERecInPenalty"]);
+                objCategory.IsHalfPresentLRecInPenalty = objReader["IsHalfPresentLRecInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsHalfPresentLRecInPenalty"]);
+                objCategory.IsHalfPresentLessDInPenalty = objReader["IsHalfPresentLessDInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsHalfPresentLessDInPenalty"]);
+                objCategory.IsRoundDownOTtoNearestHour = objReader["IsRoundDownOTtoNearestHour"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsRoundDownOTtoNearestHour"]);
+                objCategory.IsShiftMarkAfterInPenalty = objReader["IsShiftMarkAfterInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsShiftMarkAfterInPenalty"]);
+                objCategory.IsShiftMarkBeforeInPenalty = objReader["IsShiftMarkBeforeInPenalty"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["IsShiftMarkBeforeInPenalty"]);
+                objCategory.KeepTotMonHrsToMaxMonHrs = objReader["KeepTotMonHrsToMaxMonHrs"] == DBNull.Value ? 0 : Convert.ToInt32(objReader["KeepTotMonHrsToMaxMonHrs"]);
                 
 
             }

@@ -702,7 +702,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") && DatabaseType == "MS Access")
                     {
-                        SQL = "CREATE TABLE " + DeviceLogs + " (DeviceLogId AUTOINCREMENT Not Null,AttenndanceMarkingType Text(50), DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,LogRecordLocation Text(200) NULL,ManagerRemarks Text(200) NULL,AttMarkAndroidIMEINo Text(50) NULL,Constraint " + DeviceLogs + "_PK Primary Key (DeviceLogId))";
+                        SQL = "CREATE TABLE " + DeviceLogs + " (DeviceLogId AUTOINCREMENT Not Null,AttenndanceMarkingType Text(50), DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,LogRecordLocation Text(200) NULL,ManagerRemarks Text(200) NULL,AttMarkAndroidIMEINo Text(50) NULL,Lattitude Text(50),Longitude Text(50),Constraint " + DeviceLogs + "_PK Primary Key (DeviceLogId))";
                         eTime_ExecuteNonQuery(SQL);
                         SQL = "CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + DeviceLogs + " (UserId ASC, LogDate ASC)";
                         eTime_ExecuteNonQuery(SQL);
@@ -834,7 +834,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") && DatabaseType == "MS Access")
                     {
-                        SQL = "CREATE TABLE " + DeviceLogs + " (DeviceLogId AUTOINCREMENT Not Null,AttenndanceMarkingType Text(50), DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,LogRecordLocation Text(200) NULL,ManagerRemarks Text(200) NULL,AttMarkAndroidIMEINo Text(50) NULL,Constraint " + DeviceLogs + "_PK Primary Key (DeviceLogId))";
+                        SQL = "CREATE TABLE " + DeviceLogs + " (DeviceLogId AUTOINCREMENT Not Null,AttenndanceMarkingType Text(50), DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,LogRecordLocation Text(200) NULL,ManagerRemarks Text(200) NULL,AttMarkAndroidIMEINo Text(50) NULL,Lattitude Text(50),Longitude Text(50),Constraint " + DeviceLogs + "_PK Primary Key (DeviceLogId))";
                         eTime_ExecuteNonQuery(SQL);
 
                         SQL = "CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + DeviceLogs + " (UserId ASC, LogDate ASC)";
@@ -954,7 +954,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") && DatabaseType == "MS Access")
                     {
-                        SQL = "CREATE TABLE " + DeviceLogs + " (DeviceLogId AUTOINCREMENT Not Null,AttenndanceMarkingType Text(50), DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,LogRecordLocation Text(200) NULL,ManagerRemarks Text(200) NULL,AttMarkAndroidIMEINo Text(50) NULL,Constraint " + DeviceLogs + "_PK Primary Key (DeviceLogId))";
+                        SQL = "CREATE TABLE " + DeviceLogs + " (DeviceLogId AUTOINCREMENT Not Null,AttenndanceMarkingType Text(50), DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,LogRecordLocation Text(200) NULL,ManagerRemarks Text(200) NULL,AttMarkAndroidIMEINo Text(50) NULL,Lattitude Text(50),Longitude Text(50),Constraint " + DeviceLogs + "_PK Primary Key (DeviceLogId))";
                         eTime_ExecuteNonQuery(SQL);
 
                         SQL = "CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + DeviceLogs + " (UserId ASC, LogDate ASC)";
