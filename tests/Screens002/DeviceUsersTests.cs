@@ -50,5 +50,48 @@ namespace Tests.Screens002
             Assert.True(objDevice.SSR_GetAllUserInfo(1, out code, out name, out password, out privilege, out enabled));
             Assert.Equal(2, privilege);
         }
+    
+        [Fact]
+        public void UsersOfAnFkTerminalAreReadThroughItsDeviceListAndTheirPrivilegeWritten()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // A stand-in FK terminal holding user 101 with a finger (backup 0) and a card (11).
+            Assert.Equal(1, FKAttendDLL.FK_ConnectNet(1, "127.0.5.2", 5005, 5000, 0, 0, 1261));
+            FKAttendDLL.FK_PutEnrollData_StringID(1, "101", 0, 0, new byte[0], 0);
+            FKAttendDLL.FK_PutEnrollData_StringID(1, "101", 11, 0, new byte[0], 0);
+            FKAttendDLL.FK_SetUserName_StringID(1, "101", "Asha");
+            FKAttendDLL.FK_DisConnect(1);
+            Screens.Sql("insert into Devices(DeviceFName,DeviceSName,IpAddress,CommKey,ConnectionType,DeviceModel) values('Gate','G2','127.0.5.2','0','TCP/IP','Smart2')");
+
+            string listed = "";
+            using (frmDevices_Hysoon frmList = new frmDevices_Hysoon())
+            {
+                frmList.Show();
+                Screens.Drive(() => Screens.Control<Button>(frmList, "btn_UsersInDevice").PerformClick(), dialog =>
+                {
+                    if (dialog is frmUsersInDevice_Hysoon)
+                    {
+                        DataGridViewRow row = Screens.Control<DataGridView>(dialog, "dg_EmployeesBio").Rows.Cast<DataGridViewRow>().Single();
+                        listed = row.Cells["EmployeeCodeInDevice"].Value + " " + row.Cells["EmployeeName"].Value + " FP " + row.Cells["FPCount"].Value + " card " + row.Cells["CardNumber"].Value;
+                        row.Selected = true;
+                        Screens.Field<ToolStripMenuItem>(dialog, "updatePrivilegeToolStripMenuItem").PerformClick();
+                    }
+                    else if (dialog is frmUpdatePrivilege)
+                    {
+                        Screens.Control<ComboBox>(dialog, "drp_Privilege").SelectedItem = "Administrator";
+                        Screens.Control<Button>(dialog, "btn_Update").PerformClick();
+                    }
+                });
+            }
+
+            Assert.Equal("101 Asha FP 1 card Yes", listed);
+            Assert.Equal(1, FKAttendDLL.FK_ConnectNet(1, "127.0.5.2", 5005, 5000, 0, 0, 1261));
+            FKAttendDLL.FK_ReadAllUserID(1);
+            string enroll = "";
+            int backup = 0, privilege = 0, enabled = 0;
+            Assert.Equal(1, FKAttendDLL.FK_GetAllUserID_StringID(1, ref enroll, ref backup, ref privilege, ref enabled));
+            FKAttendDLL.FK_DisConnect(1);
+            Assert.Equal(2, privilege);
+        }
     }
 }
