@@ -94,6 +94,29 @@ namespace Tests.Library001
         }
 
         [Fact]
+        public void MultiShiftDaysMarkEachShiftByItsPunchesAndTheRosteredWeeklyOff()
+        {
+            string EmployeeId = NewEmployee("");
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            objSettingsDAL.ExecuteNonQuery("insert into MultiShifts(MultiShiftName,MultiShiftCode,MultiShiftBeginTime,MultiShiftEndTime,PunchBeginDuration,PunchEndDuration,RecordStatus) values('Morning','M','06:00','10:00',30,30,1)");
+            objSettingsDAL.ExecuteNonQuery("insert into MultiShifts(MultiShiftName,MultiShiftCode,MultiShiftBeginTime,MultiShiftEndTime,PunchBeginDuration,PunchEndDuration,RecordStatus) values('Evening','E','16:00','20:00',30,30,1)");
+            // The upgrade seeds multi-shifts 1-3 (no shift, weekly off, holiday).
+            objSettingsDAL.ExecuteNonQuery("insert into MultiShiftEmployeeShift(MultiShiftId1,MultiShiftId2,EmployeeId,Shiftdate) values(4,5," + EmployeeId + ",#2025-03-01#)");
+            objSettingsDAL.ExecuteNonQuery("insert into MultiShiftEmployeeShift(MultiShiftId1,EmployeeId,Shiftdate) values(2," + EmployeeId + ",#2025-03-08#)");
+            Punch("2025-03-03 05:55:00");
+            Punch("2025-03-03 10:05:00");
+
+            new CalculateAttendance_MultiShift("2025-03-03", "2025-03-09", "1", EmployeeId).CalculateEmployeeAttendance("2025-03-03", "2025-03-09", EmployeeId);
+
+            DataTable objDays = new DataGridDAL().getDataGridRecordsWithSQL("select * from MultiShiftAttendanceLogs where EmployeeId=" + EmployeeId + " order by AttendanceDate");
+            Assert.Equal(7, objDays.Rows.Count);
+            Assert.Equal("P", objDays.Rows[0]["MultiShift1StatusCode"]);
+            Assert.Equal("A", objDays.Rows[0]["MultiShift2StatusCode"]);
+            Assert.Equal("0", objDays.Rows[0]["WeeklyOff"]);
+            Assert.Equal("1", objDays.Rows[5]["WeeklyOff"]);
+        }
+
+        [Fact]
         public void AnApprovedLeaveTakesTheAbsentDay()
         {
             string EmployeeId = NewEmployee("");

@@ -137,19 +137,8 @@ namespace pelteLin_Library.Data_Access_Layler
             objAttendance.PunchRecords = string.Join(",", lstDayPunches.Select(r => Convert.ToDateTime(r["LogDate"]).ToString("HH:mm") + ":" + r["Direction"]));
 
             // Weekly off, holiday and leave of the day.
-            string strDay = dtDate.DayOfWeek.ToString();
-            int intWeekOfMonth = (dtDate.Day - 1) / 7 + 1;
-            if (objCategory != null && ((Number(objCategory, "IsWeeklyOff1") == 1 && Text(objCategory, "WeeklyOff1Day") == strDay)
-                || (Number(objCategory, "IsWeeklyOff2") == 1 && Text(objCategory, "WeeklyOff2Day") == strDay && ("," + Text(objCategory, "WeeklyOff2days") + ",").Contains("," + intWeekOfMonth + ","))))
-            {
-                objAttendance.WeeklyOff = 1;
-            }
-            if (objHolidays.Select().Any(r => Date(r, "HolidayDate", DateTime.MinValue) == dtDate && Text(r, "HolidayType") != "Restricted"
-                && (Number(r, "HolidayGroupId") == 0 || Number(r, "HolidayGroupId") == Number(objEmployee, "HolidayGroup"))
-                && (Number(r, "CompanyId") == 0 || Number(r, "CompanyId") == Number(objEmployee, "CompanyId"))))
-            {
-                objAttendance.Holiday = 1;
-            }
+            objAttendance.WeeklyOff = IsWeeklyOff(objCategory, dtDate) ? 1 : 0;
+            objAttendance.Holiday = IsHoliday(objHolidays, objEmployee, dtDate) ? 1 : 0;
             DataRow objLeave = objLeaves.Select("EmployeeId=" + objAttendance.EmployeeId + " and IsApproved=1").FirstOrDefault(r => Date(r, "LeaveDate", DateTime.MaxValue) <= dtDate && Date(r, "ToDate", DateTime.MinValue) >= dtDate);
             double dblLeaveStatus = 0;
             if (objLeave != null)
@@ -305,6 +294,27 @@ namespace pelteLin_Library.Data_Access_Layler
         /// <summary>
         /// A column of a master row; empty when the row or the column is missing.
         /// </summary>
+        /// <summary>
+        /// The category's first weekly off, or its second one in the weeks of the month it names.
+        /// </summary>
+        internal static bool IsWeeklyOff(DataRow objCategory, DateTime dtDate)
+        {
+            string strDay = dtDate.DayOfWeek.ToString();
+            int intWeekOfMonth = (dtDate.Day - 1) / 7 + 1;
+            return objCategory != null && ((Number(objCategory, "IsWeeklyOff1") == 1 && Text(objCategory, "WeeklyOff1Day") == strDay)
+                || (Number(objCategory, "IsWeeklyOff2") == 1 && Text(objCategory, "WeeklyOff2Day") == strDay && ("," + Text(objCategory, "WeeklyOff2days") + ",").Contains("," + intWeekOfMonth + ",")));
+        }
+
+        /// <summary>
+        /// A holiday (not a restricted one) of the employee's holiday group and company, or of all.
+        /// </summary>
+        internal static bool IsHoliday(DataTable objHolidays, DataRow objEmployee, DateTime dtDate)
+        {
+            return objHolidays.Select().Any(r => Date(r, "HolidayDate", DateTime.MinValue) == dtDate && Text(r, "HolidayType") != "Restricted"
+                && (Number(r, "HolidayGroupId") == 0 || Number(r, "HolidayGroupId") == Number(objEmployee, "HolidayGroup"))
+                && (Number(r, "CompanyId") == 0 || Number(r, "CompanyId") == Number(objEmployee, "CompanyId")));
+        }
+
         private static string Text(DataRow objDataRow, string ColumnName)
         {
             return objDataRow == null || !objDataRow.Table.Columns.Contains(ColumnName) || objDataRow[ColumnName] == DBNull.Value ? "" : objDataRow[ColumnName].ToString();
