@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 
 namespace UniversalOfflineSDK
 {
@@ -157,12 +158,11 @@ namespace UniversalOfflineSDK
         }
 
         /// <summary>
-        /// Builds the form body by plain concatenation with no URL encoding. The person JSON and
-        /// Pass reach the device exactly as given.
+        /// Builds the form body with Pass and the person JSON URL-encoded, as FaceService does.
         /// </summary>
         private string GetDataForPersonCreate(string JsonString)
         {
-            return "pass=" + Pass + "&person=" + JsonString;
+            return "pass=" + WebUtility.UrlEncode(Pass) + "&person=" + WebUtility.UrlEncode(JsonString);
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace UniversalOfflineSDK
 
         private string GetDataForPersonUpdate(string JsonString)
         {
-            return "pass=" + Pass + "&person=" + JsonString;
+            return "pass=" + WebUtility.UrlEncode(Pass) + "&person=" + WebUtility.UrlEncode(JsonString);
         }
 
         /// <summary>
