@@ -346,10 +346,10 @@ namespace pelteLin
             LeaveTypeId = 2;
             objEmployeeLeaveEntry.LeaveTypeId = LeaveTypeId;
 
-            // Sent as yyyy-MM-dd whatever the pickers display (dd-MMM-yyyy); To Date is sent even
-            // while it is disabled.
+            // Sent as yyyy-MM-dd whatever the pickers display (dd-MMM-yyyy); a part day covers
+            // From Date alone, so it is its To Date too.
             objEmployeeLeaveEntry.LeaveDate = dtp_FromDate.Value.ToString("yyyy-MM-dd");
-            objEmployeeLeaveEntry.ToDate = dtp_ToDate.Value.ToString("yyyy-MM-dd");
+            objEmployeeLeaveEntry.ToDate = (rbtn_FullDay.Checked ? dtp_ToDate : dtp_FromDate).Value.ToString("yyyy-MM-dd");
             objEmployeeLeaveEntry.IsApproved = Convert.ToInt32(chk_IsApproved.Checked);
             // When the entry is not approved, ApprovedBy is sent blank even if the box holds a
             // name.

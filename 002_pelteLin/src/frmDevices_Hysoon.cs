@@ -7,13 +7,15 @@ namespace pelteLin
 {
     /// <summary>
     /// Device list for the FK (Hysoon) terminals: lists the Devices rows and shows the users held
-    /// by the selected terminal.
+    /// by the selected terminal, its push-server address, and the real-time settings.
     /// </summary>
     public class frmDevices_Hysoon : Form
     {
         private System.ComponentModel.IContainer components = null;
         private DataGridView DG_Devices;
         private Button btn_UsersInDevice;
+        private Button btn_ServerSettings;
+        private Button btn_RealTimeSettings;
         private Button btn_Close;
 
         public frmDevices_Hysoon()
@@ -110,6 +112,25 @@ namespace pelteLin
             frm.ShowDialog();
         }
 
+        private void btn_ServerSettings_Click(object sender, EventArgs e)
+        {
+            DataRow drDevice = SelectedDevice();
+            if (drDevice == null)
+            {
+                return;
+            }
+            frm_GetSetServerSettings frm = new frm_GetSetServerSettings();
+            frm.IPAddress = drDevice["IpAddress"].ToString();
+            frm.ComKey = drDevice["CommKey"].ToString();
+            frm.ShowDialog();
+        }
+
+        private void btn_RealTimeSettings_Click(object sender, EventArgs e)
+        {
+            // The settings screen pushes to every Smart2 terminal in Devices itself.
+            new frm_SetRealTimeSettings().ShowDialog();
+        }
+
         private void btn_Close_Click(object sender, EventArgs e)
         {
             Close();
@@ -119,6 +140,8 @@ namespace pelteLin
         {
             this.DG_Devices = new System.Windows.Forms.DataGridView();
             this.btn_UsersInDevice = new System.Windows.Forms.Button();
+            this.btn_ServerSettings = new System.Windows.Forms.Button();
+            this.btn_RealTimeSettings = new System.Windows.Forms.Button();
             this.btn_Close = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.DG_Devices)).BeginInit();
             this.SuspendLayout();
@@ -146,13 +169,33 @@ namespace pelteLin
             this.btn_UsersInDevice.Text = "Users in Device";
             this.btn_UsersInDevice.Click += new System.EventHandler(this.btn_UsersInDevice_Click);
             //
+            // btn_ServerSettings
+            //
+            this.btn_ServerSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btn_ServerSettings.Location = new System.Drawing.Point(152, 402);
+            this.btn_ServerSettings.Name = "btn_ServerSettings";
+            this.btn_ServerSettings.Size = new System.Drawing.Size(130, 25);
+            this.btn_ServerSettings.TabIndex = 2;
+            this.btn_ServerSettings.Text = "Server Settings";
+            this.btn_ServerSettings.Click += new System.EventHandler(this.btn_ServerSettings_Click);
+            //
+            // btn_RealTimeSettings
+            //
+            this.btn_RealTimeSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btn_RealTimeSettings.Location = new System.Drawing.Point(292, 402);
+            this.btn_RealTimeSettings.Name = "btn_RealTimeSettings";
+            this.btn_RealTimeSettings.Size = new System.Drawing.Size(130, 25);
+            this.btn_RealTimeSettings.TabIndex = 3;
+            this.btn_RealTimeSettings.Text = "Real-Time Settings";
+            this.btn_RealTimeSettings.Click += new System.EventHandler(this.btn_RealTimeSettings_Click);
+            //
             // btn_Close
             //
             this.btn_Close.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btn_Close.Location = new System.Drawing.Point(687, 402);
             this.btn_Close.Name = "btn_Close";
             this.btn_Close.Size = new System.Drawing.Size(85, 25);
-            this.btn_Close.TabIndex = 2;
+            this.btn_Close.TabIndex = 4;
             this.btn_Close.Text = "Close";
             this.btn_Close.Click += new System.EventHandler(this.btn_Close_Click);
             //
@@ -161,6 +204,8 @@ namespace pelteLin
             this.ClientSize = new System.Drawing.Size(784, 439);
             this.Controls.Add(this.DG_Devices);
             this.Controls.Add(this.btn_UsersInDevice);
+            this.Controls.Add(this.btn_ServerSettings);
+            this.Controls.Add(this.btn_RealTimeSettings);
             this.Controls.Add(this.btn_Close);
             this.Name = "frmDevices_Hysoon";
             this.Text = "Devices";

@@ -15,6 +15,12 @@ namespace pelteLin
         public int CommKey;
         private int[] IDS;
 
+        /// <summary>
+        /// Each listed person's whole record as the device holds it, by device code, so that a
+        /// change of privilege or name sends every other field back unchanged.
+        /// </summary>
+        private Dictionary<string, TimeAttendance.AnvizNew.PERSONINFO> listedPersons = new Dictionary<string, TimeAttendance.AnvizNew.PERSONINFO>();
+
         TimeAttendance.AnvizNew.CLOCKINGRECORD clocking = new TimeAttendance.AnvizNew.CLOCKINGRECORD();
 
 
@@ -146,6 +152,7 @@ namespace pelteLin
                             {
 
                                 string EmployeeCode = ppInfo.PersonID.ToString().Replace("Í", "").Replace("\0", "");
+                                listedPersons[EmployeeCode] = ppInfo;
                                 // The raw byte fields are zero-padded, so the null characters are
                                 // stripped after decoding.
                                 string Name = System.Text.Encoding.Default.GetString(ppInfo.Name).ToString().Trim().Replace("Í", "").Replace("\0", "");//Unable to fetch the employee name with spaces so used Encoding from the system.
@@ -304,14 +311,11 @@ namespace pelteLin
                 foreach (DataGridViewRow item in dg_EmployeesBio.SelectedRows)
                 {
                     string EmployeeCodeInDevice = item.Cells["EmployeeCodeInDevice"].Value.ToString();
-                    string EmployeeName = item.Cells["EmployeeName"].Value.ToString();
-                    string BioPassword = item.Cells["BioPassword"].Value.ToString();
                     string Privilege = frm_update_privilege.privilege.ToString();
 
-                    // Only PersonID and Admin are set. Every other field is sent to the device
-                    // with its default value.
-                    TimeAttendance.AnvizNew.PERSONINFO pInfo = new TimeAttendance.AnvizNew.PERSONINFO();
-                    pInfo.PersonID = Convert.ToInt32(EmployeeCodeInDevice);
+                    // The listed record goes back whole (name, password, card, group), with only
+                    // Admin changed.
+                    TimeAttendance.AnvizNew.PERSONINFO pInfo = listedPersons[EmployeeCodeInDevice];
                     pInfo.Admin = Convert.ToInt32(Privilege);
                    
 
@@ -330,8 +334,7 @@ namespace pelteLin
                 string NameInDB = item.Cells["NameInDB"].Value.ToString();
 
 
-                TimeAttendance.AnvizNew.PERSONINFO pInfo = new TimeAttendance.AnvizNew.PERSONINFO();
-                pInfo.PersonID = Convert.ToInt32(EmployeeCodeInDevice);
+                TimeAttendance.AnvizNew.PERSONINFO pInfo = listedPersons[EmployeeCodeInDevice];
 
 
                 byte[] arr = System.Text.Encoding.Default.GetBytes(NameInDB);

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using pelteLin;
 using Xunit;
@@ -92,6 +94,52 @@ namespace Tests.Screens002
             Assert.Equal(1, FKAttendDLL.FK_GetAllUserID_StringID(1, ref enroll, ref backup, ref privilege, ref enabled));
             FKAttendDLL.FK_DisConnect(1);
             Assert.Equal(2, privilege);
+        }
+
+        [Fact]
+        public void AnvizUsersKeepTheirRecordWhenTheirPrivilegeOrNameIsWritten()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // A stand-in Anviz terminal (old SDK) holding users 101 and 102 with name, password and card.
+            Assert.Equal(1, TimeAttendance.AnvizNew.CKT_RegisterNet(0, "127.0.5.4"));
+            foreach (int id in new[] { 101, 102 })
+            {
+                TimeAttendance.AnvizNew.PERSONINFO person = new TimeAttendance.AnvizNew.PERSONINFO { PersonID = id, Name = Encoding.Default.GetBytes("User" + id), Password = Encoding.Default.GetBytes("12"), CardNo = 500 + id };
+                TimeAttendance.AnvizNew.CKT_ModifyPersonInfo(0, ref person);
+            }
+            TimeAttendance.AnvizNew.CKT_Disconnect();
+            Screens.Sql("insert into Devices(DeviceFName,DeviceSName,IpAddress,CommKey,ConnectionType,DeviceModel) values('Gate','G4','127.0.5.4','0','TCP/IP','')");
+
+            List<string> listed = new List<string>();
+            using (frmDevices frmList = new frmDevices())
+            {
+                frmList.Show();
+                Screens.Drive(() => Screens.Control<Button>(frmList, "btn_UsersInDeviceAnviz").PerformClick(), dialog =>
+                {
+                    if (dialog is frmUsersInDevice_Anviz)
+                    {
+                        DataGridView grid = Screens.Control<DataGridView>(dialog, "dg_EmployeesBio");
+                        // Each menu item on user 101 alone, then the list read again from the device.
+                        foreach (string item in new[] { "updatePrivilegeToolStripMenuItem", "syncDatabaseNameToolStripMenuItem" })
+                        {
+                            grid.ClearSelection();
+                            grid.Rows[0].Selected = true;
+                            Screens.Field<ToolStripMenuItem>(dialog, item).PerformClick();
+                            Screens.Control<Button>(dialog, "btn_Refresh").PerformClick();
+                            DataGridViewRow row = grid.Rows[0];
+                            listed.Add(row.Cells["EmployeeCodeInDevice"].Value + " " + row.Cells["EmployeeName"].Value + " " + row.Cells["DetailedPrivilege"].Value + " card " + row.Cells["CardNumber"].Value + " password " + row.Cells["BioPassword"].Value);
+                        }
+                    }
+                    else if (dialog is frmUpdatePrivilege)
+                    {
+                        Screens.Control<ComboBox>(dialog, "drp_Privilege").SelectedItem = "Administrator";
+                        Screens.Control<Button>(dialog, "btn_Update").PerformClick();
+                    }
+                });
+            }
+
+            // The name in the database is blank: the employee has no EmployeesBio row.
+            Assert.Equal(new[] { "101 User101 Administrator card 601 password 12", "101  Administrator card 601 password 12" }, listed);
         }
     }
 }
