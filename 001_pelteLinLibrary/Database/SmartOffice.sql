@@ -218,7 +218,7 @@ CREATE TABLE ShiftAllowanceRates (ShiftAllowanceRateId AUTOINCREMENT Not Null Pr
 CREATE TABLE SurchargeRates (EffectiveFrom DateTime, FinancialYear Number, SurchargeRate Number);
 CREATE TABLE SurchargeRates_NewRegime (EffectiveFrom DateTime, FinancialYear Number, SurchargeRate Number);
 CREATE TABLE Team (TeamId AUTOINCREMENT Not Null Primary key, TeamName Text(255));
-INSERT INTO MasterSettings (Version, LiecenceKey, TrialDate) VALUES ('Pelvalio Smart Office Suite 5.1', '', '');
+INSERT INTO MasterSettings (Version, LiecenceKey, TrialDate, IsDeviceCodeSame, IsFixedShift, IsAutoShift) VALUES ('Pelvalio Smart Office Suite 5.1', '', '', 0, 0, 0);
 INSERT INTO SystemUsers (LoginName, LoginPassword, IsAdmin, RoleName, RecordStatus, AccessI) VALUES ('smart', 'jkWKDuONdf4=', 1, 'Admin', 1, 0);
 INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 1', 'S1');
 INSERT INTO Devices (DeviceFName, DeviceSName) VALUES ('System 2', 'S2');

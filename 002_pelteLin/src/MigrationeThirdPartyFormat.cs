@@ -118,58 +118,13 @@ namespace pelteLin
         }
 
         /// <summary>
-        /// Reads DatabaseSettings.txt from the application folder. It needs at least ten lines in
-        /// this order: type, Access path, server, database, authentication, user, password, Access
-        /// security, workgroup flag, Access password. A shorter file throws
-        /// IndexOutOfRangeException. The opened connection is returned, and the caller closes it.
+        /// Opens the program's own database, through the connection string every other screen
+        /// uses (DatabaseSettings.txt, a blank path meaning SmartOffice.mdb beside the program).
+        /// The caller closes it.
         /// </summary>
         public OleDbConnection ConnectTosmartDB()
         {
-            string strDatabaseSettingsFilePath = AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt";
-            string[] DBLines = File.ReadAllLines(strDatabaseSettingsFilePath);
-            string strDatabaseType = DBLines[0];
-            string strAccessDataSource = DBLines[1];
-            string strServerName = DBLines[2];
-            string strDatabaseName = DBLines[3];
-            string strAuthenticationType = DBLines[4];
-            string strUserName = DBLines[5];
-            string strPassword = DBLines[6];
-            string strAccessSecurity = DBLines[7];
-            string strAccessSecurityUseWorkGroup = DBLines[8];
-            string strAccessDBPassword = DBLines[9];
-
-
-            if (strDatabaseType == "MS Access")
-            {
-                // The database password is added only when line nine parses as a Boolean true.
-                // Text other than "True" or "False" throws FormatException.
-                if (!Convert.ToBoolean(strAccessSecurityUseWorkGroup))
-                    strConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="
-                      + strAccessDataSource;
-                else
-                    strConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="
-                      + strAccessDataSource + ";Jet OLEDB:Database Password=" + strAccessDBPassword;
-            }
-            else if (strDatabaseType == "SQL Server")
-            {
-                switch (strAuthenticationType)
-                {
-                    case "Windows Authentication":
-                        strConnectionString = "Provider=SQLOLEDB;Data Source=" + strServerName
-                          + ";Initial Catalog=" + strDatabaseName + ";Integrated Security=SSPI;";
-                        break;
-
-                    case "SQL Server Authentication":
-                        strConnectionString = "Provider=SQLOLEDB;Data Source=" + strServerName +
-                        ";Initial Catalog=" + strDatabaseName + ";User ID=" + strUserName + ";Password=" +
-                          strPassword + ";";
-                        break;
-                }
-            }
-            else
-            {
-                strConnectionString = "Provider=OraOLEDB.Oracle;Data Source=" + strServerName + ";Initial Catalog=" + strDatabaseName + ";User Id=" + strUserName + ";Password=" + strPassword;
-            }
+            strConnectionString = new DatabaseSettingsDAL().GetConnectionstring();
             OleDbConnection cn = new OleDbConnection(strConnectionString);
             cn.Open();
             return cn;
@@ -521,6 +476,7 @@ namespace pelteLin
                             // the source Devices table is never visited.
                             DataRow[] drDeviceLogs = dtDeviceLogs.Select("DeviceId=" + strFromSourceDeviceId);
                             string cmdText = "";
+                            string cmdCountText = "";
                             string tblName = "";
                             foreach (DataRow drDeviceLog in drDeviceLogs)
                             {
@@ -535,16 +491,23 @@ namespace pelteLin
                                     else
                                         tblName = "DeviceLogs_" + Convert.ToDateTime(drDeviceLog["LogDate"]).ToString("M_yyyy");
 
+                                    // The destination DeviceId is written here, not the source
+                                    // one. AttDirection fills both AttDirection and
+                                    // AlternateAttDirection. WorkCode fills both StatusCode and
+                                    // WorkCode. Built first, so that the catch below can run it
+                                    // once it has made a missing month table.
+                                    cmdText = "Insert into " + tblName + "(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,StatusCode,WorkCode) values('" + Convert.ToDateTime(drDeviceLog["DownloadDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + strDestinationDeviceId + "','" + EscapeQuotes(drDeviceLog["UserId"]) + "','" + Convert.ToDateTime(drDeviceLog["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + EscapeQuotes(drDeviceLog["Direction"]) + "','" + EscapeQuotes(drDeviceLog["AttDirection"]) + "','" + EscapeQuotes(drDeviceLog["AttDirection"]) + "','" + EscapeQuotes(drDeviceLog["WorkCode"]) + "','" + EscapeQuotes(drDeviceLog["WorkCode"]) + "')";
+
                                     // The duplicate check compares the same UserId and LogDate.
                                     // SQL Server takes a quoted date literal and Access takes a
                                     // #...# literal. The date text comes from Convert.ToString, so
                                     // it follows the current culture's format.
                                     if (strDatabaseType == "SQL Server")
-                                        cmdText = "Select count(*) from " + tblName + " where LogDate='" + Convert.ToString(drDeviceLog["LogDate"]) + "' and UserId='" + EscapeQuotes(drDeviceLog["UserId"]) + "'";
+                                        cmdCountText = "Select count(*) from " + tblName + " where LogDate='" + Convert.ToString(drDeviceLog["LogDate"]) + "' and UserId='" + EscapeQuotes(drDeviceLog["UserId"]) + "'";
                                     else
-                                        cmdText = "Select count(*) from " + tblName + " where LogDate=#" + Convert.ToString(drDeviceLog["LogDate"]) + "# and UserId='" + EscapeQuotes(drDeviceLog["UserId"]) + "'";
+                                        cmdCountText = "Select count(*) from " + tblName + " where LogDate=#" + Convert.ToString(drDeviceLog["LogDate"]) + "# and UserId='" + EscapeQuotes(drDeviceLog["UserId"]) + "'";
                                     int nRecordCount = 0;
-                                    using (OleDbCommand cmd = new OleDbCommand(cmdText, cnSmart))
+                                    using (OleDbCommand cmd = new OleDbCommand(cmdCountText, cnSmart))
                                     {
                                         nRecordCount = Convert.ToInt32(cmd.ExecuteScalar());
                                     }
@@ -553,11 +516,6 @@ namespace pelteLin
                                     // twice.
                                     if (nRecordCount == 0)
                                     {
-                                        // The destination DeviceId is written here, not the source
-                                        // one. AttDirection fills both AttDirection and
-                                        // AlternateAttDirection. WorkCode fills both StatusCode
-                                        // and WorkCode.
-                                        cmdText = "Insert into " + tblName + "(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,StatusCode,WorkCode) values('" + Convert.ToDateTime(drDeviceLog["DownloadDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + strDestinationDeviceId + "','" + EscapeQuotes(drDeviceLog["UserId"]) + "','" + Convert.ToDateTime(drDeviceLog["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + EscapeQuotes(drDeviceLog["Direction"]) + "','" + EscapeQuotes(drDeviceLog["AttDirection"]) + "','" + EscapeQuotes(drDeviceLog["AttDirection"]) + "','" + EscapeQuotes(drDeviceLog["WorkCode"]) + "','" + EscapeQuotes(drDeviceLog["WorkCode"]) + "')";
                                         using (OleDbCommand cmd = new OleDbCommand(cmdText, cnSmart))
                                         {
                                             cmd.ExecuteNonQuery();
@@ -569,8 +527,7 @@ namespace pelteLin
                                     // A missing monthly table is detected only by the provider's
                                     // error text, so each branch depends on the exact message
                                     // wording of its database. After creating the table and
-                                    // indexes, the statement run again is whichever one was in
-                                    // cmdText when the error was raised.
+                                    // indexes, the insert in cmdText is run.
                                     if (ex.Message.Contains("Invalid object name 'dbo.DeviceLogs_") && strDatabaseType == "SQL Server")
                                     {
                                         using (OleDbCommand cmd = new OleDbCommand("CREATE TABLE " + tblName + "(DeviceLogId int IDENTITY(1,1) NOT NULL,AttenndanceMarkingType varchar(50) Null,	DownloadDate datetime NOT NULL,DeviceId int NOT NULL,UserId varchar(50) NOT NULL,LogDate datetime NOT NULL,Direction varchar(10) NOT NULL,AttDirection varchar(10) NOT NULL,AlternateAttDirection varchar(10) NULL,StatusCode varchar(10) NULL,WorkCode varchar(10) NULL,Duration int NULL,Remarks varchar(500) NULL,SMSFlag int NULL,VerificationMode varchar(50) NULL,IsApproved int NULL,LogRecordLocation nvarchar(1000) NULL,ManagerRemarks varchar(1000) NULL,AttMarkAndroidIMEINo varchar(50) NULL,Lattitude varchar(50),Longitude varchar(50),Temperature float,TemperatureState int,GeoFenceLocationId int)", cnSmart))

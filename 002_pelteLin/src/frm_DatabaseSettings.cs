@@ -11,7 +11,7 @@ namespace pelteLin
     /// </summary>
     public class frm_DatabaseSettings : Form
     {
-        private string strSettingsFile = AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt";
+        private string strSettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt");
         private TextBox txt_Settings = new TextBox();
         private Button btn_Save = new Button();
 
@@ -30,7 +30,10 @@ namespace pelteLin
 
         private void btn_Save_Click(object sender, EventArgs e)
         {
-            File.WriteAllLines(strSettingsFile, txt_Settings.Lines);
+            // Mono's Lines drops a trailing blank line; the program reads ten lines.
+            string[] strSettings = txt_Settings.Lines;
+            Array.Resize(ref strSettings, Math.Max(strSettings.Length, 10));
+            File.WriteAllLines(strSettingsFile, strSettings);
             new DatabaseSettingsDAL().SaveDatabaseSettings();
             Close();
         }

@@ -50,6 +50,21 @@ namespace Tests.Library001
         }
 
         [Fact]
+        public void MasterSettingsOfAClimbedDatabaseAreRead()
+        {
+            NewDatabase();
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+            Assert.Equal("", Login("smart", "smart", ref objSystemUser, ref objMasterDetail));
+            new SettingsDAL().ExecuteNonQuery("update MasterSettings set IsAutoBackUp=1");
+
+            MasterDetail objMasterSettings = new SettingsDAL().GetMasterSettingsDetails();
+
+            Assert.Equal("Pelvalio Smart Office Suite 8.4", objMasterSettings.Version);
+            Assert.Equal(1, objMasterSettings.IsAutoBackUp);
+        }
+
+        [Fact]
         public void WrongPasswordGivesNoUserAndLeavesTheDatabaseAlone()
         {
             NewDatabase();

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using pelteLin;
 using Xunit;
@@ -48,6 +50,32 @@ namespace Tests.Screens002
             // 4 and 5 March: both days count, as they do in the balance.
             Assert.Equal("E101 CL 2", listed);
             Assert.Equal(8.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1").Rows[0][0]));
+        }
+
+        [Fact]
+        public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) select 1,LeaveTypeId,#2025-03-04#,#2025-03-04#,'1',1 from LeaveTypes where LeaveTypeCode='CL'");
+
+            List<string> texts;
+            using (frmEmployeeLeaveEntries frmList = new frmEmployeeLeaveEntries())
+            {
+                frmList.Show();
+                Screens.Control<DateTimePicker>(frmList, "dtp_FromDate").Value = new DateTime(2025, 3, 1);
+                Screens.Control<DateTimePicker>(frmList, "dtp_ToDate").Value = new DateTime(2025, 3, 31);
+                Screens.Control<ComboBox>(frmList, "drp_Company").SelectedValue = 1;
+                DataGridViewRow row = Screens.Control<DataGridView>(frmList, "DG_EmployeeLeaveEntry").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal("C1 D1 CAT", row.Cells["CompanySName"].Value + " " + row.Cells["DepartmentSName"].Value + " " + row.Cells["CategorySName"].Value);
+                row.Selected = true;
+
+                // The delete button acts on its mouse-down; its question is answered Yes.
+                ToolStripButton btnDelete = Screens.Field<ToolStripButton>(frmList, "toolStripButton2");
+                texts = Screens.Drive(() => typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(btnDelete, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }), null, DialogResult.Yes);
+            }
+
+            Assert.Contains(texts, text => text.Contains("Deleted Successfully"));
+            Assert.Equal(0, Screens.Select("select * from EmployeeLeaveEntries").Rows.Count);
         }
     }
 }

@@ -61,10 +61,11 @@ namespace Tests.Screens002
         /// <summary>
         /// Runs the action (which shows a screen or clicks in it) on this thread. Each form that
         /// opens meanwhile is handed to onDialog (message boxes are not) and then closed, so a
-        /// modal dialog or message box does not wait for a user. Returns the texts of the
-        /// dialogs met (title, and the message of a message box).
+        /// modal dialog or message box does not wait for a user; a message box is given answer
+        /// first, as its button would. Returns the texts of the dialogs met (title, and the
+        /// message of a message box).
         /// </summary>
-        internal static List<string> Drive(Action action, Action<Form> onDialog = null)
+        internal static List<string> Drive(Action action, Action<Form> onDialog = null, DialogResult answer = DialogResult.None)
         {
             List<string> texts = new List<string>();
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -86,6 +87,8 @@ namespace Tests.Screens002
                     {
                         if (msg == null && onDialog != null)
                             onDialog(objDialog);
+                        else if (msg != null)
+                            objDialog.DialogResult = answer;
                         objDialog.Close();
                     }));
                 }

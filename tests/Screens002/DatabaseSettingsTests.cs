@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using pelteLin;
+using Xunit;
+
+namespace Tests.Screens002
+{
+    /// <summary>
+    /// DatabaseSettings.txt as the settings screen writes it, and the migration screen's import
+    /// into the program's own database.
+    /// </summary>
+    [Collection("Database")]
+    public class DatabaseSettingsTests
+    {
+        [Fact]
+        public void SettingsScreenSavesTheTenLinesTheProgramReads()
+        {
+            string strSettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt");
+            string[] strShipped = File.ReadAllLines(strSettingsFile);
+
+            using (frm_DatabaseSettings frm = new frm_DatabaseSettings())
+            {
+                frm.Show();
+                Screens.Field<Button>(frm, "btn_Save").PerformClick();
+            }
+
+            Assert.Equal(10, strShipped.Length);
+            Assert.Equal(strShipped, File.ReadAllLines(strSettingsFile));
+        }
+
+        [Fact]
+        public void EveryPunchOfAThirdPartyDatabaseLandsInItsMonthTable()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // Our February table exists, March's does not.
+            Screens.Sql("select * into DeviceLogs_2_2025 from DeviceLogs where DeviceLogId=0");
+            // The source: the base schema's tables, with the same masters, E101 and a new E102, a
+            // terminal and their punches in February and March.
+            string strSource = Path.Combine(Path.GetTempPath(), "Screens002", Guid.NewGuid().ToString("N") + ".sql");
+            File.WriteAllText(strSource, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql")) + @"
+INSERT INTO Companies (CompanyFName, CompanySName, RecordStatus) VALUES ('Company', 'C1', 1);
+INSERT INTO Departments (DepartmentFName, DepartmentSName, CompanyId, RecordStatus) VALUES ('Department', 'D1', 1, 1);
+INSERT INTO Categories (CategoryName, CategorySName, RecordStatus) VALUES ('Category', 'CAT', 1);
+INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, DOJ, DOC, DOR, DOB, Status, RecordStatus) VALUES ('E101', 'Asha', '101', 1, 1, 1, #2020-01-01#, #2020-01-01#, #3000-01-01#, #1990-01-01#, 'Working', 1);
+INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, DOJ, DOC, DOR, DOB, Status, RecordStatus) VALUES ('E102', 'Ravi', '102', 1, 1, 1, #2020-01-01#, #2020-01-01#, #3000-01-01#, #1990-01-01#, 'Working', 1);
+INSERT INTO Devices (DeviceFName, DeviceSName, DeviceDirection) VALUES ('Gate', 'G1', 'in');
+INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES (#2025-03-31#, 6, '101', #2025-02-03 09:00#, 'in', 'in');
+INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES (#2025-03-31#, 6, '102', #2025-02-03 09:05#, 'in', 'in');
+INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES (#2025-03-31#, 6, '101', #2025-03-03 09:00#, 'in', 'in');
+INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES (#2025-03-31#, 6, '102', #2025-03-03 09:05#, 'in', 'in');
+");
+
+            Exception error = null;
+            List<string> texts;
+            using (MigrationeThirdPartyFormat frm = new MigrationeThirdPartyFormat())
+            {
+                frm.Show();
+                Screens.Control<ComboBox>(frm, "drp_DatabaseType").SelectedItem = "MS Access";
+                Screens.Control<TextBox>(frm, "txt_FilePath").Text = Path.ChangeExtension(strSource, ".mdb");
+                Screens.Control<CheckBox>(frm, "chk_Employee").Checked = true;
+                Screens.Control<CheckBox>(frm, "chk_DeviceLogs").Checked = true;
+                BackgroundWorker worker = Screens.Field<BackgroundWorker>(frm, "backgroundWorker1");
+                worker.RunWorkerCompleted += (s, e) => error = e.Error;
+                texts = Screens.Drive(() =>
+                {
+                    Screens.Control<Button>(frm, "btn_Import").PerformClick();
+                    for (DateTime end = DateTime.Now.AddMinutes(2); worker.IsBusy && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                        Application.DoEvents();
+                });
+            }
+
+            Func<string, string> Listed = strSql => string.Join(" ", Screens.Select(strSql).Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Null(error);
+            Assert.Contains(texts, text => text.Contains("Completed Successfully"));
+            Assert.Equal("E101 E102", Listed("select EmployeeCode from Employees order by EmployeeCode"));
+            Assert.Equal("101 102", Listed("select UserId from DeviceLogs_2_2025 order by UserId"));
+            Assert.Equal("101 102", Listed("select UserId from DeviceLogs_3_2025 order by UserId"));
+        }
+    }
+}
