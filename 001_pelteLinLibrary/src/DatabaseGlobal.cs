@@ -234,7 +234,7 @@ namespace pelteLin
 
         public const string vw_Training = "SELECT * FROM Training";
 
-        public const string vw_UserInDevice = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
+        public const string vw_UserInDevice = "SELECT EmployeesBio.*, Employees.EmployeeId, Employees.EmployeeCode, Employees.EmployeeName AS NameInDB FROM EmployeesBio LEFT JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
 
         public const string vw_Vacancy = "SELECT * FROM Vacancies";
 

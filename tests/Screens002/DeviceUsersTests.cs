@@ -109,6 +109,7 @@ namespace Tests.Screens002
             }
             TimeAttendance.AnvizNew.CKT_Disconnect();
             Screens.Sql("insert into Devices(DeviceFName,DeviceSName,IpAddress,CommKey,ConnectionType,DeviceModel) values('Gate','G4','127.0.5.4','0','TCP/IP','')");
+            Screens.Sql("insert into EmployeesBio(EmployeeCodeInDevice,EmployeeName,BioId) values('101','Asha',-1)");
 
             List<string> listed = new List<string>();
             using (frmDevices frmList = new frmDevices())
@@ -138,8 +139,7 @@ namespace Tests.Screens002
                 });
             }
 
-            // The name in the database is blank: the employee has no EmployeesBio row.
-            Assert.Equal(new[] { "101 User101 Administrator card 601 password 12", "101  Administrator card 601 password 12" }, listed);
+            Assert.Equal(new[] { "101 User101 Administrator card 601 password 12", "101 Asha Administrator card 601 password 12" }, listed);
         }
     }
 }
