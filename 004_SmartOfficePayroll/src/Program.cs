@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TorroTec;
 using TorroTec.DataAccessLayer;
 using TorroTec.Models;
 
@@ -17,6 +18,35 @@ namespace SmartOfficePayroll
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            // The licence check of the attendance login (frmLogin), on LoginDAL's figures: an
+            // unexpired trial within its counts, or a valid key with the counts in range and the
+            // licence not expired; and the payroll licence not expired. Otherwise nothing opens.
+            pelteLin_Library.ClassObj.MasterDetail objMasterDetail = new pelteLin_Library.ClassObj.MasterDetail();
+            new pelteLin_Library.Data_Access_Layler.LoginDAL().CheckLicenseKey(ref objMasterDetail);
+            string strMessage = "";
+            if (objMasterDetail.IsTrialVersion && objMasterDetail.ExpiredDate > DateTime.Now)
+            {
+                if (!objMasterDetail.IsValidEmployeeCount || !objMasterDetail.IsValidDeviceCount)
+                    strMessage = "Employee count or Device count is exceeding than number of default count.";
+                else if (CommonFunction.DateDiff(DateInterval.Day, DateTime.Now, objMasterDetail.ExpiredDate) > 365)
+                    strMessage = "License key is not valid. Please update the genuine license key.";
+            }
+            else if (!objMasterDetail.IsValidLicenseKey)
+                strMessage = "License key is not valid. Please update the genuine license key.";
+            else if (!objMasterDetail.IsValidEmployeeCount)
+                strMessage = "Employee count is exceeding than number of licensed employee.";
+            else if (!objMasterDetail.IsValidDeviceCount)
+                strMessage = "Device count is exceeding than number of licensed employee.";
+            else if (objMasterDetail.IsAttendanceLicenseExpired)
+                strMessage = "Your License has been expired. Please renew it.";
+            if (strMessage == "" && objMasterDetail.IsPayrollLicenseExpired)
+                strMessage = "Your License has been expired. Please renew it.";
+            if (strMessage != "")
+            {
+                MessageBox.Show(strMessage, "License Key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             SystemUser objSystemUser = new SystemUser();
             objSystemUser.CompanyIds = new System.Collections.ArrayList();

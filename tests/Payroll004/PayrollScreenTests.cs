@@ -126,10 +126,12 @@ namespace Tests.Payroll004
             PayrollDatabase db = PayrollDatabase.New();
             int SalaryHeadId = db.Insert("insert into PRoll_SalaryHeads(SalaryHeadName,IsEarning,IsFBP,FBPType,IsAcceptDeclaration) values(?,1,1,'Monthly',1)", "Fuel");
             // Earned in this month's processed payroll, so the year's entitlement, which caps the
-            // declaration, is above it.
+            // declaration, is above it (the screen counts the months the salary is paid from).
+            db.Exec("update Employees set SalaryCalculateFrom=? where EmployeeId=?", new DateTime(2020, 1, 1), db.EmployeeId);
             db.Exec("insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) values(?,?,?,2000)", db.EmployeeId, PayrollDatabase.Month, SalaryHeadId);
             db.Exec("insert into PRoll_ActualEmployeePF_ESI_PT_Deductions(EmployeeId,SalaryMonthYear,PF_EmployeePFAmount) values(?,?,0)", db.EmployeeId, PayrollDatabase.Month);
             PayrollScreen screen = new PayrollScreen();
+            decimal shown = 0;
 
             screen.Run(() =>
             {
@@ -137,6 +139,7 @@ namespace Tests.Payroll004
                 DataGridView objGrid = PayrollScreen.Control<DataGridView>(frm, "Grid_EmployeeFBPDeclaration");
                 DataGridViewRow objRow = objGrid.Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal("Fuel", objRow.Cells["SalaryHeadName"].Value);
+                shown = Convert.ToDecimal(objRow.Cells["YearlyTotalEntitlement"].Value);
                 objRow.Cells["YearlyTotalAmount"].Value = 1200;
                 PayrollScreen.Click(frm, "btn_Save_Click");
                 frm.Close();
@@ -145,6 +148,9 @@ namespace Tests.Payroll004
             DataRow objSaved = db.Rows("select * from PRoll_EmployeeFBPMonthly where EmployeeId=? and SalaryHeadId=?", db.EmployeeId, SalaryHeadId).Rows.Cast<DataRow>().Single();
             Assert.Equal(PayrollDatabase.Month.Month <= 3 ? PayrollDatabase.Month.Year - 1 : PayrollDatabase.Month.Year, Convert.ToInt32(objSaved["FinancialYear"]));
             Assert.Equal(1200m, Convert.ToDecimal(objSaved["YearlyTotalAmount"]));
+            // The first declaration stores the entitlement the screen shows.
+            Assert.Equal(2000m, shown);
+            Assert.Equal(shown, Convert.ToDecimal(objSaved["YearlyTotalEntitlement"]));
         }
 
         [Fact]
@@ -256,6 +262,37 @@ namespace Tests.Payroll004
             Assert.Equal(30m, Convert.ToDecimal(before[2]));
             Assert.Equal(10000m, Convert.ToDecimal(after[0]));
             Assert.Equal(15m, Convert.ToDecimal(after[1]));
+        }
+
+        /// <summary>
+        /// With PF, PT, an incentive and an advance (net 16166), the breakdown a double-click on
+        /// the employee opens adds up to the grid's net.
+        /// </summary>
+        [Fact]
+        public void EarnedSalaryBreakdownAddsUpToTheGridsNet()
+        {
+            global::Tests.TorroTec.PayrollDatabase db = global::Tests.TorroTec.PayrollDatabase.Create();
+            db.AddStatutory();
+            new global::TorroTec.DataAccessLayer.OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2024, 4, 1), 20);
+            new global::TorroTec.DataAccessLayer.RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0);
+            LoginModule.SelectedPayrollMonth = "Apr-2024";
+            PayrollScreen screen = new PayrollScreen();
+            global::TorroTec.Models.ViewEmployeeEarnedSalary breakdown = null;
+            screen.OnDialog = dialog => breakdown = ((frm_ViewEmployeeEarnedSalary)dialog).objViewEmployeeEarnedSalary;
+            object net = null;
+
+            screen.Run(() =>
+            {
+                frm_EmployeeEarnedSalary frm = PayrollScreen.Show(new frm_EmployeeEarnedSalary { WindowState = FormWindowState.Normal });
+                DataGridView objGrid = PayrollScreen.Control<DataGridView>(frm, "DG_EmployeeEarnedSalary");
+                net = objGrid.Rows[0].Cells["NetAmount"].Value;
+                objGrid.Rows[0].Selected = true;
+                typeof(frm_EmployeeEarnedSalary).GetMethod("DG_EmployeeEarnedSalary_CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { objGrid, new DataGridViewCellEventArgs(0, 0) });
+                frm.Close();
+            });
+
+            Assert.Equal(16166m, Convert.ToDecimal(net));
+            Assert.Equal(16166m, breakdown.NetIncome);
         }
 
         /// <summary>Runs a report screen's button and returns the data sources it hands the viewer.</summary>
@@ -412,10 +449,26 @@ namespace Tests.Payroll004
             Assert.Equal("E101", objRow["EmployeeCode"]);
             Assert.Equal(1800, Convert.ToInt32(objRow["EmployeeContriEPF"]));
         }
+
+        /// <summary>A trial that ran out (started 15 days ago) refuses the start with the login's message.</summary>
+        [Fact]
+        public void StartIsRefusedWhenTheTrialHasExpired()
+        {
+            PayrollDatabase db = PayrollDatabase.New();
+            db.Exec("update MasterSettings set TrialDate=?", global::TorroTec.CommonFunction.Encrypt(DateTime.Now.AddDays(-15).ToString("yyyy-MM-dd")));
+            LoginModule.SelectedPayrollMonth = "";
+            PayrollScreen screen = new PayrollScreen();
+
+            screen.Run(() => typeof(LoginModule).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "smart" } }));
+
+            Assert.Equal(new[] { "License key is not valid. Please update the genuine license key." }, screen.Messages);
+            Assert.Equal("", LoginModule.SelectedPayrollMonth);
+        }
+
         /// <summary>
-        /// The program's start as the attendance suite runs it, with the logged-in user's name:
-        /// the session takes the user's admin flag and the last payroll month, and each menu item
-        /// of the main window opens its screen.
+        /// The program's start as the attendance suite runs it, with the logged-in user's name, on
+        /// the fresh trial the login started: the session takes the user's admin flag and the last
+        /// payroll month, and each menu item of the main window opens its screen.
         /// </summary>
         [Fact]
         public void StartSetsTheSessionAndTheMenuOpensEachScreen()

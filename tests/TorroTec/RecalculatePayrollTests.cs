@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using TorroTec.DataAccessLayer;
 using Xunit;
 
@@ -27,6 +28,23 @@ namespace Tests.TorroTec
             DataTable dtNet = db.Rows("select GrossTotal, NetEarning from PRoll_EmployeeNetEarnings where EmployeeId=" + db.EmployeeId + " and PayrollMonth=#2024-04-01#");
             Assert.Equal(14000m, Convert.ToDecimal(dtNet.Rows[0]["GrossTotal"]));
             Assert.Equal(14000m, Convert.ToDecimal(dtNet.Rows[0]["NetEarning"]));
+        }
+
+        /// <summary>
+        /// 20 of 30 days: Basic 13333 and HRA 5333. With the incentive, PF gross 13333 + 1667 =
+        /// 15000 gives PF 1800 and PT gross 20333 the slab of 200; less the advance of 500, net 16166.
+        /// </summary>
+        [Fact]
+        public void PFAndPTAreWorkedOutAtTheRatesWithTheIncentive()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.AddStatutory();
+
+            new OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2024, 4, 1), 20);
+            Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
+
+            DataRow dr = db.Rows("select PFGrossAmount, PF_EmployeePFAmount, PTGrossAmount, PTAmount, NetEarning from PRoll_ActualEmployeePF_ESI_PT_Deductions, PRoll_EmployeeNetEarnings where SalaryMonthYear=#2024-04-01# and PayrollMonth=#2024-04-01#").Rows[0];
+            Assert.Equal(new[] { 15000m, 1800m, 20333m, 200m, 16166m }, dr.ItemArray.Select(Convert.ToDecimal));
         }
 
         /// <summary>

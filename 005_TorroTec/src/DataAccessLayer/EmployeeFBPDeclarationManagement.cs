@@ -311,7 +311,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     string query = "insert into PRoll_EmployeeFBPMonthly(EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear, Remarks,FBPDeclaredAmount,YearlyActualAmount) Values " +
                         " (" + objEmployeeFBPDeclarationMonthly.EmployeeId.ToString() + "," +
-                        objEmployeeFBPDeclarationMonthly.SalaryHeadId.ToString() + ",'" + objEmployeeFBPDeclarationMonthly.YearlyTotalEntitlement.ToString() + "','" +
+                        objEmployeeFBPDeclarationMonthly.SalaryHeadId.ToString() + ",'" + YearlyTotalEntitlement.ToString() + "','" +
                         objEmployeeFBPDeclarationMonthly.AnnualDeclared.ToString() + "','" + objEmployeeFBPDeclarationMonthly.FinancialYear.ToString() + "','" + EscapeSqlText(objEmployeeFBPDeclarationMonthly.Remarks) + "'," +
                         objEmployeeFBPDeclarationMonthly.FBPDeclaredAmount.ToString() + "," + objEmployeeFBPDeclarationMonthly.YearlyActualAmount.ToString() + ")";
                     SmartOfficePayroll_ExecuteNonQuery(query);

@@ -769,7 +769,8 @@ namespace TorroTec.DataAccessLayer
         /// <summary>
         /// The actual earnings and deductions of the month, one entry a head and employee, for one
         /// employee (EmployeeId) or the employees listed in EmployeeIds, each with the journal
-        /// voucher of its salary head and the employee's department.
+        /// voucher of its salary head and the employee's department; then the additional earnings,
+        /// additional deductions, advances, loans and statutory deductions, which have no voucher.
         /// </summary>
         public Tuple<System.Collections.Generic.List<Models.Earning>, System.Collections.Generic.List<Models.Deduction>> GetEmployeeActualSalaryRateDetailsByEmployeeId(int SalaryStructureId, int EmployeeId, DateTime SalaryMonthYear, bool IsConsiderHoldSalary, string EmployeeIds)
         {
@@ -806,6 +807,27 @@ namespace TorroTec.DataAccessLayer
                     JVName = objJV.JVName,
                     JVCode = objJV.JVCode
                 });
+            }
+            // The rest of the net, as GetEmployeeActualSalaryRateDetails counts it: the additional
+            // earnings (table 6), additional deductions, advances and loans (7 to 9) and the
+            // statutory deductions (10).
+            foreach (DataRow dr in ds.Tables[6].Rows)
+            {
+                earnings.Add(new Models.Earning { EarningId = Convert.ToInt32(dr["AdditionalEarningId"]), EarningName = Convert.ToString(dr["AdditionalEarningName"]), EarningAmount = dr["Amount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["Amount"]), IsPayInSalaryPayslip = true, DepartmentSName = Convert.ToString(dr["DepartmentSName"]) });
+            }
+            foreach (string[] Table in new[] { new[] { "7", "AdditionalDeductionId", "AdditionalDeductionName", "Amount" }, new[] { "8", "AdvanceId", "AdvanceName", "AmountRecovered" }, new[] { "9", "LoanId", "LoanName", "AmountRecovered" } })
+            {
+                foreach (DataRow dr in ds.Tables[Convert.ToInt32(Table[0])].Rows)
+                {
+                    deductions.Add(new Models.Deduction { DeductionId = Convert.ToInt32(dr[Table[1]]), DeductionName = Convert.ToString(dr[Table[2]]), DeductionAmount = dr[Table[3]] == DBNull.Value ? 0 : Convert.ToDecimal(dr[Table[3]]), DepartmentSName = Convert.ToString(dr["DepartmentSName"]) });
+                }
+            }
+            foreach (DataRow dr in ds.Tables[10].Rows)
+            {
+                foreach (string Column in new[] { "PF_EmployeePFAmount", "PF_EmployeeVolPFAmount", "SupplementaryEmployeePFAmount", "EmployeeESIAmount", "SupplementaryEmployeeESIAmount", "PTAmount", "LWFEmployeeContri", "GratuityDeducted", "TotalTaxDeducted", "OneTimeTax" })
+                {
+                    deductions.Add(new Models.Deduction { DeductionName = Column, DeductionAmount = dr[Column] == DBNull.Value ? 0 : Convert.ToDecimal(dr[Column]), DepartmentSName = Convert.ToString(dr["DepartmentSName"]) });
+                }
             }
             return Tuple.Create(earnings, deductions);
         }
