@@ -119,6 +119,9 @@ namespace Tests.Payroll004
             DataRow objRow = db.Rows("select * from PRoll_EmployeeAdvance where EmployeeId=?", db.EmployeeId).Rows.Cast<DataRow>().Single();
             Assert.Equal(12000m, Convert.ToDecimal(objRow["PrincipalAmount"]));
             Assert.Equal("Approved", objRow["ApprovalStatus"]);
+            // The instalments are recovered month by month from the recover-from month.
+            DataTable dtInstalments = db.Rows("select * from PRoll_EmployeeAdvancePaymentDetails where EmployeeId=? order by RecoverMontYear", db.EmployeeId);
+            Assert.Equal(PayrollDatabase.Month.AddMonths(1), Convert.ToDateTime(dtInstalments.Rows[0]["RecoverMontYear"]));
         }
         [Fact]
         public void FBPDeclarationIsSavedForTheFinancialYear()
