@@ -123,6 +123,14 @@ namespace pelteLin
             toolStripStatusLabel_LoginUser.Text = User.objSystemUser.LoginName;
             toolStripStatusLabelRole.Text = Convert.ToBoolean(User.objSystemUser.IsAdmin) ? "Admin" : "User";
             toolStripStatusLabel_LoginTime.Text = DateTime.Now.ToString();
+
+            // The designer hides these items; the comp-off and SMS ones follow the provisions the
+            // login read, the parallel export and the third-party migration are always offered.
+            employeeCompOffEntriesToolStripMenuItem.Visible = User.objMasterDetail.CompOffprovision;
+            toolStripMenuItem1_EmployeeCompOffAccrual.Visible = User.objMasterDetail.CompOffprovision;
+            textSMSSettingsToolStripMenuItem.Visible = User.objMasterDetail.SMSprovision;
+            toolStripMenuItem_ParallelAttDataExport.Visible = true;
+            migrationFromThirdPartyToolStripMenuItem.Visible = true;
         }
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)

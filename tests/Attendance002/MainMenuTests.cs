@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using pelteLin;
+using pelteLin_Library.Data_Access_Layler;
+using Tests.Screens002;
 using Xunit;
 
 namespace Tests.Attendance002
@@ -92,6 +94,27 @@ namespace Tests.Attendance002
 
             Assert.True(failures.Count == 0, string.Join("\n----\n", failures));
             Assert.Equal(164, count);
+        }
+
+        [Fact]
+        public void CompOffEntriesItemIsShownAndOpensItsScreenOnlyWithTheCompOffProvision()
+        {
+            LoginTests.LogIn("smart", "smart", out frmLogin login);
+            // The upgrade leaves the provision 0; the test sets it for each window's load.
+            User.objMasterDetail.CompOffprovision = false;
+            frmMain without = new frmMain();
+            without.Show();
+            without.Hide();
+            User.objMasterDetail.CompOffprovision = true;
+            frmMain with = new frmMain();
+            with.Show();
+            ToolStripMenuItem item = Screens.Field<ToolStripMenuItem>(with, "employeeCompOffEntriesToolStripMenuItem");
+            item.PerformClick();
+            with.Hide();
+
+            Assert.False(Screens.Field<ToolStripMenuItem>(without, "employeeCompOffEntriesToolStripMenuItem").Available);
+            Assert.True(item.Available);
+            Assert.IsType<frmEmployeeCompOffEntries>(with.MdiChildren.Single());
         }
     }
 }
