@@ -58,13 +58,17 @@ namespace Tests.Service003
                 objContext.Response.StatusCode = 200;
                 objContext.Response.Close();
             });
+            // The designer enables the service's 10 s timer; it is stopped so that no later tick
+            // runs beside the next tests.
+            Service1 objService = new Service1();
             try
             {
-                Tick(new Service1());
+                Tick(objService);
                 await Task.WhenAny(objServe, Task.Delay(5000));
             }
             finally
             {
+                typeof(Service1).GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objService, null);
                 objListener.Close();
             }
 
