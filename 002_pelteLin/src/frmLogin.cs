@@ -244,7 +244,11 @@ namespace pelteLin
                     if (databaseVersion.Equals("MS Access"))
                     {
                         string strSourcePath = System.IO.File.ReadAllLines(
-                            AppDomain.CurrentDomain.BaseDirectory + "DatabaseSettings.txt")[1];
+                            System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"))[1];
+                        if (strSourcePath == "")
+                        {
+                            strSourcePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.mdb");
+                        }
                         string strBackUpPath = objMasterDetail.AutoBackuppath + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".mdb";
                         System.IO.File.Copy(strSourcePath, strBackUpPath, true);
                     }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using pelteLin;
@@ -13,11 +15,15 @@ namespace Tests.Attendance002
     public class LoginTests
     {
         /// <summary>
-        /// Types the name and password into frmLogin and presses Login; returns the message boxes shown.
+        /// Types the name and password into frmLogin and presses Login, on a fresh database unless
+        /// the login is again on the same one; returns the message boxes shown.
         /// </summary>
-        internal static Dialogs LogIn(string LoginName, string Password, out frmLogin frm)
+        internal static Dialogs LogIn(string LoginName, string Password, out frmLogin frm, bool IsNewDatabase = true)
         {
-            Library001.LoginTests.NewDatabase();
+            if (IsNewDatabase)
+            {
+                Library001.LoginTests.NewDatabase();
+            }
             User.objSystemUser = null;
             frm = new frmLogin();
             frm.Show();
@@ -45,6 +51,26 @@ namespace Tests.Attendance002
             Assert.Equal("smart", User.objSystemUser.LoginName);
             Assert.Equal("Pelvalio Smart Office Suite 8.4", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
             Assert.True(frm.IsDisposed);
+        }
+
+        [Fact]
+        public void DueBackupCopiesTheDatabaseBesideTheProgramWhenTheSettingsNameNone()
+        {
+            // The shipped DatabaseSettings.txt leaves the path blank: SmartOffice.mdb beside the program.
+            string strDatabase = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.mdb");
+            File.Delete(strDatabase);
+            DatabaseGlobal.objOleDbConnection = null;
+            DatabaseGlobal.ConnectionString = "";
+            LogIn("smart", "smart", out frmLogin frm, false);
+            string strFolder = Path.Combine(Path.GetTempPath(), "Attendance002", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            new SettingsDAL().ExecuteNonQuery("update MasterSettings set IsAutoBackUp=1, BackupDays='1', LastBackUpDate='', AutoBackuppath='" + strFolder + "'");
+
+            Dialogs dialogs = LogIn("smart", "smart", out frm, false);
+
+            Assert.Empty(dialogs.Messages);
+            Assert.True(File.Exists(Path.Combine(strFolder, DateTime.Now.ToString("yyyyMMdd") + ".mdb")));
+            Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(new SettingsDAL().GetSettingsScaler("MasterSettings", "LastBackUpDate")));
         }
 
         [Theory]

@@ -97,15 +97,15 @@ namespace Tests.Attendance002
         }
 
         [Fact]
-        public void CompOffEntriesItemIsShownAndOpensItsScreenOnlyWithTheCompOffProvision()
+        public void CompOffAndSMSItemsAreShownOnlyWhenTheirProvisionsAreStoredBeforeTheLogin()
         {
             LoginTests.LogIn("smart", "smart", out frmLogin login);
-            // The upgrade leaves the provision 0; the test sets it for each window's load.
-            User.objMasterDetail.CompOffprovision = false;
+            // The upgrade leaves the provisions 0; Log Off, set them, and a new login.
             frmMain without = new frmMain();
             without.Show();
             without.Hide();
-            User.objMasterDetail.CompOffprovision = true;
+            new SettingsDAL().ExecuteNonQuery("update MasterSettings set CompOffprovision=1, SMSprovision=1");
+            LoginTests.LogIn("smart", "smart", out login, false);
             frmMain with = new frmMain();
             with.Show();
             ToolStripMenuItem item = Screens.Field<ToolStripMenuItem>(with, "employeeCompOffEntriesToolStripMenuItem");
@@ -113,7 +113,9 @@ namespace Tests.Attendance002
             with.Hide();
 
             Assert.False(Screens.Field<ToolStripMenuItem>(without, "employeeCompOffEntriesToolStripMenuItem").Available);
+            Assert.False(Screens.Field<ToolStripMenuItem>(without, "textSMSSettingsToolStripMenuItem").Available);
             Assert.True(item.Available);
+            Assert.True(Screens.Field<ToolStripMenuItem>(with, "textSMSSettingsToolStripMenuItem").Available);
             Assert.IsType<frmEmployeeCompOffEntries>(with.MdiChildren.Single());
         }
     }

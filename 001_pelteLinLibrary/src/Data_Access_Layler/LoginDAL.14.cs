@@ -434,7 +434,7 @@ namespace pelteLin_Library.Data_Access_Layler
         /// SystemUsers set objSystemUser to null and return "". Otherwise the database is brought
         /// up to date by the upgrade steps in order (each one acts only on the version it knows),
         /// the user's details and companies are read, and objMasterDetail is filled with the
-        /// licence state. A failing step stops the login and its message is returned. The desktop
+        /// stored comp-off and SMS provisions and the licence state. A failing step stops the login and its message is returned. The desktop
         /// passes false for both flags.
         /// </summary>
         public string UserLogin(ref SystemUser objSystemUser, ref MasterDetail objMasterDetail, bool IsWebLogin, bool IsEmployeeLogin)
@@ -463,6 +463,9 @@ namespace pelteLin_Library.Data_Access_Layler
             objSystemUser.strCompanyIds = string.Join(",", objSystemUser.CompanyIds.ToArray());
             objSystemUser.DepartmentIds = "";
             objSystemUser.LocationIds = "";
+            MasterDetail objStoredDetail = new SettingsDAL().GetMasterSettingsDetails("");
+            objMasterDetail.CompOffprovision = objStoredDetail.CompOffprovision;
+            objMasterDetail.SMSprovision = objStoredDetail.SMSprovision;
             CheckLicenseKey(ref objMasterDetail);
             return "";
         }
