@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace UniversalOfflineSDK
 {
@@ -182,7 +183,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetPass(string _OldPassword, string _NewPassword)
         {
-            string data = "oldPass=" + _OldPassword + "&newPass=" + _NewPassword;
+            string data = "oldPass=" + WebUtility.UrlEncode(_OldPassword) + "&newPass=" + WebUtility.UrlEncode(_NewPassword);
             return data;
         }
 
@@ -289,7 +290,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetConfig(string JsonString)
         {
-            string data = "pass=" + Pass + "&config=" + JsonString;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&config=" + WebUtility.UrlEncode(JsonString);
             return data;
         }
 
@@ -415,7 +416,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetIdentifyModel(SetIdentifyModelParam config)
         {
-            string data = "pass=" + Pass + "&config={ \"recModeFaceEnable\":\"" + config.recModeFaceEnable +
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&config=" + WebUtility.UrlEncode("{ \"recModeFaceEnable\":\"" + config.recModeFaceEnable +
                 "\",\"recModeCardEnable\":\"" + config.recModeCardEnable +
                 "\",\"recModeCardIntf\":\"" + config.recModeCardIntf +
                 "\",\"recModeCardHardware\":\"" + config.recModeCardHardWare +
@@ -426,7 +427,7 @@ namespace UniversalOfflineSDK
                 "\",\"recModeIdcardFaceIntf\":\"" + config.recModeIdcardFaceIntf +
                 "\",\"recModeIdcardFaceHardware\":\"" + config.recModeIdcardFaceHardware +
                 "\",\"recCardFaceValue\":\"" + config.recCardFaceValue +
-                "\",\"recDoubleValue\":\"" + config.recDoubleValue + "\"}";
+                "\",\"recDoubleValue\":\"" + config.recDoubleValue + "\"}");
             return data;
         }
 
@@ -483,11 +484,11 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetStrangerOutInfo(SetStrangerOutInfoParam setStrangerOutInfoParam)
         {
-            string data = "pass=" + Pass +
+            string data = "pass=" + WebUtility.UrlEncode(Pass) +
                 "&relaySwitch=" + setStrangerOutInfoParam.relaySwitch +
                 "&serialOutMode=" + setStrangerOutInfoParam.serialOutMode +
-                "&serialOutContent=" + setStrangerOutInfoParam.serialOutContent +
-                "&weigenContent=" + setStrangerOutInfoParam.weigenContent;
+                "&serialOutContent=" + WebUtility.UrlEncode(setStrangerOutInfoParam.serialOutContent) +
+                "&weigenContent=" + WebUtility.UrlEncode(setStrangerOutInfoParam.weigenContent);
             return data;
         }
 
@@ -542,7 +543,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForWidgetConfig(WidgetConfigParam widgetConfigParam)
         {
-            string data = "pass=" + Pass +
+            string data = "pass=" + WebUtility.UrlEncode(Pass) +
                            "&showIp=" + widgetConfigParam.showIp +
                            "&showDeviceKey=" + widgetConfigParam.showDeviceKey +
                            "&showPeopleNum=" + widgetConfigParam.showPeopleNum;
@@ -600,7 +601,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForChangeLogo(string imageBase64)
         {
-            string data = "pass=" + Pass + "&imgBase64=" + imageBase64;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&imgBase64=" + WebUtility.UrlEncode(imageBase64);
             return data;
         }
 
@@ -654,13 +655,13 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForChangeDeviceImg1(string imgBase64)
         {
-            string data = "pass=" + Pass + "&base64=" + imgBase64;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&base64=" + WebUtility.UrlEncode(imgBase64);
             return data;
         }
         /// <summary>
         /// 设置首页大图片
         /// </summary>
-        /// <param name="imgBase64">image的base64位编码，特别注意编码的时候要采用URL编码或URLSafeBase64编码，运行时会进行URL解码</param>
+        /// <param name="imgBase64">image的base64位编码 (plain base64; this method URL-encodes it, so do not encode it beforehand)</param>
         public ContentResult ChangeDeviceImg1(string imgBase64)
         {
             ContentResult result = new ContentResult();
@@ -708,13 +709,13 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetDeviceDisableImg(string base64)
         {
-            string data = "pass=" + Pass + "&base64=" + base64;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&base64=" + WebUtility.UrlEncode(base64);
             return data;
         }
         /// <summary>
         /// 设置设备被禁用时的图片
         /// </summary>
-        /// <param name="base64">image的base64位编码，特别注意编码的时候要采用URL编码或URLSafeBase64编码，运行时会进行URL解码</param>
+        /// <param name="base64">image的base64位编码 (plain base64; this method URL-encodes it, so do not encode it beforehand)</param>
         public ContentResult SetDeviceDisableImg(string base64)
         {
             ContentResult result = new ContentResult();
@@ -762,7 +763,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetScreenOrt(string orientation)
         {
-            string data = "pass=" + Pass + "&orientation=" + orientation;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&orientation=" + WebUtility.UrlEncode(orientation);
             return data;
         }
         /// <summary>
@@ -816,12 +817,12 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetNetInfo(SetNetInfoParam setNetInfoParam)
         {
-            string data = "pass=" + Pass +
+            string data = "pass=" + WebUtility.UrlEncode(Pass) +
                                         "&isDHCPMod=" + setNetInfoParam.isDHCPMod +
-                                         "&ip=" + setNetInfoParam.ip +
-                                        "&gateway=" + setNetInfoParam.gateway +
-                                        "&subnetMask=" + setNetInfoParam.subnetMask +
-                                        "&DNS=" + setNetInfoParam.DNS;
+                                         "&ip=" + WebUtility.UrlEncode(setNetInfoParam.ip) +
+                                        "&gateway=" + WebUtility.UrlEncode(setNetInfoParam.gateway) +
+                                        "&subnetMask=" + WebUtility.UrlEncode(setNetInfoParam.subnetMask) +
+                                        "&DNS=" + WebUtility.UrlEncode(setNetInfoParam.DNS);
             return data;
         }
         /// <summary>
@@ -874,7 +875,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetWifi(string JsonString)
         {
-            string data = "pass=" + Pass + "&wifiMsg=" + JsonString;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&wifiMsg=" + WebUtility.UrlEncode(JsonString);
             return data;
         }
         /// <summary>
@@ -939,7 +940,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetTime(string timestamp)
         {
-            string data = "pass=" + Pass + "&timestamp=" + timestamp;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&timestamp=" + WebUtility.UrlEncode(timestamp);
             return data;
         }
         /// <summary>
@@ -993,7 +994,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForScreenSaverTime(int time_Minute)
         {
-            string data = "pass=" + Pass + "&time=" + time_Minute;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&time=" + time_Minute;
             return data;
         }
         /// <summary>
@@ -1049,7 +1050,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetScreenMode(int screenMode)
         {
-            string data = "pass=" + Pass + "&screenMode=" + screenMode;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&screenMode=" + screenMode;
             return data;
         }
         /// <summary>
@@ -1103,7 +1104,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetActScreenImg(string base64)
         {
-            string data = "pass=" + Pass + "&img=" + base64;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&img=" + WebUtility.UrlEncode(base64);
             return data;
         }
         /// <summary>
@@ -1157,7 +1158,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForRestartDevice()
         {
-            string data = "pass=" + Pass;
+            string data = "pass=" + WebUtility.UrlEncode(Pass);
             return data;
         }
         /// <summary>
@@ -1210,7 +1211,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceReset(bool delete)
         {
-            string data = "pass=" + Pass + "&delete=" + delete.ToString().ToLower();
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&delete=" + WebUtility.UrlEncode(delete.ToString().ToLower());
             return data;
         }
         /// <summary>
@@ -1264,7 +1265,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceDisable(bool isDisable)
         {
-            string data = "pass=" + Pass + "&isDisable=" + isDisable.ToString().ToLower();
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&isDisable=" + WebUtility.UrlEncode(isDisable.ToString().ToLower());
             return data;
         }
         /// <summary>
@@ -1318,7 +1319,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceUpgrade(string url)
         {
-            string data = "pass=" + Pass + "&url=" + url;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&url=" + WebUtility.UrlEncode(url);
             return data;
         }
         /// <summary>
@@ -1371,7 +1372,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetIdentifyCallBack(string callbackUrl)
         {
-            string data = "pass=" + Pass + "&callbackUrl=" + callbackUrl;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&callbackUrl=" + WebUtility.UrlEncode(callbackUrl);
             return data;
         }
         /// <summary>
@@ -1427,7 +1428,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetImgRegCallBack(string url)
         {
-            string data = "pass=" + Pass + "&url=" + url;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&url=" + WebUtility.UrlEncode(url);
             return data;
         }
         /// <summary>
@@ -1483,7 +1484,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetDeviceHeartBeat(string url)
         {
-            string data = "pass=" + Pass + "&url=" + url;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&url=" + WebUtility.UrlEncode(url);
             return data;
         }
         /// <summary>
@@ -1594,7 +1595,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceOpenDoorControl(int type, string content)
         {
-            string data = "pass=" + Pass + "&type=" + type + "&content=" + content;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&type=" + type + "&content=" + WebUtility.UrlEncode(content);
             return data;
         }
         /// <summary>
@@ -1647,7 +1648,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceRemoteHint(int displayTime,string displayText,string speech)
         {
-            string data = "pass=" + Pass + "&displayTime=" + displayTime + "&displayText=" + displayText + "&speech=" + speech;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&displayTime=" + displayTime + "&displayText=" + WebUtility.UrlEncode(displayText) + "&speech=" + WebUtility.UrlEncode(speech);
             return data;
         }
         /// <summary>
@@ -1703,7 +1704,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceSystemMode(string systemMode)
         {
-            string data = "pass=" + Pass + "&systemMode=" + systemMode;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&systemMode=" + WebUtility.UrlEncode(systemMode);
             return data;
         }
         /// <summary>
@@ -1757,7 +1758,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceSystemModeIcon(string isShow)
         {
-            string data = "pass=" + Pass + "&isShow=" + isShow;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&isShow=" + WebUtility.UrlEncode(isShow);
             return data;
         }
         /// <summary>
@@ -1857,7 +1858,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForDeviceWriteSecretKey(string writeSecretKey)
         {
-            string data = "writeSecretKey=" + writeSecretKey;
+            string data = "writeSecretKey=" + WebUtility.UrlEncode(writeSecretKey);
             return data;
         }
         /// <summary>
@@ -1911,7 +1912,7 @@ namespace UniversalOfflineSDK
         /// </summary>
         private string GetDataForSetCardRegCallBack(string url)
         {
-            string data = "pass=" + Pass + "&url=" + url;
+            string data = "pass=" + WebUtility.UrlEncode(Pass) + "&url=" + WebUtility.UrlEncode(url);
             return data;
         }
         /// <summary>
