@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using pelteLin;
+using pelteLin_Library.Data_Access_Layler;
 using Xunit;
 
 namespace Tests.Screens002
@@ -80,6 +81,22 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
             Assert.Equal("E101 E102", Listed("select EmployeeCode from Employees order by EmployeeCode"));
             Assert.Equal("101 102", Listed("select UserId from DeviceLogs_2_2025 order by UserId"));
             Assert.Equal("101 102", Listed("select UserId from DeviceLogs_3_2025 order by UserId"));
+        }
+
+        [Fact]
+        public void TransferMovesEachLogOfTheMonthOnceIntoItsMonthTableNullsKept()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,Duration,IsApproved) values(#2025-04-30#,1,'101',#2025-04-01 09:00#,'in','out','alt',5,1)");
+            Screens.Sql("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection) values(#2025-04-30#,1,'101',#2025-04-01 18:00#,'out','in','alt')");
+            Screens.Sql("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection,Duration,IsApproved) values(#2025-04-30#,1,'102',#2025-04-02 09:00#,'in','in','in',0,1)");
+
+            new MigrationDAL().TransferLogstoMonthWiseTable();
+
+            Assert.Equal(new[] { "101|2025-04-01 09:00|in|out|alt|5|1", "101|2025-04-01 18:00|out|in|alt||", "102|2025-04-02 09:00|in|in|in|0|1" },
+                Screens.Select("select UserId, LogDate, Direction, AttDirection, AlternateAttDirection, Duration, IsApproved from DeviceLogs_4_2025 order by LogDate").Rows.Cast<DataRow>()
+                    .Select(r => string.Join("|", r[0], Convert.ToDateTime(r[1]).ToString("yyyy-MM-dd HH:mm"), r[2], r[3], r[4], r[5], r[6])));
+            Assert.Equal(0, Screens.Select("select * from DeviceLogs").Rows.Count);
         }
     }
 }

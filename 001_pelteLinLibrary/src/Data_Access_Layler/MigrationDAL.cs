@@ -11,15 +11,6 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class MigrationDAL : DatabaseGlobal
     {
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a SQL string literal. Null becomes an
-        /// empty string.
-        /// </summary>
-        private static string QuoteText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
-
         public void TransferLogstoMonthWiseTable()
         {
             String Query = "Select max(LogDate) as MaxLogDate,Min(LogDate) as MinLogDate from DeviceLogs";
@@ -100,22 +91,13 @@ namespace pelteLin_Library.Data_Access_Layler
                             {
 
                             }
-                            DataTable objDataTable = new DataTable();
-                            eTime_FillDataTable("select DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved from DeviceLogs where LogDate between #" + FirstDate + "# and #" + LastDate + "#", "", objDataTable);
-                            // Each pass copies every row of the month again, not only the current
-                            // row. The delete then empties the month, so any later passes copy
-                            // nothing.
-                            foreach (DataRow oDataRow in objDataTable.Rows) 
-                            {
-                                // The column order here must match the CREATE TABLE order above,
-                                // because the insert names no target columns. DeviceId, Duration
-                                // and IsApproved are placed unquoted, so a null value leaves an
-                                // empty slot in the SQL.
-                                SQLQuery = "Insert into " + TableName + " select '" + QuoteText(oDataRow["DownloadDate"]) + "'," + oDataRow["DeviceId"] + ",'" + QuoteText(oDataRow["UserId"]) + "', '" + QuoteText(oDataRow["LogDate"]) + "', '" + QuoteText(oDataRow["Direction"]) + "','" + QuoteText(oDataRow["AlternateAttDirection"]) + "', '" + QuoteText(oDataRow["AttDirection"]) + "','" + QuoteText(oDataRow["StatusCode"]) + "', '" + QuoteText(oDataRow["WorkCode"]) + "'," + oDataRow["Duration"] + ",'" + QuoteText(oDataRow["Remarks"]) + "','" + QuoteText(oDataRow["SMSFlag"]) + "', '" + QuoteText(oDataRow["VerificationMode"]) + "', " + oDataRow["IsApproved"] + " from DeviceLogs where LogDate between #" + FirstDate + "# and #" + LastDate + "#";
-                                eTime_ExecuteNonQuery(SQLQuery);
-                                SQLQuery = "Delete from DeviceLogs where LogDate between #" + FirstDate + "# and #" + LastDate + "#";
-                                eTime_ExecuteNonQuery(SQLQuery);
-                            }
+                            // One insert-select per month moves each of its rows once, NULLs and
+                            // all. The target columns are named because the month table lists
+                            // AlternateAttDirection before AttDirection and begins with DeviceLogId.
+                            SQLQuery = "Insert into " + TableName + " (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved) select DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved from DeviceLogs where LogDate between #" + FirstDate + "# and #" + LastDate + "#";
+                            eTime_ExecuteNonQuery(SQLQuery);
+                            SQLQuery = "Delete from DeviceLogs where LogDate between #" + FirstDate + "# and #" + LastDate + "#";
+                            eTime_ExecuteNonQuery(SQLQuery);
                         }
                     }
                 }
