@@ -11,6 +11,15 @@ namespace pelteLin_Library.Data_Access_Layler
     /// </summary>
     public class MigrationDAL : DatabaseGlobal
     {
+        /// <summary>
+        /// Doubles single quotes so a value can sit inside a SQL string literal. Null becomes an
+        /// empty string.
+        /// </summary>
+        private static string QuoteText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
+        }
+
         public void TransferLogstoMonthWiseTable()
         {
             String Query = "Select max(LogDate) as MaxLogDate,Min(LogDate) as MinLogDate from DeviceLogs";
