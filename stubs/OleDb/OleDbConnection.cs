@@ -45,35 +45,28 @@ namespace System.Data.OleDb
             if (create && !File.Exists(script))
                 throw new OleDbException("Could not find file '" + dataSource + "'.", null);
             JetFunctions.Register();
-            if (create)
-            {
-                // Made under another name and moved into place whole, so that another connection
-                // opening the same path meanwhile never finds a half-made database.
-                string building = dataSource + "." + Guid.NewGuid().ToString("N");
-                try
-                {
-                    using (var builder = new SqliteConnection("Data Source=" + building))
-                    {
-                        builder.Open();
-                        using (SqliteTransaction transaction = builder.BeginTransaction())
-                        {
-                            foreach (string statement in JetSql.SplitScript(File.ReadAllText(script)))
-                                foreach (string sql in JetSql.Translate(statement, builder))
-                                    using (var command = new SqliteCommand(sql, builder))
-                                        command.ExecuteNonQuery();
-                            transaction.Commit();
-                        }
-                    }
-                    if (!File.Exists(dataSource))
-                        File.Move(building, dataSource);
-                }
-                finally
-                {
-                    File.Delete(building);
-                }
-            }
             var connection = new SqliteConnection("Data Source=" + dataSource + ";Default Timeout=30");
             connection.Open();
+            if (create)
+            {
+                try
+                {
+                    using (SqliteTransaction transaction = connection.BeginTransaction())
+                    {
+                        foreach (string statement in JetSql.SplitScript(File.ReadAllText(script)))
+                            foreach (string sql in JetSql.Translate(statement, connection))
+                                using (var command = new SqliteCommand(sql, connection))
+                                    command.ExecuteNonQuery();
+                        transaction.Commit();
+                    }
+                }
+                catch (Exception)
+                {
+                    connection.Close();
+                    File.Delete(dataSource);
+                    throw;
+                }
+            }
             Sqlite = connection;
         }
 
