@@ -434,8 +434,8 @@ namespace pelteLin_Library.Data_Access_Layler
         /// SystemUsers set objSystemUser to null and return "". Otherwise the database is brought
         /// up to date by the upgrade steps in order (each one acts only on the version it knows),
         /// the user's details and companies are read, and objMasterDetail is filled with the
-        /// stored comp-off and SMS provisions and the licence state. A failing step stops the login and its message is returned. The desktop
-        /// passes false for both flags.
+        /// stored comp-off and SMS provisions and the licence state. A failing step stops the
+        /// login and its message is returned. The desktop passes false for both flags.
         /// </summary>
         public string UserLogin(ref SystemUser objSystemUser, ref MasterDetail objMasterDetail, bool IsWebLogin, bool IsEmployeeLogin)
         {
