@@ -292,9 +292,6 @@ namespace pelteLin_Library.Data_Access_Layler
         }
 
         /// <summary>
-        /// A column of a master row; empty when the row or the column is missing.
-        /// </summary>
-        /// <summary>
         /// The category's first weekly off, or its second one in the weeks of the month it names.
         /// </summary>
         internal static bool IsWeeklyOff(DataRow objCategory, DateTime dtDate)
@@ -315,6 +312,9 @@ namespace pelteLin_Library.Data_Access_Layler
                 && (Number(r, "CompanyId") == 0 || Number(r, "CompanyId") == Number(objEmployee, "CompanyId")));
         }
 
+        /// <summary>
+        /// A column of a master row; empty when the row or the column is missing.
+        /// </summary>
         private static string Text(DataRow objDataRow, string ColumnName)
         {
             return objDataRow == null || !objDataRow.Table.Columns.Contains(ColumnName) || objDataRow[ColumnName] == DBNull.Value ? "" : objDataRow[ColumnName].ToString();
