@@ -250,16 +250,22 @@ namespace pelteLin
             return strSettings;
         }
 
+        /// <summary>
+        /// The .mdb named on line 1 of DatabaseSettings.txt; a blank line means SmartOffice.mdb
+        /// beside the program.
+        /// </summary>
+        public string GetMsAccessDBPath()
+        {
+            string strMsAccessDBPath = ReadDatabaseSettings()[1];
+            return string.IsNullOrEmpty(strMsAccessDBPath) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.mdb") : strMsAccessDBPath;
+        }
+
         public string GetConnectionstring()
         {
             if (string.IsNullOrEmpty(ConnectionString))
             {
                 string[] strSettings = ReadDatabaseSettings();
-                string strMsAccessDBPath = strSettings[1];
-                if (string.IsNullOrEmpty(strMsAccessDBPath))
-                {
-                    strMsAccessDBPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.mdb");
-                }
+                string strMsAccessDBPath = GetMsAccessDBPath();
                 if (DatabaseType == "MS Access")
                 {
                     ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strMsAccessDBPath;

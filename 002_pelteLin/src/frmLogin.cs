@@ -243,12 +243,7 @@ namespace pelteLin
                 {
                     if (databaseVersion.Equals("MS Access"))
                     {
-                        string strSourcePath = System.IO.File.ReadAllLines(
-                            System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseSettings.txt"))[1];
-                        if (strSourcePath == "")
-                        {
-                            strSourcePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.mdb");
-                        }
+                        string strSourcePath = objDAL.GetMsAccessDBPath();
                         string strBackUpPath = objMasterDetail.AutoBackuppath + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".mdb";
                         System.IO.File.Copy(strSourcePath, strBackUpPath, true);
                     }
