@@ -409,9 +409,10 @@ namespace pelteLin_Library.Data_Access_Layler
 
                 double dblLeaveTypeBalance = objEmpLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDate(
                     EmployeeId, App_Category_DeductLessDurationLeaveType1.ToString(), Convert.ToDateTime(objAttendanceLogs.ProcessAttDate), "");
-                // Only statuses of 0.5 and 1 can pass this check. For 0.75, 0.25 or 0, each leave
+                // Statuses of 1, 0.75, 0.5 and 0.25 can pass this check. For 0, each leave
                 // type is passed over in turn.
-                if ((dblLeaveTypeBalance >= 0.5 && dblLeaveStatus == 0.5) || (dblLeaveTypeBalance >= 1 && dblLeaveStatus == 1))
+                if ((dblLeaveTypeBalance >= 0.5 && dblLeaveStatus == 0.5) || (dblLeaveTypeBalance >= 1 && dblLeaveStatus == 1) ||
+                    (dblLeaveTypeBalance >= 0.75 && dblLeaveStatus == 0.75) || (dblLeaveTypeBalance >= 0.25 && dblLeaveStatus == 0.25))
                 {
                     objEmpLeaveEntry.LeaveTypeId = App_Category_DeductLessDurationLeaveType1;
                     if (objEmpLeaveEntryDAL.AssignEmployeeLeaveEntryView("", 0, Convert.ToInt32(EmployeeId), objEmpLeaveEntry.LeaveTypeId.ToString(),
@@ -435,7 +436,8 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     dblLeaveTypeBalance = objEmpLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDate(
                     EmployeeId, App_Category_DeductLessDurationLeaveType2.ToString(), Convert.ToDateTime(objAttendanceLogs.ProcessAttDate), "");
-                    if ((dblLeaveTypeBalance >= 0.5 && dblLeaveStatus == 0.5) || (dblLeaveTypeBalance >= 1 && dblLeaveStatus == 1))
+                    if ((dblLeaveTypeBalance >= 0.5 && dblLeaveStatus == 0.5) || (dblLeaveTypeBalance >= 1 && dblLeaveStatus == 1) ||
+                    (dblLeaveTypeBalance >= 0.75 && dblLeaveStatus == 0.75) || (dblLeaveTypeBalance >= 0.25 && dblLeaveStatus == 0.25))
                     {
                         objEmpLeaveEntry.LeaveTypeId = App_Category_DeductLessDurationLeaveType2;
                         if (objEmpLeaveEntryDAL.AssignEmployeeLeaveEntryView("", 0, Convert.ToInt32(EmployeeId), objEmpLeaveEntry.LeaveTypeId.ToString(),
@@ -459,7 +461,8 @@ namespace pelteLin_Library.Data_Access_Layler
                         }
                         dblLeaveTypeBalance = objEmpLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDate(
                         EmployeeId, App_Category_DeductLessDurationLeaveType3.ToString(), Convert.ToDateTime(objAttendanceLogs.ProcessAttDate), "");
-                        if ((dblLeaveTypeBalance >= 0.5 && dblLeaveStatus == 0.5) || (dblLeaveTypeBalance >= 1 && dblLeaveStatus == 1))
+                        if ((dblLeaveTypeBalance >= 0.5 && dblLeaveStatus == 0.5) || (dblLeaveTypeBalance >= 1 && dblLeaveStatus == 1) ||
+                        (dblLeaveTypeBalance >= 0.75 && dblLeaveStatus == 0.75) || (dblLeaveTypeBalance >= 0.25 && dblLeaveStatus == 0.25))
                         {
                             objEmpLeaveEntry.LeaveTypeId = App_Category_DeductLessDurationLeaveType3;
                             if (objEmpLeaveEntryDAL.AssignEmployeeLeaveEntryView("", 0, Convert.ToInt32(EmployeeId), objEmpLeaveEntry.LeaveTypeId.ToString(),
