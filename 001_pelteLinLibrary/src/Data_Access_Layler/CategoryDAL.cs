@@ -100,7 +100,7 @@ namespace pelteLin_Library.Data_Access_Layler
             AttSettings objCategory = new AttSettings();
             string Mystr = "select * from Categories where CategoryId=" + CategoryId.ToString();
             OleDbDataReader objReader = eTime_ExecuteReader(Mystr);
-            objReader.Read();
+            bool IsFound = objReader.Read();
             try
             {
                 objCategory.CategoryId = Convert.ToInt32(objReader["CategoryId"].ToString());
@@ -242,7 +242,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 
 
             }
-            catch (Exception) { }
+            catch (Exception) { if (IsFound) throw; }
             finally
             {
                 objReader.Close();
