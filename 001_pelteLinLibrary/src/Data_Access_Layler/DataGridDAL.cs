@@ -951,7 +951,19 @@ namespace pelteLin_Library.Data_Access_Layler
                             strCompanies = strCompanies + item.ToString() + ",";
                         }
                         strCompanies = strCompanies + "0)";
-                        FilterExpression = FilterExpression + strCompanies;
+                        if (FilterExpression.ToLower().IndexOf(" order by") >= 0)
+                        {
+                            int intPosition = FilterExpression.ToLower().IndexOf(" order by");
+                            FilterExpression = FilterExpression.Insert(intPosition, " and " + strCompanies);
+                        }
+                        else if (FilterExpression != "")
+                        {
+                            FilterExpression = FilterExpression + " and " + strCompanies;
+                        }
+                        else
+                        {
+                            FilterExpression = strCompanies;
+                        }
                     }
 
                 }
@@ -1357,6 +1369,7 @@ namespace pelteLin_Library.Data_Access_Layler
                                 int DMonth1 = FromDate1.Month, DYear = FromDate1.Year;
                                 string DevicelogRecord = "DeviceLogs_" + DMonth1.ToString() + "_" + DYear.ToString();
                                 strSQL = vw_DeviceLogs.Replace("DeviceLogs", DevicelogRecord);
+                                FilterExpression = DefaultFilterExpression.Replace("DeviceLogs", DevicelogRecord);
 
                             }
                             else if (EntityName == "WebDeviceLog")
@@ -1411,6 +1424,7 @@ namespace pelteLin_Library.Data_Access_Layler
                                 int DMonth2 = FromDate1.Month, DYear = FromDate1.Year;
                                 string devicelogRecord = "DeviceLogs_" + DMonth2.ToString() + "_" + DYear.ToString();
                                 strSQL = vw_DeviceLogs.Replace("DeviceLogs", devicelogRecord);
+                                FilterExpression = DefaultFilterExpression.Replace("DeviceLogs", devicelogRecord);
 
                             }
                             else if (EntityName == "WebDeviceLog")
@@ -1418,6 +1432,13 @@ namespace pelteLin_Library.Data_Access_Layler
                                 int DMonth2 = FromDate1.Month, DYear = FromDate1.Year;
                                 string webdevicelogRecord = "DeviceLogs_" + DMonth2.ToString() + "_" + DYear.ToString();
                                 strSQL = vw_WebDeviceLog.Replace("DeviceLogs", webdevicelogRecord);
+                            }
+                            else if (EntityName == "BackupWebDeviceLog")
+                            {
+                                int DMonth2 = FromDate1.Month, DYear = FromDate1.Year;
+                                string WebBackupdevicelogRecord = "DeviceLogs_" + DMonth2.ToString() + "_" + DYear.ToString();
+                                strSQL = vw_BackupWebDeviceLog.Replace("DeviceLogs", WebBackupdevicelogRecord);
+                                FilterExpression = DefaultFilterExpression.Replace("DeviceLogs", WebBackupdevicelogRecord);
                             }
                             else if (EntityName == "AttendanceLogs")
                             {
@@ -1521,7 +1542,19 @@ namespace pelteLin_Library.Data_Access_Layler
                             strCompanies = strCompanies + item.ToString() + ",";
                         }
                         strCompanies = strCompanies + "0)";
-                        FilterExpression = FilterExpression + strCompanies;
+                        if (FilterExpression.ToLower().IndexOf(" order by") >= 0)
+                        {
+                            int intPosition = FilterExpression.ToLower().IndexOf(" order by");
+                            FilterExpression = FilterExpression.Insert(intPosition, " and " + strCompanies);
+                        }
+                        else if (FilterExpression != "")
+                        {
+                            FilterExpression = FilterExpression + " and " + strCompanies;
+                        }
+                        else
+                        {
+                            FilterExpression = strCompanies;
+                        }
                     }
 
                 }
