@@ -15,7 +15,7 @@ namespace pelteLin_Library.Data_Access_Layler
             objAttendanceLogManagement.UpdateAttendanceEntryDateRange("", objHashtable["Shiftdate"].ToString(), objHashtable["Shiftdate"].ToString());
             string SqlQuery = "";
            
-            SqlQuery = "Delete from DepartmentShifts where Shiftdate=#" + objHashtable["Shiftdate"].ToString() + "# and DepartmentId=" + objHashtable["DepartmentId"].ToString();
+            SqlQuery = "Delete from DepartmentShifts where Shiftdate=#" + objHashtable["Shiftdate"].ToString().Replace("#", "") + "# and DepartmentId=" + Convert.ToInt32(objHashtable["DepartmentId"].ToString()).ToString();
             this.eTime_ExecuteNonQuery(SqlQuery);
             objLoggingManagement.InserLog("Delete from DepartmentShifts for " + objHashtable["DepartmentId"].ToString() + " from Shiftdate" + objHashtable["Shiftdate"].ToString());
             SqlQuery =this.generateInsertCommand("DepartmentShifts", objHashtable);
