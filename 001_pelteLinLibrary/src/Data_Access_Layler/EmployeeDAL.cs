@@ -53,7 +53,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         sb.AppendLine("Team -" + objHashtable["Team"].ToString());
 
                         strCommand = "Insert into EmployeeHistory(EmployeeId,EmployeeDetails,UpdatedOn) values(" +
-                                      objDataReader["EmployeeId"].ToString() + ",'" + sb.ToString() + "',#" +
+                                      objDataReader["EmployeeId"].ToString() + ",'" + sb.ToString().Replace("'", "''") + "',#" +
                                       DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#)";
 
                         eTime_ExecuteNonQuery(strCommand);
@@ -71,7 +71,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     objHashtable.Remove("LastUpdatedOn");
 
                     objHashtable.Remove("EmployeeId");
-                    string EmplyeeCodeInDeviceSQL = "Update EmployeesBio set EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "' where EmployeeCodeInDevice='" + PreviousEmployeeCodeInDevice + "'";
+                    string EmplyeeCodeInDeviceSQL = "Update EmployeesBio set EmployeeCodeInDevice='" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "' where EmployeeCodeInDevice='" + SqlText(PreviousEmployeeCodeInDevice) + "'";
                     eTime_ExecuteNonQuery(EmplyeeCodeInDeviceSQL);
                     objLoggingManagement.InserLog(" Update  EmployeesBio for EmployeeCodeInDevice" + objHashtable["EmployeeCodeInDevice"].ToString());
                     if (LeaveCreditFromDate != objHashtable["LeaveCreditFromDate"].ToString())
@@ -253,6 +253,7 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 strAutoGenerateEmpCode = "Select Max(NumericCode) From Employees where RecordStatus=1";
                 Object objAutoGenerateEmpCode = eTime_ExecuteScalar(strAutoGenerateEmpCode);
+                if (objAutoGenerateEmpCode == System.DBNull.Value) objAutoGenerateEmpCode = 0;
                 if (objAutoGenerateEmpCode == null)
                     return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(EmpCodePrefixLength), Convert.ToChar(EmpCodeSuffix));
                 else
@@ -281,6 +282,7 @@ namespace pelteLin_Library.Data_Access_Layler
                  {
                      strAutoGenerateEmpCode = "Select Max(NumericCode) From Employees where RecordStatus=1 and CompanyId=" + CompanyId;
                      Object objAutoGenerateEmpCode = eTime_ExecuteScalar(strAutoGenerateEmpCode);
+                     if (objAutoGenerateEmpCode == System.DBNull.Value) objAutoGenerateEmpCode = 0;
                      if (objAutoGenerateEmpCode == null)
                          return (EmpCodePrefix + "1").PadLeft(Convert.ToInt16(EmpCodePrefixLength), Convert.ToChar(EmpCodeSuffix));
                      else
@@ -418,7 +420,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             Int32 LocationCount = 0;
             Int32 DesignationCount = 0;
-            string Sql_Cmd = "select count(*) from Locations where LocationName='" + Location + "'";
+            string Sql_Cmd = "select count(*) from Locations where LocationName='" + SqlText(Location) + "'";
             object Budget_Line_Item = eTime_ExecuteScalar(Sql_Cmd);
             if (Budget_Line_Item != null)
             {
@@ -426,12 +428,12 @@ namespace pelteLin_Library.Data_Access_Layler
             }
             if (LocationCount == 0)
             {
-                Sql_Cmd = "insert into Locations(LOCATIONNAME,LOCATIONCODE) values('" + Location + "','" + Location + "')";
+                Sql_Cmd = "insert into Locations(LOCATIONNAME,LOCATIONCODE) values('" + SqlText(Location) + "','" + SqlText(Location) + "')";
                 eTime_ExecuteNonQuery(Sql_Cmd);
                 objLoggingManagement.InserLog(" Added Locations  -" + Location );
             }
 
-            Sql_Cmd = "select count(*) from Designations where DesignationsName='" + Designation + "'";
+            Sql_Cmd = "select count(*) from Designations where DesignationsName='" + SqlText(Designation) + "'";
             object Budget_Line_Item1 = eTime_ExecuteScalar(Sql_Cmd);
             if (Budget_Line_Item1 != null)
             {
@@ -439,7 +441,7 @@ namespace pelteLin_Library.Data_Access_Layler
             }
             if (DesignationCount == 0)
             {
-                Sql_Cmd = "insert into Designations(DESIGNATIONSNAME,DESIGNATIONCODE,NORMALNOTICEPERIODREQUIRED,PROBATIONNOTICEPERIODREQUIRED) values('" + Designation + "','" + Designation + "',0,0)";
+                Sql_Cmd = "insert into Designations(DESIGNATIONSNAME,DESIGNATIONCODE,NORMALNOTICEPERIODREQUIRED,PROBATIONNOTICEPERIODREQUIRED) values('" + SqlText(Designation) + "','" + SqlText(Designation) + "',0,0)";
                 eTime_ExecuteNonQuery(Sql_Cmd);
                 objLoggingManagement.InserLog(" Added Designations  -" + Designation);
             }
@@ -732,14 +734,14 @@ namespace pelteLin_Library.Data_Access_Layler
                 string InsertSqlQuery = string.Empty;
                 if (objHashtable["HolidayGroupCode"] != null && objHashtable["HolidayGroupCode"].ToString().Trim() != "")
                 {
-                    StrSqlQuery = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"]+ "'";
+                    StrSqlQuery = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + SqlText(objHashtable["HolidayGroupCode"])+ "'";
                     HolidayGroupId = eTime_ExecuteScalar(StrSqlQuery);
                     if (HolidayGroupId == null) HolidayGroupId = 0;
                     if (Convert.ToInt16(HolidayGroupId) == 0)
                     {
                         InsertSqlQuery = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + 
-                                   objHashtable["HolidayGroupCode"].ToString() + "','',"+
-                                   "'" + objHashtable["HolidayGroupCode"].ToString() + "')";
+                                   SqlText(objHashtable["HolidayGroupCode"]) + "','',"+
+                                   "'" + SqlText(objHashtable["HolidayGroupCode"]) + "')";
                         eTime_ExecuteNonQuery(InsertSqlQuery);
                         objLoggingManagement.InserLog(" imported HolidayGroups -" + objHashtable["HolidayGroupCode"].ToString());
                         HolidayGroupId = Convert.ToInt16(eTime_ExecuteScalar(StrSqlQuery));
@@ -749,14 +751,14 @@ namespace pelteLin_Library.Data_Access_Layler
                 
                 if (objHashtable["ShiftGroupCode"] != null && objHashtable["ShiftGroupCode"].ToString().Trim() != "")
                 {
-                    StrSqlQuery = "Select ShiftGroupId from ShiftGroups where ShiftGroupCode='" + objHashtable["ShiftGroupCode"] + "'";
+                    StrSqlQuery = "Select ShiftGroupId from ShiftGroups where ShiftGroupCode='" + SqlText(objHashtable["ShiftGroupCode"]) + "'";
                     ShiftGroupId = eTime_ExecuteScalar(StrSqlQuery);
                     if (ShiftGroupId == null) ShiftGroupId = 0;
                     if (Convert.ToInt16(ShiftGroupId) == 0)
                     {
                         InsertSqlQuery = "Insert into ShiftGroups(ShiftGroupCode,Description,ShiftGroupName) Values('" + 
-                                   objHashtable["ShiftGroupCode"].ToString() + "','',"+
-                                   "'" + objHashtable["ShiftGroupCode"].ToString() + "')";
+                                   SqlText(objHashtable["ShiftGroupCode"]) + "','',"+
+                                   "'" + SqlText(objHashtable["ShiftGroupCode"]) + "')";
                         eTime_ExecuteNonQuery(InsertSqlQuery);
                         objLoggingManagement.InserLog(" imported ShiftGroups -" + objHashtable["ShiftGroupCode"].ToString());
                         ShiftGroupId = Convert.ToInt16(eTime_ExecuteScalar(StrSqlQuery));
@@ -775,14 +777,14 @@ namespace pelteLin_Library.Data_Access_Layler
                 objHashtable.Add("HolidayGroup", HolidayGroupId);
                 objHashtable.Add("ShiftGroupId", ShiftGroupId);
                 writlog("entrred 2");
-                string SQLString = "Select CompanyId from Companies where CompanySName='" + objHashtable["Company"] + "'";                 
+                string SQLString = "Select CompanyId from Companies where CompanySName='" + SqlText(objHashtable["Company"]) + "'";                 
                 CompanyId = eTime_ExecuteScalar(SQLString);
                 if (CompanyId == null) CompanyId = 0;
                 if (Convert.ToInt16(CompanyId) == 0)
                 {
                     StrSqlQuery = "Insert into Companies(CompanyAddress,CompanyeMail,CompanyFName,CompanyWebsite,CompanySName,RecordStatus) Values('','','" +
-                    	               objHashtable["Company"].ToString() + "','','" +
-                    	               objHashtable["Company"].ToString() + "',1)";
+                    	               SqlText(objHashtable["Company"]) + "','','" +
+                    	               SqlText(objHashtable["Company"]) + "',1)";
                     eTime_ExecuteNonQuery(StrSqlQuery);
                     objLoggingManagement.InserLog(" imported Company -" + objHashtable["Company"].ToString() );
                     CompanyId = Convert.ToInt16(eTime_ExecuteScalar(SQLString));
@@ -790,27 +792,27 @@ namespace pelteLin_Library.Data_Access_Layler
                 objHashtable.Remove("Company");
                 objHashtable.Add("CompanyId", CompanyId);
                 writlog("entrred 3");
-                SQLString = "Select DepartmentId from Departments where DepartmentSName='" + objHashtable["Department"] + "'";
+                SQLString = "Select DepartmentId from Departments where DepartmentSName='" + SqlText(objHashtable["Department"]) + "'";
                 DepartmentId = eTime_ExecuteScalar(SQLString);
                 if (DepartmentId == null) DepartmentId = 0;
                 if (Convert.ToInt16(DepartmentId) == 0)
                 {
                     StrSqlQuery = "Insert into Departments(Description,DepartmentFName,DepartmentSName,RecordStatus) Values('','" +
-                                     objHashtable["Department"].ToString() + "','" +                                    
-                                     objHashtable["Department"].ToString() + "',1)";
+                                     SqlText(objHashtable["Department"]) + "','" +                                    
+                                     SqlText(objHashtable["Department"]) + "',1)";
                     eTime_ExecuteNonQuery(StrSqlQuery);
                     objLoggingManagement.InserLog(" imported Departments -" + objHashtable["Department"].ToString());
                     DepartmentId = Convert.ToInt16(eTime_ExecuteScalar(SQLString));
                 }
                 objHashtable.Remove("Department");
                 objHashtable.Add("DepartmentId", DepartmentId);
-                SQLString = "Select CategoryId from Categories where CategorySName='" + objHashtable["Category"] + "'";
+                SQLString = "Select CategoryId from Categories where CategorySName='" + SqlText(objHashtable["Category"]) + "'";
                 CategoryId = eTime_ExecuteScalar(SQLString);
                 if (CategoryId == null) CategoryId = 0;
                 if (Convert.ToInt16(CategoryId) == 0)
                 {
                     StrSqlQuery = "Insert Into Categories(CategoryName,CategorySName,OTFormula,MinOT,IsMaxOT,MaxOT,IsConsiderFirstAndLastPunch,GraceTimeForLateComing,GracetimeForEarlyGoing,IsNeglectLastInPunch,IsWeeklyOff1,WeeklyOff1Day,IsWeeklyOff2,WeeklyOff2Day,WeeklyOff2days,IsConsiderEarlyComingPunch,IsConsiderLateGoingPunch,IsDeductBreakHourFromD,IsCHalfForLessD,CHalfForLessDMins,IsCAbsentDisLessThan,CAbsentDisLessThanMins,IsCHalfForLessD_P,CHalfForLessDMins_P,IsCAbsentDisLessThan_P,CAbsentDisLessThanMins_P,IsPrefixMarkWOAndHAbsent,IsSuffixMarkWOAndHAbsent,IsBothMarkWOAndHAbsent,IsMark,AbsentType,LateDay,IsMarkHalfDay_LateBy,MarkHalfDay_LateByMins,IsMarkHalfDay_EarlyGoing,MarkHalfDay_EarlyGoing,RecordStatus,ForSinglePunch,ConsiderWP_HPInOT) " +
-                               "values('" + objHashtable["Category"].ToString() + "','" + objHashtable["Category"].ToString() + "','Total Duration - Shift Hours','10',False,'20',False,'10','20',False,False,'Saturday',False,'Sunday','1,2,3,4,5,',False,False,False,False,'0',False,'0',False,'0',False,'0',False,False,False,False,'Half Day','3',False,'0',False,'0','1','In punch + 1 mins',False)";
+                               "values('" + SqlText(objHashtable["Category"]) + "','" + SqlText(objHashtable["Category"]) + "','Total Duration - Shift Hours','10',False,'20',False,'10','20',False,False,'Saturday',False,'Sunday','1,2,3,4,5,',False,False,False,False,'0',False,'0',False,'0',False,'0',False,False,False,False,'Half Day','3',False,'0',False,'0','1','In punch + 1 mins',False)";
                     eTime_ExecuteNonQuery(StrSqlQuery);
                     objLoggingManagement.InserLog(" imported Categories -" + objHashtable["Category"].ToString());
                     CategoryId = Convert.ToInt16(eTime_ExecuteScalar(SQLString));
@@ -819,7 +821,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 objHashtable.Add("CategoryId", CategoryId);
 
                 AddLocationDesignation(objHashtable["Location"].ToString(), objHashtable["Designation"].ToString());
-                SQLString = "Select EmployeeId from Employees where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"] + "' and RecordStatus=1";
+                SQLString = "Select EmployeeId from Employees where EmployeeCodeInDevice='" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "' and RecordStatus=1";
                 EmployeeId = eTime_ExecuteScalar(SQLString);
                 if (EmployeeId == null) EmployeeId = 0;
 
@@ -846,36 +848,36 @@ namespace pelteLin_Library.Data_Access_Layler
                         BiometricCommand = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Grade,Nomenee1," +
                                       "EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB," +
                                       "Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,ShiftType,RecordStatus,StringCode,NumericCode,UIDNo,PANNo,VoterIdNo,HolidayGroup,Location,ShiftGroupId) Values('',"
-                                      + DepartmentId + "," + CompanyId + "," + CategoryId + ",'" + objHashtable["Status"].ToString() + "'," +
-                                          "'','" + objHashtable["DOC"].ToString() + "','" + objHashtable["Grade"].ToString() + "'," +
-                                          "'','" + objHashtable["EmployeeCodeInDevice"].ToString() + "'," +
-                                          "'" + objHashtable["DOR"].ToString() + "','" + objHashtable["DOJ"].ToString() + "'," +
-                                          "'" + objHashtable["Gender"].ToString() + "','','','','" + objHashtable["EmployeeName"].ToString() + "'," +
-                                          "'','" + objHashtable["Designation"].ToString() + "',#" + objHashtable["DOB"].ToString() + "#,'" +
-                                          objHashtable["Team"].ToString() + "'," +
-                                          "'" + objHashtable["EmployeeCode"].ToString() + "','" + objHashtable["EmployementType"].ToString() + "'," +
-                                          "'',0,0,-1,'" + objHashtable["LoginName"].ToString() + "'," +
-                                          "'Single Shift in a Day','1','" + File + "','" + Number + "','" + objHashtable["UIDNo"].ToString() + "','" + objHashtable["PANNo"].ToString() + "','" + objHashtable["VoterIdNo"].ToString() + "'," + HolidayGroupId + ",'" + Location + "'," + ShiftGroupId + ")";
+                                      + DepartmentId + "," + CompanyId + "," + CategoryId + ",'" + SqlText(objHashtable["Status"]) + "'," +
+                                          "'','" + SqlText(objHashtable["DOC"]) + "','" + SqlText(objHashtable["Grade"]) + "'," +
+                                          "'','" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "'," +
+                                          "'" + SqlText(objHashtable["DOR"]) + "','" + SqlText(objHashtable["DOJ"]) + "'," +
+                                          "'" + SqlText(objHashtable["Gender"]) + "','','','','" + SqlText(objHashtable["EmployeeName"]) + "'," +
+                                          "'','" + SqlText(objHashtable["Designation"]) + "',#" + objHashtable["DOB"].ToString() + "#,'" +
+                                          SqlText(objHashtable["Team"]) + "'," +
+                                          "'" + SqlText(objHashtable["EmployeeCode"]) + "','" + SqlText(objHashtable["EmployementType"]) + "'," +
+                                          "'',0,0,-1,'" + SqlText(objHashtable["LoginName"]) + "'," +
+                                          "'Single Shift in a Day','1','" + SqlText(File) + "','" + SqlText(Number) + "','" + SqlText(objHashtable["UIDNo"]) + "','" + SqlText(objHashtable["PANNo"]) + "','" + SqlText(objHashtable["VoterIdNo"]) + "'," + HolidayGroupId + ",'" + SqlText(Location) + "'," + ShiftGroupId + ")";
                     }
                     else
                     {
                         BiometricCommand = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Grade,Nomenee1," +
                                       "EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB," +
                                       "Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,LoginPassword,ShiftType,RecordStatus,StringCode,NumericCode,UIDNo,PANNo,VoterIdNo,HolidayGroup,Location,ShiftGroupId) Values('',"
-                                      + DepartmentId + "," + CompanyId + "," + CategoryId + ",'" + objHashtable["Status"].ToString() + "'," +
-                                          "'','" + objHashtable["DOC"].ToString() + "','" + objHashtable["Grade"].ToString() + "'," +
-                                          "'','" + objHashtable["EmployeeCodeInDevice"].ToString() + "'," +
-                                          "'" + objHashtable["DOR"].ToString() + "','" + objHashtable["DOJ"].ToString() + "'," +
-                                          "'" + objHashtable["Gender"].ToString() + "','','','','" + objHashtable["EmployeeName"].ToString() + "'," +
-                                          "'','" + objHashtable["Designation"].ToString() + "',#" + objHashtable["DOB"].ToString() + "#,'" +
-                                          objHashtable["Team"].ToString() + "'," +
-                                          "'" + objHashtable["EmployeeCode"].ToString() + "','" + objHashtable["EmployementType"].ToString() + "'," +
-                                          "'',0,0,-1,'" + objHashtable["LoginName"].ToString() + "','" + objHashtable["LoginPassword"].ToString() + "'," +
-                                          "'Single Shift in a Day','1','" + File + "','" + Number + "','" + objHashtable["UIDNo"].ToString() + "','" + objHashtable["PANNo"].ToString() + "','" + objHashtable["VoterIdNo"].ToString() + "'," + HolidayGroupId + ",'" + Location + "'," + ShiftGroupId + ")";
+                                      + DepartmentId + "," + CompanyId + "," + CategoryId + ",'" + SqlText(objHashtable["Status"]) + "'," +
+                                          "'','" + SqlText(objHashtable["DOC"]) + "','" + SqlText(objHashtable["Grade"]) + "'," +
+                                          "'','" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "'," +
+                                          "'" + SqlText(objHashtable["DOR"]) + "','" + SqlText(objHashtable["DOJ"]) + "'," +
+                                          "'" + SqlText(objHashtable["Gender"]) + "','','','','" + SqlText(objHashtable["EmployeeName"]) + "'," +
+                                          "'','" + SqlText(objHashtable["Designation"]) + "',#" + objHashtable["DOB"].ToString() + "#,'" +
+                                          SqlText(objHashtable["Team"]) + "'," +
+                                          "'" + SqlText(objHashtable["EmployeeCode"]) + "','" + SqlText(objHashtable["EmployementType"]) + "'," +
+                                          "'',0,0,-1,'" + SqlText(objHashtable["LoginName"]) + "','" + SqlText(objHashtable["LoginPassword"]) + "'," +
+                                          "'Single Shift in a Day','1','" + SqlText(File) + "','" + SqlText(Number) + "','" + SqlText(objHashtable["UIDNo"]) + "','" + SqlText(objHashtable["PANNo"]) + "','" + SqlText(objHashtable["VoterIdNo"]) + "'," + HolidayGroupId + ",'" + SqlText(Location) + "'," + ShiftGroupId + ")";
                     }
                     eTime_ExecuteNonQuery(BiometricCommand);
                     objLoggingManagement.InserLog(" imported Employees -" + objHashtable["EmployeeName"].ToString());
-                    SQLString = "Select EmployeeId,Gender from Employees where EmployeeCode='" + objHashtable["EmployeeCode"] + "'";
+                    SQLString = "Select EmployeeId,Gender from Employees where EmployeeCode='" + SqlText(objHashtable["EmployeeCode"]) + "'";
                     OleDbDataReader objDataReader = eTime_ExecuteReader(SQLString);
                     objDataReader.Read();
                     EmployeeId = objDataReader["EmployeeId"];
@@ -883,14 +885,14 @@ namespace pelteLin_Library.Data_Access_Layler
                                        "EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB," +
                                        "Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,LoginPassword,ShiftType,RecordStatus,StringCode,NumericCode,LastUpdatedOn,EffectiveFrom) Values(" + objDataReader["EmployeeId"].ToString() + ",'',"
                                   + DepartmentId + "," + CompanyId + "," + CategoryId + ",'Working','','" + DOC + "'," +
-                                      "'','','" + objHashtable["EmployeeCodeInDevice"].ToString() + "'," +
+                                      "'','','" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "'," +
                                       "'3000-01-01','" + DOJ + "'," +
-                                      "'" + objHashtable["Gender"].ToString() + "','','','','" + objHashtable["EmployeeName"].ToString() + "'," +
-                                      "'','" + objHashtable["Designation"].ToString() + "',#1900-01-01#,'" +
+                                      "'" + SqlText(objHashtable["Gender"]) + "','','','','" + SqlText(objHashtable["EmployeeName"]) + "'," +
+                                      "'','" + SqlText(objHashtable["Designation"]) + "',#1900-01-01#,'" +
                                       "'," +
-                                      "'" + objHashtable["EmployeeCode"].ToString() + "','" + objHashtable["EmployementType"].ToString() + "'," +
-                                      "'',0,0,-1,'" + objHashtable["LoginName"].ToString() + "',' '," +
-                                      "'Single Shift in a Day','1','" + File + "','" + Number + "',#" + (DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss") + "#,#" + DOJ + "#)";
+                                      "'" + SqlText(objHashtable["EmployeeCode"]) + "','" + SqlText(objHashtable["EmployementType"]) + "'," +
+                                      "'',0,0,-1,'" + SqlText(objHashtable["LoginName"]) + "',' '," +
+                                      "'Single Shift in a Day','1','" + SqlText(File) + "','" + SqlText(Number) + "',#" + (DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss") + "#,#" + DOJ + "#)";
 
                     eTime_ExecuteNonQuery(BiometricCommand);
 
@@ -923,8 +925,8 @@ namespace pelteLin_Library.Data_Access_Layler
                         objHashtable.Remove("LoginPassword");
                     }
                     strCommand = generateUpdateCommand("Employees", objHashtable, FilterExpression);
-                    AddEmployeeInDevice(Convert.ToInt32(EmployeeId));
                     eTime_ExecuteNonQuery(strCommand);
+                    AddEmployeeInDevice(Convert.ToInt32(EmployeeId));
                     objLoggingManagement.InserLog(" imported Employees -" + objHashtable["EmployeeName"].ToString());
                     writlog("entrred 6");
                     objHashtable.Add("LastUpdatedOn", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
@@ -954,11 +956,11 @@ namespace pelteLin_Library.Data_Access_Layler
                 }
                 if (CardNumber != "" && CardNumber != "0")
                 {
-                    string EmpBioSQL = "Select Count(*) from EmployeesBio where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "'";
+                    string EmpBioSQL = "Select Count(*) from EmployeesBio where EmployeeCodeInDevice='" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "'";
                     Object objBioId = eTime_ExecuteScalar(EmpBioSQL);
                     if (objBioId != null && Convert.ToInt16(objBioId) > 0)
                     {
-                        EmpBioSQL = "Update EmployeesBio set CardNumber='" + CardNumber + "' where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "'";
+                        EmpBioSQL = "Update EmployeesBio set CardNumber='" + SqlText(CardNumber) + "' where EmployeeCodeInDevice='" + SqlText(objHashtable["EmployeeCodeInDevice"]) + "'";
                         eTime_ExecuteNonQuery(EmpBioSQL);
                         objLoggingManagement.InserLog(" imported EmployeesBio for EmployeeCodeInDevice" + objHashtable["EmployeeCodeInDevice"].ToString() + " -CardNumber" + CardNumber);
                     }
@@ -966,7 +968,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         EmpBioSQL = "Insert into EmployeesBio(EmployeeCodeInDevice," +
                                                             "EmployeeName,Privilege,BioVersion,BioId,Bio,BioPassword,CardNumber,DeviceId) values('" +
-                                                            objHashtable["EmployeeCodeInDevice"] + "','','0','9','0','','','" + CardNumber + "','1')";
+                                                            SqlText(objHashtable["EmployeeCodeInDevice"]) + "','','0','9','0','','','" + SqlText(CardNumber) + "','1')";
                         eTime_ExecuteNonQuery(EmpBioSQL);
                         objLoggingManagement.InserLog(" imported EmployeesBio for EmployeeCodeInDevice" + objHashtable["EmployeeCodeInDevice"].ToString() + " -CardNumber" + CardNumber);
                     }
@@ -978,6 +980,11 @@ namespace pelteLin_Library.Data_Access_Layler
 
         private void writlog(string strmessage)
         { }
+
+        private static string SqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
+        }
         
         public bool ImportEmployeeOtherDetails(Hashtable objHashtable)
         {
@@ -1503,7 +1510,7 @@ namespace pelteLin_Library.Data_Access_Layler
         public bool IsCTakeUnlimitedLe(string EmployeeId)
         {
             String SQLQuery_EmployeeId = string.Empty;
-            SQLQuery_EmployeeId = "select CTakeUnlimitedLe from Employees where EmployeeId='" + EmployeeId + "' and RecordStatus=1";
+            SQLQuery_EmployeeId = "select CTakeUnlimitedLe from Employees where EmployeeId=" + EmployeeId + " and RecordStatus=1";
 
             Object objCTakeUnlimitedLe = eTime_ExecuteScalar(SQLQuery_EmployeeId);
             if (objCTakeUnlimitedLe == System.DBNull.Value)
@@ -1757,7 +1764,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void UpdateEmployeeePassword(string LoginName, string Password)
         {
-            string strSqlQuery = "Update Employees set LoginPassword='" + Password + "' where RecordStatus=1 and LoginName='" + LoginName + "'";
+            string strSqlQuery = "Update Employees set LoginPassword='" + SqlText(Password) + "' where RecordStatus=1 and LoginName='" + SqlText(LoginName) + "'";
             eTime_ExecuteNonQuery(strSqlQuery);
             objLoggingManagement.InserLog("Updated Employee LoginPassword By -" + LoginName);
         }
