@@ -19,16 +19,20 @@ namespace pelteLin_Library.Data_Access_Layler
  
                 objEmployeeShift.EmployeeId = Convert.ToInt32(EmployeeId);
                 CheckEmployeeShift(objEmployeeShift);
-                strSQL = "Insert into EmployeeShift(ShiftId,EmployeeId,Shiftdate,ToDate,ShiftType,LastModifiedBy) values(" + objEmployeeShift.ShiftId + ",'" + EmployeeId + "','" + objEmployeeShift.Shiftdate + "','" + objEmployeeShift.ToDate + "','" + objEmployeeShift.ShiftType + "','" + objEmployeeShift .LastModifiedBy+ "')";
+                strSQL = "Insert into EmployeeShift(ShiftId,EmployeeId,Shiftdate,ToDate,ShiftType,LastModifiedBy) values(" + objEmployeeShift.ShiftId + ",'" + EmployeeId + "','" + SqlText(objEmployeeShift.Shiftdate) + "','" + SqlText(objEmployeeShift.ToDate) + "','" + SqlText(objEmployeeShift.ShiftType) + "','" + SqlText(objEmployeeShift .LastModifiedBy)+ "')";
                 eTime_ExecuteNonQuery(strSQL);
                 objLoggingManagement.InserLog("Added  New EmployeeShift  for EmployeeId-" + EmployeeId + "ShiftId" + objEmployeeShift.ShiftId + " From-" + objEmployeeShift.Shiftdate + " To-" + objEmployeeShift.ToDate);
             }
           
          }
+        private static string SqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
+        }
         public void CheckEmployeeShift(pelteLin_Library.ClassObj.EmployeeShift objEmployeeShift)
         {
             ///Shiftdate  with in
-            string strSQL = "select EmployeeShiftId from EmployeeShift where Shiftdate>=#" + objEmployeeShift.Shiftdate + "# and ToDate<=#" + objEmployeeShift.ToDate + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId ;
+            string strSQL = "select EmployeeShiftId from EmployeeShift where Shiftdate>=#" + Convert.ToDateTime(objEmployeeShift.Shiftdate).ToString("yyyy-MM-dd") + "# and ToDate<=#" + Convert.ToDateTime(objEmployeeShift.ToDate).ToString("yyyy-MM-dd") + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId ;
             OleDbDataReader objDataReader = eTime_ExecuteReader(strSQL);
             while (objDataReader.Read()  )
             {
@@ -38,7 +42,7 @@ namespace pelteLin_Library.Data_Access_Layler
             objDataReader.Close ();
 
             ///ToDate  between 
-            strSQL = "select EmployeeShiftId from EmployeeShift where ToDate>=#" + objEmployeeShift.Shiftdate + "# and Shiftdate<=#" + objEmployeeShift.Shiftdate + "# and ToDate<=#" + objEmployeeShift.ToDate + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId ;
+            strSQL = "select EmployeeShiftId from EmployeeShift where ToDate>=#" + Convert.ToDateTime(objEmployeeShift.Shiftdate).ToString("yyyy-MM-dd") + "# and Shiftdate<=#" + Convert.ToDateTime(objEmployeeShift.Shiftdate).ToString("yyyy-MM-dd") + "# and ToDate<=#" + Convert.ToDateTime(objEmployeeShift.ToDate).ToString("yyyy-MM-dd") + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId ;
             objDataReader = eTime_ExecuteReader(strSQL);
             while (objDataReader.Read())
             {
@@ -49,7 +53,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
             /// Shiftdate between
 
-            strSQL = "select EmployeeShiftId from EmployeeShift where Shiftdate>=#" + objEmployeeShift.Shiftdate + "# and Shiftdate<=#" + objEmployeeShift.ToDate + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId;
+            strSQL = "select EmployeeShiftId from EmployeeShift where Shiftdate>=#" + Convert.ToDateTime(objEmployeeShift.Shiftdate).ToString("yyyy-MM-dd") + "# and Shiftdate<=#" + Convert.ToDateTime(objEmployeeShift.ToDate).ToString("yyyy-MM-dd") + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId;
             objDataReader = eTime_ExecuteReader(strSQL);
             while (objDataReader.Read())
             {
@@ -59,12 +63,12 @@ namespace pelteLin_Library.Data_Access_Layler
             objDataReader.Close();
             /// Shfit date with or out of range 
              
-            strSQL = "select EmployeeShiftId,ToDate,ShiftId,ShiftType from EmployeeShift where Shiftdate<=#" + objEmployeeShift.Shiftdate + "# and ToDate>=#" + objEmployeeShift.ToDate + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId;
+            strSQL = "select EmployeeShiftId,ToDate,ShiftId,ShiftType from EmployeeShift where Shiftdate<=#" + Convert.ToDateTime(objEmployeeShift.Shiftdate).ToString("yyyy-MM-dd") + "# and ToDate>=#" + Convert.ToDateTime(objEmployeeShift.ToDate).ToString("yyyy-MM-dd") + "# and EmployeeId=" + objEmployeeShift.EmployeeId + " and EmployeeShiftId<>" + objEmployeeShift.EmployeeShiftId;
             objDataReader = eTime_ExecuteReader(strSQL);
             while (objDataReader.Read())
             {
                 string TodateString = Convert.ToDateTime(objDataReader["ToDate"]).ToString("yyyy-MM-dd");
-                strSQL = "Insert into EmployeeShift(ShiftId,EmployeeId,Shiftdate,ToDate,ShiftType,LastModifiedBy) values('" + objDataReader["ShiftId"] + "','" + objEmployeeShift.EmployeeId + "','" + Convert.ToDateTime(objEmployeeShift.ToDate).AddDays(1).ToString("yyyy-MM-dd" ) + "','" + TodateString + "','" + objDataReader["ShiftType"] + "','" + objEmployeeShift.LastModifiedBy  + "')";
+                strSQL = "Insert into EmployeeShift(ShiftId,EmployeeId,Shiftdate,ToDate,ShiftType,LastModifiedBy) values('" + objDataReader["ShiftId"] + "','" + objEmployeeShift.EmployeeId + "','" + Convert.ToDateTime(objEmployeeShift.ToDate).AddDays(1).ToString("yyyy-MM-dd" ) + "','" + TodateString + "','" + SqlText(objDataReader["ShiftType"]) + "','" + SqlText(objEmployeeShift.LastModifiedBy)  + "')";
                 eTime_ExecuteNonQuery(strSQL);
                 strSQL = "Update EmployeeShift set ToDate='" + Convert.ToDateTime(objEmployeeShift.Shiftdate).AddDays(-1).ToString("yyyy-MM-dd") + "' where EmployeeShiftId=" + objDataReader["EmployeeShiftId"];
                 eTime_ExecuteNonQuery(strSQL);
