@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -84,6 +85,20 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
         }
 
         [Fact]
+        public void ApprovedOutdoorEntryWithAnApostropheInItsRemarksStillGetsItsInAndOutPunches()
+        {
+            Screens.NewDatabaseWithEmployee();
+
+            // As the third-party import hands each approved outdoor entry over.
+            new EmployeeSpecialEntryDAL().AssignEmployeeSpecialEntry(new Hashtable { { "EmployeeSpecialEntryId", 0 }, { "EmployeeId", "1" }, { "Duration", "540" },
+                { "SpecialEntryDate", "2025-02-03" }, { "ToDate", "2025-02-03" }, { "BeginTime", "09:00" }, { "EndTime", "18:00" }, { "IsApproved", 1 }, { "ApprovedBy", "smart" },
+                { "Remarks", "Client's site" }, { "LastModifiedBy", "smart" }, { "OutDoorType", "Official" }, { "LastModifiedDate", "2025-02-03 10:00:00" },
+                { "AppliedDate", "2025-02-03 10:00" }, { "ApplicableSession", "All" }, { "ODApplicationStatus", "Approved" } }, "");
+
+            Assert.Equal(2, Screens.Select("select * from DeviceLogs where DeviceId=2 and UserId='101'").Rows.Count);
+        }
+
+        [Fact]
         public void TransferMovesEachLogOfTheMonthOnceIntoItsMonthTableNullsKept()
         {
             Screens.NewDatabaseWithEmployee();
@@ -98,5 +113,6 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
                     .Select(r => string.Join("|", r[0], Convert.ToDateTime(r[1]).ToString("yyyy-MM-dd HH:mm"), r[2], r[3], r[4], r[5], r[6])));
             Assert.Equal(0, Screens.Select("select * from DeviceLogs").Rows.Count);
         }
+
     }
 }

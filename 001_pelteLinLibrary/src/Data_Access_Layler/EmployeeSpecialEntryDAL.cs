@@ -24,10 +24,10 @@ namespace pelteLin_Library.Data_Access_Layler
 
             string strSQL = "";
 
-            strSQL = "Delete from EmployeeSpecialEntries where SpecialEntryDate=#" + objHashtable["SpecialEntryDate"].ToString() + "# and ToDate=#" + objHashtable["ToDate"].ToString() + "# and BeginTime='" + objHashtable["BeginTime"].ToString() + "' and EmployeeId=" + objHashtable["EmployeeId"].ToString();
+            strSQL = "Delete from EmployeeSpecialEntries where SpecialEntryDate=#" + objHashtable["SpecialEntryDate"].ToString() + "# and ToDate=#" + objHashtable["ToDate"].ToString() + "# and BeginTime='" + objHashtable["BeginTime"].ToString().Replace("'", "''") + "' and EmployeeId=" + objHashtable["EmployeeId"].ToString();
             eTime_ExecuteNonQuery(strSQL);
 
-            strSQL = "Delete from EmployeeSpecialEntries where SpecialEntryDate=#" + objHashtable["SpecialEntryDate"].ToString() + "# and ToDate=#" + objHashtable["ToDate"].ToString() + "# and EndTime='" + objHashtable["EndTime"].ToString() + "' and EmployeeId=" + objHashtable["EmployeeId"].ToString();
+            strSQL = "Delete from EmployeeSpecialEntries where SpecialEntryDate=#" + objHashtable["SpecialEntryDate"].ToString() + "# and ToDate=#" + objHashtable["ToDate"].ToString() + "# and EndTime='" + objHashtable["EndTime"].ToString().Replace("'", "''") + "' and EmployeeId=" + objHashtable["EmployeeId"].ToString();
             eTime_ExecuteNonQuery(strSQL);
 
              strSQL = generateInsertCommand("EmployeeSpecialEntries", objHashtable);
@@ -56,9 +56,9 @@ namespace pelteLin_Library.Data_Access_Layler
                             if (objHashtable["IsApproved"].ToString() == "1")
                             {
                                 strSQL = "";
-                                strSQL = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + EmployeeCodeInDevice + "',#" + LogDateTimeIn + "#,'in','in','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString() + "')";
+                                strSQL = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + EmployeeCodeInDevice + "',#" + LogDateTimeIn + "#,'in','in','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString().Replace("'", "''") + "')";
                                 eTime_ExecuteNonQuery(strSQL);
-                                strSQL = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + EmployeeCodeInDevice + "',#" + LogDateTimeOut + "#,'out','out','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString() + "')";
+                                strSQL = "insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,AttDirection,Direction,Duration,Remarks) values(#" + DateTime.Now.ToString("yyyy-MM-dd") + "#,'2','" + EmployeeCodeInDevice + "',#" + LogDateTimeOut + "#,'out','out','" + objHashtable["Duration"].ToString() + "','" + objHashtable["Remarks"].ToString().Replace("'", "''") + "')";
                                 eTime_ExecuteNonQuery(strSQL);
                              }
                         }
