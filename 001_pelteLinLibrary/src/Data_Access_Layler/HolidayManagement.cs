@@ -20,7 +20,7 @@ namespace pelteLin_Library.Data_Access_Layler
             object HolidayGroupId=0;
             if (objHashtable["HolidayGroupCode"] != null && objHashtable["HolidayGroupCode"].ToString() !="")
             {
-                string strSQL1 = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"] + "'";
+                string strSQL1 = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "'";
                 HolidayGroupId = eTime_ExecuteScalar(strSQL1);
                 if (HolidayGroupId == null)
                 {
@@ -28,7 +28,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 }
                 if (Convert.ToInt16(HolidayGroupId) == 0)
                 { 
-                    string strSQL2 = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString() + "','','" + objHashtable["HolidayGroupCode"].ToString() + "')";
+                    string strSQL2 = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "','','" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "')";
                     eTime_ExecuteNonQuery(strSQL2);
                     objLoggingManagement.InserLog("Added New Record in HolidayGroups -" + objHashtable["HolidayGroupCode"].ToString());
                     HolidayGroupId = Convert.ToInt16(eTime_ExecuteScalar(strSQL1));
@@ -76,7 +76,7 @@ namespace pelteLin_Library.Data_Access_Layler
             object HolidayGroupId=0;
             if (objHashtable["HolidayGroupCode"].ToString () != "")
             {
-            string strSQL1 = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"] + "'";
+            string strSQL1 = "Select HolidayGroupId from HolidayGroups where HolidayGroupCode='" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "'";
             HolidayGroupId = eTime_ExecuteScalar(strSQL1);
             if (HolidayGroupId == null)
             {
@@ -84,7 +84,7 @@ namespace pelteLin_Library.Data_Access_Layler
             }
             if (Convert.ToInt16(HolidayGroupId) == 0)
             { 
-                string strSQL2 = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString() + "','','" + objHashtable["HolidayGroupCode"].ToString() + "')";
+                string strSQL2 = "Insert into HolidayGroups(HolidayGroupCode,Description,HolidayGroupName) Values('" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "','','" + objHashtable["HolidayGroupCode"].ToString().Replace("'", "''") + "')";
                 eTime_ExecuteNonQuery(strSQL2);
                 objLoggingManagement.InserLog("imported New  HolidayGroups -" + objHashtable["HolidayGroupCode"].ToString());
                 HolidayGroupId = Convert.ToInt16(eTime_ExecuteScalar(strSQL1));
@@ -112,7 +112,7 @@ namespace pelteLin_Library.Data_Access_Layler
                  return ("Please enter the HolidayName.");
 
 
-             string strSQL = "SELECT Count(*) from Holidays where HolidayName='" + objHashtable["HolidayName"].ToString() + "' and CompanyId=" + objHashtable["CompanyId"].ToString() + " and HolidayId<>" + objHashtable["HolidayId"].ToString() + " and HolidayDate=#" + objHashtable["HolidayDate"].ToString() + "# and RecordStatus=1";
+             string strSQL = "SELECT Count(*) from Holidays where HolidayName='" + objHashtable["HolidayName"].ToString().Replace("'", "''") + "' and CompanyId=" + objHashtable["CompanyId"].ToString() + " and HolidayId<>" + objHashtable["HolidayId"].ToString() + " and HolidayDate=#" + objHashtable["HolidayDate"].ToString() + "# and RecordStatus=1";
              int rec = Convert.ToInt16(eTime_ExecuteScalar(strSQL));
             if (rec > 0)
             {
