@@ -83,7 +83,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         // In May 2024 this names DeviceLogs_4_2024. The block stops at its first
                         // failure, so if the current month's table above already has Lattitude,
                         // nothing for the previous month runs here.
-                        tablesearch = "DeviceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "DeviceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(qsql);
                         qsql = "Update " + tablesearch + " set Lattitude='',Longitude=''";
@@ -104,9 +104,8 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         string tablesearch = string.Empty;
                         // AddMonths(-1).Month gives the previous month's number, 4 when run in
-                        // May. Only the month is taken from the shifted date; the year comes from
-                        // today.
-                        tablesearch = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        // May. Both the month and the year are taken from the shifted date.
+                        tablesearch = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(qsql);
                         qsql = "Update " + tablesearch + " set Lattitude='',Longitude=''";
@@ -128,7 +127,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         // block.
                         qsql = "ALTER TABLE " + tablesearch + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(qsql);
                     }
@@ -140,7 +139,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     try
                     {
                         string tablesearch = string.Empty;
-                        tablesearch = "DeviceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "DeviceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(qsql);
                         qsql = "Update " + tablesearch + " set Lattitude='',Longitude=''";
@@ -461,7 +460,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         tablesearch = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(qsql);
                     }
@@ -701,7 +700,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         tablesearch = "DeviceLogs_" + System.DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "DeviceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "DeviceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(qsql);
                     }
@@ -719,7 +718,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         tablesearch = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(qsql);
                     }
@@ -1033,10 +1032,10 @@ namespace pelteLin_Library.Data_Access_Layler
                         // first table that is missing or already has TotalDuration stops the rest,
                         // so AttendanceLogs_5_2024 in May 2024 is altered only if the base table
                         // and the 4 and 3 tables all succeed first.
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 2).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-2).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-2).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(qsql);
                         tablesearch = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
@@ -1215,7 +1214,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         qsql = "Alter table MasterSettings Add LabourWelfarFundProvision int null,EmployeeLoan int null,EmployeeAdvance int null,EmployeeBonus int null,EmployeeVOLPF int null,EmployeeReimbrusment int null,EmployeeArrear int null,EmployeeLeaveEncashment int null,EmployeeGratuity int null,ProfessionalTax int null";
                         eTime_ExecuteNonQuery(qsql);
-                        qsql = "update MasterSettings set SMSprovision=0,RestrictedHolidayprovision=0,CompOffprovision=0,MultiShift=0,ShiftRoster=0";
+                        qsql = "update MasterSettings set LabourWelfarFundProvision=0,EmployeeLoan=0,EmployeeAdvance=0,EmployeeBonus=0,EmployeeVOLPF=0,EmployeeReimbrusment=0,EmployeeArrear=0,EmployeeLeaveEncashment=0,EmployeeGratuity=0,ProfessionalTax=0";
                         eTime_ExecuteNonQuery(qsql);
                     }
                     catch (Exception)
@@ -1332,7 +1331,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         tablesearch = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                         eTime_ExecuteNonQuery(qsql);
                     }
@@ -1662,10 +1661,10 @@ namespace pelteLin_Library.Data_Access_Layler
                         // list may stay without TOTALDURATION.
                         qsql = "ALTER TABLE " + tablesearch + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 1).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-1).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-1).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(qsql);
-                        tablesearch = "AttendanceLogs_" + (System.DateTime.Now.Month - 2).ToString() + "_" + System.DateTime.Now.Year.ToString();
+                        tablesearch = "AttendanceLogs_" + System.DateTime.Now.AddMonths(-2).Month.ToString() + "_" + System.DateTime.Now.AddMonths(-2).Year.ToString();
                         qsql = "ALTER TABLE " + tablesearch.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(qsql);
                         tablesearch = "AttendanceLogs_" + System.DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
@@ -1893,7 +1892,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         qsql = "ALTER TABLE MASTERSETTINGS ADD (LABOURWELFARFUNDPROVISION NUMBER(10,0),EMPLOYEELOAN NUMBER(10,0),EMPLOYEEADVANCE NUMBER(10,0),EMPLOYEEBONUS NUMBER(10,0),EMPLOYEEVOLPF NUMBER(10,0),EMPLOYEEREIMBRUSMENT NUMBER(10,0),EMPLOYEEARREAR NUMBER(10,0),EMPLOYEELEAVEENCASHMENT NUMBER(10,0),EMPLOYEEGRATUITY NUMBER(10,0),PROFESSIONALTAX NUMBER(10,0))";
                         eTime_ExecuteNonQuery(qsql);
-                        qsql = "update MasterSettings set SMSprovision=0,RestrictedHolidayprovision=0,CompOffprovision=0,MultiShift=0,ShiftRoster=0";
+                        qsql = "update MasterSettings set LabourWelfarFundProvision=0,EmployeeLoan=0,EmployeeAdvance=0,EmployeeBonus=0,EmployeeVOLPF=0,EmployeeReimbrusment=0,EmployeeArrear=0,EmployeeLeaveEncashment=0,EmployeeGratuity=0,ProfessionalTax=0";
                         eTime_ExecuteNonQuery(qsql);
                     }
                     catch (Exception)
