@@ -199,9 +199,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         var previousMonthAttendanceLogsTableName = "AttendanceLogs_" +
-                                                                  (DateTime.Now.Month - 1) +
+                                                                  DateTime.Now.AddMonths(-1).Month +
                                                                   "_" +
-                                                                  DateTime.Now.Year;
+                                                                  DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + previousMonthAttendanceLogsTableName +
                                  " Add OverTime1 Number,OverTime2 Number";
@@ -238,9 +238,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         var tempPreviousMonthAttendanceLogsTableName = "AttendanceLogs_" +
-                                                                      (DateTime.Now.Month - 1) +
+                                                                      DateTime.Now.AddMonths(-1).Month +
                                                                       "_" +
-                                                                      DateTime.Now.Year;
+                                                                      DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + tempPreviousMonthAttendanceLogsTableName + " Add BeginTime text(50),EndTime text(50),TotalDurationInHHMM  text(50),DeductedBreakDuration Number,LateGoingInHHMM  text(50),EarlyComingInHHMM  text(50),ShiftDuration Number";
                         eTime_ExecuteNonQuery(strsql);
@@ -527,9 +527,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         tableName = "AttendanceLogs_" +
-                                    (DateTime.Now.Month - 1) +
+                                    DateTime.Now.AddMonths(-1).Month +
                                     "_" +
-                                    DateTime.Now.Year;
+                                    DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + tableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strsql);
@@ -618,7 +618,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         strsql = "Alter table MasterSettings Add LabourWelfarFundProvision int null,EmployeeLoan int null,EmployeeAdvance int null,EmployeeBonus int null,EmployeeVOLPF int null,EmployeeReimbrusment int null,EmployeeArrear int null,EmployeeLeaveEncashment int null,EmployeeGratuity int null,ProfessionalTax int null";
                         eTime_ExecuteNonQuery(strsql);
 
-                        strsql = "update MasterSettings set SMSprovision=0,RestrictedHolidayprovision=0,CompOffprovision=0,MultiShift=0,ShiftRoster=0";
+                        strsql = "update MasterSettings set LabourWelfarFundProvision=0,EmployeeLoan=0,EmployeeAdvance=0,EmployeeBonus=0,EmployeeVOLPF=0,EmployeeReimbrusment=0,EmployeeArrear=0,EmployeeLeaveEncashment=0,EmployeeGratuity=0,ProfessionalTax=0";
                         eTime_ExecuteNonQuery(strsql);
                     }
                     catch (Exception ex)
@@ -858,9 +858,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         var previousMonthAttendanceLogsTableName = "AttendanceLogs_" +
-                                                                  (DateTime.Now.Month - 1) +
+                                                                  DateTime.Now.AddMonths(-1).Month +
                                                                   "_" +
-                                                                  DateTime.Now.Year;
+                                                                  DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + previousMonthAttendanceLogsTableName +
                                  " Add OverTime1 int,OverTime2 int";
@@ -899,9 +899,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         var previousMonthAttendanceLogsTableName = "AttendanceLogs_" +
-                                                                  (DateTime.Now.Month - 1) +
+                                                                  DateTime.Now.AddMonths(-1).Month +
                                                                   "_" +
-                                                                  DateTime.Now.Year;
+                                                                  DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + previousMonthAttendanceLogsTableName + " Add BeginTime varchar(50),EndTime varchar(50),TotalDurationInHHMM  varchar(50),DeductedBreakDuration int,LateGoingInHHMM  varchar(50),EarlyComingInHHMM  varchar(50),ShiftDuration int";
                         eTime_ExecuteNonQuery(strsql);
@@ -1614,9 +1614,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         var previousMonthAttendanceLogsTableName = "AttendanceLogs_" +
-                                                                  (DateTime.Now.Month - 1) +
+                                                                  DateTime.Now.AddMonths(-1).Month +
                                                                   "_" +
-                                                                  DateTime.Now.Year;
+                                                                  DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + previousMonthAttendanceLogsTableName.ToUpper() +
                                  " ADD ( OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
@@ -1647,9 +1647,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strsql);
 
                         var previousMonthAttendanceLogsTableName = "AttendanceLogs_" +
-                                                                  (DateTime.Now.Month - 1) +
+                                                                  DateTime.Now.AddMonths(-1).Month +
                                                                   "_" +
-                                                                  DateTime.Now.Year;
+                                                                  DateTime.Now.AddMonths(-1).Year;
 
                         strsql = "ALTER TABLE " + previousMonthAttendanceLogsTableName + " ADD (BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM  VARCHAR2(50),DEDUCTEDBREAKDURATION NUMBER(10,0),LATEGOINGINHHMM  VARCHAR2(50),EARLYCOMINGINHHMM  VARCHAR2(50),SHIFTDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strsql);
