@@ -331,10 +331,10 @@ namespace pelteLin_Library.Data_Access_Layler
                         // The carry-forward flag starts at 0 on every existing balance row.
                         strSQL = "Update EmployeesLeavesBalance set  IsLeaveCarryForwarded=0";
                         eTime_ExecuteNonQuery(strSQL);
-                        // This resets ShiftGroupId to 0 for every employee, not only those with
-                        // NULL. It runs only if the IsLeaveCarryForwarded ALTER in this block
+                        // This sets ShiftGroupId to 0 only for employees where it is NULL. It
+                        // runs only if the IsLeaveCarryForwarded ALTER in this block
                         // succeeded.
-                        strSQL = "Update Employees set  ShiftGroupId=0";
+                        strSQL = "Update Employees set  ShiftGroupId=0 where ShiftGroupId is null";
                         eTime_ExecuteNonQuery(strSQL);
 
                     }
@@ -1021,11 +1021,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         // constraint.
                         strSQL = "CREATE TABLE dbo.EmployeesDelegate(EmployeeDelegateId Int identity(1,1),EmployeeId Int, DelagateEmployeeId Int, FromDate DateTime, ToDate DateTime)";
                         eTime_ExecuteNonQuery(strSQL);
-                        // If this CREATE succeeds, the later dbo.DeviceOperationLogTypes CREATE at
-                        // line 939 fails, and the 33 seed rows in that block are not inserted. If
-                        // this CREATE fails, ClutureTimeZoneId below is skipped.
-                        strSQL = "CREATE TABLE DeviceOperationLogTypes(OperationLogTypeId Int identity(1,1), OperationLogTypeCode int , OperationLogTypeName nVarchar(255),CONSTRAINT DeviceOperationLogTypes_PK PRIMARY KEY (OperationLogTypeId))";
-                        eTime_ExecuteNonQuery(strSQL);
+                        // If this CREATE fails, ClutureTimeZoneId below is skipped.
 
                         strSQL = "ALTER TABLE MasterSettings Add ClutureTimeZoneId int";
                         eTime_ExecuteNonQuery(strSQL);
@@ -1909,10 +1905,6 @@ namespace pelteLin_Library.Data_Access_Layler
 
                         strSQL = "INSERT INTO PRoll_TDSExemption(ExemptionName, SeprateExemptionLimit, ExemptionCategory, ExcelExemptionCategory, MaxExemptionLimit, EffectiveFinancialYear, DeductionPercentage, MaxExemptionOfGross, Description) SELECT  '80C - Pradhan Mantri Suraksha Bima Yojana', 150000.00, 'C. Deduction Under Chapter VI A', 'PradhanMantriSurakshaBimaYojana', 150000.00, 2016, NULL, NULL, 'Description6'";
                         eTime_ExecuteNonQuery(strSQL);
-                        strSQL = "INSERT INTO PRoll_TDSExemption(ExemptionName, SeprateExemptionLimit, ExemptionCategory, ExcelExemptionCategory, MaxExemptionLimit, EffectiveFinancialYear, DeductionPercentage, MaxExemptionOfGross, Description) SELECT  '80C - Pradhan Mantri Suraksha Bima Yojana', 150000.00, 'C. Deduction Under Chapter VI A', 'PradhanMantriSurakshaBimaYojana', 150000.00, 2017, NULL, NULL, 'Description6'";
-                        eTime_ExecuteNonQuery(strSQL);
-                        // This repeats the 2017 row from the line above, so this block adds that
-                        // exemption twice for 2017.
                         strSQL = "INSERT INTO PRoll_TDSExemption(ExemptionName, SeprateExemptionLimit, ExemptionCategory, ExcelExemptionCategory, MaxExemptionLimit, EffectiveFinancialYear, DeductionPercentage, MaxExemptionOfGross, Description) SELECT  '80C - Pradhan Mantri Suraksha Bima Yojana', 150000.00, 'C. Deduction Under Chapter VI A', 'PradhanMantriSurakshaBimaYojana', 150000.00, 2017, NULL, NULL, 'Description6'";
                         eTime_ExecuteNonQuery(strSQL);
 
@@ -2905,10 +2897,10 @@ namespace pelteLin_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSQL);
                         strSQL = "ALTER TABLE  ATTENDANCELOGS  ADD (DAILYEARLYLOP Number(10,0))";
                         eTime_ExecuteNonQuery(strSQL);
-                        // This text has Add followed by ADD, so Oracle rejects it and none of
-                        // these columns is added to ATTENDANCELOGS. The five single-column ALTERs
-                        // above are unaffected because they run first.
-                        strSQL = "ALTER TABLE ATTENDANCELOGS Add  ADD (ISPREVERSEOVERTIMEOVERRIDE Number(10,0),TOTALDURATION Number(10,0),ApplicableSession VARCHAR2(50),OVERTIME1 Number(10,0),OVERTIME2 Number(10,0),BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM VARCHAR2(50),LATEGOINGINHHMM VARCHAR2(50),EARLYCOMINGINHHMM VARCHAR2(50),SHIFTDURATION Number(10,0),DEDUCTEDBREAKDURATION Number(10,0))";
+                        // This adds the remaining columns to ATTENDANCELOGS in one statement.
+                        // ISPREVERSEOVERTIMEOVERRIDE is added at the start of this branch. The
+                        // five single-column ALTERs above are unaffected because they run first.
+                        strSQL = "ALTER TABLE ATTENDANCELOGS ADD (TOTALDURATION Number(10,0),ApplicableSession VARCHAR2(50),OVERTIME1 Number(10,0),OVERTIME2 Number(10,0),BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM VARCHAR2(50),LATEGOINGINHHMM VARCHAR2(50),EARLYCOMINGINHHMM VARCHAR2(50),SHIFTDURATION Number(10,0),DEDUCTEDBREAKDURATION Number(10,0))";
                         eTime_ExecuteNonQuery(strSQL);
 
                     }
