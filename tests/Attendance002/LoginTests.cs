@@ -49,7 +49,7 @@ namespace Tests.Attendance002
             Assert.Empty(dialogs.Messages);
             Assert.Empty(dialogs.Forms);
             Assert.Equal("smart", User.objSystemUser.LoginName);
-            Assert.Equal("Pelvalio Smart Office Suite 8.4", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
+            Assert.Equal("Pelvalio Smart Office Suite 8.5", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
             Assert.True(frm.IsDisposed);
         }
 

@@ -42,7 +42,7 @@ namespace Tests.Library001
 
             Assert.NotNull(objSystemUser);
             Assert.Equal(1, objSystemUser.IsAdmin);
-            Assert.Equal("Pelvalio Smart Office Suite 8.4", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
+            Assert.Equal("Pelvalio Smart Office Suite 8.5", new SettingsDAL().GetSettingsScaler("MasterSettings", "Version"));
             // The category screen saves columns that only the last step adds on Access.
             new SettingsDAL().ExecuteNonQuery("update Categories set KeepTotMonHrsToMaxMonHrs=0, IsConPenaltyDaysInPayDays=0, DailyHrsDuration=8");
             Assert.True(objMasterDetail.IsTrialVersion);
@@ -60,7 +60,7 @@ namespace Tests.Library001
 
             MasterDetail objMasterSettings = new SettingsDAL().GetMasterSettingsDetails();
 
-            Assert.Equal("Pelvalio Smart Office Suite 8.4", objMasterSettings.Version);
+            Assert.Equal("Pelvalio Smart Office Suite 8.5", objMasterSettings.Version);
             Assert.Equal(1, objMasterSettings.IsAutoBackUp);
         }
 

@@ -114,5 +114,17 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
             Assert.Equal(0, Screens.Select("select * from DeviceLogs").Rows.Count);
         }
 
+        [Fact]
+        public void TransferMovesTheLastMonthsLogsWhenTheyFallOnAnEarlierDayThanTheFirstLog()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection) values(#2025-02-28#,1,'101',#2025-01-20 09:00#,'in','in')");
+            Screens.Sql("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection) values(#2025-02-28#,1,'101',#2025-02-10 09:00#,'in','in')");
+
+            new MigrationDAL().TransferLogstoMonthWiseTable();
+
+            Assert.Equal(new DateTime(2025, 2, 10, 9, 0, 0), Convert.ToDateTime(Screens.Select("select LogDate from DeviceLogs_2_2025").Rows.Cast<DataRow>().Single()[0]));
+            Assert.Equal(0, Screens.Select("select * from DeviceLogs").Rows.Count);
+        }
     }
 }

@@ -331,9 +331,9 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     catch (Exception ex) { }
                 }
-                strSQL = "Update MasterSettings set Version='Pelvalio Smart Office Suite 8.4'";
+                strSQL = "Update MasterSettings set Version='Pelvalio Smart Office Suite 8.5'";
                 eTime_ExecuteNonQuery(strSQL);
-                objMasterDetail.Version = "Pelvalio Smart Office Suite 8.4";
+                objMasterDetail.Version = "Pelvalio Smart Office Suite 8.5";
                 #endregion
             }
             return "";
@@ -353,10 +353,10 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 if (MyReader["MaxLogDate"] != DBNull.Value)
                 {
-                    // Starts at the earliest log date and steps forward one month at a time until
-                    // it passes the latest log date. The day part of the start date carries
-                    // through each step.
-                    for (DateTime dtLogDate = Convert.ToDateTime(MyReader["MaxLogDate"]), minLogDate = Convert.ToDateTime(MyReader["MinLogDate"]); minLogDate <= dtLogDate; minLogDate = minLogDate.AddMonths(1))
+                    // Starts at the first day of the earliest log's month and steps forward one
+                    // month at a time until it passes the latest log date. Each step lands on the
+                    // first day of a month.
+                    for (DateTime dtLogDate = Convert.ToDateTime(MyReader["MaxLogDate"]), minLogDate = new DateTime(Convert.ToDateTime(MyReader["MinLogDate"]).Year, Convert.ToDateTime(MyReader["MinLogDate"]).Month, 1); minLogDate <= dtLogDate; minLogDate = minLogDate.AddMonths(1))
                     {
                         string tName = "DeviceLogs_" + minLogDate.Month + "_" + minLogDate.Year;
                         // Month and day are not zero-padded. For example, March 2024 gives the

@@ -32,11 +32,9 @@ namespace pelteLin_Library.Data_Access_Layler
                     DateTime MaxLogDate = Convert.ToDateTime(objOleDbDataReader["MaxLogDate"]);
                     DateTime MinLogDate = Convert.ToDateTime(objOleDbDataReader["MinLogDate"]);
 
-                    // Steps a month at a time from the earliest log, keeping its day of month. For
-                    // example, Jan 31 gives Feb 28 (or 29) and then Mar 28. In a case like that, a
-                    // final month whose only logs fall before that day can be passed over by the
-                    // <= MaxLogDate test.
-                    for (DateTime CurrentLogDate = MinLogDate; CurrentLogDate <= MaxLogDate; CurrentLogDate = CurrentLogDate.AddMonths(1))
+                    // Steps a month at a time from the first day of the earliest log's month, so
+                    // every month up to the one holding MaxLogDate is visited.
+                    for (DateTime CurrentLogDate = new DateTime(MinLogDate.Year, MinLogDate.Month, 1); CurrentLogDate <= MaxLogDate; CurrentLogDate = CurrentLogDate.AddMonths(1))
                     {
                         // The month is not zero-padded, so March 2023 gives DeviceLogs_3_2023.
                         String TableName = "DeviceLogs_" + CurrentLogDate.Month + "_" + CurrentLogDate.Year;
