@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using pelteLin;
 using pelteLin_Library.ClassObj;
 using pelteLin_Library.Data_Access_Layler;
@@ -47,6 +49,24 @@ namespace Tests.Library001
             new SettingsDAL().ExecuteNonQuery("update Categories set KeepTotMonHrsToMaxMonHrs=0, IsConPenaltyDaysInPayDays=0, DailyHrsDuration=8");
             Assert.True(objMasterDetail.IsTrialVersion);
             Assert.Equal(DateTime.Now.Date.AddDays(14), objMasterDetail.ExpiredDate.Date);
+        }
+
+        [Fact]
+        public void ClimbKeepsEachCategoryUnderItsIdSoEmployeesStillPointToTheirCategoryAfterAGap()
+        {
+            NewDatabase();
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            objSettingsDAL.ExecuteNonQuery("insert into Categories(CategoryName,CategorySName,RecordStatus) values('Day','D',1)");
+            objSettingsDAL.ExecuteNonQuery("insert into Categories(CategoryName,CategorySName,RecordStatus) values('Deleted','X',1)");
+            objSettingsDAL.ExecuteNonQuery("insert into Categories(CategoryName,CategorySName,RecordStatus) values('Night','N',1)");
+            objSettingsDAL.ExecuteNonQuery("delete from Categories where CategoryId=2");
+            objSettingsDAL.ExecuteNonQuery("insert into Employees(EmployeeCode,EmployeeName,CategoryId,RecordStatus) values('E101','Asha',3,1)");
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+
+            Assert.Equal("", Login("smart", "smart", ref objSystemUser, ref objMasterDetail));
+
+            Assert.Equal(new object[] { "Night" }, new DataGridDAL().getDataGridRecordsWithSQL("select CategoryName from Categories, Employees where Categories.CategoryId=Employees.CategoryId and EmployeeCode='E101'").Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         [Fact]

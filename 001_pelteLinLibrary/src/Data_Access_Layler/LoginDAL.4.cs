@@ -375,26 +375,26 @@ using pelteLin;
                             sql += "ConsiderWP_HPInOT YesNo NULL)";
                             eTime_ExecuteNonQueryWithTransaction(sql, oledbTrans);
 
-                            // Each old row is reinserted into the rebuilt table. CategoryId is not
-                            // inserted, so the AUTOINCREMENT column assigns new ids in insert
-                            // order rather than keeping the old values. If Categories was empty,
+                            // Each old row is reinserted into the rebuilt table. CategoryId is
+                            // inserted explicitly, so the old values are kept and rows that refer
+                            // to them stay valid. If Categories was empty,
                             // the table is recreated with no rows.
                             foreach (DataRow dr in dtbl.Rows)
                             {
-                                sql = "Insert Into Categories(CategoryName,CategorySName,OTFormula,MinOT,IsMaxOT,MaxOT,IsConsiderFirstAndLastPunch,GraceTimeForLateComing,GracetimeForEarlyGoing,IsNeglectLastInPunch,IsWeeklyOff1,WeeklyOff1Day,IsWeeklyOff2,WeeklyOff2Day,WeeklyOff2days,IsConsiderEarlyComingPunch,IsConsiderLateGoingPunch,IsDeductBreakHourFromD,IsCHalfForLessD,CHalfForLessDMins,IsCAbsentDisLessThan,CAbsentDisLessThanMins,IsCHalfForLessD_P,CHalfForLessDMins_P,IsCAbsentDisLessThan_P,CAbsentDisLessThanMins_P,IsPrefixMarkWOAndHAbsent,IsSuffixMarkWOAndHAbsent,IsBothMarkWOAndHAbsent,IsMark,AbsentType,LateDay,IsMarkHalfDay_LateBy,MarkHalfDay_LateByMins,IsMarkHalfDay_EarlyGoing,MarkHalfDay_EarlyGoing,RecordStatus,ForSinglePunch,ConsiderWP_HPInOT) ";
+                                sql = "Insert Into Categories(CategoryId,CategoryName,CategorySName,OTFormula,MinOT,IsMaxOT,MaxOT,IsConsiderFirstAndLastPunch,GraceTimeForLateComing,GracetimeForEarlyGoing,IsNeglectLastInPunch,IsWeeklyOff1,WeeklyOff1Day,IsWeeklyOff2,WeeklyOff2Day,WeeklyOff2days,IsConsiderEarlyComingPunch,IsConsiderLateGoingPunch,IsDeductBreakHourFromD,IsCHalfForLessD,CHalfForLessDMins,IsCAbsentDisLessThan,CAbsentDisLessThanMins,IsCHalfForLessD_P,CHalfForLessDMins_P,IsCAbsentDisLessThan_P,CAbsentDisLessThanMins_P,IsPrefixMarkWOAndHAbsent,IsSuffixMarkWOAndHAbsent,IsBothMarkWOAndHAbsent,IsMark,AbsentType,LateDay,IsMarkHalfDay_LateBy,MarkHalfDay_LateByMins,IsMarkHalfDay_EarlyGoing,MarkHalfDay_EarlyGoing,RecordStatus,ForSinglePunch,ConsiderWP_HPInOT) ";
                                 // OleDb binds parameters by position, not by name. That means
-                                // exactly 39 "?" markers, one per listed column, and the loop
-                                // below must add 39 values in the same order.
-                                sql += "values(" + string.Join(",", Enumerable.Repeat("?", 39).ToArray()) + ")";
+                                // exactly 40 "?" markers, one per listed column, and the loop
+                                // below must add 40 values in the same order.
+                                sql += "values(" + string.Join(",", Enumerable.Repeat("?", 40).ToArray()) + ")";
                                 // The command is given oledbTrans explicitly because OleDb refuses
                                 // to run a command on a connection with a pending local
                                 // transaction unless that transaction is set on the command.
                                 using (OleDbCommand cmd = new OleDbCommand(sql, DatabaseGlobal.objOleDbConnection, oledbTrans))
                                 {
-                                    for (int i = 1; i <= 39; i++)
+                                    for (int i = 0; i <= 39; i++)
                                     {
-                                        // dr[i] is read by position. Index 0 is skipped, and
-                                        // indexes 1 to 39 must line up with the 39 insert columns
+                                        // dr[i] is read by position. Index 0 is CategoryId, and
+                                        // indexes 0 to 39 must line up with the 40 insert columns
                                         // in the same order as the old table. If the old table has
                                         // fewer than 40 columns, an exception is thrown and the
                                         // whole step is rolled back. DBNull values are passed
