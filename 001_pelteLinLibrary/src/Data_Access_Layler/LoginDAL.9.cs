@@ -465,12 +465,16 @@ namespace pelteLin_Library.Data_Access_Layler
                         // Oracle adds several columns with one parenthesised ADD list. The Update
                         // that follows uses mixed-case names, which Oracle matches to these
                         // upper-case columns because they are unquoted.
+                        try
+                        {
                         strSQL = "ALTER TABLE MASTERSETTINGS ADD (ISSENDREALTIMEMAIL NUMBER(10,0), ISSHOWDAILYCUSTOMREPORT1 NUMBER(10,0)," +
                         "ISSHOWDAILYCUSTOMREPORT2 NUMBER(10,0),ISSHOWDAILYCUSTOMREPORT3 NUMBER(10,0),ISSHOWMONTHLYCUSTOMREPORT1 NUMBER(10,0)," +
                         "ISSHOWMONTHLYCUSTOMREPORT2 NUMBER(10,0),ISSHOWMONTHLYCUSTOMREPORT3 NUMBER(10,0),DAILYCUSTOMIZEREPORT1NAME VARCHAR2(50)," +
                         "DAILYCUSTOMIZEREPORT2NAME VARCHAR2(50),DAILYCUSTOMIZEREPORT3NAME VARCHAR2(50),MONTHLYCUSTOMIZEREPORT1NAME VARCHAR2(50)," +
                         "MONTHLYCUSTOMIZEREPORT2NAME VARCHAR2(50),MONTHLYCUSTOMIZEREPORT3NAME VARCHAR2(50))";
                         eTime_ExecuteNonQueryWithTransaction(strSQL, tran);
+                        }
+                        catch (Exception e1) { }
 
                         strSQL = "Update MasterSettings set IsSendRealTimeMail=1,IsShowDailyCustomReport1=0,IsShowDailyCustomReport2=0,IsShowDailyCustomReport3=0,IsShowMonthlyCustomReport1=0,IsShowMonthlyCustomReport2=0,IsShowMonthlyCustomReport3=0,DailyCustomizeReport1Name='DailyCustomizeReport1', DailyCustomizeReport2Name='DailyCustomizeReport2', DailyCustomizeReport3Name='DailyCustomizeReport3',MonthlyCustomizeReport1Name='MonthlyCustomizeReport1',MonthlyCustomizeReport2Name='MonthlyCustomizeReport2',MonthlyCustomizeReport3Name='MonthlyCustomizeReport3'";
                         eTime_ExecuteNonQueryWithTransaction(strSQL, tran);
@@ -482,8 +486,12 @@ namespace pelteLin_Library.Data_Access_Layler
 
                         // The same four employee columns as the other branches, using Oracle
                         // types.
+                        try
+                        {
                         strSQL = "ALTER TABLE EMPLOYEES ADD (PUSHNOTIFICATIONID VARCHAR2(50),ISSENDAPPROVEDECLINESMS NUMBER(10,0),ISSENDPUSHNOTIFICATION NUMBER(10,0),EMPLOYEEADDEDFROMSERVICE NUMBER(10,0))";
                         eTime_ExecuteNonQueryWithTransaction(strSQL, tran);
+                        }
+                        catch (Exception e1) { }
 
                         strSQL = "Update Employees set PushNotificationId='',IsSendApproveDeclineSMS=0,IsSendPushNotification=0";
                         eTime_ExecuteNonQueryWithTransaction(strSQL, tran);
@@ -491,8 +499,12 @@ namespace pelteLin_Library.Data_Access_Layler
 
                         // As in the other branches, the audit table gets three of the four new
                         // employee columns.
+                        try
+                        {
                         strSQL = "ALTER TABLE EMPLOYEESAUDIT ADD (PUSHNOTIFICATIONID VARCHAR2(50),ISSENDAPPROVEDECLINESMS NUMBER(10,0),ISSENDPUSHNOTIFICATION NUMBER(10,0))";
                         eTime_ExecuteNonQueryWithTransaction(strSQL, tran);
+                        }
+                        catch (Exception e1) { }
 
                         strSQL = "Update Employees set PushNotificationId='',IsSendApproveDeclineSMS=0,IsSendPushNotification=0";
                         eTime_ExecuteNonQueryWithTransaction(strSQL, tran);
