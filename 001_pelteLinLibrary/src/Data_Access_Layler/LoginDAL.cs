@@ -44,13 +44,13 @@ namespace pelteLin_Library.Data_Access_Layler
                         {
                             strSql = "DROP TABLE UsersFP";
                             eTime_ExecuteNonQueryWithTransaction(strSql, tran);
-
-                            strSql = "CREATE TABLE UsersFP (UsersFPId AUTOINCREMENT Not Null Primary key,EmployeeCodeInDevice Text,BioVersion Text,FID Number,FingerPrint Memo)";
-                            eTime_ExecuteNonQueryWithTransaction(strSql, tran);
                         }
                         catch (Exception)
                         {
                         }
+
+                        strSql = "CREATE TABLE UsersFP (UsersFPId AUTOINCREMENT Not Null Primary key,EmployeeCodeInDevice Text,BioVersion Text,FID Number,FingerPrint Memo)";
+                        eTime_ExecuteNonQueryWithTransaction(strSql, tran);
 
                         //EmployeesBio Table Modif
                         strSql = "ALTER TABLE EmployeesBio ADD DeviceId int";
@@ -387,7 +387,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         strSql = "CREATE TABLE LeaveTypes (LeaveTypeId  Int identity(1,1),LeaveTypeName varchar(255),LeaveTypeCode varchar(255),CarryForwardLimit int,Gender varchar(255),YearlyLimit int,Description varchar(255),IsAllowNegativeBalance int,RecordStatus int,CONSTRAINT LeaveTypes_PK PRIMARY KEY (LeaveTypeId))";
                         eTime_ExecuteNonQueryWithTransaction(strSql, tran);
 
-                        strSql = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Restricted Holiday','RHO',0,'All',5,'',-1,1)";
+                        strSql = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Restricted Holiday','RHO',0,'All',5,'',0,1)";
                         eTime_ExecuteNonQueryWithTransaction(strSql, tran);
 
                         strSql = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Comp Off','COFF',0,'All',0,'',-1,1)";
