@@ -140,7 +140,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             int count = 0;
             // Counts only ids above 3, so the first three ids are excluded from the total.
-            string strCommand = "select count(*) from MultiShifts where MultiShiftId>3";
+            string strCommand = "select count(*) from MultiShifts where MultiShiftId>3 and RecordStatus=1";
             count = Convert.ToInt32(eTime_ExecuteScalar(strCommand));
             return count;
         }
@@ -152,7 +152,7 @@ namespace pelteLin_Library.Data_Access_Layler
         {
             int ShiftGroupId = 0;
             int count = 0;
-            string strCommand = "select count(*) from MultiShifts where MultiShiftId>3";
+            string strCommand = "select count(*) from MultiShifts where MultiShiftId>3 and RecordStatus=1";
 
             string strCommand1 = "select MultiShiftGroupId from Employees where RecordStatus=1 and EmployeeId=" + EmployeeId;
             Object G = eTime_ExecuteScalar(strCommand1);
