@@ -743,6 +743,9 @@ namespace pelteLin_Library.Data_Access_Layler
             if (string.IsNullOrEmpty(objDataCollectorService.SendMailAbsentLastRun))
                 objDataCollectorService.SendMailAbsentLastRun = "2017-02-10";
 
+            if (string.IsNullOrEmpty(objDataCollectorService.SendAttLogLastRun))
+                objDataCollectorService.SendAttLogLastRun = "2017-02-10";
+
             string strSQL = "Update DataCollectorService set " +
             "IsExportLogs=" + objDataCollectorService.IsExportLogs +
             ",IsCollectDeviceLogs=" + objDataCollectorService.IsCollectDeviceLogs +
