@@ -90,8 +90,8 @@ namespace pelteLin_Library.Data_Access_Layler
                 return "Please enter the BeginTime.";
             if (objHashtable["EndTime"].ToString().Trim() == "")
                 return "Please enter the EndTime.";
-            // Only one branch runs: when Break1 is "1" the Break2 checks and the duplicate
-            // name/code checks below are skipped.
+            // Break1 and Break2 are checked independently, and the duplicate name/code checks
+            // below always run.
             if (objHashtable["Break1"].ToString()=="1")
             {
                 DateTime dtBreak1BeginTime = Convert.ToDateTime(objHashtable["Break1BeginTime"].ToString());
@@ -115,7 +115,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         return "Break1 End Time should be greater than Break1 Begin Time ";
                 }
             }
-            else if (objHashtable["Break2"].ToString() == "1")
+            if (objHashtable["Break2"].ToString() == "1")
             {
                 DateTime dtBreak2BeginTime = Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString());
                 DateTime dtBreak2EndTime = Convert.ToDateTime(objHashtable["Break2EndTime"].ToString());
@@ -132,14 +132,13 @@ namespace pelteLin_Library.Data_Access_Layler
                         return "Break2 End Time should be greater than Break2 Begin Time ";
                 }
             }
-            else
             {
-                // In this fallback branch Break2 is checked only when its flag is "-1", which the
+                // In this block Break2 is checked only when its flag is "-1", which the
                 // checks below test for explicitly.
                 if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["BeginTime"].ToString())) && Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) < Convert.ToDateTime(objHashtable["EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
                     return "Break2 Begin Time should be between Shift Begin Time and Shift End Time";
-                if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString())) && objHashtable["Break2"].ToString() == "-1")
-                    return "Break1 End Time should be greater than Break1 Begin Time ";
+                if (Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
+                    return "Break2 End Time should be greater than Break2 Begin Time ";
 
                 // ShiftId is excluded so an edited shift does not count itself as a duplicate; for
                 // a new shift the id is 0.
