@@ -107,7 +107,7 @@ namespace pelteLin
         {
             // This succeeds only when FK_ConnectNet returns 1. The first argument, 1, is the same
             // value every other FK call in this form passes.
-            if (FKAttendDLL.FK_ConnectNet(1, ipAddress, 5005, 5000, 0, 0, 1261) == 1)
+            if (FKAttendDLL.FK_ConnectNet(1, ipAddress, 5005, 5000, 0, CommKey, 1261) == 1)
             {
                 return true;
             }
@@ -215,6 +215,7 @@ namespace pelteLin
 
         private void btn_Refresh_Click(object sender, EventArgs e)
         {
+            objDeviceUserDataTable.DefaultView.RowFilter = "";
             PopulateEmployees("");
         }
 
