@@ -159,6 +159,14 @@ public partial class frmAddEditCategory : Form
                 return;
             }
 
+            double dailyHrsDuration;
+            if (!string.IsNullOrWhiteSpace(txt_DailyHrsDuration.Text) && !double.TryParse(txt_DailyHrsDuration.Text, out dailyHrsDuration))
+            {
+                MessageBox.Show("Please enter 'Daily Hrs Duration' as a valid numeric value.", CategoryCustomText, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                txt_DailyHrsDuration.Focus();
+                return;
+            }
+
             // Param.Add throws on a duplicate key, so each field name may appear only once in this
             // list.
             Param.Add("CategoryId", CategoryId);

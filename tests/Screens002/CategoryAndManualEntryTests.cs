@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using pelteLin;
@@ -39,6 +40,34 @@ namespace Tests.Screens002
 
             Assert.Equal(new[] { "Category CAT ", "Night Staff NS 30" }, Screens.Select("select CategoryName, CategorySName, MinOT from Categories where RecordStatus=1 order by CategoryId")
                 .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
+        }
+
+        [Fact]
+        public void CategoryWithNonNumericDailyHrsDurationIsRefusedWithAMessageAndNotSaved()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Exception saveError = null;
+            frmMain main = new frmMain();
+            main.Show();
+            List<string> texts = Screens.Drive(() => Screens.Field<ToolStripMenuItem>(main, "categoryToolStripMenuItem").PerformClick(), dialog =>
+            {
+                if (dialog is frmCategory)
+                    Screens.Control<Button>(dialog, "btn_Add").PerformClick();
+                else if (dialog is frmAddEditCategory)
+                {
+                    Screens.Control<TextBox>(dialog, "txt_CategotyName").Text = "Day Staff";
+                    Screens.Control<TextBox>(dialog, "txt_ShortName").Text = "DS";
+                    Screens.Control<MaskedTextBox>(dialog, "txt_MinOT").Text = "30";
+                    Screens.Control<TextBox>(dialog, "txt_DailyHrsDuration").Text = "abc";
+                    // Recorded here so that a throwing Save still lets the dialog close.
+                    saveError = Record.Exception(() => Screens.Control<Button>(dialog, "btn_Save").PerformClick());
+                }
+            });
+            main.Hide();
+
+            Assert.Null(saveError);
+            Assert.Contains(texts, text => text.Contains("Please enter 'Daily Hrs Duration' as a valid numeric value."));
+            Assert.Equal(1, Screens.Select("select * from Categories").Rows.Count);
         }
 
         [Fact]
