@@ -141,6 +141,14 @@ namespace pelteLin
                         dt = new DataTable();
                         dt = dr.CopyToDataTable();
                     }
+                    else
+                    {
+                        dt = dt.Clone();
+                    }
+                }
+                else
+                {
+                    dt = dt.Clone();
                 }
 
                 dt.Columns.Add("TotalCredited", typeof(Double));
