@@ -447,6 +447,11 @@ namespace pelteLin
 
         private void bindingNavigatorAddNewItem_Click(object sender, EventArgs e)
         {
+            if (User.objSystemUser.PermissionIds.IndexOf((short)60) < 0 && !Convert.ToBoolean(User.objSystemUser.IsAdmin))
+            {
+                MessageBox.Show("You do not have permission to perform this action.", "Employee Leave Entry", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             frmAssignEmployeeLeaveEntry objfrmEmployeeLeaveEntry = new frmAssignEmployeeLeaveEntry();
             // Modal; the reload below runs only after the dialog closes.
             objfrmEmployeeLeaveEntry.ShowDialog();
@@ -460,6 +465,11 @@ namespace pelteLin
 
         private void bindingNavigatorDeleteItem_MouseDown(object sender, MouseEventArgs e)
         {
+            if (User.objSystemUser.PermissionIds.IndexOf((short)62) < 0 && !Convert.ToBoolean(User.objSystemUser.IsAdmin))
+            {
+                MessageBox.Show("You do not have permission to perform this action.", "Employee LeaveEntry".Replace("Employee", EmployeeCustomText), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (DG_EmployeeLeaveEntry.SelectedRows.Count > 0)
             {
                 if (MessageBox.Show("Are you sure you want to delete " + DG_EmployeeLeaveEntry.SelectedRows.Count + " records".Replace("Employee", EmployeeCustomText), "Delete Employee LeaveEntry".Replace("Employee", EmployeeCustomText), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -4,6 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using pelteLin;
+using pelteLin_Library.ClassObj;
+using pelteLin_Library.Data_Access_Layler;
+using TorroTec;
 using Xunit;
 
 namespace Tests.Screens002
@@ -76,6 +79,39 @@ namespace Tests.Screens002
 
             Assert.Contains(texts, text => text.Contains("Deleted Successfully"));
             Assert.Equal(0, Screens.Select("select * from EmployeeLeaveEntries").Rows.Count);
+        }
+
+        [Fact]
+        public void ViewOnlyUserCannotDeleteALeaveEntryAfterTheGridReloads()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) select 1,LeaveTypeId,#2025-03-04#,#2025-03-04#,'1',1 from LeaveTypes where LeaveTypeCode='CL'");
+            // A non-admin user of company 1 with only the leave entries' view permission (59), signed in.
+            Screens.Sql("insert into SystemUsers(LoginName,LoginPassword,IsAdmin,RoleName,RecordStatus) values('viewer','" + CommonFunction.Encrypt("viewer") + "',0,'viewer',1)");
+            Screens.Sql("insert into UserCompanies(UserId,CompanyId) select UserId,1 from SystemUsers where LoginName='viewer'");
+            Screens.Sql("insert into UserPermissions(UserId,PermissionId) select UserId,59 from SystemUsers where LoginName='viewer'");
+            SystemUser objSystemUser = new SystemUser { LoginName = "viewer", LoginPassword = CommonFunction.Encrypt("viewer") };
+            MasterDetail objMasterDetail = new MasterDetail();
+            Assert.Equal("", new LoginDAL().UserLogin(ref objSystemUser, ref objMasterDetail, false, false));
+            User.objSystemUser = objSystemUser;
+            User.objMasterDetail = objMasterDetail;
+
+            using (frmEmployeeLeaveEntries frmList = new frmEmployeeLeaveEntries())
+            {
+                frmList.Show();
+                Screens.Control<DateTimePicker>(frmList, "dtp_FromDate").Value = new DateTime(2025, 3, 1);
+                Screens.Control<DateTimePicker>(frmList, "dtp_ToDate").Value = new DateTime(2025, 3, 31);
+                // Typing in the code box reloads the grid.
+                Screens.Control<TextBox>(frmList, "txt_EmpCode").Text = "E101";
+                Screens.Control<DataGridView>(frmList, "DG_EmployeeLeaveEntry").Rows.Cast<DataGridViewRow>().Single().Selected = true;
+
+                // The user can press the delete button only while it is enabled; its question is answered Yes.
+                ToolStripButton btnDelete = Screens.Field<ToolStripButton>(frmList, "toolStripButton2");
+                if (btnDelete.Enabled)
+                    Screens.Drive(() => typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(btnDelete, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }), null, DialogResult.Yes);
+            }
+
+            Assert.Equal(1, Screens.Select("select * from EmployeeLeaveEntries").Rows.Count);
         }
     }
 }
