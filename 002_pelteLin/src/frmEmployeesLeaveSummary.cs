@@ -300,7 +300,8 @@ namespace pelteLin
                                     taken = objLeaveEntyDAL.GetEmployeeLeaveEntryCountByFinancialYear(empId, dtLeaveTypes.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
                                     balance = objLeaveEntyDAL.getemployeeLeaveBalanceByLeaveTypeId(rows[0]["EmployeeCode"].ToString(), dtLeaveTypes.Rows[i]["LeaveTypeId"].ToString(), drp_Year.Text);
                                     string carryForword = "0";
-                                    balance = (Convert.ToDouble(balance) + Convert.ToDouble(carryForword)).ToString();
+                                    if (balance != "")
+                                        balance = (Convert.ToDouble(balance) + Convert.ToDouble(carryForword)).ToString();
                                 }
 
                                 var gender1 = dtLeaveTypes.Rows[i]["Gender"].ToString();
@@ -1337,7 +1338,7 @@ namespace pelteLin
         /// </summary>
         private void DG_EmployeeLeaveSummary_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            string leaveType = DG_EmployeeLeaveSummary.Columns[e.ColumnIndex].HeaderText;
+            string leaveType = e.ColumnIndex >= 0 ? DG_EmployeeLeaveSummary.Columns[e.ColumnIndex].HeaderText : "";
             contextMenuStrip1.Enabled = false;
             if (leaveType.Contains("-Balance"))
             {
