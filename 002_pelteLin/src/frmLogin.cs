@@ -188,6 +188,11 @@ namespace pelteLin
                     {
                         System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
                         startInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "ConsoleAppLeaveAutoCredit.exe";
+                        try
+                        {
+                            System.Diagnostics.Process.Start(startInfo);
+                        }
+                        catch (Exception Ex) { }
                     }
                 }
                 else
