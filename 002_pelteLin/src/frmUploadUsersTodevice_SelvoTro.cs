@@ -435,7 +435,11 @@ namespace pelteLin
         private void btn_Upload_Click(object sender, EventArgs e)
         {
             // RunWorkerAsync throws InvalidOperationException if this worker is still busy, so a
-            // second click during an upload raises it.
+            // second click during an upload is ignored.
+            if (BG_UploadUsers.IsBusy)
+            {
+                return;
+            }
             BG_UploadUsers.RunWorkerAsync();
         }
 
@@ -494,6 +498,11 @@ namespace pelteLin
         /// <param name="Status"></param>
         public void SetGridStatusColumn(DataGridViewRow objDataGridViewRow, string Status)
         {
+            if (DG_Devices.InvokeRequired)
+            {
+                DG_Devices.Invoke(new Action(() => SetGridStatusColumn(objDataGridViewRow, Status)));
+                return;
+            }
             objDataGridViewRow.Cells["Status"].Value = Status;
             // Refresh repaints the grid so that each status shows while the loop is still running.
             DG_Devices.Refresh();
@@ -561,6 +570,8 @@ namespace pelteLin
                     var createPerson = objPersonService.PersonCreate(personCreateParam);
                     if (createPerson.success)
                     {
+                        bool bolFacesOk = true;
+
                         #region Upload FPs
 
                         if (!string.IsNullOrWhiteSpace(fPs))
@@ -578,6 +589,10 @@ namespace pelteLin
                                     faceCreateParam.imgBase64 = thisFP;
                                     faceCreateParam.isEasyWay = "true";
                                     var createFace = service.FaceCreate(faceCreateParam);
+                                    if (!createFace.success)
+                                    {
+                                        bolFacesOk = false;
+                                    }
 
                                     count++;
                                 }
@@ -586,7 +601,14 @@ namespace pelteLin
                         #endregion
 
                         // The count is the number of selected users reached so far on this device.
-                        SetGridStatusColumn(objDataGridViewRow, intSelectedCheckBoxCount + " User Uploaded Successfully");
+                        if (bolFacesOk)
+                        {
+                            SetGridStatusColumn(objDataGridViewRow, intSelectedCheckBoxCount + " User Uploaded Successfully");
+                        }
+                        else
+                        {
+                            SetGridStatusColumn(objDataGridViewRow, "Face upload failed for EmployeeCode " + employeeCodeInDevice);
+                        }
 
                     }
                     else
@@ -657,6 +679,10 @@ namespace pelteLin
         /// </summary>
         private void btn_DeleteUsersFromDevice_Click(object sender, EventArgs e)
         {
+            if (BG_DeleteUsers.IsBusy)
+            {
+                return;
+            }
             BG_DeleteUsers.RunWorkerAsync();
         }
      
@@ -729,8 +755,15 @@ namespace pelteLin
             {
                 MessageBox.Show("Please select at least one User.", "Delete User", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // This status is set in every case and replaces the success status set above.
-            SetGridStatusColumn(objDataGridViewRow, intSelectedCheckBoxCount + " Users Deleted Successfully.");
+            // This status is set when users were deleted and replaces the success status set above.
+            if (deletePerson.success && intSelectedCheckBoxCount > 0)
+            {
+                SetGridStatusColumn(objDataGridViewRow, intSelectedCheckBoxCount + " Users Deleted Successfully.");
+            }
+            else if (!deletePerson.success)
+            {
+                SetGridStatusColumn(objDataGridViewRow, deletePerson.msg);
+            }
         }
 
         
@@ -762,6 +795,10 @@ namespace pelteLin
 
         private void button1_Click(object sender, EventArgs e)
         {
+            if (BG_BlockUsers.IsBusy)
+            {
+                return;
+            }
             BG_BlockUsers.RunWorkerAsync();
         }
 
@@ -849,6 +886,10 @@ namespace pelteLin
 
         private void button1_Click_1(object sender, EventArgs e)
         {
+            if (BG_UnBlock.IsBusy)
+            {
+                return;
+            }
             BG_UnBlock.RunWorkerAsync();
         }
 
