@@ -155,11 +155,11 @@ namespace pelteLin
             // queried again. Quotes are doubled so the text stays inside the DataView literal.
             if (txt_EmployeeCode.Text.Trim() != "")
             {
-                filterExpression = " EmployeeCodeInDevice like '%" + txt_EmployeeCode.Text.Trim().Replace("'", "''") + "%' and ";
+                filterExpression = " EmployeeCodeInDevice like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeCode.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%' and ";
             }
             if (txt_EmployeeName.Text.Trim() != "")
             {
-                filterExpression = filterExpression + " EmployeeName like '%" + txt_EmployeeName.Text.Trim().Replace("'", "''")
+                filterExpression = filterExpression + " EmployeeName like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeName.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''")
                     + "%'  ";
             }
 
@@ -171,7 +171,11 @@ namespace pelteLin
                 filterExpression = filterExpression.Remove(filterExpression.LastIndexOf("and "));
             }
 
-            (dg_EmployeesBio.DataSource as DataTable).DefaultView.RowFilter = filterExpression;
+            DataTable dtGridSource = dg_EmployeesBio.DataSource as DataTable;
+            if (dtGridSource != null)
+            {
+                dtGridSource.DefaultView.RowFilter = filterExpression;
+            }
         }
         /// <summary>
         /// USB is used only when ConnectionType is exactly "USB". Any other value, empty included,

@@ -245,11 +245,11 @@ namespace pelteLin
             {
                 // Doubling the quote keeps an apostrophe literal in the RowFilter, so O'Neil
                 // becomes 'O''Neil'. The trailing "and " is removed below when no name is given.
-                expression = " EmployeeCodeInDevice like '%" + txt_EmployeeCode.Text.Trim().Replace("'", "''") + "%' and ";
+                expression = " EmployeeCodeInDevice like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeCode.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%' and ";
             }
             if (txt_EmployeeName.Text.Trim() != "")
             {
-                expression = expression + " EmployeeName like '%" + txt_EmployeeName.Text.Trim().Replace("'", "''") + "%'  ";
+                expression = expression + " EmployeeName like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeName.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%'  ";
             }
             // When only the code box is filled, this leaves " EmployeeCodeInDevice like '%12%' ".
             // When both boxes are empty, the empty filter shows all rows.
@@ -257,7 +257,11 @@ namespace pelteLin
             {
                 expression = expression.Remove(expression.LastIndexOf("and "));
             }
-            (dg_EmployeesBio.DataSource as DataTable).DefaultView.RowFilter = expression;
+            DataTable dtGridSource = dg_EmployeesBio.DataSource as DataTable;
+            if (dtGridSource != null)
+            {
+                dtGridSource.DefaultView.RowFilter = expression;
+            }
 
         }
 
