@@ -83,6 +83,21 @@ namespace pelteLin
             dg_EmployeesBio.DataSource = dtEmployees;
         }
 
+        private static string EscapeLikeValue(string value)
+        {
+            StringBuilder sb = new StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                    sb.Append('[').Append(c).Append(']');
+                else if (c == '\'')
+                    sb.Append("''");
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
         private void btn_Filter_Click(object sender, EventArgs e)
         {
 
@@ -91,11 +106,11 @@ namespace pelteLin
             {
                 // Doubling single quotes keeps the typed text inside the quoted RowFilter literal.
                 // The trailing "and " expects a name clause to follow.
-                strFilter = " EmployeeCodeInDevice like '%" + txt_EmployeeCode.Text.Trim().Replace("'", "''") + "%' and ";
+                strFilter = " EmployeeCodeInDevice like '%" + EscapeLikeValue(txt_EmployeeCode.Text.Trim()) + "%' and ";
             }
             if (txt_EmployeeName.Text.Trim() != "")
             {
-                strFilter += " EmployeeName like '%" + txt_EmployeeName.Text.Trim().Replace("'", "''") + "%'  ";
+                strFilter += " EmployeeName like '%" + EscapeLikeValue(txt_EmployeeName.Text.Trim()) + "%'  ";
             }
             // With only a code entered, " EmployeeCodeInDevice like '%12%' and " loses its
             // trailing "and " here. With both boxes empty the filter stays empty and every row
@@ -134,6 +149,7 @@ namespace pelteLin
 
         private void btn_Refresh_Click(object sender, EventArgs e)
         {
+            objDeviceUserDataTable.DefaultView.RowFilter = "";
             PopulateEmployees("");
         }
 
