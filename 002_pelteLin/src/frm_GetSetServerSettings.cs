@@ -71,7 +71,7 @@ namespace pelteLin
                 }
             }
 
-            loStatus = FKAttendDLL.FK_ConnectNet(1, IPAddress, 5005, 5000, 0, 0, 1261);
+            loStatus = FKAttendDLL.FK_ConnectNet(1, IPAddress, 5005, 5000, 0, ComKey.Trim() == "" ? 0 : Convert.ToInt32(ComKey.Trim()), 1261);
 
             if (loStatus == 1) // Indicates Successfull Connection
             {
