@@ -72,6 +72,12 @@ namespace pelteLin
             SettingsDAL objSettingsDAL = new SettingsDAL();
             string serverIP = objSettingsDAL.GetSettingsScalerStr("MasterSettings2", "WebServerIP", "");
             string serverPort = objSettingsDAL.GetSettingsScalerStr("MasterSettings2", "WebServerPort", "");
+            short parsedPort;
+            if (!Int16.TryParse(serverPort, out parsedPort))
+            {
+                MessageBox.Show("Please save a valid WebServer Port");
+                return;
+            }
             // Only rows with DeviceId above 5 are pushed.
             string where = "DeviceId>5 and DeviceModel='Smart2'";
             DataGridDAL loDataGridDAL = new DataGridDAL();
@@ -84,9 +90,8 @@ namespace pelteLin
                 lbl_Message.Text = "Setting WebServerIP and WebServer Port in Device-" + deviceName;
                 if (TestConnection() == true)
                 {
-                    // The saved port must parse as Int16. Empty text throws a FormatException, and
-                    // ports above 32767 throw an OverflowException. The free-port scan only yields
-                    // 6000–6500, which fits.
+                    // The saved port was checked above to parse as Int16. The free-port scan only
+                    // yields 6000–6500, which fits.
                     if (FKAttendDLL.FK_SetServerNetInfo(1, serverIP, Convert.ToInt16(serverPort), 1) == 1)
                     {
                         MessageBox.Show("Set Successfully for Device-." + deviceName);
@@ -180,7 +185,7 @@ namespace pelteLin
                 }
             }
 
-            loStatus = FKAttendDLL.FK_ConnectNet(1, IPAddress, 5005, 5000, 0, 0, 1261);
+            loStatus = FKAttendDLL.FK_ConnectNet(1, IPAddress, 5005, 5000, 0, ComKey.Trim() == "" ? 0 : Convert.ToInt32(ComKey.Trim()), 1261);
 
             // Only a return of exactly 1 counts as connected. Any other value is shown as the
             // error code.
