@@ -601,6 +601,11 @@ namespace pelteLin
             if (objSendSMSDatatable == null)
             {
                 string MultishiftEmployeeIds = GetEmployeesIdsDepartmentIdsforMultishift()[0];
+                if (MultishiftEmployeeIds == "" || MultishiftEmployeeIds == null)
+                {
+                    MessageBox.Show("No Record Found.", "Send SMS", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 string MultiShiftAttendanceLogs_AttClaculationFilterExpression = "MultiShiftAttendanceLogs.EmployeeId in(" + MultishiftEmployeeIds + ") and AttendanceDate between #" + dtp_FromDate.Value.ToString("yyyy-MM-dd") + "# and #" + dtp_ToDate.Value.ToString("yyyy-MM-dd") + " # order by MultiShiftAttendanceLogs.EmployeeId,AttendanceDate";
                 string Employee_filterExpression = "EmployeeId in(" + MultishiftEmployeeIds + ")";
                 LoadShiftRosterWiseDailyAttendanceDatatable(MultiShiftAttendanceLogs_AttClaculationFilterExpression, Employee_filterExpression);
@@ -640,18 +645,25 @@ namespace pelteLin
                     sURL = sURL.Replace("$$Password$$", Password);
                     sURL = sURL.Replace("$$SenderId$$", objSMSSettings.SenderId);
                     sURL = sURL.Replace("$$MobileNumber$$", MobileNo);
-                    sURL = sURL.Replace("$$MessageText$$", MessageText);
+                    sURL = sURL.Replace("$$MessageText$$", Uri.EscapeDataString(MessageText));
                     // "##" in the configured URL stands for "&". Because this runs after
-                    // substitution, a "##" inside the message text or the credentials also becomes
-                    // "&".
+                    // substitution, a "##" inside the credentials also becomes "&".
                     sURL = sURL.Replace("##", "&");
 
 
                     using (WebClient client = new WebClient())
                     {
-                        // A WebException from this call leaves the loop. Any numbers after it are
-                        // neither sent nor logged.
-                        reply = client.DownloadString(sURL);
+                        // A WebException from this call is logged as a failure and the next number
+                        // is tried.
+                        try
+                        {
+                            reply = client.DownloadString(sURL);
+                        }
+                        catch (WebException ex)
+                        {
+                            objMessageLogManagement.AddMessageLog(EmployeeCode, "", MessageText, ex.Message, 0, MobileNo);
+                            continue;
+                        }
 
                         // Success starts at 1, so only a reply containing "invalid" in any case is
                         // logged as a failure. The later checks cannot change that result.
