@@ -96,8 +96,10 @@ namespace SmartOfficePayroll.EmployeeAdditionalEarningFiles
         {
             EmployeeAdditionalEarning EmployeeAdditionalEarning = new EmployeeAdditionalEarning();
             // A positive amount wins: FormulaId is saved as 0. An empty, zero or negative amount
-            // saves the selected formula instead. Non-numeric text makes Convert.ToDecimal throw
+            // saves the selected formula instead. Non-numeric text is rejected with a message
             // before anything is saved.
+            decimal parsedAmount;
+            if (txt_amount.Text.Trim() != "" && !decimal.TryParse(txt_amount.Text.Trim(), out parsedAmount)) { MessageBox.Show("Please enter a valid amount.", "Additional Earning", MessageBoxButtons.OK, MessageBoxIcon.Warning); return; }
             if (txt_amount.Text.Trim() != "" && Convert.ToDecimal(txt_amount.Text.Trim()) > 0) { EmployeeAdditionalEarning.FormulaId = 0; } else { EmployeeAdditionalEarning.FormulaId = Convert.ToInt32(cbox_Formula.SelectedValue.ToString()); }
             EmployeeAdditionalEarning.EmployeeId = EmployeeId;
             EmployeeAdditionalEarning.AdditionalEarningId = Convert.ToInt32(cbox_additionl.SelectedValue.ToString());
