@@ -295,7 +295,13 @@ namespace SmartOfficePayroll.EmployeeAdditionalEarningFiles
             _EmployeeAdditionalEarning.ToMonth = Convert.ToDateTime(cbox_To.SelectedValue.ToString());
             _EmployeeAdditionalEarning.FormulaId = Convert.ToInt32(cbox_Formula.SelectedValue.ToString());
             // A blank amount box is saved as 0.
-            _EmployeeAdditionalEarning.Amount = txt_amount.Text.Trim() == "" ? 0 : Convert.ToDecimal(txt_amount.Text.Trim()); ;
+            decimal amount = 0;
+            if (txt_amount.Text.Trim() != "" && !decimal.TryParse(txt_amount.Text.Trim(), out amount))
+            {
+                MessageBox.Show("Please enter a valid amount.", "Additional Earning", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            _EmployeeAdditionalEarning.Amount = amount;
 
             // A non-empty message from GetErrorResult stops the save before anything reaches the
             // database.
