@@ -72,7 +72,18 @@ namespace SmartOfficePayroll.EmployeeAdvanceFiles
         private void btn_Save_Click(object sender, EventArgs e)
         {
             // A blank amount or count box becomes 0. Non-numeric text, or an instalment count over
-            // 32767, throws here before any check runs.
+            // 32767, is reported before the record is built.
+            decimal parsedDecimal;
+            short parsedShort;
+            if ((txt_pricncipleamount.Text.Trim() != "" && !decimal.TryParse(txt_pricncipleamount.Text.Trim(), out parsedDecimal))
+                || (txt_noofinstallment.Text.Trim() != "" && !short.TryParse(txt_noofinstallment.Text.Trim(), out parsedShort))
+                || (txt_limpsum.Text.Trim() != "" && !decimal.TryParse(txt_limpsum.Text.Trim(), out parsedDecimal))
+                || (txt_rateofintrest.Text.Trim() != "" && !decimal.TryParse(txt_rateofintrest.Text, out parsedDecimal)))
+            {
+                MessageBox.Show("Enter valid numbers for the amounts, number of installments and rate of interest.",
+                    "Employee Advance Management", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             var employeeAdvance = new EmployeeAdvance
             {
                 AdvanceId = Convert.ToInt16(cbox_advance.SelectedValue),
@@ -80,9 +91,9 @@ namespace SmartOfficePayroll.EmployeeAdvanceFiles
                 IssueDate = Convert.ToDateTime(dtp_issuedate.Text),
                 RecoverFrom = Convert.ToDateTime(dtp_recoverfrom.Text),
                 Remarks = txt_remarks.Text.Trim(),
-                PrincipalAmount = (txt_pricncipleamount.Text == "") ? 0 : Convert.ToDecimal(txt_pricncipleamount.Text.Trim()),
-                 NoOfInstallement = (txt_noofinstallment.Text == "")?0:Convert.ToInt16(txt_noofinstallment.Text.Trim()),
-                LumpSum = (txt_limpsum.Text == "")?0:Convert.ToDecimal(txt_limpsum.Text.Trim()),
+                PrincipalAmount = (txt_pricncipleamount.Text.Trim() == "") ? 0 : Convert.ToDecimal(txt_pricncipleamount.Text.Trim()),
+                 NoOfInstallement = (txt_noofinstallment.Text.Trim() == "")?0:Convert.ToInt16(txt_noofinstallment.Text.Trim()),
+                LumpSum = (txt_limpsum.Text.Trim() == "")?0:Convert.ToDecimal(txt_limpsum.Text.Trim()),
                 EmployeeAdvanceId = EmployeeAdvanceId,
                RateOfInterest = (txt_rateofintrest.Text.Trim() == "") ? 0 : Convert.ToDecimal(txt_rateofintrest.Text),
                 EmployeeId = EmployeeId,
