@@ -681,6 +681,8 @@ namespace SmartOfficePayroll.EmployeeEarnedSalary
 
         private void overridePayDaysToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (this.DG_EmployeeEarnedSalary.SelectedRows.Count == 0)
+                return;
             frm_OverridePayDays frmOverridePayDays = new frm_OverridePayDays();
             frmOverridePayDays.PayDays = Convert.ToDecimal(this.DG_EmployeeEarnedSalary.SelectedRows[0].Cells["TotalPayDays"].Value);
             frmOverridePayDays.EmployeeId = Convert.ToInt32(this.DG_EmployeeEarnedSalary.SelectedRows[0].Cells["EmployeeId"].Value);
@@ -694,6 +696,8 @@ namespace SmartOfficePayroll.EmployeeEarnedSalary
 
         private void viewAttendanceDetailsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (this.DG_EmployeeEarnedSalary.SelectedRows.Count == 0)
+                return;
             frmAttendanceDetails frmAttendanceDetails = new frmAttendanceDetails();
             frmAttendanceDetails.FilterEmployeeId = Convert.ToInt32(this.DG_EmployeeEarnedSalary.SelectedRows[0].Cells["EmployeeId"].Value);
             frmAttendanceDetails.PayrollMonth = Convert.ToDateTime(this.drp_PayrollMonth.SelectedValue.ToString());
@@ -745,6 +749,8 @@ namespace SmartOfficePayroll.EmployeeEarnedSalary
 
         private void DG_EmployeeEarnedSalary_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (this.DG_EmployeeEarnedSalary.SelectedRows.Count == 0)
+                return;
             ViewEmployeeEarnedSalary(Convert.ToInt16(this.drp_SalaryStructure.SelectedValue), Convert.ToInt32(this.DG_EmployeeEarnedSalary.SelectedRows[0].Cells["EmployeeId"].Value), Convert.ToDateTime(drp_PayrollMonth.SelectedValue));
         }
 
@@ -766,13 +772,18 @@ namespace SmartOfficePayroll.EmployeeEarnedSalary
 
         private void deleteOverridePayDaysToolStripMenuItem1_Click(object sender, EventArgs e)
         {
+            if (this.DG_EmployeeEarnedSalary.SelectedRows.Count == 0)
+                return;
             string PayrollMonth = Convert.ToDateTime(this.drp_PayrollMonth.SelectedValue).ToString("yyyy-MM-dd");
             string EmployeeId = Convert.ToString(this.DG_EmployeeEarnedSalary.SelectedRows[0].Cells["EmployeeId"].Value);
             string ret = new OverrideManagement().DeleteOverridePayDays(Convert.ToInt32(EmployeeId), Convert.ToDateTime(PayrollMonth));
             if (string.IsNullOrWhiteSpace(ret))
             {
                 ret = new RecalculatePayrollManagement().RecalculatePayroll(EmployeeId.ToString(), PayrollMonth, 0);
-                MessageBox.Show("Paydays Deleted");
+                if (string.IsNullOrWhiteSpace(ret))
+                    MessageBox.Show("Paydays Deleted");
+                else
+                    MessageBox.Show(ret);
             }
             else
             {

@@ -33,7 +33,7 @@ namespace SmartOfficePayroll.EmployeeEarnedSalary
             if (string.IsNullOrWhiteSpace(ret))
             {
                 ret = new RecalculatePayrollManagement().RecalculatePayroll(EmployeeId.ToString(), PayrollMonth.ToString("yyyy-MM-dd"), 0);
-                MessageBox.Show("Paydays Overridden");
+                MessageBox.Show(string.IsNullOrWhiteSpace(ret) ? "Paydays Overridden" : ret);
                 IsDirtyLoad = false;
                 Close();
             }
