@@ -61,7 +61,7 @@ namespace SmartOfficePayroll.EmployeeFBPMonthlyDeclaration
             foreach (DataGridViewRow dgvrow in Grid_EmployeeFBPDeclaration.Rows)
             {
                 Int64 TotalAmount = Convert.ToInt64(dgvrow.Cells["YearlyTotalAmount"].Value);
-                int employeeId = Convert.ToInt16(dgvrow.Cells["EmployeeId"].Value);
+                int employeeId = Convert.ToInt32(dgvrow.Cells["EmployeeId"].Value);
                 string empCode = Convert.ToString(dgvrow.Cells["EmployeeCode"].Value);
                 int salaryHeadId = Convert.ToInt16(dgvrow.Cells["SalaryHeadId"].Value);
                 int financialYear = Convert.ToInt16(dgvrow.Cells["FinancialYear"].Value);
@@ -103,9 +103,9 @@ namespace SmartOfficePayroll.EmployeeFBPMonthlyDeclaration
         private void txt_empname_TextChanged(object sender, EventArgs e)
         {
             EmployeeFBPDeclarationManagement employeeBPObj = new EmployeeFBPDeclarationManagement();
-            // Reloads with an empty filter, so only the name text narrows the rows. The company
-            // and department selections are not applied here.
-            DataView dv = employeeBPObj.GetBPDeclaration("Monthly", Convert.ToInt16(drp_Year.SelectedValue), 30, "").DefaultView;
+            // Reloads with the same filter as the grid, so the company and department selections
+            // and the company restriction still apply, and the name text narrows the rows further.
+            DataView dv = employeeBPObj.GetBPDeclaration("Monthly", Convert.ToInt16(drp_Year.SelectedValue), 30, this.GenarateFilterExpression()).DefaultView;
             dv.RowFilter = string.Format("EmployeeName like '%{0}%'", EscapeLikeValue(this.txt_empname.Text));
             this.Grid_EmployeeFBPDeclaration.DataSource = dv.ToTable();
         }
@@ -113,7 +113,7 @@ namespace SmartOfficePayroll.EmployeeFBPMonthlyDeclaration
         private void txt_EmployeeCode_TextChanged(object sender, EventArgs e)
         {
             EmployeeFBPDeclarationManagement employeeBPObj = new EmployeeFBPDeclarationManagement();
-            DataView dv = employeeBPObj.GetBPDeclaration("Monthly", Convert.ToInt16(drp_Year.SelectedValue), 30, "").DefaultView;
+            DataView dv = employeeBPObj.GetBPDeclaration("Monthly", Convert.ToInt16(drp_Year.SelectedValue), 30, this.GenarateFilterExpression()).DefaultView;
             dv.RowFilter = string.Format("EmployeeCode like '%{0}%'", EscapeLikeValue(this.txt_EmployeeCode.Text));
             this.Grid_EmployeeFBPDeclaration.DataSource = dv.ToTable();
         }
