@@ -256,7 +256,7 @@ namespace SmartOfficePayroll.EmployeeSalarySheetFiles
             this.tableLayoutPanel1.Controls.Add(this.lbl_EarningSalaryHead7, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.lbl_EarningSalaryHead8, 2, 2);
             this.tableLayoutPanel1.Controls.Add(this.lbl_EarningSalaryHead9, 3, 2);
-            this.tableLayoutPanel1.Controls.Add(this.lbl_EarningSalaryHead5, 0, 4);
+            this.tableLayoutPanel1.Controls.Add(this.lbl_EarningSalaryHead5, 4, 0);
             this.tableLayoutPanel1.Controls.Add(this.lbl_EarningSalaryHead10, 4, 2);
             this.tableLayoutPanel1.Location = new System.Drawing.Point(9, 72);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
