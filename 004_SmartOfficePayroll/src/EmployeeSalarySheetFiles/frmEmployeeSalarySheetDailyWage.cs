@@ -104,7 +104,7 @@ namespace SmartOfficePayroll.EmployeeSalarySheetFiles
 
 
             // Slot numbers count only earning rows, in table order. With more than 10 earning
-            // heads (or 5 deduction heads), Find returns null for the extra slot.
+            // heads (or 5 deduction heads), the extra heads have no slot and are skipped.
             int i = 0;
             foreach (DataRow dr in dt.Rows)
             {
@@ -117,6 +117,8 @@ namespace SmartOfficePayroll.EmployeeSalarySheetFiles
                     var sheadRecord = dtEmployeeSalary.Select("SalaryHeadId=" + salaryheadId).FirstOrDefault();
 
                     
+                    if (!(this.Controls.Find("txt_EarningSalaryHead" + i.ToString(), true).FirstOrDefault() is TextBox))
+                        continue;
                     (this.Controls.Find("lbl_EarningSalaryHead" + i.ToString(), true).FirstOrDefault() as Label).Text = dr["SalaryHeadName"].ToString();
                     (this.Controls.Find("txt_EarningSalaryHead" + i.ToString(), true).FirstOrDefault() as TextBox).Text = "0";
 
@@ -141,6 +143,8 @@ namespace SmartOfficePayroll.EmployeeSalarySheetFiles
                     string salaryheadId = dr["SalaryHeadId"].ToString();
                     var sheadRecord = dtEmployeeDeductionSalary.Select("SalaryHeadId=" + salaryheadId).FirstOrDefault();
 
+                    if (!(this.Controls.Find("txt_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault() is TextBox))
+                        continue;
                     (this.Controls.Find("lbl_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault() as Label).Text = dr["SalaryHeadName"].ToString();
                     (this.Controls.Find("txt_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault() as TextBox).Text = "0";
 
@@ -175,7 +179,7 @@ namespace SmartOfficePayroll.EmployeeSalarySheetFiles
                 if ((this.Controls.Find("lbl_EarningSalaryHead" + i.ToString(), true).FirstOrDefault()) is Label)
                 {
                     string salHeadName = (this.Controls.Find("lbl_EarningSalaryHead" + i.ToString(), true).FirstOrDefault() as Label).Text.Trim();
-                    string earnedHeadValue = (this.Controls.Find("txt_EarningSalaryHead" + i.ToString(), true).FirstOrDefault() as TextBox).Text.Trim();
+                    string earnedHeadValue = (this.Controls.Find("txt_EarningSalaryHead" + i.ToString(), true).FirstOrDefault() as TextBox).Text.Replace(",", "").Trim();
 
                     if (string.IsNullOrWhiteSpace(earnedHeadValue))
                         earnedHeadValue = "0";
@@ -212,7 +216,7 @@ namespace SmartOfficePayroll.EmployeeSalarySheetFiles
                 if ((this.Controls.Find("lbl_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault()) is Label)
                 {
                     string salHeadName = (this.Controls.Find("lbl_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault() as Label).Text.Trim();
-                    string DeductionheadValue = (this.Controls.Find("txt_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault() as TextBox).Text.Trim();
+                    string DeductionheadValue = (this.Controls.Find("txt_DeductionSalaryHead" + i.ToString(), true).FirstOrDefault() as TextBox).Text.Replace(",", "").Trim();
 
                     if (string.IsNullOrWhiteSpace(DeductionheadValue))
                         DeductionheadValue = "0";
