@@ -192,16 +192,16 @@ namespace TorroTec
                     DataTable dt = new DataTable(item.Name);
                     // The first used row supplies the column names, so duplicate or blank headers
                     // make adding the column fail.
-                    item.FirstRowUsed().CellsUsed().ToList().ForEach(x=>dt.Columns.Add(x.Value.ToString()));
+                    IXLCell[] headerCells = item.FirstRowUsed()?.CellsUsed().ToArray() ?? new IXLCell[0];
+                    headerCells.ToList().ForEach(x=>dt.Columns.Add(x.Value.ToString()));
                     foreach (var row in item.RowsUsed().Skip(1))
                     {
                         DataRow dr = dt.NewRow();
                         for (int i = 0; i < dt.Columns.Count; i++)
                         {
-                            // Cells are read by position from column 1, so a header row that
-                            // starts to the right of column A shifts every value; all values are
-                            // stored as strings.
-                            dr[i] = row.Cell(i + 1).Value.ToString();
+                            // Cells are read from the column of their header cell; all values
+                            // are stored as strings.
+                            dr[i] = row.Cell(headerCells[i].Address.ColumnNumber).Value.ToString();
                         }
                         dt.Rows.Add(dr);
                     }
