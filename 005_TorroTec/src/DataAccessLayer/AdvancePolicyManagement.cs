@@ -95,7 +95,7 @@ namespace TorroTec.DataAccessLayer
                     AdvancePolicy.CompletedMonth = Convert.ToInt16(dr["CompletedMonth"]);
                     AdvancePolicy.MaxAdvanceNTimeGross = Convert.ToInt16(dr["MaxAdvanceNTimeGross"]);
                     AdvancePolicy.IsAllowAdvanceIfRunningAdvance = Convert.ToInt16(dr["IsAllowAdvanceIfRunningAdvance"]);
-                    AdvancePolicy.MaxEligibleAdvanceAmount = Convert.ToInt16(dr["MaxEligibleAdvanceAmount"]);
+                    AdvancePolicy.MaxEligibleAdvanceAmount = Convert.ToInt32(dr["MaxEligibleAdvanceAmount"]);
                     AdvancePolicy.MaxNoOfInstallmentForAdvance = Convert.ToInt16(dr["MaxNoOfInstallmentForAdvance"]);
 
                 }
