@@ -73,7 +73,7 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                string Query = "UPDATE  PRoll_Arrear  SET ArrearName = '" + EscapeSql(objArrear.ArrearName) + "',  IsVolPFDependOn = " + objArrear.IsVolPFDependOn.ToString() + ", IsPFDependOn = '" + objArrear.IsPFDependOn.ToString() + "', PFPercentage = '" + objArrear.PFPercentage.ToString() + "', IsESICDependOn = '" + objArrear.IsESICDependOn.ToString() + "', ESICPercentage = " + objArrear.ESICPercentage + ", IsPTDependOn = '" + objArrear.IsPTDependOn.ToString() + "' ,  " +
+                string Query = "UPDATE  PRoll_Arrear  SET ArrearName = '" + EscapeSql(objArrear.ArrearName) + "',  IsVolPFDependOn = '" + objArrear.IsVolPFDependOn.ToString() + "', IsPFDependOn = '" + objArrear.IsPFDependOn.ToString() + "', PFPercentage = '" + objArrear.PFPercentage.ToString() + "', IsESICDependOn = '" + objArrear.IsESICDependOn.ToString() + "', ESICPercentage = " + objArrear.ESICPercentage + ", IsPTDependOn = '" + objArrear.IsPTDependOn.ToString() + "' ,  " +
                         " IsOneTimeTaxable = '" + objArrear.IsOneTimeTaxable.ToString() + "', IsTaxable = '" + objArrear.IsTaxable.ToString() + "', Description = '" + EscapeSql(objArrear.Description) + "',SalaryHeadIds = '" + EscapeSql(objArrear.SalaryHeadIds) + "' WHERE  ArrearId = " + objArrear.ArrearId + "  ";
 
 
