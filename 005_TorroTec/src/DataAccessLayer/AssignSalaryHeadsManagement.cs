@@ -28,7 +28,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     objSalaryStructureHead.ValidTo = Convert.ToDateTime("3000-01-01");
                 }
-                string sqlCmd = "SELECT COUNT(*) FROM PRoll_SalaryStructureHeads where SalaryHeadId=" + objSalaryStructureHead.SalaryHeadId + " and SalaryStructureId=" + objSalaryStructureHead.SalaryStructureId + " and ( ValidFrom between #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# or ValidTo Between #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# )";
+                string sqlCmd = "SELECT COUNT(*) FROM PRoll_SalaryStructureHeads where SalaryHeadId=" + objSalaryStructureHead.SalaryHeadId + " and SalaryStructureId=" + objSalaryStructureHead.SalaryStructureId + " and ( ValidFrom <= #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# and ValidTo >= #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# )";
                 if (SmartOfficePayroll_ExecuteScalarInt(sqlCmd) > 0)
                 {
                     throw new Exception("this SalaryHead is already defined for this SalaryStructure., 18, 0");
@@ -64,7 +64,7 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                string sqlCmd = "SELECT COUNT(*) FROM PRoll_SalaryStructureHeads where SalaryHeadId=" + objSalaryStructureHead.SalaryHeadId + " and SalaryStructureId=" + objSalaryStructureHead.SalaryStructureId + " and SalaryStructureHeadsId<>" + objSalaryStructureHead.SalaryStructureHeadsId + " and ( ValidFrom between #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# or ValidTo Between #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# )";
+                string sqlCmd = "SELECT COUNT(*) FROM PRoll_SalaryStructureHeads where SalaryHeadId=" + objSalaryStructureHead.SalaryHeadId + " and SalaryStructureId=" + objSalaryStructureHead.SalaryStructureId + " and SalaryStructureHeadsId<>" + objSalaryStructureHead.SalaryStructureHeadsId + " and ( ValidFrom <= #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# and ValidTo >= #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# )";
                 if (SmartOfficePayroll_ExecuteScalarInt(sqlCmd) > 0)
                 {
                     throw new Exception("this SalaryHead is already defined for this SalaryStructure., 18, 0");
@@ -345,9 +345,9 @@ namespace TorroTec.DataAccessLayer
             int returnvalue = 0;
             string sqlCmd = "select top 1 NonTaxableUpperLimit  from PRoll_SalaryStructureHeads where SalaryStructureId=" + SalaryStructureId + " and SalaryHeadId=" + SalaryHeadId + " order by ValidFrom desc";
             var v = SmartOfficePayroll_ExecuteScalar(sqlCmd);
-            if (v != null)
+            if (v != null && v != DBNull.Value)
             {
-                returnvalue = Convert.ToInt16(v);
+                returnvalue = Convert.ToInt32(v);
             }
             return returnvalue;
         }
