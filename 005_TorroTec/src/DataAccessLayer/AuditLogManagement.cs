@@ -110,9 +110,9 @@ namespace TorroTec.DataAccessLayer
                                     EmpCode = s1.Split('$')[0];
                                     EmpName = s1.Split('$')[1];
                                 }
-                                // Any property whose name contains "id" in any case (EmployeeId,
-                                // but also words like "Paid") is left out of the diff.
-                                if (ps.Name == ps2.Name && !ps.Name.ToLower().Contains("id"))
+                                // Any property whose name ends in "Id" or "ID" (such as
+                                // EmployeeId) is left out of the diff.
+                                if (ps.Name == ps2.Name && !(ps.Name.EndsWith("Id") || ps.Name.EndsWith("ID")))
                                 {
                                     string newval = "";
                                     string oldval = "";
@@ -359,7 +359,7 @@ namespace TorroTec.DataAccessLayer
                                     EmpCode = s1.Split('$')[0];
                                     EmpName = s1.Split('$')[1];
                                 }
-                                if (ps.Name == ps2.Name && !ps.Name.ToLower().Contains("id"))
+                                if (ps.Name == ps2.Name && !(ps.Name.EndsWith("Id") || ps.Name.EndsWith("ID")))
                                 {
                                     string newval = "";
                                     string oldval = "";
