@@ -76,8 +76,8 @@ namespace TorroTec.DataAccessLayer
                 CloseConnection();
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    // Convert.ToInt16 overflows for ids above 32767.
-                    objBankTransferDetails.BankTransferId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["BankTransferId"]);
+                    // Convert.ToInt32 reads ids across the full int range.
+                    objBankTransferDetails.BankTransferId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["BankTransferId"]);
                     objBankTransferDetails.PayrollMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayrollMonth"]);
                     objBankTransferDetails.DebitAccountNumber = Convert.ToString(objDataSet.Tables[0].Rows[0]["DebitAccountNumber"]);
                     objBankTransferDetails.FileNameStart = Convert.ToString(objDataSet.Tables[0].Rows[0]["FileNameStart"]);
