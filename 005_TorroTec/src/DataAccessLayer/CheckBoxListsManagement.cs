@@ -43,14 +43,14 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                string strSQL = "SELECT CheckBoxListID, CheckBoxListName, IsCarryForward FROM   Proll_CheckBoxList WHERE  (CheckBoxListID = " + CheckBoxListID.ToString() + ")  ";
+                string strSQL = "SELECT CheckBoxListID, CheckBoxListName, IsCarryForward, IsDone FROM   Proll_CheckBoxList WHERE  (CheckBoxListID = " + CheckBoxListID.ToString() + ")  ";
                 SmartOfficePayroll_FillDataTable(strSQL, "", dt, "");
                 if (dt.Rows.Count > 0)
                 {
                     objCheckBoxLists.CheckBoxListID = Convert.ToInt16(dt.Rows[0]["CheckBoxListID"]);
                     objCheckBoxLists.CheckBoxListName = Convert.ToString(dt.Rows[0]["CheckBoxListName"]);
                     objCheckBoxLists.IsCarryForward = dt.Rows[0]["IsCarryForward"] == DBNull.Value ? true : Convert.ToBoolean(dt.Rows[0]["IsCarryForward"]);
-                    objCheckBoxLists.IsDone = dt.Rows[0]["IsCarryForward"] == DBNull.Value ? true : Convert.ToBoolean(dt.Rows[0]["IsCarryForward"]);
+                    objCheckBoxLists.IsDone = dt.Rows[0]["IsDone"] == DBNull.Value ? false : Convert.ToBoolean(dt.Rows[0]["IsDone"]);
                 }
             }
             finally
