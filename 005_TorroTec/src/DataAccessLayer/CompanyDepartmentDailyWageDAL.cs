@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using TorroTec.Models;
 
 namespace TorroTec.DataAccessLayer
@@ -28,11 +29,11 @@ namespace TorroTec.DataAccessLayer
 
                 if (CompanyDepartmentDailyWageId > 0)
                 {
-                    strSQL = "UPDATE proll_CompanyDepartmentDailyWage SET CompanyId = '" + CompanyId.ToString() + "', DepartmentId = '" + DepartmentId.ToString() + "', SalaryHeadId = '" + SalaryHeadId.ToString() + "',IsFixWage = '" + IsFixWage.ToString() + "', Amount = '" + Amount.ToString() + "', EffectiveFrom = '" + EffectiveFrom.ToString() + "' WHERE CompanyDepartmentDailyWageId=" + CompanyDepartmentDailyWageId.ToString();
+                    strSQL = "UPDATE proll_CompanyDepartmentDailyWage SET CompanyId = '" + CompanyId.ToString() + "', DepartmentId = '" + DepartmentId.ToString() + "', SalaryHeadId = '" + SalaryHeadId.ToString() + "',IsFixWage = '" + IsFixWage.ToString() + "', Amount = '" + Amount.ToString(CultureInfo.InvariantCulture) + "', EffectiveFrom = '" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' WHERE CompanyDepartmentDailyWageId=" + CompanyDepartmentDailyWageId.ToString();
                 }
                 else
                 {
-                    strSQL = "INSERT INTO dbo.proll_CompanyDepartmentDailyWage (CompanyId, DepartmentId, SalaryHeadId, IsFixWage, Amount, EffectiveFrom) Values ( '" + CompanyId.ToString() + "', '" + DepartmentId.ToString() + "', '" + SalaryHeadId.ToString() + "', '" + IsFixWage.ToString() + "', '" + Amount.ToString() + "', '" + EffectiveFrom.ToString() + "')";
+                    strSQL = "INSERT INTO dbo.proll_CompanyDepartmentDailyWage (CompanyId, DepartmentId, SalaryHeadId, IsFixWage, Amount, EffectiveFrom) Values ( '" + CompanyId.ToString() + "', '" + DepartmentId.ToString() + "', '" + SalaryHeadId.ToString() + "', '" + IsFixWage.ToString() + "', '" + Amount.ToString(CultureInfo.InvariantCulture) + "', '" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
                 }
 
                 SmartOfficePayroll_ExecuteNonQuery(strSQL, "");
@@ -158,13 +159,13 @@ namespace TorroTec.DataAccessLayer
                 string SalaryHeadName = objDR["SalaryHeadName"].ToString();
                 decimal Amount = System.Convert.ToDecimal( objDR["Amount"]);
 
-                if (objDT.Select("SalaryHeadId=" + SalaryHeadId.ToString()).Length==0)                                
+                if (objDT1.Select("SalaryHeadId=" + SalaryHeadId.ToString()).Length==0)                                
                 {
                     objDT1.Rows.Add(SalaryHeadId, SalaryHeadName, Amount);                     
                 }
             }
             
-            return objDT;
+            return objDT1;
         }
 
         public void DeleteCompanyDepartmentDailyWage(int CompanyDepartmentDailyWageId)
