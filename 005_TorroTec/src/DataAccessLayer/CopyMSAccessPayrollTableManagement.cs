@@ -26,9 +26,10 @@ namespace TorroTec.DataAccessLayer
             // The Jet 4.0 provider reads .mdb files, so both paths are expected to point at Access
             // databases in that format.
             var dbconnection = "Provider=Microsoft.JET.OLEDB.4.0;data source=" + path_to + ";Persist Security Info=False;";
-            OleDbConnection dbconn = new OleDbConnection(dbconnection);
+            using (OleDbConnection dbconn = new OleDbConnection(dbconnection))
+            using (OleDbCommand dbcommand = new OleDbCommand())
+            {
             dbconn.Open();
-            OleDbCommand dbcommand = new OleDbCommand();
             // Single quotes are doubled because path_from sits inside a quoted IN clause; a path
             // such as C:\O'Hara\a.mdb becomes C:\O''Hara\a.mdb. A null path becomes empty.
             var escapedPathFrom = (path_from ?? "").Replace("'", "''");
@@ -57,8 +58,9 @@ namespace TorroTec.DataAccessLayer
                 }
             });
             // Close is reached only when every table succeeded or was skipped; an error that is
-            // rethrown leaves the connection open.
+            // rethrown still releases the connection and command when the using blocks end.
             dbconn.Close();
+            }
 
         }
 
