@@ -115,7 +115,7 @@ namespace TorroTec.DataAccessLayer
 				if (dt.Tables[0].Rows.Count > 0)
 				{
 					objEmployeeAdditionalEarnings.EmployeeAdditionalEarningId =
-						Convert.ToInt16(dt.Tables[0].Rows[0]["EmployeeAdditionalEarningId"]);
+						Convert.ToInt32(dt.Tables[0].Rows[0]["EmployeeAdditionalEarningId"]);
 					objEmployeeAdditionalEarnings.EmployeeId = Convert.ToInt32(dt.Tables[0].Rows[0]["EmployeeId"]);
 
 					objEmployeeAdditionalEarnings.AdditionalEarningId =
