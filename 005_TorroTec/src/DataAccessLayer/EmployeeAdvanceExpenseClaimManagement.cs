@@ -118,8 +118,8 @@ namespace TorroTec.DataAccessLayer
                 EmployeeManagement objEmployeeManagement = new EmployeeManagement();
 
                 PRoll_MonthManagement objPRoll_MonthManagement = new PRoll_MonthManagement();
-                // The caller's PayrollMonth is checked, not the stored one. A locked target month
-                // blocks the update before anything is written.
+                // The caller's PayrollMonth is checked here and the stored one below. A locked
+                // month blocks the update before anything is written.
                 if (objPRoll_MonthManagement.IsAttendanceLocked(objEmployeeAdvanceExpenseClaim.PayrollMonth.ToString("yyyy-MM-dd")))
                 {
                     return "Payroll is locked for the selected Month.";
@@ -132,6 +132,11 @@ namespace TorroTec.DataAccessLayer
                 if (objOLDDetails.EmployeeExpenseAdvanceId == 0)
                 {
                     return "EmployeeExpenseAdvance  does not exist with id ." + objEmployeeAdvanceExpenseClaim.EmployeeExpenseAdvanceId.ToString();
+                }
+
+                if (objPRoll_MonthManagement.IsAttendanceLocked(objOLDDetails.PayrollMonth.ToString("yyyy-MM-dd")))
+                {
+                    return "Payroll is locked for the selected Month.";
                 }
 
                 // Admin requests skip the approver workflow and write the final status directly.
@@ -286,10 +291,8 @@ namespace TorroTec.DataAccessLayer
                             return "Only Applied entry can be deleted.";
                         }
 
-                        // This check and the delete below match approver rows by EmployeeId,
-                        // AdvanceType and Amount only, without EmployeeTravelRequestID.
                         mainquery = string.Format("Select count(*) FROM  " +
-                                        "PRoll_EmployeeExpenseAdvance_Approver WHERE EmployeeId={0} and AdvanceType='{1}' and Amount='{2}'", objOLDDetails.EmployeeId, EscapeSqlText(objOLDDetails.AdvanceType), objOLDDetails.Amount);
+                                        "PRoll_EmployeeExpenseAdvance_Approver WHERE EmployeeId={0} and AdvanceType='{1}' and Amount='{2}' and EmployeeTravelRequestID={3}", objOLDDetails.EmployeeId, EscapeSqlText(objOLDDetails.AdvanceType), objOLDDetails.Amount, objOLDDetails.EmployeeTravelRequestID);
 
                         if (SmartOfficePayroll_ExecuteScalarInt(mainquery) > 0)
                         {
@@ -310,7 +313,7 @@ namespace TorroTec.DataAccessLayer
                     SmartOfficePayroll_ExecuteNonQuery(mainquery1);
 
                     mainquery1 = string.Format("DELETE FROM " +
-                                    "PRoll_EmployeeExpenseAdvance_Approver WHERE EmployeeId={0} and AdvanceType='{1}' and Amount='{2}'", objOLDDetails.EmployeeId, EscapeSqlText(objOLDDetails.AdvanceType), objOLDDetails.Amount);
+                                    "PRoll_EmployeeExpenseAdvance_Approver WHERE EmployeeId={0} and AdvanceType='{1}' and Amount='{2}' and EmployeeTravelRequestID={3}", objOLDDetails.EmployeeId, EscapeSqlText(objOLDDetails.AdvanceType), objOLDDetails.Amount, objOLDDetails.EmployeeTravelRequestID);
 
                     SmartOfficePayroll_ExecuteNonQuery(mainquery1);
                 }
@@ -831,6 +834,8 @@ namespace TorroTec.DataAccessLayer
             // Removes the approver row by the same key used when it was created.
             mainquery1 = string.Format("Delete from  PRoll_EmployeeExpenseAdvanceReceipt_Approver WHERE EmployeeExpenseAdvanceId={0} and Amount='{1}' and InvoiceDate='{2}'", objReceiptDetails.EmployeeExpenseAdvanceId, objReceiptDetails.Amount, objReceiptDetails.InvoiceDate.ToString("yyyy-MM-dd"));
             SmartOfficePayroll_ExecuteNonQuery(mainquery1);
+
+            UpdateEmployeeExpenseAdvanceBalanceamount(objReceiptDetails.EmployeeExpenseAdvanceId);
 
             return "Entry Deleted Successfully.";
         }
