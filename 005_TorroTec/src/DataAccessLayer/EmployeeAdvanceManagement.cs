@@ -21,7 +21,7 @@ namespace TorroTec.DataAccessLayer
         {
             AdvancePolicyManagement objAdvancePolicyManagement = new AdvancePolicyManagement();
             var objAdvancePolicy = objAdvancePolicyManagement.GetGetAdvancePolicyDetails(objEmployee.AdvancePolicyId);
-            string cmdCheck = string.Format("select  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0", objEmployeeAdvance.EmployeeId);
+            string cmdCheck = string.Format("select  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0", objEmployee.EmployeeId);
             if (SmartOfficePayroll_ExecuteScalarBool(cmdCheck))
             {
                 return "one of your existing salary advances is currently in Applied status. So You are Not unable to process a new salary advance request at this time";
@@ -34,7 +34,7 @@ namespace TorroTec.DataAccessLayer
 
             if (objAdvancePolicy.MaxAdvanceNTimeGross > 0)
             {
-                cmdCheck = string.Format("select top 1 GrossSalary from EmployeesGrossCTC where  employeeid = {0} order by EffectiveFrom desc", objEmployeeAdvance.EmployeeId);
+                cmdCheck = string.Format("select top 1 GrossSalary from EmployeesGrossCTC where  employeeid = {0} order by EffectiveFrom desc", objEmployee.EmployeeId);
                 var grossAmount = Convert.ToInt32(SmartOfficePayroll_ExecuteScalarDecimal(cmdCheck))* objAdvancePolicy.MaxAdvanceNTimeGross;
                 if (objEmployeeAdvance.PrincipalAmount > grossAmount)
                 {
@@ -99,8 +99,8 @@ namespace TorroTec.DataAccessLayer
                 {
                     if (!string.IsNullOrWhiteSpace(EmployeeId))
                     {
-                        var objEmployee = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(objEmployeeAdvance.EmployeeId));
-                        string cmdCheck = $"Select count(*) from PRoll_EmployeeAdvance where EmployeeId={objEmployeeAdvance.EmployeeId} and AdvanceId={objEmployeeAdvance.AdvanceId} and PrincipalAmount={objEmployeeAdvance.PrincipalAmount} " +
+                        var objEmployee = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                        string cmdCheck = $"Select count(*) from PRoll_EmployeeAdvance where EmployeeId={Convert.ToInt32(EmployeeId)} and AdvanceId={objEmployeeAdvance.AdvanceId} and PrincipalAmount={objEmployeeAdvance.PrincipalAmount} " +
                           $"and IssueDate=#{objEmployeeAdvance.IssueDate.ToString("yyyy-MM-dd")}# and RecoverFrom=#{objEmployeeAdvance.RecoverFrom.ToString("yyyy-MM-dd")}#";
                     if (SmartOfficePayroll_ExecuteScalarInt(cmdCheck) > 0)
                     {
