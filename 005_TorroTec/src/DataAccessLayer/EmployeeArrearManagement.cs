@@ -195,8 +195,8 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 string query = " SELECT     EmployeeArrearId, PRoll_EmployeeArrear.EmployeeId,PRoll_Arrear.ArrearId,ArrearName, PayrollMonth,ArrearFromDate,ArrearToDate,ArrearRefMonth,ArrearPartialMonth,ArrearPartialDays," +
                                " LastModifiedDate, TotalArrearAmount,DepartmentSName,CompanySName,EmployeeCode,EmployeeName,Employees.CompanyId " +
-                               "FROM PRoll_EmployeeArrear INNER JOIN PRoll_Arrear ON PRoll_EmployeeArrear.ArrearId = PRoll_Arrear.ArrearId INNER JOIN " +
-                               "Employees ON PRoll_EmployeeArrear.EmployeeId = Employees.EmployeeId INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId" +
+                               "FROM ((( PRoll_EmployeeArrear INNER JOIN PRoll_Arrear ON PRoll_EmployeeArrear.ArrearId = PRoll_Arrear.ArrearId) INNER JOIN " +
+                               "Employees ON PRoll_EmployeeArrear.EmployeeId = Employees.EmployeeId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId" +
                                " where  Employees.RecordStatus=1 and  PayrollMonth='" + PayrollMonth.ToString("yyyy-MM-dd") + "'  ";
 
                 EmployeeManagement empMgmt = new EmployeeManagement();
