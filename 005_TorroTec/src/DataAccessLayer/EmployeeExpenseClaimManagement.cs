@@ -244,7 +244,10 @@ namespace TorroTec.DataAccessLayer
                     }
                     #endregion Update Expense Descriptions
 
-                    
+                    if (str.StartsWith("Update PRoll_EmployeeExpenseClaim"))
+                    {
+                        str = str + " and EmployeeExpenseClaimId=" + EmployeeExpenseClaimId;
+                    }
                     SmartOfficePayroll_ExecuteNonQuery(str, "");
                 }
 
@@ -592,14 +595,14 @@ namespace TorroTec.DataAccessLayer
                     objEmployeeExpenseClaim.ManagerRemarks = Convert.ToString(dstEmployeeExpenseClaim.Tables[0].Rows[0]["ManagerRemarks"]);
                     objEmployeeExpenseClaim.ExpenseCategoryId = Convert.ToInt32(dstEmployeeExpenseClaim.Tables[0].Rows[0]["ExpenseCategoryId"]);
                     objEmployeeExpenseClaim.ExpenseSubCategoryId = Convert.ToInt32(dstEmployeeExpenseClaim.Tables[0].Rows[0]["ExpenseSubCategoryId"]);
-                    objEmployeeExpenseClaim.Amount = Convert.ToInt32(dstEmployeeExpenseClaim.Tables[0].Rows[0]["Amount"]);
+                    objEmployeeExpenseClaim.Amount = Convert.ToDecimal(dstEmployeeExpenseClaim.Tables[0].Rows[0]["Amount"]);
                     objEmployeeExpenseClaim.ModeOfPayment = dstEmployeeExpenseClaim.Tables[0].Rows[0]["ModeOfPayment"] == System.DBNull.Value ? "" : Convert.ToString(dstEmployeeExpenseClaim.Tables[0].Rows[0]["ModeOfPayment"]);
                     objEmployeeExpenseClaim.FileName = Convert.ToString(dstEmployeeExpenseClaim.Tables[0].Rows[0]["FileName"]);
                     objEmployeeExpenseClaim.FormattedPayrollMonth = Convert.ToDateTime(dstEmployeeExpenseClaim.Tables[0].Rows[0]["PayrollMonth"]).ToString("MMM-yyyy");
                     objEmployeeExpenseClaim.IsPaid = dstEmployeeExpenseClaim.Tables[0].Rows[0]["IsPaid"] != System.DBNull.Value ? Convert.ToInt16(dstEmployeeExpenseClaim.Tables[0].Rows[0]["IsPaid"]) : 0;
                     objEmployeeExpenseClaim.AdminRemarks = dstEmployeeExpenseClaim.Tables[0].Rows[0]["AdminRemarks"] == System.DBNull.Value ? "" : Convert.ToString(dstEmployeeExpenseClaim.Tables[0].Rows[0]["AdminRemarks"]);
                     objEmployeeExpenseClaim.ExpenseDetailsDescription = dstEmployeeExpenseClaim.Tables[0].Rows[0]["ExpenseDetailsDescription"] == System.DBNull.Value ? "" : Convert.ToString(dstEmployeeExpenseClaim.Tables[0].Rows[0]["ExpenseDetailsDescription"]);
-                    objEmployeeExpenseClaim.EmployeeTravelRequestID = dstEmployeeExpenseClaim.Tables[0].Rows[0]["EmployeeTravelRequestID"] != System.DBNull.Value ? Convert.ToInt16(dstEmployeeExpenseClaim.Tables[0].Rows[0]["EmployeeTravelRequestID"]) : 0;
+                    objEmployeeExpenseClaim.EmployeeTravelRequestID = dstEmployeeExpenseClaim.Tables[0].Rows[0]["EmployeeTravelRequestID"] != System.DBNull.Value ? Convert.ToInt32(dstEmployeeExpenseClaim.Tables[0].Rows[0]["EmployeeTravelRequestID"]) : 0;
                     objEmployeeExpenseClaim.SubmissionDate = Convert.ToDateTime(dstEmployeeExpenseClaim.Tables[0].Rows[0]["SubmissionDate"]);
                 }
                 #region CheckParticularEmployeeApproval Dynamic member

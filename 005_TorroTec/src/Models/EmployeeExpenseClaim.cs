@@ -6,7 +6,7 @@ namespace TorroTec.Models
     {
         public DateTime AdminModifiedDate { get; set; }
         public string AdminRemarks { get; set; }
-        public int Amount { get; set; }
+        public decimal Amount { get; set; }
         public string ApprovedBy { get; set; }
         public DateTime ApprovedOn { get; set; }
         public DateTime ArrivalTo { get; set; }
