@@ -175,9 +175,8 @@ namespace TorroTec.DataAccessLayer
                 // Fields are copied only when the row exists. Otherwise the id stays 0.
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException for ids above 32767.
-                    objEmployeeGratuityDisbrusment.EmployeeGratuityDisbrusmentId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeGratuityDisbrusmentId"]);
-                    objEmployeeGratuityDisbrusment.EmployeeId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeeGratuityDisbrusment.EmployeeGratuityDisbrusmentId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeGratuityDisbrusmentId"]);
+                    objEmployeeGratuityDisbrusment.EmployeeId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeGratuityDisbrusment.FormulaId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["FormulaId"]);
                     objEmployeeGratuityDisbrusment.SalaryConsidered = Convert.ToString(objDataSet.Tables[0].Rows[0]["SalaryConsidered"]);
                     objEmployeeGratuityDisbrusment.PaymentMode = Convert.ToString(objDataSet.Tables[0].Rows[0]["PaymentMode"]);
@@ -278,9 +277,9 @@ namespace TorroTec.DataAccessLayer
         }
 
         /// <summary>
-        /// Reads the gratuity and leave-encashment exemption limits from the first row of
-        /// PRoll_GratuityLeaveMaxAmountDetails. If the table is empty, it returns a model with
-        /// default values.
+        /// Reads the gratuity and leave-encashment exemption limits from the row of
+        /// PRoll_GratuityLeaveMaxAmountDetails for the given financial year. If no such row exists,
+        /// it returns a model with default values.
         /// </summary>
         public GratuityLeaveMaxAmountDetails GetGratuityLeaveMaxAmountDetails(int FinancialYear)
         {
@@ -289,7 +288,7 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                string str = " SELECT * FROM PRoll_GratuityLeaveMaxAmountDetails";
+                string str = " SELECT * FROM PRoll_GratuityLeaveMaxAmountDetails WHERE FinancialYear = " + FinancialYear.ToString();
 
                 DataTable dt = SmartOfficePayroll_ReturnDataTable(str);
 
