@@ -92,14 +92,15 @@ namespace TorroTec.DataAccessLayer
 
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException for values above 32767.
-                    objEmployeeIncentives.EmployeeIncentiveId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeIncentiveId"]);
-                    objEmployeeIncentives.EmployeeId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
-                    objEmployeeIncentives.IncentiveId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["IncentiveId"]);
+                    // Convert.ToInt32 throws OverflowException for values above 2147483647.
+                    objEmployeeIncentives.EmployeeIncentiveId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeIncentiveId"]);
+                    objEmployeeIncentives.EmployeeId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeeIncentives.IncentiveId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["IncentiveId"]);
                     objEmployeeIncentives.PayFromMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayFromMonth"]);
                     objEmployeeIncentives.PayToMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayToMonth"]);
                     objEmployeeIncentives.FormattedPayFromMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayFromMonth"]).ToString("MMM-yyyy");
                     objEmployeeIncentives.FormattedPayToMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayToMonth"]).ToString("MMM-yyyy");
+                    objEmployeeIncentives.IssueDate = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["IssueDate"]);
                     objEmployeeIncentives.Amount = Convert.ToDecimal(objDataSet.Tables[0].Rows[0]["Amount"]);
                 }
             }
@@ -134,7 +135,7 @@ namespace TorroTec.DataAccessLayer
                              "Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN " +
                              "Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN " +
                              "PRoll_Incentive ON PRoll_EmployeeIncentives.IncentiveId = PRoll_Incentive.IncentiveId " +
-                             "WHERE  Employees.RecordStatus=1 and   #" + PayMonth.ToString() + "# between PayFromMonth and PayToMonth";
+                             "WHERE  Employees.RecordStatus=1 and   #" + PayMonth.ToString("yyyy-MM-dd") + "# between PayFromMonth and PayToMonth";
 
 
                 EmployeeManagement objEmployeeManagement = new EmployeeManagement();
@@ -182,7 +183,7 @@ namespace TorroTec.DataAccessLayer
                 "                         Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN  " +
                 "                         Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN  " +
                 "                         PRoll_Incentive ON PRoll_EmployeeIncentives.IncentiveId = PRoll_Incentive.IncentiveId " +
-                "WHERE  #" + PayMonth.ToString() + "# between PayFromMonth and PayToMonth";
+                "WHERE  #" + PayMonth.ToString("yyyy-MM-dd") + "# between PayFromMonth and PayToMonth";
 
                 SmartOfficePayroll_FillDataset(str, "", objDataSet, "");
             }
