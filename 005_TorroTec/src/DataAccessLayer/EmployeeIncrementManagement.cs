@@ -274,9 +274,7 @@ namespace TorroTec.DataAccessLayer
 
                 //Query
                 string strSQL = "";
-                // Same bounds as GetEmployeeIncrements, but here the strings are inserted without
-                // # delimiters, so the query depends on them already carrying their own date
-                // syntax.
+                // Same bounds as GetEmployeeIncrements, wrapped in # delimiters in the same way.
                 string strFinancialBeginDate = CommonFunction.GetFinancialYearBeginDateByYear(FinancialYear);
                 // Parsed only for its side effect: a non-numeric or out-of-range FinancialYear
                 // throws here.
@@ -289,7 +287,7 @@ namespace TorroTec.DataAccessLayer
                          " ((PRoll_EmployeeIncrement INNER JOIN Employees ON (PRoll_EmployeeIncrement.EmployeeId = Employees.EmployeeId) AND (PRoll_EmployeeIncrement.EmployeeId = Employees.EmployeeId)) " +
                          " INNER JOIN PRoll_SalaryHeads ON PRoll_EmployeeIncrement.SalaryHeadId = PRoll_SalaryHeads.SalaryHeadId) " +
                          " INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId " +
-                         " where PRoll_EmployeeIncrement.EffectiveFrom between " + strFinancialBeginDate + " and  " + strFinancialYearEndDate + "   ";
+                         " where PRoll_EmployeeIncrement.EffectiveFrom between #" + strFinancialBeginDate + "# and  #" + strFinancialYearEndDate + "#   ";
 
                 //Filling the EmployeeIncrements to DataSet
                 SmartOfficePayroll_FillDataset(strSQL, "", dsEmployeeIncrements);
