@@ -54,7 +54,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 var SQLString =
-                    "SELECT Employees.EmployeeName, Employees.EmployeeCode, PRoll_SalaryHeads.SalaryHeadName, PRoll_EmployeeLOPReversalAmount.EmployeeId,PRoll_EmployeeLOPReversalAmount.LOPReversalAmount, PRoll_EmployeeLOPReversalAmount.LOPReversalRefMonth FROM PRoll_EmployeeLOPReversalAmount INNER JOIN Employees ON PRoll_EmployeeLOPReversalAmount.EmployeeId = Employees.EmployeeId INNER JOIN PRoll_SalaryHeads ON PRoll_EmployeeLOPReversalAmount.SalaryHeadId = PRoll_SalaryHeads.SalaryHeadId where  Employees.RecordStatus=1 and  LOPReversalRefMonth=#" + (LOPReversalRefMonth ?? "").Replace("#", "") +
+                    "SELECT Employees.EmployeeName, Employees.EmployeeCode, PRoll_SalaryHeads.SalaryHeadName, PRoll_EmployeeLOPReversalAmount.EmployeeId,PRoll_EmployeeLOPReversalAmount.LOPReversalAmount, PRoll_EmployeeLOPReversalAmount.LOPReversalRefMonth FROM (PRoll_EmployeeLOPReversalAmount INNER JOIN Employees ON PRoll_EmployeeLOPReversalAmount.EmployeeId = Employees.EmployeeId) INNER JOIN PRoll_SalaryHeads ON PRoll_EmployeeLOPReversalAmount.SalaryHeadId = PRoll_SalaryHeads.SalaryHeadId where  Employees.RecordStatus=1 and  LOPReversalRefMonth=#" + (LOPReversalRefMonth ?? "").Replace("#", "") +
                     "#";
                 SmartOfficePayroll_FillDataset(SQLString, "", ds, "");
             }
