@@ -70,7 +70,7 @@ namespace TorroTec.DataAccessLayer
                             "'" + objEmployeeLeaveEncashment.MaxLeaveToEncash.ToString() + "', " +
                             "'" + objEmployeeLeaveEncashment.NoOfEncashLeave.ToString() + "', " +
                             "'" + (objEmployeeLeaveEncashment.PaymentMode ?? "").Replace("'", "''") + "', " +
-                            "'" + objEmployeeLeaveEncashment.DateOfPayment.ToString() + "', " +
+                            "'" + objEmployeeLeaveEncashment.DateOfPayment.ToString("yyyy-MM-dd") + "', " +
                             "'" + (objEmployeeLeaveEncashment.ChequeDDNo ?? "").Replace("'", "''") + "', " +
                             "'" + objEmployeeLeaveEncashment.EncashmentAmount.ToString() + "'," +
                             "'" + objEmployeeLeaveEncashment.ExemptedAmount.ToString() + "', " +
@@ -222,6 +222,7 @@ namespace TorroTec.DataAccessLayer
                 return new Tuple<bool, string, long, long, long>(false, Message, 0, 0, 0);
             }
 
+            bool FormulaUsesDays = LeaveEncashmentFormula.Contains("{No Of Leave Remaining}");
             LeaveEncashmentFormula = LeaveEncashmentFormula.Replace("{No Of Leave Remaining}", EncashmentDays.ToString());
             // This needs to be a number for the month. A formula that divides by it would fail or
             // give infinity when it is 0.
@@ -230,11 +231,13 @@ namespace TorroTec.DataAccessLayer
             LeaveEncashmentFormula = LeaveEncashmentFormula.Replace("{Gross Salary}", GrossSalary);
             LeaveEncashmentFormula = LeaveEncashmentFormula.Replace("{CTC}", CTC);
 
-            // The multiplier is appended without parentheses, so NCalc binds it to the last term
-            // only. "Basic/30" with 10 days becomes "Basic/30*10", which gives Basic/3. "A+B"
-            // becomes "A+B*10". {No Of Leave Remaining} was already replaced by the same day count
-            // above, so a formula that uses it is scaled by the days twice.
-            LeaveEncashmentFormula = LeaveEncashmentFormula + "*" + EncashmentDays.ToString();
+            // The multiplier is applied to the whole formula in parentheses. "A+B" with 10 days
+            // becomes "(A+B)*10". A formula that already uses {No Of Leave Remaining} is not
+            // scaled again.
+            if (!FormulaUsesDays)
+            {
+                LeaveEncashmentFormula = "(" + LeaveEncashmentFormula + ")*" + EncashmentDays.ToString();
+            }
 
             NCalc.Expression el = new NCalc.Expression(LeaveEncashmentFormula);
             // The check is a plain substring test, so any text containing "Min" attaches the
@@ -244,8 +247,8 @@ namespace TorroTec.DataAccessLayer
                 // Subscribe to the EvaluateFunction event
                 el.EvaluateFunction += Min;
             }
-            // Also a substring test. If both Min and Max appear, both handlers run on every
-            // function call in order, so whichever sets Result last decides the value.
+            // Also a substring test. If both Min and Max appear, each handler answers only calls
+            // of its own name.
             if (LeaveEncashmentFormula.Contains("Max"))
             {
                 // Subscribe to the EvaluateFunction event
@@ -255,10 +258,10 @@ namespace TorroTec.DataAccessLayer
             decimal Amt = Convert.ToDecimal(el.Evaluate());
             decimal ExemptedAmount = 0;
             decimal TaxBaleAmt = Amt;
-            // For "Resigned", everything above the yearly cap goes to ExemptedAmount and the cap
-            // becomes TaxBaleAmt. For example, Amt 500000 with cap 300000 gives exempt 200000 and
-            // taxable 300000. At or below the cap, the whole amount stays in TaxBaleAmt and exempt
-            // stays 0. Any other status puts the whole amount in ExemptedAmount.
+            // For "Resigned", the amount up to the yearly cap goes to ExemptedAmount and anything
+            // above it becomes TaxBaleAmt. For example, Amt 500000 with cap 300000 gives exempt
+            // 300000 and taxable 200000. At or below the cap, the whole amount is exempt. Any
+            // other status keeps the whole amount in TaxBaleAmt.
             if (objEmployee.Status == "Resigned")
             {
                 EmployeeGratuityDisbrusmentManagement objEmployeeGratuityDisbrusmentManagement = new EmployeeGratuityDisbrusmentManagement();
@@ -267,14 +270,19 @@ namespace TorroTec.DataAccessLayer
                 decimal Maxamount = objEmployeeGratuityDisbrusmentManagement.GetGratuityLeaveMaxAmountDetails(Convert.ToInt16(LeaveYear)).MaxLeaveEncashmentExemptedAmount;
                 if (Amt > Maxamount)
                 {
-                    ExemptedAmount = Amt - Maxamount;
-                    TaxBaleAmt = Maxamount;
+                    ExemptedAmount = Maxamount;
+                    TaxBaleAmt = Amt - Maxamount;
+                }
+                else
+                {
+                    ExemptedAmount = Amt;
+                    TaxBaleAmt = 0;
                 }
             }
             else
             {
-                ExemptedAmount = Amt;
-                TaxBaleAmt = 0;
+                ExemptedAmount = 0;
+                TaxBaleAmt = Amt;
             }
             
 
@@ -285,12 +293,16 @@ namespace TorroTec.DataAccessLayer
         }
 
         /// <summary>
-        /// Handles NCalc function calls while subscribed. It ignores name and reads at most the
+        /// Handles NCalc function calls named Min while subscribed. It reads at most the
         /// first six arguments. Unused slots start at 10000000, so the result never exceeds that.
         /// Min(12000000) returns 10000000.
         /// </summary>
         void Min(string name, NCalc.FunctionArgs functionArgs)
         {
+            if (name != "Min")
+            {
+                return;
+            }
             double a = 10000000;
             double b = 10000000;
             double c = 10000000;
@@ -338,6 +350,10 @@ namespace TorroTec.DataAccessLayer
         /// </summary>
         void Max(string name, NCalc.FunctionArgs functionArgs)
         {
+            if (name != "Max")
+            {
+                return;
+            }
 
             double a = 0;
             double b = 0;
@@ -390,9 +406,11 @@ namespace TorroTec.DataAccessLayer
                 decimal NoOfEncashLeave = 0;
                 DateTime PayMonth = DateTime.MinValue;
                 int OldLeaveYear = 0;
+                string OldEmployeeId = objEmployeeLeaveEncashment.EmployeeId.ToString();
+                string OldLeaveTypeId = objEmployeeLeaveEncashment.LeaveTypeId.ToString();
                 // The stored row is read first so its days can be credited back before the new
                 // request is checked.
-                string qrys = "select NoOfEncashLeave,PayMonth,LeaveYear from PRoll_EmployeeLeaveEncashment where EmployeeLeaveEncashmentId=" + objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId.ToString() + " ";
+                string qrys = "select NoOfEncashLeave,PayMonth,LeaveYear,EmployeeId,LeaveTypeId from PRoll_EmployeeLeaveEncashment where EmployeeLeaveEncashmentId=" + objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId.ToString() + " ";
                 DataTable dtt = new DataTable();
                 SmartOfficePayroll_FillDataTable(qrys, "", dtt, "");
 
@@ -403,11 +421,14 @@ namespace TorroTec.DataAccessLayer
                     PayMonth = Convert.ToDateTime(dr["PayMonth"]);
                     // Rows without LeaveYear fall back to the year of their stored PayMonth.
                     OldLeaveYear = dr["LeaveYear"] != System.DBNull.Value ? Convert.ToInt32(dr["LeaveYear"]) : PayMonth.Year;
+                    OldEmployeeId = dr["EmployeeId"].ToString();
+                    OldLeaveTypeId = dr["LeaveTypeId"].ToString();
                 }
 
                 // The old days go back to the old leave year. Only then is the balance read, so it
                 // includes the days this entry held. The new days may go to a different year.
-                qrys = " update EmployeesLeavesBalance set LeaveBalance = LeaveBalance + " + NoOfEncashLeave.ToString() + " where LeaveYear=" + OldLeaveYear.ToString() + " and EmployeeId=" + objEmployeeLeaveEncashment.EmployeeId.ToString() + " and LeaveTypeId=" + objEmployeeLeaveEncashment.LeaveTypeId.ToString() + "";
+                qrys = " update EmployeesLeavesBalance set LeaveBalance = LeaveBalance + " + NoOfEncashLeave.ToString() + " where LeaveYear=" + OldLeaveYear.ToString() + " and EmployeeId=" + OldEmployeeId + " and LeaveTypeId=" + OldLeaveTypeId + "";
+                string UndoQry = " update EmployeesLeavesBalance set LeaveBalance = LeaveBalance - " + NoOfEncashLeave.ToString() + " where LeaveYear=" + OldLeaveYear.ToString() + " and EmployeeId=" + OldEmployeeId + " and LeaveTypeId=" + OldLeaveTypeId + "";
 
                 SmartOfficePayroll_ExecuteNonQuery(qrys, "");
                 double LeaveBalance = new EmployeeLeaveEntryDAL().getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(objEmployeeLeaveEncashment.EmployeeId.ToString(), objEmployeeLeaveEncashment.LeaveTypeId.ToString(), objEmployeeLeaveEncashment.LeaveYear.ToString());
@@ -416,14 +437,17 @@ namespace TorroTec.DataAccessLayer
                 // when the amount exceeds MaxAmount.
                 if (objEmployeeLeaveEncashment.EncashmentAmount > objEmployeeLeaveEncashment.MaxAmount || objEmployeeLeaveEncashment.NoOfEncashLeave > Convert.ToDecimal(LeaveBalance))
                 {
+                     SmartOfficePayroll_ExecuteNonQuery(UndoQry, "");
                      throw new Exception("EncashmentAmount should not be greater than MaxAmount., 18, 0");
                 }
                 else if (objEmployeeLeaveEncashment.LeaveYear > objEmployeeLeaveEncashment.PayMonth.Year)
                 {
+                     SmartOfficePayroll_ExecuteNonQuery(UndoQry, "");
                      throw new Exception("LeaveYear cannot be greater than PayMonth.");
                 }
                 else if (Remaining < 0)
                 {
+                     SmartOfficePayroll_ExecuteNonQuery(UndoQry, "");
                      throw new Exception("Leave cannot be encash more than his balance.");
                 }
                 else
@@ -437,7 +461,7 @@ namespace TorroTec.DataAccessLayer
                         "MaxLeaveToEncash = '" + objEmployeeLeaveEncashment.MaxLeaveToEncash.ToString() + "'," +
                         "NoOfEncashLeave = '" + objEmployeeLeaveEncashment.NoOfEncashLeave.ToString() + "', " +
                         "PaymentMode =  '" + (objEmployeeLeaveEncashment.PaymentMode ?? "").Replace("'", "''") + "', " +
-                        "DateOfPayment = '" + objEmployeeLeaveEncashment.DateOfPayment.ToString() + "', " +
+                        "DateOfPayment = '" + objEmployeeLeaveEncashment.DateOfPayment.ToString("yyyy-MM-dd") + "', " +
                         "ChequeDDNo = '" + (objEmployeeLeaveEncashment.ChequeDDNo ?? "").Replace("'", "''") + "'," +
                         "EncashmentAmount = '" + objEmployeeLeaveEncashment.EncashmentAmount.ToString() + "', " +
                         "ExemptedAmount =  '" + objEmployeeLeaveEncashment.ExemptedAmount.ToString() + "', " +

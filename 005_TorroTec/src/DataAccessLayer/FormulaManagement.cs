@@ -446,6 +446,10 @@ namespace TorroTec.DataAccessLayer
         /// </summary>
         private void Min(string name, FunctionArgs function_args)
         {
+            if (name != "Min")
+            {
+                return;
+            }
             double d0 = 10000000;
             double d1 = 10000000;
             double d2 = 10000000;
@@ -498,6 +502,10 @@ namespace TorroTec.DataAccessLayer
         /// </summary>
         private void Max(string name, FunctionArgs function_args)
         {
+            if (name != "Max")
+            {
+                return;
+            }
             double d0 = 00000;
             double d1 = 00000;
             double d2 = 00000;
@@ -550,6 +558,10 @@ namespace TorroTec.DataAccessLayer
         /// </summary>
         private static void SOIf(string name, FunctionArgs function_args)
         {
+            if (name != "SOIf")
+            {
+                return;
+            }
             // Flow control that returns a value based on an expression.
             // if ($("M1") < 10, "Yes", "No")
 
