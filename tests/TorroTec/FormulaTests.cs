@@ -44,5 +44,24 @@ namespace Tests.TorroTec
             DataTable dt = db.Rows("select SalaryHeadAmount from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + db.EmployeeId + " and SalaryMonthYear=#2025-02-01# and SalaryHeadId=" + CapId);
             Assert.Equal(2800m, Convert.ToDecimal(dt.Rows[0]["SalaryHeadAmount"]));
         }
+
+        /// <summary>
+        /// A yearly FBP head of 1000 a month, for an employee paid since before the financial
+        /// year: allotting February 2025 gives the year 2024-25 an entitlement of 12 months.
+        /// </summary>
+        [Fact]
+        public void AllotSalary_YearlyFBPHeadIsEntitledToTwelveMonthsForAFullFinancialYear()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
+            int FuelId = db.AddHead(SalaryStructureId, "Fuel", 3, "LumpSum", 0);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set LumpSum=1000 where SalaryHeadId=" + FuelId);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryHeads set IsFBP=1, FBPType='Yearly', ApplicableDesignation='0' where SalaryHeadId=" + FuelId);
+
+            new EmployeeManagement().AllotAmountToSalaryHeadsByEmployeeId(db.EmployeeId, new DateTime(2025, 2, 1), new DateTime(2025, 2, 1), "Salary Structure");
+
+            DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPYearly where EmployeeId=" + db.EmployeeId + " and SalaryHeadId=" + FuelId + " and FinancialYear=2024");
+            Assert.Equal(12000m, Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]));
+        }
     }
 }

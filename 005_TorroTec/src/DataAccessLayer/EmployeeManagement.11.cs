@@ -358,11 +358,15 @@ namespace TorroTec.DataAccessLayer
                             {
                                 decimal FBPAmount = 0;
                                 int monthsToBePaid = 0; ;
-                                // Months are counted only when salary starts after the financial
-                                // year began. Otherwise monthsToBePaid stays 0, so FBPAmount is 0.
+                                // Months are counted from the later of salary start and the
+                                // financial year begin, up to the end of the financial year.
                                 if (objEmployee.SalaryCalculateFrom > dtFinancialYearBeginDate)
                                 {
-                                    monthsToBePaid = CommonFunction.DateDiff_int(DateInterval.Month, objEmployee.SalaryCalculateFrom.ToString("yyyy-MM-dd"), dtFinancialYearBeginDate.ToString("yyyy-MM-dd"));
+                                    monthsToBePaid = CommonFunction.DateDiff_int(DateInterval.Month, objEmployee.SalaryCalculateFrom.ToString("yyyy-MM-dd"), dtFinancialYearBeginDate.AddYears(1).ToString("yyyy-MM-dd"));
+                                }
+                                else
+                                {
+                                    monthsToBePaid = CommonFunction.DateDiff_int(DateInterval.Month, dtFinancialYearBeginDate.ToString("yyyy-MM-dd"), dtFinancialYearBeginDate.AddYears(1).ToString("yyyy-MM-dd"));
                                 }
                                 FBPAmount = monthsToBePaid * fbpAmountToShow;
 
