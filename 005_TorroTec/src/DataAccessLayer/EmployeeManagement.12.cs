@@ -262,13 +262,13 @@ namespace TorroTec.DataAccessLayer
                                 decimal YearlyTotalAmount;
                                 YearlyTotalAmount=0;
 
-                                int WereFBPComponentWillGetMonths = 0;
-                                // The month count stays 0 unless salary calculation starts after
-                                // the financial year begin, and in that case the yearly
-                                // entitlement is 0.
+                                int WereFBPComponentWillGetMonths = CommonFunction.DateDiff_int(DateInterval.Month, CurrentFinancialYearBeginDate.ToString("yyyy-MM-dd"), CurrentFinancialYearBeginDate.AddYears(1).ToString("yyyy-MM-dd"));
+                                // The month count covers the whole financial year unless salary
+                                // calculation starts after the financial year begin, and in that
+                                // case it counts the months from that start to the year end.
                                 if (Employee.SalaryCalculateFrom > CurrentFinancialYearBeginDate)
                                 {
-                                    WereFBPComponentWillGetMonths = CommonFunction.DateDiff_int(DateInterval.Day, Employee.SalaryCalculateFrom.ToString("yyyy-MM-dd"), CurrentFinancialYearBeginDate.ToString("yyyy-MM-dd"));
+                                    WereFBPComponentWillGetMonths = CommonFunction.DateDiff_int(DateInterval.Month, Employee.SalaryCalculateFrom.ToString("yyyy-MM-dd"), CurrentFinancialYearBeginDate.AddYears(1).ToString("yyyy-MM-dd"));
                                 }
 
                                 YearlyTotalAmount = WereFBPComponentWillGetMonths * SalaryHeadAmountFBP;
@@ -482,7 +482,7 @@ namespace TorroTec.DataAccessLayer
         /// </summary>
         public decimal EvalueFormula(string EmployeeId,  string Expression, decimal ShortFallDays=0)
         {
-            TorroTec.Models.Employee objEmployeeDetails = new TorroTec.Models.Employee();
+            TorroTec.Models.Employee objEmployeeDetails = new EmployeeManagement().GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             pelteLin_Library.Data_Access_Layler.GradeDAL objGradeDAL = new pelteLin_Library.Data_Access_Layler.GradeDAL();
             objEmployeeDetails .Grade= objGradeDAL.GetGradeCodeById(objEmployeeDetails.Grade);
             
