@@ -166,9 +166,16 @@ namespace TorroTec.DataAccessLayer
                OpenConnection();
 
 
-               // This table version applies no access filter, so it returns entries for every
-               // employee.
+               // This table version applies the same access filter as the list version.
                string FilterQuery = @"SELECT     EmployeeName, EmployeeCode, EmployeeOTAndLOPReversalId, LOPReversal1Days, LOPReversalRefer1Month,  LOPReversal2Days, LOPReversalRefer2Month, TotalOTHours, OTRatePerHour,Employees.CompanyId, PayMonth  FROM         PRoll_EmployeeOTAndLOPReversalDetails INNER JOIN   Employees ON PRoll_EmployeeOTAndLOPReversalDetails.EmployeeId = Employees.EmployeeId ";
+
+               EmployeeManagement EmpMan = new EmployeeManagement();
+               string EmployeeFilterString = EmpMan.GetEmployeeAccessWiseFilterExpression("", "");
+
+               if (!string.IsNullOrWhiteSpace(EmployeeFilterString))
+               {
+                   FilterQuery = FilterQuery + " and " + EmployeeFilterString;
+               }
 
 
                SmartOfficePayroll_FillDataset(FilterQuery, "", ds, "");
@@ -181,7 +188,7 @@ namespace TorroTec.DataAccessLayer
 
            }
 
-           // The table is read after ds.Dispose(); the caller gets the whole unfiltered result.
+           // The table is read after ds.Dispose(); the caller gets the whole access-filtered result.
            return ds.Tables[0];
        }
 
