@@ -22,7 +22,7 @@ namespace TorroTec.DataAccessLayer
                 if (!string.IsNullOrWhiteSpace(emp))
                 {
                     var val = EmployerPFRestrictValue[i];
-                    string updateQuery = "UPDATE Employees set IsEmployerPFRestrict='" + val + "' where EmployeeId=" + emp;
+                    string updateQuery = "UPDATE Employees set IsEmployerPFRestrict='" + val.Replace("'", "''") + "' where EmployeeId=" + int.Parse(emp);
                     SmartOfficePayroll_ExecuteNonQuery(updateQuery, "");
                     i++;
                 }
@@ -43,13 +43,13 @@ namespace TorroTec.DataAccessLayer
 
                     if (EmployeeESIChangeIsOrNot == "0")
                     {
-                        string updateQuery = " UPDATE Employees set IsESINo = 0 where EmployeeId=" + emp;
+                        string updateQuery = " UPDATE Employees set IsESINo = 0 where EmployeeId=" + int.Parse(emp);
                         SmartOfficePayroll_ExecuteNonQuery(updateQuery, "");
 
                     }
                     else
                     {
-                        string updateQuery = " UPDATE Employees set IsESINo = 1 where EmployeeId=" + emp;
+                        string updateQuery = " UPDATE Employees set IsESINo = 1 where EmployeeId=" + int.Parse(emp);
                         SmartOfficePayroll_ExecuteNonQuery(updateQuery, "");
                     }
                 }
@@ -70,7 +70,7 @@ namespace TorroTec.DataAccessLayer
                    string EmployeeCode= GetEmployeeCodeById(emp);
                    var PANNoVal = EmployeePANNo.Split(',')[i];
                    ValidatePANNO(PANNoVal,emp, EmployeeCode);
-                   string updateQuery = " UPDATE Employees set PANNo='" + PANNoVal + "' where EmployeeId=" + emp;
+                   string updateQuery = " UPDATE Employees set PANNo='" + PANNoVal.Replace("'", "''") + "' where EmployeeId=" + int.Parse(emp);
                    SmartOfficePayroll_ExecuteNonQuery(updateQuery, "");
                 }
                 i++;
@@ -87,7 +87,7 @@ namespace TorroTec.DataAccessLayer
                 if (!string.IsNullOrWhiteSpace(emp))
                 {
                     var SalStructureId = EmployeeSalaryStructuredIds.Split(',')[i];
-                    string updateQuery = " UPDATE Employees set SalaryStructureId='" + SalStructureId + "' where EmployeeId=" + emp;
+                    string updateQuery = " UPDATE Employees set SalaryStructureId='" + SalStructureId.Replace("'", "''") + "' where EmployeeId=" + int.Parse(emp);
                     SmartOfficePayroll_ExecuteNonQuery(updateQuery, "");
                 }
                 i++;
@@ -148,7 +148,7 @@ namespace TorroTec.DataAccessLayer
                         Id = EDAL.AddLocationDesignation("", ColumnValue);
                         ColumnValue = Id.ToString();
                     }
-                    updateQuery = "Update Employees set " + ColumnName + "='" + ColumnValue + "' where EmployeeId=" + EmployeeId.ToString();
+                    updateQuery = "Update Employees set [" + ColumnName.Replace("]", "") + "]='" + ColumnValue + "' where EmployeeId=" + EmployeeId.ToString();
                     SmartOfficePayroll_ExecuteNonQuery(updateQuery, "");
                 }
                 CloseConnection();
@@ -158,6 +158,10 @@ namespace TorroTec.DataAccessLayer
 
         private void Min(string name, FunctionArgs functionArgs)
         {
+            if (name != "Min")
+            {
+                return;
+            }
             double arg1 = 10000000;
             double arg2 = 10000000;
             double arg3 = 10000000;
@@ -194,6 +198,10 @@ namespace TorroTec.DataAccessLayer
         }
         private void Max(string name, FunctionArgs functionArgs)
         {
+            if (name != "Max")
+            {
+                return;
+            }
             double arg1 = 0;
             double arg2 = 0;
             double arg3 = 0;
@@ -231,6 +239,10 @@ namespace TorroTec.DataAccessLayer
 
         private static void SOIf(string name, FunctionArgs functionArgs)
         {
+            if (name != "SOIf")
+            {
+                return;
+            }
             // Evaluates the first parameter that will have to be TRUE or FALSE
             var arg1 = functionArgs.Parameters[0].Evaluate();
             var arg2 = functionArgs.Parameters[1].Evaluate();
@@ -302,6 +314,8 @@ namespace TorroTec.DataAccessLayer
 
             bool PF_EmployeeRestrict = false;
             bool PF_EmployeerRestrict = false;
+            EmployeeId = Convert.ToInt32(EmployeeId).ToString();
+            SalaryMonth = SalaryMonth.Replace("#", "");
             string query = "select ISPFNo  from Employees where EmployeeId=" + EmployeeId + "";
             var IsPFNO = SmartOfficePayroll_ExecuteScalarBool(query, "");
             decimal PF_Employee = 0;
@@ -501,7 +515,7 @@ namespace TorroTec.DataAccessLayer
         }
         public DataTable GetEmployeeActualPresentDaysByEmployeeIdAndSalaryMonthYear(string EmployeeId, string SalaryMonthYear)
         {
-            string sqlQueryEmployee = "select * from PRoll_EmployeeActualPresentDays where SalaryMonthYear='" + SalaryMonthYear + "' and EmployeeId=" + EmployeeId + " and IsOverrideValue=1";
+            string sqlQueryEmployee = "select * from PRoll_EmployeeActualPresentDays where SalaryMonthYear='" + SalaryMonthYear.Replace("'", "''") + "' and EmployeeId=" + Convert.ToInt32(EmployeeId) + " and IsOverrideValue=1";
             return SmartOfficePayroll_ReturnDataTable(sqlQueryEmployee, "");
         }
         private AuditLogManagement objAuditLogManagement = new AuditLogManagement();
