@@ -303,10 +303,12 @@ namespace TorroTec.DataAccessLayer
             OpenConnection();
             foreach (string EmployeeId in EmployeeIds.Split(','))
             {
-                foreach (string amount in Amounts.Split(','))
+                string[] amountList = Amounts.Split(',');
+                string[] salaryHeadList = SalaryHeadIds.Split(',');
+                for (int i = 0; i < amountList.Length && i < salaryHeadList.Length; i++)
                 {
-                    foreach (string SalaryHeadId in SalaryHeadIds.Split(','))
-                    {
+                    string amount = amountList[i];
+                    string SalaryHeadId = salaryHeadList[i];
                         if (!String.IsNullOrWhiteSpace(EmployeeId) && !String.IsNullOrWhiteSpace(amount) && !String.IsNullOrWhiteSpace(SalaryHeadId))
                         {
                             string query = "update PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails  set SalaryHeadAmount= " + SqlNumber(amount) + " where EmployeeId= '" + SqlText(EmployeeId) + "' and SalaryHeadId='" + SqlText(SalaryHeadId) + "'  and SalaryMonthYear=#" + System.Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
@@ -316,7 +318,6 @@ namespace TorroTec.DataAccessLayer
                             string Change = "SalaryHeadAmount - " + amount + " and SalaryMonthYear " + SalaryMonthYear + " and SalaryHeadName " + SalaryHead + " from UpdateSalaryHeadLumpSum Screen";
                             objAuditLogManagement.AddAuditLogEntryWithEmployee((EmployeeId), Change);
                         }
-                    }
                 }
             }
             CloseConnection();
@@ -387,7 +388,7 @@ namespace TorroTec.DataAccessLayer
                                                 + SqlText(objEmployee.DrivingLicenseNo) + "','" + SqlText(objEmployee.AadharCardNo) + "','" + SqlText(objEmployee.RationCardNo) + "','"
                                                 + SqlText(objEmployee.PassportNo) + "','" + SqlText(objEmployee.UANNo) + "' , '" + SqlText(objEmployee.AccountHolder) + "' , '" + SqlText(objEmployee.IFSCCode)
                                                 + "','" + SqlText(objEmployee.ModeOfSalaryCalculation) + "','" + objEmployee.IsExcludePayroll.ToString()
-                                                + "','" + objEmployee.IsOldEmployee.ToString() + "','" + objEmployee.BasicRateDaily.ToString() + "'," + objEmployee.IsOldEmployee.ToString()
+                                                + "','" + objEmployee.IsOldEmployee.ToString() + "','" + objEmployee.BasicRateDaily.ToString() + "'," + objEmployee.IsOverridePFSetting.ToString()
                                                 + "," + objEmployee.DailyWage1.ToString() + "," + objEmployee.DailyWage2.ToString() + "," + objEmployee.DailyWage3.ToString()
                                                 + "," + objEmployee.DailyWage4.ToString() + "," + objEmployee.DailyWage5.ToString() + "," + objEmployee.DailyWage6.ToString()
                                                 + ",'" + SqlText(objEmployee.NameAsPerAadhar) + "'," + objEmployee.IsZeroHRA.ToString() + "," + objEmployee.ApplicableFinancialYearSetting.ToString()
