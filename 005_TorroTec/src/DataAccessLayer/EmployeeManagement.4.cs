@@ -33,6 +33,8 @@ namespace TorroTec.DataAccessLayer
         public string UpdateEmployee(Employee objEmployee)
         {
             base.OpenConnection();
+            try
+            {
             if (objEmployee.PANNo != null)
             {
                 objEmployee.PANNo = objEmployee.PANNo.Trim();
@@ -138,8 +140,8 @@ namespace TorroTec.DataAccessLayer
                    "ExitInterviewRemarks='" + EscapeSqlText(objEmployee.ExitInterviewRemarks) + "'," +
                     "ExitRemarks='" + EscapeSqlText(objEmployee.ExitRemarks) + "'," +
                     "SpouseName='" + EscapeSqlText(objEmployee.SpouseName) + "'," +
-                    "ExitInterviewDate='" + objEmployee.ExitInterviewDate.Value.ToString("yyyy-MM-dd") + "'," +
-                    "ResignationSubmittedOn='" + objEmployee.ResignationSubmittedOn.Value.ToString("yyyy-MM-dd") + "'," +
+                    "ExitInterviewDate='" + (objEmployee.ExitInterviewDate ?? Convert.ToDateTime("3000-01-01")).ToString("yyyy-MM-dd") + "'," +
+                    "ResignationSubmittedOn='" + (objEmployee.ResignationSubmittedOn ?? Convert.ToDateTime("3000-01-01")).ToString("yyyy-MM-dd") + "'," +
                     "TentativeLeavingDate='" + Convert.ToDateTime(objEmployee.TentativeLeavingDate).ToString("yyyy-MM-dd") + "'," +
                     "DateOfJoiningPF='" + Convert.ToDateTime(objEmployee.DateOfJoiningPF).ToString("yyyy-MM-dd") + "'," +
                     "LWD='" + Convert.ToDateTime(objEmployee.LWD).ToString("yyyy-MM-dd") + "'," +
@@ -178,8 +180,12 @@ namespace TorroTec.DataAccessLayer
             this.SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
             AuditLogManagement objAuditLogManagement = new AuditLogManagement();
             objAuditLogManagement.AddAuditLogEntry(objEmployee, objOldEmployee, objEmployee.EmployeeName.ToString(), objEmployee.EmployeeCode.ToString(), sqlQuery, 0);
-            base.CloseConnection();
             return "";
+            }
+            finally
+            {
+                base.CloseConnection();
+            }
 
         }
 
