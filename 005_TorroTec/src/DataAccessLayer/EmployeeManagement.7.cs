@@ -322,7 +322,7 @@ namespace TorroTec.DataAccessLayer
                     "SalaryStructureId = '" + objEmployee.SalaryStructureId.ToString() + "'," +
                     "IsMetro='" + objEmployee.IsMetro.ToString() + "'," +
                     "IsEmployerPFRestrict='" + objEmployee.IsEmployerPFRestrict.ToString() + "'," +
-                    "IsInternationalWorker='" + objEmployee.IsEmployerPFRestrict.ToString() + "'," +
+                    "IsInternationalWorker='" + objEmployee.IsInternationalWorker.ToString() + "'," +
                     "IsContractEmployee='" + objEmployee.IsContractEmployee.ToString() + "'," +
                     "ISGratuity='" + objEmployee.ISGratuity.ToString() + "'," +
                     "UANNo='" + EscapeSqlLiteral(objEmployee.UANNo) + "'," +
