@@ -298,7 +298,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds =  GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), false);
-                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#"+SalaryMonthYear.ToString()+"#";
+                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#"+SalaryMonthYear.ToString("yyyy-MM-dd")+"#";
                 DataTable dt1 = new DataTable();
                 SmartOfficePayroll_FillDataTable(SelectSql, "", dt1, "");
                 var x = dt1.Select("EmployeeId in (" + EmployeeIds + ")");
@@ -324,7 +324,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), false);
-                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dt1 = new DataTable();
                 SmartOfficePayroll_FillDataTable(SelectSql, "", dt1, "");
                 var x = dt1.Select("EmployeeId in (" + EmployeeIds + ")");
@@ -350,7 +350,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), true);
-                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dt1 = new DataTable();
                 SmartOfficePayroll_FillDataTable(SelectSql, "", dt1, "");
                 var x = dt1.Select("EmployeeId in (" + EmployeeIds + ")");
@@ -376,7 +376,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), true);
-                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string SelectSql = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dt1 = new DataTable();
                 SmartOfficePayroll_FillDataTable(SelectSql, "", dt1, "");
                 var x = dt1.Select("EmployeeId in (" + EmployeeIds + ")");
@@ -544,7 +544,7 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                string SelectSql = " select Employees.EmployeeId,SalaryStructureId,EmployeeCode,EmployeeName,Designation,CategorySName,DepartmentSName,CompanySName,Status,EmployeesGrossCTC.CTC,Employees.CompanyId from  (((Employees inner join Companies on Employees.CompanyId= Companies.CompanyId) inner join Departments on Employees.DepartmentId= Departments.DepartmentId) inner join Categories on Employees.CategoryId= Categories.CategoryId)  left join EmployeesGrossCTC on Employees.EmployeeId=EmployeesGrossCTC.EmployeeId  and DOR>=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
+                string SelectSql = " select Employees.EmployeeId,SalaryStructureId,EmployeeCode,EmployeeName,Designation,CategorySName,DepartmentSName,CompanySName,Status,EmployeesGrossCTC.CTC,Employees.CompanyId from  (((Employees inner join Companies on Employees.CompanyId= Companies.CompanyId) inner join Departments on Employees.DepartmentId= Departments.DepartmentId) inner join Categories on Employees.CategoryId= Categories.CategoryId)  left join EmployeesGrossCTC on Employees.EmployeeId=EmployeesGrossCTC.EmployeeId  where DOR>=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
                 SmartOfficePayroll_FillDataset(SelectSql, "", ds, "");
             }
             finally

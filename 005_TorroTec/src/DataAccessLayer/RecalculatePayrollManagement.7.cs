@@ -384,7 +384,7 @@ namespace TorroTec.DataAccessLayer
              
             decimal EligibleHRAExemption = 0;
             bool IsMetro = false;
-            IsMetro = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + startDateCurrent.ToString() + "# and EmployeeId="+EmployeeId, "");
+            IsMetro = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + startDateCurrent.ToString("yyyy-MM-dd") + "# and EmployeeId="+EmployeeId, "");
             decimal TotalRentPaidAmount = 0;
             decimal TotalActualHRAReceived = 0;
             decimal TotalRentPaidLess10Basic = 0;

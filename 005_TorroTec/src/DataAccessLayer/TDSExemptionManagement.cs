@@ -285,7 +285,7 @@ namespace TorroTec.DataAccessLayer
                 TorroTec.Models.Employee EmployeeDetails = objEmployeeMgmt.GetEmployeeDetails(EmployeeId);
                 System.Data.DataTable dtSalaryStructure = objEmployeeMgmt.GetSalaryStructureHeadsDataTable(EmployeeDetails.SalaryStructureId, EffectiveFrom.ToString("yyyy-MM-dd"), true);
                 string sql1 = "select * from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                                "    where EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + EffectiveFrom.ToString() + "#";
+                                "    where EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + EffectiveFrom.ToString("yyyy-MM-dd") + "#";
                 System.Data.DataTable dtTempEmployeeSalaryStructure = new System.Data.DataTable();
                 SmartOfficePayroll_FillDataTable(sql1, "", dtTempEmployeeSalaryStructure, "");
                 decimal TotalEmployeePFDependOnAmount = 0;
@@ -311,16 +311,15 @@ namespace TorroTec.DataAccessLayer
                     }
                 }
                 // Takes the most recent rate row that is already in effect on EffectiveFrom. The
-                // #date# literal syntax is Access/Jet style, and the date text follows the current
-                // culture.
-                sql1 = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString() + "#>=EffectiveFrom order by EffectiveFrom desc";
+                // #date# literal syntax is Access/Jet style, with the date written as yyyy-MM-dd.
+                sql1 = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString("yyyy-MM-dd") + "#>=EffectiveFrom order by EffectiveFrom desc";
                 int companyId = objEmployeeMgmt.GetCompanyIdByEmployeeId(EmployeeId);
                 string sqlGetCompanyCount = "select count(*)  from PRoll_PF_ESICRates where  CompanyId=" + companyId + "";
                 // Switches to the company's own rates only when that company has at least one rate
                 // row; otherwise the global latest row is kept.
                 if (SmartOfficePayroll_ExecuteScalarInt(sqlGetCompanyCount, "") > 0)
                 {
-                    sql1 = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString() + "#>=EffectiveFrom and CompanyId=" + companyId + " order by EffectiveFrom desc";
+                    sql1 = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString("yyyy-MM-dd") + "#>=EffectiveFrom and CompanyId=" + companyId + " order by EffectiveFrom desc";
                 }
                 DataTable dt3 = new DataTable();
                 SmartOfficePayroll_FillDataTable(sql1, "", dt3, "");

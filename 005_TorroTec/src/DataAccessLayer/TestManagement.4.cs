@@ -475,15 +475,15 @@ namespace TorroTec.DataAccessLayer
 
     
              PresentDays = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays "+
-                      "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString() + "#", "");
+                      "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString("yyyy-MM-dd") + "#", "");
           PresentDays2 = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays "+
-                         "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString() + "#", "");
+                         "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString("yyyy-MM-dd") + "#", "");
                 decimal LOPReversalAmount = 0;
                 decimal LOPReversalAmount2 = 0;
 
-                LOPReversalAmount =  SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString() + "#",
+                LOPReversalAmount =  SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString("yyyy-MM-dd") + "#",
                          "");
-                LOPReversalAmount2 =  SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer2Month.ToString() + "#",
+                LOPReversalAmount2 =  SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer2Month.ToString("yyyy-MM-dd") + "#",
                          "");
 
                 decimal LOPReversalAmount3 = 0;
@@ -499,7 +499,7 @@ namespace TorroTec.DataAccessLayer
 
                 if (IsLOPReversal1Applicable == true)
                 {
-                    strSQL = "delete from PRoll_EmployeeLOPReversalAmount where EmployeeId=" + EmployeeId + " and LOPReversalRefMonth=#" + LOPReversalRefer1Month.ToString() + "#";
+                    strSQL = "delete from PRoll_EmployeeLOPReversalAmount where EmployeeId=" + EmployeeId + " and LOPReversalRefMonth=#" + LOPReversalRefer1Month.ToString("yyyy-MM-dd") + "#";
                     SmartOfficePayroll_ExecuteNonQuery(strSQL, "");
                     var objRow2 = objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Select("EmployeeId=" + EmployeeId + " and SalaryHeadId=12 and SalaryMonthYear='" + SalaryMonth + "'").FirstOrDefault();
                     if (objRow2 != null)

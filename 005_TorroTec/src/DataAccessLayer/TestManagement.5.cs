@@ -193,7 +193,7 @@ namespace TorroTec.DataAccessLayer
                 DateTime HRAMonthYear = Convert.ToDateTime(FinalcialYearBeginMonth);
                 DateTime HRAMonthEndDate = Convert.ToDateTime(FinalcialYearEndMonth);
                 decimal TotalEligibleHRAExemption = 0;
-                bool ActualRentIsMetro = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + HRAMonthYear.ToString() + "# and EmployeeId=" + EmployeeId, "");
+                bool ActualRentIsMetro = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + HRAMonthYear.ToString("yyyy-MM-dd") + "# and EmployeeId=" + EmployeeId, "");
                 decimal TotalRentPaid = 0;
                 decimal TotalBasicAmount = 0;
                 decimal TotalBasic40PerAmount = 0;
@@ -202,7 +202,7 @@ namespace TorroTec.DataAccessLayer
 
                 while (HRAMonthYear <= HRAMonthEndDate)
                 {
-                    ActualRentIsMetro = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + HRAMonthYear.ToString() + "# and EmployeeId=" + EmployeeId, "");
+                    ActualRentIsMetro = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + HRAMonthYear.ToString("yyyy-MM-dd") + "# and EmployeeId=" + EmployeeId, "");
 
                     decimal ArrearHRAMonthlyAmountBeforeSalaryMonth = 0;
                     decimal TotalHRAMonthlyAmountBeforeSalaryMonth = 0;
