@@ -147,7 +147,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
 
-                string query = "select Employees.*,DepartmentSName,CompanySName from (Employees inner join Departments on  Employees.DepartmentId=Departments.DepartmentId)  inner join Companies on  Employees.CompanyId=Companies.CompanyId where (SalaryStructureId is null or  SalaryStructureId=0) and Status='working' and Employees.RecordStatus=1";
+                string query = "select Employees.*,DepartmentSName,CompanySName from (Employees inner join Departments on  Employees.DepartmentId=Departments.DepartmentId) inner join Companies on  Employees.CompanyId=Companies.CompanyId where  Status='working' and Employees.RecordStatus=1 and EmployeeId not in(select distinct EmployeeId from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where SalaryMonthYear=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#)  and DOR>=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
 
                 SmartOfficePayroll_FillDataset(query, "", ds, "");
 
@@ -257,7 +257,7 @@ namespace TorroTec.DataAccessLayer
         /// <returns></returns>
         public int GetTotalEmployeesCountBySalaryMonth(string SalaryMonthYear, int SalaryStructureId)
         {
-            string query = "SELECT  COUNT(*) FROM  EmployeesGrossCTC INNER JOIN Employees ON EmployeesGrossCTC.EmployeeId = Employees.EmployeeId where RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString() + " and #" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "# >= EmployeesGrossCTC.EffectiveFrom";
+            string query = "select count(*) from (SELECT distinct EmployeesGrossCTC.EmployeeId FROM  EmployeesGrossCTC INNER JOIN Employees ON EmployeesGrossCTC.EmployeeId = Employees.EmployeeId where RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString() + " and #" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "# >= EmployeesGrossCTC.EffectiveFrom) as a";
             return Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(query, ""));
         }
 
