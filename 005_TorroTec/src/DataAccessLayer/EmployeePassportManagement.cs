@@ -123,7 +123,7 @@ namespace TorroTec.DataAccessLayer
                 String sqlString = @"INSERT INTO EmployeePassport (EmployeeId, Name, SurName,MiddleName,GivenName,Address1,Address2,Address3,CurrentlyWith,Country,PassportNo,PassportType,IssuePlace,IssueCity,PassportCopy,IssueDate,ValidTill)
                 SELECT '" + objEmployeePassport.EmployeeId.ToString() + "', '" + SqlEscape(objEmployeePassport.Name) + "', '" + SqlEscape(objEmployeePassport.SurName) + "', '" + SqlEscape(objEmployeePassport.MiddleName) + "', '" + SqlEscape(objEmployeePassport.GivenName) + "', '" + SqlEscape(objEmployeePassport.Address1) + "'," +
                     "'" + SqlEscape(objEmployeePassport.Address2) + "', '" + SqlEscape(objEmployeePassport.Address3) + "', '" + SqlEscape(objEmployeePassport.CurrentlyWith) + "', '" + SqlEscape(objEmployeePassport.Country) + "', '" + SqlEscape(objEmployeePassport.PassportNo) + "', '" + SqlEscape(objEmployeePassport.PassportType) + "'," +
-                    "'" + SqlEscape(objEmployeePassport.IssuePlace) + "','" + SqlEscape(objEmployeePassport.IssueCity) + "','" + SqlEscape(objEmployeePassport.PassportCopy) + "','" + objEmployeePassport.IssueDate.ToString() + "','" + objEmployeePassport.ValidTill.ToString() + "'";
+                    "'" + SqlEscape(objEmployeePassport.IssuePlace) + "','" + SqlEscape(objEmployeePassport.IssueCity) + "','" + SqlEscape(objEmployeePassport.PassportCopy) + "','" + objEmployeePassport.IssueDate.ToString("yyyy-MM-dd") + "','" + objEmployeePassport.ValidTill.ToString("yyyy-MM-dd") + "'";
 
                 SmartOfficePayroll_ExecuteNonQuery(sqlString, String.Empty);
 
@@ -160,9 +160,9 @@ namespace TorroTec.DataAccessLayer
                         "PassportType ='" + SqlEscape(objEmployeePassport.PassportType) + "'," +
                         "IssuePlace='" + SqlEscape(objEmployeePassport.IssuePlace) + "'," +
                         "IssueCity='" + SqlEscape(objEmployeePassport.IssueCity) + "'," +
-                        "IssueDate='" + objEmployeePassport.IssueDate.ToString() + "'," +
+                        "IssueDate='" + objEmployeePassport.IssueDate.ToString("yyyy-MM-dd") + "'," +
                         "PassportCopy='" + SqlEscape(objEmployeePassport.PassportCopy) + "'," +
-                        "ValidTill='" + objEmployeePassport.ValidTill.ToString() + "'" +
+                        "ValidTill='" + objEmployeePassport.ValidTill.ToString("yyyy-MM-dd") + "'" +
                         " WHERE  EmployeePassportId = '" + objEmployeePassport.EmployeePassportId.ToString() + "'";                
                 SmartOfficePayroll_ExecuteNonQuery(sqlString, String.Empty);
                 
