@@ -203,6 +203,10 @@ namespace TorroTec.DataAccessLayer
                 }
                 Count = Count + 1;
             }
+            if (ErrorMessage != "")
+            {
+                throw new InvalidOperationException(ErrorMessage);
+            }
         }
 
         public void ProcessMonthlyPayroll(EmployeePayRollProcess objEmployeePayRollProcess, pelteLin_Library.ClassObj.SystemUser objSessionSystemUser,string ScreenName)
@@ -257,6 +261,10 @@ namespace TorroTec.DataAccessLayer
                         }
                     }
                 }
+            }
+            if (ErrorMessage != "")
+            {
+                throw new InvalidOperationException(ErrorMessage);
             }
         }
 
