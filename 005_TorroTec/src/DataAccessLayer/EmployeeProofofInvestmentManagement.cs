@@ -154,7 +154,7 @@ namespace TorroTec.DataAccessLayer
                 // The Replace renames the PF Deduction label as it is returned, and
                 // DescriptionHeader is always an empty column.
                 string SelectQuery = "SELECT     PRoll_TDSExemption.TDSExemptionId, Replace(PRoll_TDSExemption.ExemptionName,'PF Deduction','PFDeduction') as ExemptionName, ExemptionCategory, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber,[Description],'' as DescriptionHeader"
-                    + " FROM         PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId  where (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) and EmployeeId=" + EmployeeId.ToString();
+                    + " FROM         PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId  where (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) and EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear.ToString();
 
                 SmartOfficePayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
             }
@@ -224,56 +224,56 @@ namespace TorroTec.DataAccessLayer
 
                         Result.AprMonthIsMetro = IsMetro;
 
-                        Result.AprMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.AprMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.AprMonthRentPaidActualAmount = ActualAmount;
+                        Result.AprMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.AprMonthIsMetro = IsMetro;
-                        Result.AprMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.AprMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.AprMonthRentPaidActualAmount = ActualAmount;
+                        Result.AprMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.MayMonthIsMetro = IsMetro;
-                        Result.MayMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.MayMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.MayMonthRentPaidActualAmount = ActualAmount;
+                        Result.MayMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.JunMonthIsMetro = IsMetro;
-                        Result.JunMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.JunMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.JunMonthRentPaidActualAmount = ActualAmount;
+                        Result.JunMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.JulMonthIsMetro = IsMetro;
-                        Result.JulMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.JulMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.JulMonthRentPaidActualAmount = ActualAmount;
+                        Result.JulMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.AugMonthIsMetro = IsMetro;
-                        Result.AugMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.AugMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.AugMonthRentPaidActualAmount = ActualAmount;
+                        Result.AugMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.SepMonthIsMetro = IsMetro;
-                        Result.SepMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.SepMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.SepMonthRentPaidActualAmount = ActualAmount;
+                        Result.SepMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.OctMonthIsMetro = IsMetro;
-                        Result.OctMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.OctMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.OctMonthRentPaidActualAmount = ActualAmount;
+                        Result.OctMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.NovMonthIsMetro = IsMetro;
-                        Result.NovMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.NovMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.NovMonthRentPaidActualAmount = ActualAmount;
+                        Result.NovMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.DecMonthIsMetro = IsMetro;
-                        Result.DecMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.DecMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.DecMonthRentPaidActualAmount = ActualAmount;
+                        Result.DecMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.JanMonthIsMetro = IsMetro;
-                        Result.JanMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.JanMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.JanMonthRentPaidActualAmount = ActualAmount;
+                        Result.JanMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.FebMonthIsMetro = IsMetro;
-                        Result.FebMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.FebMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.FebMonthRentPaidActualAmount = ActualAmount;
+                        Result.FebMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                         Result.MarMonthIsMetro = IsMetro;
-                        Result.MarMonthRentPaidActualAmount = DeclaredAmount;
-                        Result.MarMonthRentPaidDeclaredAmount = ActualAmount;
+                        Result.MarMonthRentPaidActualAmount = ActualAmount;
+                        Result.MarMonthRentPaidDeclaredAmount = DeclaredAmount;
 
                     }
                 }
@@ -500,7 +500,7 @@ namespace TorroTec.DataAccessLayer
                     " FROM PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON " +
                     "PRoll_TDSExemption.TDSExemptionId =" +
                     "PRoll_EmployeeTDSExemption.TDSExemptionId WHERE PRoll_EmployeeTDSExemption.FinancialYear = " + FinancialYear.ToString() +
-                    " and EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0 ";
+                    " and (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) ";
 
                 SmartOfficePayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
                 List = CommonFunction.ConvertDataTable<EmployeeTDSExemption>(TablePRoll_EmployeeTDSExemption.Tables[0]);
@@ -531,7 +531,7 @@ namespace TorroTec.DataAccessLayer
                 string SelectQuery = "SELECT * FROM PRoll_TDSExemption where  EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0" ;
                 SmartOfficePayroll_FillDataTable(SelectQuery, "", TableEmployeeProofofInvestment, "");
 
-                SelectQuery = "SELECT * FROM PRoll_EmployeeProofofInvestment where   EmployeeId=" + EmployeeId.ToString();
+                SelectQuery = "SELECT * FROM PRoll_EmployeeProofofInvestment where   EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear.ToString();
                 SmartOfficePayroll_FillDataTable(SelectQuery, "", TablePRoll_EmployeeProofofInvestment, "");
 
 
@@ -539,7 +539,7 @@ namespace TorroTec.DataAccessLayer
                 // (EffectiveFinancialYear 0). The employee's entry is joined on in memory.
                 foreach (DataRow Row in TableEmployeeProofofInvestment.Rows)
                 {
-                    // The employee rows are filtered only by employee. The first row with a
+                    // The employee rows are filtered by employee and year. The first row with a
                     // matching exemption id is used.
                     var PRoll_Row = TablePRoll_EmployeeProofofInvestment.Select("TDSExemptionId=" + Row["TDSExemptionId"]?.ToString()).FirstOrDefault();
                     EmployeeProofofInvestment Model = new EmployeeProofofInvestment
@@ -596,7 +596,7 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 string SelectQuery = "SELECT PRoll_TDSExemption.TDSExemptionId, ExemptionName, ExemptionCategory, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber" +
                     " FROM PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId" +
-                    " where PRoll_EmployeeTDSExemption.FinancialYear = '" + FinancialYear.ToString() + "' and EffectiveFinancialYear='" + FinancialYear.ToString() + "' or EffectiveFinancialYear=0";
+                    " where PRoll_EmployeeTDSExemption.FinancialYear = '" + FinancialYear.ToString() + "' and (EffectiveFinancialYear='" + FinancialYear.ToString() + "' or EffectiveFinancialYear=0)";
 
                 SmartOfficePayroll_FillDataset(SelectQuery, "", TablePRoll_EmployeeTDSExemption, "");
             }
