@@ -332,13 +332,13 @@ namespace TorroTec.DataAccessLayer
                     {
                         // This advances the start date itself, so a later use of
                         // FinancialYearBeginDate in this method would see the end. The date is
-                        // written with the current culture's ToString.
+                        // written as yyyy-MM-dd.
                         for (; FinancialYearBeginDate <= FinancialYearEndDate; FinancialYearBeginDate = FinancialYearBeginDate.AddMonths(1))
                         {
-                            strCmd = "delete from Proll_EmployeeMonthlyRentPaid where EmployeeId=" + objEmployeeTDSExemption.EmployeeId.ToString() + " and RentPaidMonth='" + FinancialYearBeginDate.ToString() + "' ";
+                            strCmd = "delete from Proll_EmployeeMonthlyRentPaid where EmployeeId=" + objEmployeeTDSExemption.EmployeeId.ToString() + " and RentPaidMonth='" + FinancialYearBeginDate.ToString("yyyy-MM-dd") + "' ";
                             SmartOfficePayroll_ExecuteNonQuery(strCmd);
 
-                            strCmd = " insert into Proll_EmployeeMonthlyRentPaid(EmployeeId, RentPaidMonth, RentPaidAmount, DeclaredAmount, IsMetro) values( " + objEmployeeTDSExemption.EmployeeId.ToString() + ",'" + FinancialYearBeginDate.ToString() + "','" + MonthlyRentPaidAmount.ToString() + "','" + MonthlyRent.ToString() + "','" + IsMetro.ToString() + "')";
+                            strCmd = " insert into Proll_EmployeeMonthlyRentPaid(EmployeeId, RentPaidMonth, RentPaidAmount, DeclaredAmount, IsMetro) values( " + objEmployeeTDSExemption.EmployeeId.ToString() + ",'" + FinancialYearBeginDate.ToString("yyyy-MM-dd") + "','" + MonthlyRentPaidAmount.ToString() + "','" + MonthlyRent.ToString() + "','" + IsMetro.ToString() + "')";
                             SmartOfficePayroll_ExecuteNonQuery(strCmd);
                         }
                     }
@@ -486,7 +486,7 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 // The EmployeeId filter removes exemptions the employee has no row for, so the
                 // left join returns only existing declarations.
-                string strCmd = "SELECT     PRoll_TDSExemption.TDSExemptionId, Replace(PRoll_TDSExemption.ExemptionName,'PF Deduction','PFDeduction') as ExemptionName, ExemptionCategory, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber,[Description],'' as DescriptionHeader FROM         PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId  where (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) and EmployeeId=" + EmployeeId.ToString();
+                string strCmd = "SELECT     PRoll_TDSExemption.TDSExemptionId, Replace(PRoll_TDSExemption.ExemptionName,'PF Deduction','PFDeduction') as ExemptionName, ExemptionCategory, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber,[Description],'' as DescriptionHeader FROM         PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId  where (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) and EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear.ToString();
                 SmartOfficePayroll_FillDataTable(strCmd, "", dt, "");
             }
             finally
@@ -1042,7 +1042,8 @@ namespace TorroTec.DataAccessLayer
             // added above.
             for (; dtStart <= dtEnd; dtStart = dtStart.AddMonths(1))
             {
-                decimal TotalAmt = Convert.ToDecimal(dtMonthly.Compute("SUM(" + dtStart.ToString("MMM") + ")", string.Empty));
+                object objTotalAmt = dtMonthly.Compute("SUM(" + dtStart.ToString("MMM") + ")", string.Empty);
+                decimal TotalAmt = objTotalAmt == DBNull.Value ? 0 : Convert.ToDecimal(objTotalAmt);
                 drTotalMonthly[dtStart.ToString("MMM")] = TotalAmt;
             }
 
@@ -1717,7 +1718,7 @@ namespace TorroTec.DataAccessLayer
                         TaxForEachSlab = (SlabIncomeAmount * DeductionPercentage) / 100;
                         TotalRawTax_I_Dec = TotalRawTax_I_Dec + TaxForEachSlab;
                     }
-                    else if (TotalTaxableIncomeRound10_H_Dec > Amount_Minium && TotalTaxableIncomeRound10_H_Dec < Amount_Maxium)
+                    else if (TotalTaxableIncomeRound10_H_Dec > Amount_Minium && TotalTaxableIncomeRound10_H_Dec <= Amount_Maxium)
                     {
                         if (DeductionPercentage == 10 & !blnIsMinimumSlab)
                         {
@@ -1923,7 +1924,7 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 string strCmd = "SELECT PRoll_TDSExemption.TDSExemptionId, ExemptionName, ExemptionCategory,ExemptionSubCategory,ExemptionSubCategoryMaxLimit, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber " +
                         "FROM PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption " +
-                        "ON PRoll_TDSExemption.TDSExemptionId =PRoll_EmployeeTDSExemption.TDSExemptionId WHERE PRoll_EmployeeTDSExemption.FinancialYear = " + FinancialYear.ToString() + " and EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0 ";
+                        "ON PRoll_TDSExemption.TDSExemptionId =PRoll_EmployeeTDSExemption.TDSExemptionId WHERE PRoll_EmployeeTDSExemption.FinancialYear = " + FinancialYear.ToString() + " and (EffectiveFinancialYear=" + FinancialYear.ToString() + " or EffectiveFinancialYear=0) ";
                 SmartOfficePayroll_FillDataset(strCmd, "", objDataSet, "");
                 objEmployeeTDSExemption = CommonFunction.ConvertDataTable<EmployeeTDSExemption>(objDataSet.Tables[0]);
             }
@@ -1984,7 +1985,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string strCmd = "SELECT PRoll_TDSExemption.TDSExemptionId, ExemptionName, ExemptionCategory, MaxExemptionLimit,SeprateExemptionLimit, EmployeeId, FinancialYear, DeclaredAmount, ActualAmount, IsProofSubmitted,LanlordName,LanlordAddress,LanlordPANNumber " +
-                        "FROM PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId where PRoll_EmployeeTDSExemption.FinancialYear = '" + FinancialYear.ToString() + "' and EffectiveFinancialYear='" + FinancialYear.ToString() + "' or EffectiveFinancialYear=0";
+                        "FROM PRoll_TDSExemption LEFT OUTER JOIN PRoll_EmployeeTDSExemption ON PRoll_TDSExemption.TDSExemptionId = PRoll_EmployeeTDSExemption.TDSExemptionId where PRoll_EmployeeTDSExemption.FinancialYear = '" + FinancialYear.ToString() + "' and (EffectiveFinancialYear='" + FinancialYear.ToString() + "' or EffectiveFinancialYear=0)";
                 SmartOfficePayroll_FillDataset(strCmd, "", objDataSet, "");
             }
             finally
@@ -2145,15 +2146,14 @@ namespace TorroTec.DataAccessLayer
             }
 
             DataTable dtPreviousPayableTaxRow = new DataTable();
-            strCmd = "select TaxPaidTillDateRawTax, TaxPaidTillDateEduCess  from PRoll_EmployeeTaxComputation  where EmployeeId in(" + EmployeeId + ") and PayrollMonth =#" + SalaryMonthYear + "#  order by PayrollMonth asc";
+            strCmd = "select TaxPaidTillDateRawTax, TaxPaidTillDateEduCess, TaxPaidTillDateSurCharge  from PRoll_EmployeeTaxComputation  where EmployeeId in(" + EmployeeId + ") and PayrollMonth =#" + SalaryMonthYear + "#  order by PayrollMonth asc";
             SmartOfficePayroll_FillDataTable(strCmd, "", dtPreviousPayableTaxRow, "");
             if (dtPreviousPayableTaxRow.Rows.Count > 0)
             {
                 TaxPaidTillDateRawTax = dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateRawTax"] == DBNull.Value ? 0 : Convert.ToDecimal(dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateRawTax"]);
                 TaxPaidTillDateEduCess = dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateEduCess"] == DBNull.Value ? 0 : Convert.ToDecimal(dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateEduCess"]);
-                // Surcharge paid so far is read from the cess column, so cess is taken as the
-                // starting value here.
-                TaxPaidTillDateSURChage = dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateEduCess"] == DBNull.Value ? 0 : Convert.ToDecimal(dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateEduCess"]);
+                // Surcharge paid so far is read from its own column.
+                TaxPaidTillDateSURChage = dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateSurCharge"] == DBNull.Value ? 0 : Convert.ToDecimal(dtPreviousPayableTaxRow.Rows[0]["TaxPaidTillDateSurCharge"]);
 
             }
 
