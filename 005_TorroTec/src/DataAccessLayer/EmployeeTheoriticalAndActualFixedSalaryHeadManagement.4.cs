@@ -169,10 +169,9 @@ namespace TorroTec.DataAccessLayer
 
             foreach (DataRow DR in DT.Rows)
             {
-                // These two PF columns are not null-checked, unlike the rest, so a DBNull value
-                // here makes Convert.ToDecimal throw.
-                EmployeePF += Convert.ToDecimal(DR["PF_EmployeePFAmount"]);
-                EmployeeVPF += Convert.ToDecimal(DR["PF_EmployeeVolPFAmount"]);
+                // These two PF columns, like the rest, count as zero when null.
+                EmployeePF += (DR["PF_EmployeePFAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(DR["PF_EmployeePFAmount"]));
+                EmployeeVPF += (DR["PF_EmployeeVolPFAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(DR["PF_EmployeeVolPFAmount"]));
                 // Tax is the sum of raw tax and education cess per month; e.g. 1000 tax and 40
                 // cess over three months gives 3120. Null columns count as zero.
                 Tax += (DR["CurentMonthRawTax"] == DBNull.Value ? 0 : Convert.ToDecimal(DR["CurentMonthRawTax"])) + (DR["CurentMonthEducationCess"] == DBNull.Value ? 0 : Convert.ToDecimal(DR["CurentMonthEducationCess"]));
