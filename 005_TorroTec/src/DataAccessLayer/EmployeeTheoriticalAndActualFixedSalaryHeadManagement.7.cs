@@ -27,11 +27,14 @@ namespace TorroTec.DataAccessLayer
             // Never used; the returned table comes from the helper call at the end.
             DataTable dt_NEW = new DataTable();
             // Only the date part goes into the query, with a four-digit year, two-digit month and
-            // two-digit day. Every branch compares its month column to this text with equality, so
-            // a branch only returns rows whose stored date is exactly this day. The columns
-            // compared are SalaryMonthYear, PayMonth, PayrollMonth, IssueDate, RecoverMontYear and
-            // InvoiceDate.
+            // two-digit day. Most branches compare their month column to this text with equality, so
+            // such a branch only returns rows whose stored date is exactly this day. The columns
+            // compared this way are SalaryMonthYear, PayMonth, PayrollMonth and RecoverMontYear.
+            // IssueDate and InvoiceDate are matched to the whole calendar month of this date.
             string SalaryMonthYear = SalaryMonthYearDateTime.ToString("yyyy-MM-dd");
+            DateTime MonthStartDateTime = new DateTime(SalaryMonthYearDateTime.Year, SalaryMonthYearDateTime.Month, 1);
+            string MonthStart = MonthStartDateTime.ToString("yyyy-MM-dd");
+            string NextMonthStart = MonthStartDateTime.AddMonths(1).ToString("yyyy-MM-dd");
             // This must run before the query is built, because the id list is pasted straight into
             // every IN clause. After sanitising, the list holds only numeric ids, or "NULL", or
             // the original null or whitespace value.
@@ -185,7 +188,7 @@ namespace TorroTec.DataAccessLayer
                         " Grade ON Employees.Grade = Grade.GradeId LEFT OUTER JOIN " +
                         " Designations ON Employees.Designation = Designations.DesignationId LEFT OUTER JOIN  " +
                         " Proll_journalvoucher ON   PRoll_Advance.JVID = Proll_journalvoucher.JVID " +
-                        " where IssueDate='" + SalaryMonthYear + "' and Employees.EmployeeId in (" + EmployeeIds + ")" +
+                        " where IssueDate>='" + MonthStart + "' and IssueDate<'" + NextMonthStart + "' and Employees.EmployeeId in (" + EmployeeIds + ")" +
                         " union all" +
                         " SELECT 'Advance Against Salary' as Type,'Advance Against Salary' as SalaryType,0 as IsPaidInSettlement,RecoverMontYear as SalaryMonthYear, AmountRecovered as SalaryHeadAmount, " +
                         " PRoll_Advance.AdvanceId, PRoll_Advance.AdvanceCode as SalaryHeadName , PRoll_Advance.AdvanceCode , " +
@@ -241,7 +244,7 @@ namespace TorroTec.DataAccessLayer
                         " Grade ON Employees.Grade = Grade.GradeId LEFT OUTER JOIN " +
                         " Designations ON Employees.Designation = Designations.DesignationId  " +
                         " LEFT OUTER JOIN   Proll_journalvoucher ON   PRoll_EmployeeExpenseAdvance.JVID = Proll_journalvoucher.JVID " +
-                        " where PRoll_EmployeeExpenseAdvanceReceipt.IsApproved=1 and InvoiceDate='" + SalaryMonthYear + "' and Employees.EmployeeId in (" + EmployeeIds + ")" +
+                        " where PRoll_EmployeeExpenseAdvanceReceipt.IsApproved=1 and InvoiceDate>='" + MonthStart + "' and InvoiceDate<'" + NextMonthStart + "' and Employees.EmployeeId in (" + EmployeeIds + ")" +
 
                         " union all" +
                         " " +
