@@ -63,6 +63,11 @@ namespace TorroTec.DataAccessLayer
             if (DatabaseType == "SQL Server")
             {
                 declareWhereClause1 = declareWhereClause1.Replace("PRoll_EmployeeNetEarnings", "Cte_EmployeeNetEarnings");
+                if (string.IsNullOrWhiteSpace(FilterExpression))
+                {
+                    FilterExpression = "1=1";
+                    FilterExpressionPRoll = "1=1";
+                }
                 
                 //Earning
                 declareQuery = "with cte_EmployeeDetails as (select EmployeeCode,SalaryStructureId,EmployeeName,EmployementType,Designation,DOJ,DOR,IFSCCode,BankAccountNumber,FatherName,Gender,CompanyId,DepartmentId,Grade,ModeOfPayment,EmployeeId,RecordStatus,AccountHolder,NumericCode,CategoryId,Team,Location,FinancialInstitutionId,StringCode from employees where " + FilterExpression + "), Cte_EmployeeNetEarnings as (Select * from PRoll_EmployeeNetEarnings  where " + FilterExpressionPRoll + " and PayrollMonth in ("+ SalaryMonthYear + ")) " +
@@ -508,7 +513,7 @@ namespace TorroTec.DataAccessLayer
                     Qry = "SELECT Employees.EmployeeCode, Employees.EmployeeName, Employees.DOJ, Employees.CategoryId, Employees.CompanyId, Employees.DepartmentId, Companies.CompanySName, Departments.DepartmentSName, PRoll_Loan.LoanId, PRoll_Loan.LoanName, PRoll_ActualEmployeeLoanPaymentDetails.ActualEmployeeLoanPaymentId, PRoll_ActualEmployeeLoanPaymentDetails.EmployeeId, PRoll_ActualEmployeeLoanPaymentDetails.RecoverMontYear, PRoll_ActualEmployeeLoanPaymentDetails.AmountRecovered " +
                         "FROM ((((Employees INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN PRoll_ActualEmployeeLoanPaymentDetails ON Employees.EmployeeId = PRoll_ActualEmployeeLoanPaymentDetails.EmployeeId) INNER JOIN PRoll_Loan ON PRoll_ActualEmployeeLoanPaymentDetails.LoanId = PRoll_Loan.LoanId" +
                         " where  "
-                      + declareWhereClause2 + " and  RecoverMontYear='" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "' and Employees.RecordStatus=1  order by NumericCode,StringCode ";
+                      + declareWhereClause2 + " and  RecoverMontYear=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "# and Employees.RecordStatus=1  order by NumericCode,StringCode ";
                 }
                 else
                 {
