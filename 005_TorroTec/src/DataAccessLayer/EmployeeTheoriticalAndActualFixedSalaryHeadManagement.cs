@@ -91,7 +91,7 @@ namespace TorroTec.DataAccessLayer
             DataTable dtEmployeePayments = this.SmartOfficePayroll_ReturnDataTable(strSqlQuery, "");
             // The total is taken from the fetched rows, so it always equals the sum of that
             // block's cost-centre amounts.
-            decimal dTotalAdvanceAmt = Convert.ToDecimal(dtEmployeePayments.Compute("SUM(AmountToRecover)", string.Empty));
+            decimal dTotalAdvanceAmt = dtEmployeePayments.Rows.Count == 0 ? 0 : Convert.ToDecimal(dtEmployeePayments.Compute("SUM(AmountToRecover)", string.Empty));
             int i = 0;
             foreach (DataRow employeePayment in dtEmployeePayments.Rows)
             {
@@ -118,7 +118,7 @@ namespace TorroTec.DataAccessLayer
                                     "inner join Employees on PRoll_EmployeeNetEarnings.EmployeeId = Employees.EmployeeId " +
                                     "where PRoll_EmployeeNetEarnings.PayrollMonth = '" + PayrollMonth + "' and PRoll_EmployeeNetEarnings.EmployeeId in (" + EmployeeIds + ")";
             DataTable dtEmployeeNetEarnings = this.SmartOfficePayroll_ReturnDataTable(strSqlQuery, "");
-            decimal dTotalAmt = Convert.ToDecimal(dtEmployeeNetEarnings.Compute("SUM(NetEarning)", string.Empty));
+            decimal dTotalAmt = dtEmployeeNetEarnings.Rows.Count == 0 ? 0 : Convert.ToDecimal(dtEmployeeNetEarnings.Compute("SUM(NetEarning)", string.Empty));
             i = 0;
             foreach (DataRow employeePayment in dtEmployeeNetEarnings.Rows)
             {
@@ -142,7 +142,7 @@ namespace TorroTec.DataAccessLayer
                                     "inner join Employees on PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId = Employees.EmployeeId " +
                                     "where PRoll_ActualEmployeePF_ESI_PT_Deductions.SalaryMonthYear = '" + PayrollMonth + "' and PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId in (" + EmployeeIds + ")";
             DataTable dtEmployeePF = this.SmartOfficePayroll_ReturnDataTable(strSqlQuery, "");
-            dTotalAmt = Convert.ToDecimal(dtEmployeePF.Compute("SUM(PF_EmployeePFAmount)", string.Empty));
+            dTotalAmt = dtEmployeePF.Rows.Count == 0 ? 0 : Convert.ToDecimal(dtEmployeePF.Compute("SUM(PF_EmployeePFAmount)", string.Empty));
             i = 0;
             foreach (DataRow employeeH in dtEmployeePF.Rows)
             {
@@ -165,7 +165,7 @@ namespace TorroTec.DataAccessLayer
                                    "inner join Employees on PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId = Employees.EmployeeId " +
                                    "where PRoll_ActualEmployeePF_ESI_PT_Deductions.SalaryMonthYear = '" + PayrollMonth + "' and PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId in (" + EmployeeIds + ")";
             DataTable employeePT = this.SmartOfficePayroll_ReturnDataTable(strSqlQuery, "");
-            dTotalAmt = Convert.ToDecimal(employeePT.Compute("SUM(PTAmount)", string.Empty));
+            dTotalAmt = employeePT.Rows.Count == 0 ? 0 : Convert.ToDecimal(employeePT.Compute("SUM(PTAmount)", string.Empty));
             i = 0;
             foreach (DataRow employeePF in employeePT.Rows)
             {
@@ -188,7 +188,7 @@ namespace TorroTec.DataAccessLayer
                                 "inner join Employees on PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId = Employees.EmployeeId " +
                                 "where PRoll_ActualEmployeePF_ESI_PT_Deductions.SalaryMonthYear = '" + PayrollMonth + "' and PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId in (" + EmployeeIds + ")";
             DataTable employeeESI = this.SmartOfficePayroll_ReturnDataTable(strSqlQuery, "");
-            dTotalAmt = Convert.ToDecimal(employeeESI.Compute("SUM(EmployeeESIAmount)", string.Empty));
+            dTotalAmt = employeeESI.Rows.Count == 0 ? 0 : Convert.ToDecimal(employeeESI.Compute("SUM(EmployeeESIAmount)", string.Empty));
             i = 0;
             foreach (DataRow employeeESItemp in employeeESI.Rows)
             {
@@ -210,7 +210,7 @@ namespace TorroTec.DataAccessLayer
                                 "inner join Employees on PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId = Employees.EmployeeId " +
                                 "where PRoll_ActualEmployeePF_ESI_PT_Deductions.SalaryMonthYear = '" + PayrollMonth + "' and PRoll_ActualEmployeePF_ESI_PT_Deductions.EmployeeId in (" + EmployeeIds + ")";
             DataTable employeeIncomeTax = this.SmartOfficePayroll_ReturnDataTable(strSqlQuery, "");
-            dTotalAmt = Convert.ToDecimal(employeeIncomeTax.Compute("SUM(TotalTaxDeducted)", string.Empty));
+            dTotalAmt = employeeIncomeTax.Rows.Count == 0 ? 0 : Convert.ToDecimal(employeeIncomeTax.Compute("SUM(TotalTaxDeducted)", string.Empty));
             i = 0;
             foreach (DataRow employeeTax in employeeIncomeTax.Rows)
             {
