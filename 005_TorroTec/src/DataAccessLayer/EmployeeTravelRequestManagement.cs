@@ -14,11 +14,10 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                // This flags a clash only when the new trip's start or end date falls inside an
-                // existing trip for the employee. A new trip that wholly covers an existing one
-                // passes the check.
+                // This flags a clash when the new trip's date range overlaps any existing trip
+                // for the employee, including a new trip that wholly covers an existing one.
                 string SqlQuery = "Select count(*) from Proll_EmployeeTravelRequest where EmployeeId=" + objEmployeeTravelRequest.EmployeeId + " and " +
-                    "(#" + ToSqlDate(objEmployeeTravelRequest.TripFromDate) + "# between TripFromDate and TripToDate or #" + ToSqlDate(objEmployeeTravelRequest.TripToDate) + "# between TripFromDate and TripToDate)";
+                    "(TripFromDate <= #" + ToSqlDate(objEmployeeTravelRequest.TripToDate) + "# and TripToDate >= #" + ToSqlDate(objEmployeeTravelRequest.TripFromDate) + "#)";
                 if (SmartOfficePayroll_ExecuteScalarInt(SqlQuery, "") > 0)
                 {
                     throw new Exception("Trip is already exists between the given date.");
@@ -146,10 +145,9 @@ namespace TorroTec.DataAccessLayer
                 CloseConnection();
                 if (DS.Tables[0].Rows.Count > 0)
                 {
-                    // Ids are converted with ToInt16, so an id above 32767 throws an
-                    // OverflowException.
-                    objEmployeeTravelRequest.EmployeeTravelRequestID = Convert.ToInt16(DS.Tables[0].Rows[0]["EmployeeTravelRequestId"]);
-                    objEmployeeTravelRequest.EmployeeId = Convert.ToInt16(DS.Tables[0].Rows[0]["EmployeeId"]);
+                    // Ids are converted with ToInt32.
+                    objEmployeeTravelRequest.EmployeeTravelRequestID = Convert.ToInt32(DS.Tables[0].Rows[0]["EmployeeTravelRequestId"]);
+                    objEmployeeTravelRequest.EmployeeId = Convert.ToInt32(DS.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeTravelRequest.EmployeeCode = Convert.ToString(DS.Tables[0].Rows[0]["EmployeeCode"]);
                     objEmployeeTravelRequest.EmployeeName = Convert.ToString(DS.Tables[0].Rows[0]["EmployeeName"]);
                     objEmployeeTravelRequest.TripName = Convert.ToString(DS.Tables[0].Rows[0]["TripName"]);
@@ -171,11 +169,10 @@ namespace TorroTec.DataAccessLayer
                     objEmployeeTravelRequest.AppliedOn = Convert.ToDateTime(DS.Tables[0].Rows[0]["AppliedOn"]).ToString("dd-MMM-yyyy");
                     objEmployeeTravelRequest.ApprovedDeclineOn = Convert.ToDateTime(DS.Tables[0].Rows[0]["ApprovedDeclineOn"]).ToString("dd-MMM-yyyy");
 
-                    // Only the value 1 is copied through; 2 and any other value stay at the
-                    // object's default.
-                    if (IsApproved==1)
+                    // Any nonzero value is copied through; 0 stays at the object's default.
+                    if (IsApproved!=0)
                     {
-                        objEmployeeTravelRequest.IsApproved = 1;
+                        objEmployeeTravelRequest.IsApproved = IsApproved;
                     }
                 }
             }
