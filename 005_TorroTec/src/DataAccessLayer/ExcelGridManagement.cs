@@ -63,6 +63,7 @@ namespace TorroTec.DataAccessLayer
                 // ignored.
                 if (DS.Tables[0].Rows.Count > 0)
                 {
+                    objKendoExcelCell.PayrollCustomizeReportId = PayrollCustomizeReportId;
                     objKendoExcelCell.CustomizePayrollReportId = Convert.ToInt16(DS.Tables[0].Rows[0]["CustomizePayrollReportId"]);
                     objKendoExcelCell.HeaderType = DS.Tables[0].Rows[0]["HeaderType"].ToString();
                     objKendoExcelCell.CellNumber = Convert.ToInt16(DS.Tables[0].Rows[0]["CellNumber"]);
