@@ -48,10 +48,11 @@ namespace TorroTec.DataAccessLayer
                 SqlQuery="Delete from ExpensePolicy_SubCategory where ExpensePolicyId=" + objExpensePolicy.ExpensePolicyId;
                 SmartOfficePayroll_ExecuteNonQuery(SqlQuery, "");
 
-                // Every item in the list is inserted, including ones whose IsIncluded flag is
-                // false.
+                // Only items whose IsIncluded flag is true are inserted.
                 foreach (var item in objExpensePolicy.ExpensePolicy_SubCategoryList)
                 {
+                    if (!item.IsIncluded)
+                        continue;
                     SqlQuery = "INSERT INTO ExpensePolicy_SubCategory " +
                        "(ExpensePolicyId,ExpenseSubCategoryId,PerInstanceLimit,PerMonthLimit) " +
                        " Values " +
