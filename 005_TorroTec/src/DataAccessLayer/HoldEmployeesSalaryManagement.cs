@@ -50,9 +50,9 @@ namespace TorroTec.DataAccessLayer
 
                 base.SmartOfficePayroll_ExecuteNonQuery(strSql, "");
 
-                // Null ReleaseRemarks is not equal to "", so it takes the release branch and sets
-                // the flag to false, even though the insert stored it as "".
-                if (objHoldEmployeesSalary.ReleaseRemarks != "")
+                // Null ReleaseRemarks counts as empty, matching the "" the insert stored, so the
+                // flag stays true.
+                if (!string.IsNullOrEmpty(objHoldEmployeesSalary.ReleaseRemarks))
                 {
 
                     string stlsql = "update  PRoll_EmployeeNetEarnings set " +
@@ -230,8 +230,8 @@ namespace TorroTec.DataAccessLayer
                 if (dsRecords.Tables[0].Rows.Count > 0)
                 {
 
-                    // Convert.ToInt16 overflows for ids above 32767.
-                    objHoldEmployeesSalary.HoldEmployeeSalaryId = Convert.ToInt16(dsRecords.Tables[0].Rows[0]["HoldEmployeeSalaryId"]);
+                    // Convert.ToInt32 covers the full range of ids.
+                    objHoldEmployeesSalary.HoldEmployeeSalaryId = Convert.ToInt32(dsRecords.Tables[0].Rows[0]["HoldEmployeeSalaryId"]);
                     objHoldEmployeesSalary.EmployeeId = Convert.ToInt32(dsRecords.Tables[0].Rows[0]["EmployeeId"]);
                     objHoldEmployeesSalary.EmployeeCode = Convert.ToString(dsRecords.Tables[0].Rows[0]["EmployeeCode"]);
                     objHoldEmployeesSalary.EmployeeName = Convert.ToString(dsRecords.Tables[0].Rows[0]["EmployeeName"]);
