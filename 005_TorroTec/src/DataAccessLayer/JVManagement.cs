@@ -685,7 +685,7 @@ namespace TorroTec.DataAccessLayer
             stb.AppendLine(strMetaData);
 
             ///Other Expense
-            System.Data.DataRow[] dr1 = objDataTable.Select("IsShowInOtherExpense=1");
+            System.Data.DataRow[] dr1 = objDataTable.Select("IsShowInOtherExpense=true");
             if (dr1.Length > 0)
             {
                 stb.AppendLine("");
