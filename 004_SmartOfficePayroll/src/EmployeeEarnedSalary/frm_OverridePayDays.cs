@@ -29,7 +29,7 @@ namespace SmartOfficePayroll.EmployeeEarnedSalary
 
         private void btn_Save_Click(object sender, EventArgs e)
         {
-            string ret = new OverrideManagement().AddOverridePayDays(EmployeeId, PayrollMonth, Convert.ToDecimal(txt_PayDays.Text.Trim()));
+            string ret = new OverrideManagement().AddOverridePayDays(EmployeeId, PayrollMonth, Convert.ToDecimal(txt_PayDays.Text.Trim()), -1, -1, -1, -1, -1, -1, -1, -1);
             if (string.IsNullOrWhiteSpace(ret))
             {
                 ret = new RecalculatePayrollManagement().RecalculatePayroll(EmployeeId.ToString(), PayrollMonth.ToString("yyyy-MM-dd"), 0);

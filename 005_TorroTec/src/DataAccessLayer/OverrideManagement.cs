@@ -31,7 +31,7 @@ namespace TorroTec.DataAccessLayer
                 }
                 decimal TotalLeaveCount = 0;
 
-                TotalLeaveCount = SLCount + PLCount + CLCount;
+                TotalLeaveCount = (SLCount == -1 && PLCount == -1 && CLCount == -1) ? -1 : SLCount + PLCount + CLCount;
                 OpenConnection();
 
                 string LastDate = SalaryMonthYear.ToString("yyyy-MM") + "-" + DateTime.DaysInMonth(SalaryMonthYear.Year, SalaryMonthYear.Month).ToString();
@@ -104,7 +104,7 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 string strSQL = "select SalaryCalendayDays from proll_month where PayrollMonth=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 decimal CalendarDays = SmartOfficePayroll_ExecuteScalarDecimal(strSQL, "") - LOPDays;
-                return this.AddOverridePayDays(EmployeeId, SalaryMonthYear, CalendarDays);
+                return this.AddOverridePayDays(EmployeeId, SalaryMonthYear, CalendarDays, -1, -1, -1, -1, -1, -1, -1, -1);
             }
             finally
             {
