@@ -36,8 +36,8 @@ namespace TorroTec.DataAccessLayer
                     throw new Exception("PF/ESI Rate for the mentioned effective date is already exists., 18, 0");
                 }
 
-                // Unlike the duplicate check, EffectiveFrom here is concatenated with its default
-                // ToString, so its text follows the current culture. Numeric and boolean values
+                // As in the duplicate check, EffectiveFrom here is formatted yyyy-MM-dd, so the
+                // stored date has no time part and its text does not follow the current culture. Numeric and boolean values
                 // are quoted as text, so each must convert back to its column type. CompanyId
                 // alone is unquoted.
                 sSql = "INSERT INTO PRoll_PF_ESICRates " +
@@ -64,7 +64,7 @@ namespace TorroTec.DataAccessLayer
                                      "GratuityDisbursementFormulaId," +
                                      "CompanyId) " +
                                  "Values " +
-                                    "('" + objPF_ESICRate.EffectiveFrom + "', " +
+                                    "('" + objPF_ESICRate.EffectiveFrom.ToString("yyyy-MM-dd") + "', " +
                                     "'" + objPF_ESICRate.PF_EmployeePercentage + "', " +
                                     "'" + objPF_ESICRate.PF_EmployeeCutOff + "', " +
                                     "'" + objPF_ESICRate.IsApplySpecialCutOff + "', " +
