@@ -1,6 +1,7 @@
 using TorroTec.Models;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Web;
 
@@ -16,8 +17,8 @@ namespace TorroTec.DataAccessLayer
 
         
         /// <summary>
-        /// Inserts a group rate. EffectiveFrom uses its default ToString, so its text depends on
-        /// the current culture, and PFGroupId and the percentages are quoted as text.
+        /// Inserts a group rate. EffectiveFrom is written as invariant yyyy-MM-dd text, and
+        /// PFGroupId and the percentages are quoted as text.
         /// </summary>
         public void AddPFGroupRate(PFGroupRate objPFGroupRate)
         {
@@ -34,7 +35,7 @@ namespace TorroTec.DataAccessLayer
                  "AccNumber22Percentage)" +
                 "Values " +
                "('" + objPFGroupRate.PFGroupId + "', " +
-                "'" + objPFGroupRate.EffectiveFrom + "', " +
+                "'" + objPFGroupRate.EffectiveFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "', " +
                "'" + objPFGroupRate.AccNumber2Percentage + "', " +
                 "'" + objPFGroupRate.AccNumber21Percentage + "', " +
                 "'" + objPFGroupRate.AccNumber22Percentage + "'" +
@@ -61,11 +62,11 @@ namespace TorroTec.DataAccessLayer
                 string sSql = "UPDATE PRoll_PFGroupRates " +
                                "SET" +
                                " PFGroupId = '" + objPFGroupRate.PFGroupId + "', " +
-                               "EffectiveFrom = '" + objPFGroupRate.EffectiveFrom + "', " +
+                               "EffectiveFrom = '" + objPFGroupRate.EffectiveFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "', " +
                                "AccNumber2Percentage = '" + objPFGroupRate.AccNumber2Percentage + "', " +
                                "AccNumber21Percentage = '" + objPFGroupRate.AccNumber21Percentage + "', " +
                                "AccNumber22Percentage = '" + objPFGroupRate.AccNumber22Percentage + "' " +
-                               " WHERE  PFGroupRateId = '" + objPFGroupRate.PFGroupRateId + "'";
+                               " WHERE  PFGroupRateId = " + objPFGroupRate.PFGroupRateId + "";
                 SmartOfficePayroll_ExecuteNonQuery(sSql, "");
 
             }
