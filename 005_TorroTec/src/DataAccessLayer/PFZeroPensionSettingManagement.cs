@@ -1,6 +1,7 @@
 using System;
 using TorroTec.Models;
 using System.Data;
+using System.Globalization;
 
 namespace TorroTec.DataAccessLayer
 {
@@ -13,14 +14,14 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 string strQuery;
 
-                strQuery = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "'";
+                strQuery = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
                 if (SmartOfficePayroll_ExecuteScalarInt(strQuery) > 0)
                 {
                     throw new Exception("PF Zero Pension settings for the mentioned effective date is already exists., 18, 0");
                 }
                 strQuery =" INSERT INTO PRoll_PFZeroPensionSetting " +
                    "(EffectiveFrom, ZeroPensionAge, ShowZeroPensionEmp) values (" +
-               "'" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "', " +
+               "'" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "', " +
                 "'" + objPFZeroPensionSetting.ZeroPensionAge.ToString() + "', " +
               "'" + objPFZeroPensionSetting.ShowZeroPensionEmp.ToString() + "')";
 
@@ -38,7 +39,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 string strQuery;
-                strQuery = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "' and PFZeroPensionSettingId<>" + objPFZeroPensionSetting.PFZeroPensionSettingId.ToString();
+                strQuery = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "' and PFZeroPensionSettingId<>" + objPFZeroPensionSetting.PFZeroPensionSettingId.ToString();
                 if (SmartOfficePayroll_ExecuteScalarInt(strQuery) > 0)
                 {
                     throw new Exception("PF Zero Pension settings for the mentioned effective date is already exists., 18, 0");
@@ -46,10 +47,10 @@ namespace TorroTec.DataAccessLayer
 
                 strQuery = "UPDATE PRoll_PFZeroPensionSetting " +
                     "SET    " +
-                       "EffectiveFrom = '" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "', " +
+                       "EffectiveFrom = '" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "', " +
                  "ZeroPensionAge = '" + objPFZeroPensionSetting.ZeroPensionAge.ToString() + "', " +
                  "ShowZeroPensionEmp = '" + objPFZeroPensionSetting.ShowZeroPensionEmp.ToString() + "'  " +
-                    "WHERE  PFZeroPensionSettingId = '" + objPFZeroPensionSetting.PFZeroPensionSettingId.ToString() + "' ";
+                    "WHERE  PFZeroPensionSettingId = " + objPFZeroPensionSetting.PFZeroPensionSettingId.ToString() + " ";
 
                 this.SmartOfficePayroll_ExecuteNonQuery(strQuery);
 
