@@ -770,7 +770,7 @@ namespace TorroTec.DataAccessLayer
             {
                 CloseConnection();
             }
-            return payrollBeginDate.AddMonths(1).ToString("yyyy-MM-dd");
+            return payrollBeginDate.ToString("yyyy-MM-dd");
 
         }
 
