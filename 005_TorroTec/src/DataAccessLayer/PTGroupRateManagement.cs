@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using TorroTec.Models;
 
 namespace TorroTec.DataAccessLayer
@@ -67,6 +68,7 @@ namespace TorroTec.DataAccessLayer
                 SmartOfficePayroll_FillDataset(query, "", ds);
                 if (ds.Tables[0].Rows.Count > 0)
                 {
+                    objPTGroupRate.PTGroupRateId = PTGroupRateId;
                     objPTGroupRate.PTGroupId = Convert.ToInt16(ds.Tables[0].Rows[0]["PTGroupId"]);
                     objPTGroupRate.EffectiveFrom = Convert.ToDateTime(ds.Tables[0].Rows[0]["EffectiveFrom"]);
                     objPTGroupRate.MaxiumSlab = Convert.ToSingle(ds.Tables[0].Rows[0]["MaxiumSlab"]);
@@ -93,7 +95,7 @@ namespace TorroTec.DataAccessLayer
         public bool udf_IsAnyMonthIsLocked(DateTime PayrollMonth)
         {
             var result = false;
-            var strQuery = "select COUNT(*) from PRoll_Month where PayrollMonth>= '" + PayrollMonth.ToString() + "' and IsAttendanceLocked='true'";
+            var strQuery = "select COUNT(*) from PRoll_Month where PayrollMonth>= '" + PayrollMonth.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "' and IsAttendanceLocked='true'";
             if (SmartOfficePayroll_ExecuteScalarInt(strQuery) > 0)
             {
                 result = true;
