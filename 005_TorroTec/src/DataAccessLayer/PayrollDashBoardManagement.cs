@@ -201,6 +201,14 @@ namespace TorroTec.DataAccessLayer
                                 " from PRoll_EmployeeNetEarnings inner join Employees" +
                                 " on PRoll_EmployeeNetEarnings.EmployeeId=Employees.EmployeeId" +
                                 " Where PayrollMonth=#" + Convert.ToDateTime(PayrollMonthYear).ToString("yyyy-MM-dd") + "# and NetEarning<0 ";
+                if (HttpContext.Current != null && HttpContext.Current.Session != null && HttpContext.Current.Session["objSystemUser"] != null)
+                {
+                    SystemUser objSystemUser = (SystemUser)HttpContext.Current.Session["objSystemUser"];
+                    if (!Convert.ToBoolean(objSystemUser.IsAdmin))
+                    {
+                        strSQL += " and Employees.CompanyId in (" + objSystemUser.strCompanyIds + ")";
+                    }
+                }
                 this.SmartOfficePayroll_FillDataset(strSQL, "", ds, "");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
