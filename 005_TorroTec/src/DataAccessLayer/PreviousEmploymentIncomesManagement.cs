@@ -104,7 +104,7 @@ namespace TorroTec.DataAccessLayer
 
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    objPreviousEmployment.PreviousEmploymentIncomeId = Convert.ToInt16(ds.Tables[0].Rows[0]["PreviousEmploymentIncomeId"]);
+                    objPreviousEmployment.PreviousEmploymentIncomeId = Convert.ToInt32(ds.Tables[0].Rows[0]["PreviousEmploymentIncomeId"]);
                     objPreviousEmployment.FinancialYear = Convert.ToInt16(ds.Tables[0].Rows[0]["FinancialYear"]);
                     objPreviousEmployment.EmployeeId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeId"]);
                     objPreviousEmployment.IncomeAfterExemption =  Convert.ToDecimal(ds.Tables[0].Rows[0]["IncomeAfterExemption"]);
