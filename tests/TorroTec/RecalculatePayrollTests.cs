@@ -31,6 +31,26 @@ namespace Tests.TorroTec
         }
 
         /// <summary>
+        /// An additional earning whose formula is empty is skipped; the month's next additional
+        /// earning (500) is still paid.
+        /// </summary>
+        [Fact]
+        public void AnAdditionalEarningWithAnEmptyFormulaDoesNotStopTheNextOne()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('Blank', '', '')");
+            foreach (string Values in new[] { "1, 0, (select max(FormulaId) from PRoll_Formula)", "2, 500, 0" })
+            {
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeAdditionalEarnings (EmployeeId, PayMonth, FromMonth, ToMonth, AdditionalEarningId, Amount, FormulaId) values (" + db.EmployeeId + ", #2024-04-01#, #2024-04-01#, #2024-04-01#, " + Values + ")");
+            }
+
+            Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
+
+            DataTable dt = db.Rows("select Amount from PRoll_ActualEmployeeAdditionalEarning where EmployeeId=" + db.EmployeeId + " and SalaryMonthYear=#2024-04-01#");
+            Assert.Equal(new[] { 500m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Amount"])));
+        }
+
+        /// <summary>
         /// 20 of 30 days: Basic 13333 and HRA 5333. With the incentive, PF gross 13333 + 1667 =
         /// 15000 gives PF 1800 and PT gross 20333 the slab of 200; less the advance of 500, net 16166.
         /// </summary>

@@ -136,7 +136,7 @@ namespace TorroTec.DataAccessLayer
                     string cExpression = Expression;
                     if (string.IsNullOrWhiteSpace(Expression))
                     {
-                        return;
+                        continue;
                     }
                     else
                     {
