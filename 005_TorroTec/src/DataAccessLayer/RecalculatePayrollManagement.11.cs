@@ -157,11 +157,10 @@ namespace TorroTec.DataAccessLayer
                         }
 
                         string str = SmartOfficePayroll_ExecuteScalarString(strqry);
-                        // An empty or missing expression returns from the whole method, not just
-                        // this head, so every head after it in the processing order is skipped.
-                        // This includes a formula excluded by StrFormulaFilterExpression.
+                        // An empty or missing expression skips only this head. This includes a
+                        // formula excluded by StrFormulaFilterExpression.
                         if (string.IsNullOrWhiteSpace(str))
-                            return;
+                            continue;
                         int SalHeadId = dRow["SalaryHeadId"] == DBNull.Value ? 0 : Convert.ToInt32(dRow["SalaryHeadId"]);
 
                         SalaryHeadManagement obj = new SalaryHeadManagement();
@@ -525,13 +524,13 @@ namespace TorroTec.DataAccessLayer
                                 {
                                     // A pay-days basis prorates the formula result. For example,
                                     // 3000 with 30 calendar days and 25 pay days gives 3000/30*25
-                                    // = 2500. This uses the raw result, not the 0 fallback, so a
-                                    // division-by-zero result would throw here.
-                                    ActualDeductionAmount = (Convert.ToDecimal(PayrollProcessEarningAmount) / SalaryCalendayDays) * PayDays;
+                                    // = 2500. This uses the converted result, including the 0
+                                    // fallback.
+                                    ActualDeductionAmount = (Convert.ToDecimal(PayrollProcessEarningAmount2) / SalaryCalendayDays) * PayDays;
                                 }
                                 else
                                 {
-                                    ActualDeductionAmount = Convert.ToDecimal(PayrollProcessEarningAmount);
+                                    ActualDeductionAmount = Convert.ToDecimal(PayrollProcessEarningAmount2);
                                 }
                                 // Negative amounts are clamped to 0 unless the head allows
                                 // negative values.
