@@ -22,6 +22,10 @@ namespace TorroTec.DataAccessLayer
             {
                 objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP = foundRows.CopyToDataTable();
             }
+            else
+            {
+                objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP = new DataTable();
+            }
             if (objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Count > 0)
             {
                 objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Columns.Remove("IsFBP");
@@ -108,13 +112,14 @@ namespace TorroTec.DataAccessLayer
                             {
                                 foreach (DataRow dr in dtfbpdeclaredefaultamouint.Rows)
                                 {
-                                    string InvoiceNumber = dr["InvoiceNumber"] == DBNull.Value ? "" : dr["InvoiceNumber"].ToString();
+                                    string InvoiceNumber = dr["InvoiceNumber"] == DBNull.Value ? "" : dr["InvoiceNumber"].ToString().Replace("'", "''");
                                     string InvoiceDate = dr["InvoiceDate"] != DBNull.Value ? Convert.ToDateTime(dr["InvoiceDate"]).ToString("yyyy-MM-dd") : "1900-01-01";
                                     string SubmittedProffAmount = dr["SubmittedProffAmount"] == DBNull.Value ? "0" : dr["SubmittedProffAmount"].ToString();
                                     string LastModifiedDate = dr["InvoiceDate"] != DBNull.Value ? Convert.ToDateTime(dr["InvoiceDate"]).ToString("yyyy-MM-dd") : "1900-01-01";
-                                    string LastModifiedBy = dr["LastModifiedBy"] == DBNull.Value ? "" : dr["LastModifiedBy"].ToString();
-                                    string Remarks = dr["Remarks"] == DBNull.Value ? "" : dr["Remarks"].ToString();
+                                    string LastModifiedBy = dr["LastModifiedBy"] == DBNull.Value ? "" : dr["LastModifiedBy"].ToString().Replace("'", "''");
+                                    string Remarks = dr["Remarks"] == DBNull.Value ? "" : dr["Remarks"].ToString().Replace("'", "''");
                                     Query = "Insert into PRoll_FBPMonthlyPaidProofDetails(EmployeeId,SalaryHeadId,PaidInMonth,SubmittedProffAmount,IsApproved,LastModifiedDate,LastModifiedBy,Remarks,InvoiceNumber,InvoiceDate) select " + EmployeeId + "," + SalaryHeadIdCurrentMonth.ToString() + ",'" + SalaryMonth + "'," + SubmittedProffAmount + ",1,#" + LastModifiedDate + "#,'" + LastModifiedBy + "','" + Remarks + "','" + InvoiceNumber + "','" + InvoiceDate + "'";
+                                    SmartOfficePayroll_ExecuteNonQuery(Query, "");
                                 }
                             }
                             #endregion IsProfSubmissionRequired==false
@@ -323,7 +328,7 @@ namespace TorroTec.DataAccessLayer
             int TotalHolidays = 0;
             if (HolidayGroup > 0)
             {
-                Query = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=1) and HolidayDate Between #" + FromDate + "# and #" + ToDate + "# and HolidayDate<=#" +DOR.ToString("yyyy-MM-dd") + " 23:59# and holidays.RecordStatus=1 " + " and HolidayDate not in (select ShiftDate from ShiftRosterShifts "+
+                Query = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=" + HolidayGroup.ToString() + ") and HolidayDate Between #" + FromDate + "# and #" + ToDate + "# and HolidayDate<=#" +DOR.ToString("yyyy-MM-dd") + " 23:59# and holidays.RecordStatus=1 " + " and HolidayDate not in (select ShiftDate from ShiftRosterShifts "+
                   "  where ShiftId=1 and ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ShiftRotationMasterId=" + ShiftRotationMasterId.ToString() + ")";
                 TotalHolidays = SmartOfficePayroll_ExecuteScalarInt(Query, "");
             }
@@ -338,7 +343,7 @@ namespace TorroTec.DataAccessLayer
             int TotalHolidays = 0;
             if (HolidayGroup > 0)
             {
-                Query = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=1) and HolidayDate Between #" + FromDate + "# and #" + ToDate + "# " +   " and holidays.RecordStatus=1 " + 
+                Query = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=" + HolidayGroup.ToString() + ") and HolidayDate Between #" + FromDate + "# and #" + ToDate + "# " +   " and holidays.RecordStatus=1 " + 
                     " and HolidayDate not in (select ShiftDate from ShiftRosterShifts   where ShiftId=1 and ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ShiftRotationMasterId=" + ShiftRotationMasterId.ToString() + ")";
                 TotalHolidays = SmartOfficePayroll_ExecuteScalarInt(Query, "");
             }
