@@ -226,6 +226,7 @@ namespace TorroTec.DataAccessLayer
                                     {
 
                                         objmpEmployeeTDSExemptionDataRow1["ActualAmount"] = SeprateExemptionLimit;
+                                        objmpEmployeeTDSExemptionDataRow1["DeductibleAmount"] = SeprateExemptionLimit;
                                     }
                                     Query = "update Proll_EmployeeTDSExemption set ActualAmount=" + SeprateExemptionLimit.ToString() + ",DeductibleAmount=" + SeprateExemptionLimit.ToString() + " where TDSExemptionId=" + TDSExemptionId.ToString() + " and EmployeeId=" + EmployeeId + " and FinancialYear=" + FinancialYear.ToString() + "";
                                     SmartOfficePayroll_ExecuteNonQuery(Query, "");
