@@ -175,7 +175,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     TDS = TDS - RebateAmount;
                 }
-                else if (IsNewTaxRegime == true && CalculatedRawTax > TaxableAmountForRebateCalculation)
+                else if (IsNewTaxRegime == true && TaxableAmountForRebateCalculation > decimal.Zero && CalculatedRawTax > TaxableAmountForRebateCalculation)
                 {
                     RebateAmount = CalculatedRawTax - TaxableAmountForRebateCalculation;
                     TDS = CalculatedRawTax - RebateAmount;
