@@ -82,7 +82,7 @@ namespace pelteLin
         /// wildcards there and '[' ']' are the escape brackets, so each is wrapped in brackets; a
         /// quote is doubled. Example: "O'Neil 50%" becomes "O''Neil 50[%]".
         /// </summary>
-        private static string EscapeFilterValue(string value)
+        internal static string EscapeFilterValue(string value)
         {
             StringBuilder escaped = new StringBuilder();
             foreach (char ch in value)

@@ -155,11 +155,11 @@ namespace pelteLin
             // queried again. Quotes are doubled so the text stays inside the DataView literal.
             if (txt_EmployeeCode.Text.Trim() != "")
             {
-                filterExpression = " EmployeeCodeInDevice like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeCode.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%' and ";
+                filterExpression = " EmployeeCodeInDevice like '%" + frmUsersInDevice_Hysoon.EscapeFilterValue(txt_EmployeeCode.Text.Trim()) + "%' and ";
             }
             if (txt_EmployeeName.Text.Trim() != "")
             {
-                filterExpression = filterExpression + " EmployeeName like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeName.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''")
+                filterExpression = filterExpression + " EmployeeName like '%" + frmUsersInDevice_Hysoon.EscapeFilterValue(txt_EmployeeName.Text.Trim())
                     + "%'  ";
             }
 

@@ -245,11 +245,11 @@ namespace pelteLin
             {
                 // Doubling the quote keeps an apostrophe literal in the RowFilter, so O'Neil
                 // becomes 'O''Neil'. The trailing "and " is removed below when no name is given.
-                expression = " EmployeeCodeInDevice like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeCode.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%' and ";
+                expression = " EmployeeCodeInDevice like '%" + frmUsersInDevice_Hysoon.EscapeFilterValue(txt_EmployeeCode.Text.Trim()) + "%' and ";
             }
             if (txt_EmployeeName.Text.Trim() != "")
             {
-                expression = expression + " EmployeeName like '%" + System.Text.RegularExpressions.Regex.Replace(txt_EmployeeName.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%'  ";
+                expression = expression + " EmployeeName like '%" + frmUsersInDevice_Hysoon.EscapeFilterValue(txt_EmployeeName.Text.Trim()) + "%'  ";
             }
             // When only the code box is filled, this leaves " EmployeeCodeInDevice like '%12%' ".
             // When both boxes are empty, the empty filter shows all rows.

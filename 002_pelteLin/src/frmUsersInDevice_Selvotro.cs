@@ -83,21 +83,6 @@ namespace pelteLin
             dg_EmployeesBio.DataSource = dtEmployees;
         }
 
-        private static string EscapeLikeValue(string value)
-        {
-            StringBuilder sb = new StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']')
-                    sb.Append('[').Append(c).Append(']');
-                else if (c == '\'')
-                    sb.Append("''");
-                else
-                    sb.Append(c);
-            }
-            return sb.ToString();
-        }
-
         private void btn_Filter_Click(object sender, EventArgs e)
         {
 
@@ -106,11 +91,11 @@ namespace pelteLin
             {
                 // Doubling single quotes keeps the typed text inside the quoted RowFilter literal.
                 // The trailing "and " expects a name clause to follow.
-                strFilter = " EmployeeCodeInDevice like '%" + EscapeLikeValue(txt_EmployeeCode.Text.Trim()) + "%' and ";
+                strFilter = " EmployeeCodeInDevice like '%" + frmUsersInDevice_Hysoon.EscapeFilterValue(txt_EmployeeCode.Text.Trim()) + "%' and ";
             }
             if (txt_EmployeeName.Text.Trim() != "")
             {
-                strFilter += " EmployeeName like '%" + EscapeLikeValue(txt_EmployeeName.Text.Trim()) + "%'  ";
+                strFilter += " EmployeeName like '%" + frmUsersInDevice_Hysoon.EscapeFilterValue(txt_EmployeeName.Text.Trim()) + "%'  ";
             }
             // With only a code entered, " EmployeeCodeInDevice like '%12%' and " loses its
             // trailing "and " here. With both boxes empty the filter stays empty and every row
