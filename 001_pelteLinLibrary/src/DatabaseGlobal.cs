@@ -529,6 +529,15 @@ namespace pelteLin
             return strSql;
         }
 
+        /// <summary>
+        /// Doubles single quotes so a value stays inside its SQL string literal: O'Neil becomes
+        /// O''Neil, and null becomes an empty string.
+        /// </summary>
+        protected static string SqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
+        }
+
         private string ToStringLiteralText(object value)
         {
             string text = value.ToString().Replace("'", "''");

@@ -980,11 +980,6 @@ namespace pelteLin_Library.Data_Access_Layler
 
         private void writlog(string strmessage)
         { }
-
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
         
         public bool ImportEmployeeOtherDetails(Hashtable objHashtable)
         {

@@ -25,10 +25,6 @@ namespace pelteLin_Library.Data_Access_Layler
             }
           
          }
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
         public void CheckEmployeeShift(pelteLin_Library.ClassObj.EmployeeShift objEmployeeShift)
         {
             ///Shiftdate  with in
