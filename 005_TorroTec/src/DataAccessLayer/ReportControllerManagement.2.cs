@@ -167,14 +167,18 @@ namespace TorroTec.DataAccessLayer
                                 drFrmDeductionHead = (dtFrmDeductionSalaryMonth.Select("EmployeeId=" + EmployeeId.ToString() + " and SalaryHeadId=" + SalaryHeadId.ToString())).FirstOrDefault();
                             }
 
-                            // For deductions, a head missing from the previous month yields no row
-                            // at all, unlike earnings, which count the missing head as 0.
+                            // For deductions, as for earnings, a head missing from the previous
+                            // month is counted as 0.
                             if (drFrmDeductionHead != null)
                             {
                                 decimal SalaryHeadAmountLast = drFrmDeductionHead["SalaryHeadAmount"] == DBNull.Value ? decimal.Zero : Convert.ToDecimal(drFrmDeductionHead["SalaryHeadAmount"]);
 
                                 decimal FilteredValue = SalaryHeadAmount - SalaryHeadAmountLast;
                                 dtFilteredDeductionEarningSalMonth.Rows.Add(EmployeeCode, EmployeeName, CompanySName, DepartmentSName, SalaryHeadNameDisp, IsEarning, FilteredValue);
+                            }
+                            else
+                            {
+                                dtFilteredDeductionEarningSalMonth.Rows.Add(EmployeeCode, EmployeeName, CompanySName, DepartmentSName, SalaryHeadNameDisp, IsEarning, SalaryHeadAmount);
                             }
                         }
                         else
@@ -460,6 +464,7 @@ namespace TorroTec.DataAccessLayer
                     HasCommonSpecialChars = false;
                     HasCommonSpecialChars = ContainsSpecialChars(PFChallanReportRow.FatherHusbandName);
 
+                    DateTime JoiningEPFDate = DOJ;
                     if (PFChallanReportRow.DateOfJoiningEPF == "")
                     {
                         PFChallanReportRow.DateOfJoiningEPF = DOJ.ToString("dd/MM/yyyy");
@@ -467,6 +472,10 @@ namespace TorroTec.DataAccessLayer
                     else if (Convert.ToDateTime(PFChallanReportRow.DateOfJoiningEPF) == DateTime.MinValue)
                     {
                         PFChallanReportRow.DateOfJoiningEPF = DOJ.ToString("dd/MM/yyyy");
+                    }
+                    else
+                    {
+                        JoiningEPFDate = Convert.ToDateTime(PFChallanReportRow.DateOfJoiningEPF);
                     }
 
                     // The EPS joining date is always copied from the EPF joining date, so both
@@ -476,11 +485,11 @@ namespace TorroTec.DataAccessLayer
                     {
                         ErrorMsg = ErrorMsg + "Father/Husband Name should not contains Special Character for EmployeeCode-" + EmployeeCode + "." + Environment.NewLine;
                     }
-                    else if (Convert.ToDateTime(PFChallanReportRow.DateOfJoiningEPF) > Convert.ToDateTime(drpSalaryMonth).AddMonths(1))
+                    else if (JoiningEPFDate > Convert.ToDateTime(drpSalaryMonth).AddMonths(1))
                     {
                         ErrorMsg = ErrorMsg + "DateOfJoiningEPF should not be greater than ECR Month for EmployeeCode-" + EmployeeCode + "." + Environment.NewLine;
                     }
-                    else if (Convert.ToDateTime(PFChallanReportRow.DateOfJoiningEPS) > Convert.ToDateTime(drpSalaryMonth).AddMonths(1))
+                    else if (JoiningEPFDate > Convert.ToDateTime(drpSalaryMonth).AddMonths(1))
                     {
                         ErrorMsg = ErrorMsg + "DateOfJoiningEPS should not be greater than ECR Month for EmployeeCode-" + EmployeeCode + "." + Environment.NewLine;
                     }
