@@ -219,7 +219,6 @@ namespace TorroTec.DataAccessLayer
                 }
 
                 dr.PayrollMonth = Convert.ToString(SalaryMonth);
-                dr.CompanySName = Convert.ToString(dtrow["CompanySName"]);
 
 
 
