@@ -406,7 +406,8 @@ namespace TorroTec.DataAccessLayer
                                     // calculation.
                                     ProcessedSalaryMonth = BeginDate;
 
-                                    FBPCheckMonth = BeginDate;
+                                    if (FBPCheckMonth.Year == 3000 || BeginDate > FBPCheckMonth)
+                                        FBPCheckMonth = BeginDate;
                                     SalaryHeadAmount = Convert.ToDecimal(dr["SalaryHeadAmount"]);
                                     DataRow[] drProofDetails = dtPropfDetails.Select("EmployeeId=" + EmployeeId + " and SalaryHeadId='" + SalaryHeadId.ToString() + "' and PaidInMonth='" + BeginDate.ToString("yyyy-MM-dd") + "' and IsApproved=1");
 
@@ -599,8 +600,8 @@ namespace TorroTec.DataAccessLayer
                         {
                             DataTable dtSelfOccupied = new DataTable();
 
-                            // Only Lender1..3 are selected, so reading Lender4PANNo below depends
-                            // on that column existing in the result.
+                            // The house-property tables hold Lender1..3 only, so lender 4 stays
+                            // blank.
                             sSQL = @"SELECT     Lender1PANNo,Lender2PANNo,Lender3PANNo,Lender1Name,Lender2Name,Lender3Name from PRoll_EmployeeSelfOccupiedHouseProperty  where EmployeeId in(" + EmployeeId + ") and FinancialYear=" + drpTaxableYear + @"    and TotalEligibleDeduction<>0  ";
                             SmartOfficePayroll_FillDataTable(sSQL, "", dtSelfOccupied);
 
@@ -655,15 +656,6 @@ namespace TorroTec.DataAccessLayer
 
                                 }
 
-                                if (dr121["Lender4PANNo"] != DBNull.Value && !string.IsNullOrWhiteSpace(dr121["Lender4PANNo"].ToString()))
-                                {
-                                    CountOfLender++;
-                                    IsInterestPaidUnderHouse = "Y";
-                                    Lender4PANNo = dr121["Lender4PANNo"].ToString();
-                                    Lender4Name = dr121["Lender4Name"].ToString();
-
-                                }
-
                             }
 
                             //Proll_EmployeeMonthlyRentPaid
@@ -684,11 +676,10 @@ namespace TorroTec.DataAccessLayer
                                 //Getting Landlord details
                                 if (objDataRow["LanlordPANNumber"] != DBNull.Value && !string.IsNullOrWhiteSpace(objDataRow["LanlordPANNumber"].ToString()))
                                 {
-                                    // This lookup's result is not used; every row with a PAN is
-                                    // appended, so the same landlord can appear once per month
-                                    // paid.
-                                    objIds.Select(objDetails => objDetails.LandLordPANNo == objDataRow["LanlordPANNumber"].ToString()).FirstOrDefault();
-                                    objIds.Add(new LandLordDetails { LandLordName = objDataRow["LanlordName"].ToString(), LandLordPANNo = objDataRow["LanlordPANNumber"].ToString() });
+                                    // A landlord PAN already in the list is not appended again,
+                                    // so each landlord appears once however many months are paid.
+                                    if (!objIds.Any(objDetails => objDetails.LandLordPANNo == objDataRow["LanlordPANNumber"].ToString()))
+                                        objIds.Add(new LandLordDetails { LandLordName = objDataRow["LanlordName"].ToString(), LandLordPANNo = objDataRow["LanlordPANNumber"].ToString() });
                                 }
 
                             }
@@ -868,10 +859,9 @@ namespace TorroTec.DataAccessLayer
                             DataRow[] drExemption = dtExemption.Select("EmployeeId=" + EmployeeId + " and (ExemptionName like '80C - %' or ExemptionName='PF Deduction' or ExemptionName='80CCC - Contribution to Pension Fund')");
                             decimal TotalMaxExemptionLimit=0;
 
-                            // The 80C ceiling is read from the first exemption row of the whole
-                            // table, not from this employee's 80C rows.
-                            if(dtExemption.Rows.Count>0)
-                            TotalMaxExemptionLimit = Convert.ToDecimal(dtExemption.Rows[0]["MaxExemptionLimit"]);
+                            // The 80C ceiling is read from the first of this employee's 80C rows.
+                            if(drExemption.Length>0)
+                            TotalMaxExemptionLimit = Convert.ToDecimal(drExemption[0]["MaxExemptionLimit"]);
 
 
                             foreach (DataRow drExemptions in drExemption)
