@@ -63,10 +63,10 @@ namespace TorroTec.DataAccessLayer
                     dr.UANNo = UANNO;
                     dr.MemberName = employee.EmployeeName;
                     bool HasSpecialChar = false;
-                    // The name is checked now, but the name error is only recorded when the bank
-                    // account number is present. The else-if gives the account check priority.
+                    // The name is checked now, but the name error is only recorded when the UAN
+                    // number is present. The else-if gives the UAN check priority.
                     HasSpecialChar = ContainsSpecialChars(dr.MemberName);
-                    if (BankAccountNumber.Trim() == "")
+                    if (string.IsNullOrWhiteSpace(UANNO))
                     {
                         ErrorString = ErrorString + "UAN Number is not available for EmployeeCode-" + EmployeeID + "." + Environment.NewLine;
                     }
@@ -106,17 +106,19 @@ namespace TorroTec.DataAccessLayer
                         {
                             dr.DateOfJoiningEPF = doj.ToString("dd/MM/yyyy");
                         }
-                        else if (Convert.ToDateTime(dr.DateOfJoiningEPF) == DateTime.MinValue)
+                        else if (Convert.ToDateTime(employee.DateOfJoiningPF) == DateTime.MinValue)
                         {
                             dr.DateOfJoiningEPF = doj.ToString("dd/MM/yyyy");
                         }
                         dr.DateOfJoiningEPS = dr.DateOfJoiningEPF;
 
-                        // This error is appended after the early-return check above. It only
-                        // surfaces if a later employee triggers that check.
+                        // This error is appended after the early-return check above, so it is
+                        // reported here and ends the report at once.
                         if (HasSpecialChar)
                         {
                             ErrorString = ErrorString + "Father/Husband Name should not contains Special Character for EmployeeCode-" + EmployeeID + "." + Environment.NewLine;
+                            sb.AppendLine("Error-" + ErrorString);
+                            return sb;
                         }
                     }
                     if (status == "Resigned")
@@ -132,7 +134,7 @@ namespace TorroTec.DataAccessLayer
                         {
                             dr.DateOfExitingEPF = dor.ToString("dd/MM/yyyy");
                         }
-                        else if (Convert.ToDateTime(dr.DateOfExitingEPF) == DateTime.MinValue)
+                        else if (Convert.ToDateTime(employee.DateOfExitPF) == DateTime.MinValue)
                         {
                             dr.DateOfExitingEPF = dor.ToString("dd/MM/yyyy");
                         }
