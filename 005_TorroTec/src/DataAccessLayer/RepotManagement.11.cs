@@ -437,11 +437,13 @@ namespace TorroTec.DataAccessLayer
 
         /// <summary>
         /// Works out one month's PT for the projection and multiplies it by the number of months
-        /// left in the financial year.
+        /// left in the financial year, or by the September and March months left for a
+        /// half-yearly group.
         /// </summary>
         public decimal CalculatePTForITProj(string SalaryMonth, string EmployeeId, DataTable objSalaryStructureHeadsDataTable, bool IsZeroPT, int PTGroupId, string Gender,
             int FinancialYears, DateTime BeginMonth, DateTime EndMonth)
         {
+            bool IsHalfYearly = false;
             decimal TotalAmount = 0;
             decimal PTAmount = 0;
             if (IsZeroPT)
@@ -490,14 +492,16 @@ namespace TorroTec.DataAccessLayer
                 if (PTPeriod == "Half Yearly")
                 {
                     PTAmount = 0;
-                    // In a half-yearly group only September and March give a non-zero rate. Here
+                    IsHalfYearly = true;
+                    // In a half-yearly group the rate is looked up for any start month and charged
+                    // once per September and March left. Here
                     // the rate is looked up on the month's gross alone, not on the half-year sum.
                     if (Convert.ToDateTime(SalaryMonth).Month == 9)
                     {
                         PTAmount = SmartOfficePayroll_ExecuteScalarDecimal("select top 1 PTRate from PRoll_PTGroupRate where PTGroupId=" + PTGroupId.ToString()
                             + " and  #" + SalaryMonth + "#>=EffectiveFrom and " + TotalAmount.ToString() + " between MiniumSlab and MaxiumSlab  and Gender='" + Gender + "' order by EffectiveFrom desc", "");
                     }
-                    else if (Convert.ToDateTime(SalaryMonth).Month == 3)
+                    else
                     {
                         PTAmount = SmartOfficePayroll_ExecuteScalarDecimal("select top 1 PTRate from PRoll_PTGroupRate where PTGroupId=" + PTGroupId.ToString()
                             + " and  #" + SalaryMonth + "#>=EffectiveFrom and " + TotalAmount.ToString() + " between MiniumSlab and MaxiumSlab and Gender='" + Gender + "' order by EffectiveFrom desc", "");
@@ -513,6 +517,19 @@ namespace TorroTec.DataAccessLayer
             // FinancialYears 2023 and a first month of 2023-04-01, that is 11 months up to
             // 2024-03-01, so the March month itself is not counted.
             int RemainingMonths = CommonFunction.DateDiff_int(DateInterval.Month, FirstSalaryMonth, Convert.ToDateTime((FinancialYears + 1).ToString() + "-03-01"));
+            if (IsHalfYearly)
+            {
+                int HalfYearMonths = 0;
+                for (int i = 0; i < RemainingMonths; i++)
+                {
+                    int ProjMonth = FirstSalaryMonth.AddMonths(i).Month;
+                    if (ProjMonth == 9 || ProjMonth == 3)
+                    {
+                        HalfYearMonths++;
+                    }
+                }
+                RemainingMonths = HalfYearMonths;
+            }
             PTAmount = PTAmount * RemainingMonths;
             return PTAmount;
         }
