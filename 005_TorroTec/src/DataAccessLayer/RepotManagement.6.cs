@@ -105,16 +105,19 @@ namespace TorroTec.DataAccessLayer
                 // Gender would win.
                 foreach (DataRow dr in dtEmployee.Rows)
                 {
-                    // A null DOB makes Convert.ToDateTime throw, which aborts the whole report.
-                    DOB = Convert.ToDateTime(dr["DOB"]);
+                    // A null DOB leaves DOB at DateTime.MinValue, as when no row is returned.
+                    if (dr["DOB"] != DBNull.Value)
+                        DOB = Convert.ToDateTime(dr["DOB"]);
                     Gender = Convert.ToString(dr["Gender"]);                    
                 }
 
-                // Age is measured to today, not to the end of the financial year, so the slab
-                // chosen for a past year follows the employee's present age. With DOB left at
+                // Age is measured in completed years to the last day of EndMonth's month, so the
+                // slab follows the employee's age in the reported year. With DOB left at
                 // DateTime.MinValue, age is very large and matches only a slab whose MaxAge covers
                 // it.
-                age = CommonFunction.DateDiff_int(DateInterval.Year, DOB, DateTime.Now.Date);
+                DateTime AgeDate = new DateTime(EndMonth.Year, EndMonth.Month, DateTime.DaysInMonth(EndMonth.Year, EndMonth.Month));
+                age = AgeDate.Year - DOB.Year;
+                if (DOB.Date > AgeDate.AddYears(-age)) age--;
 
                 // TDSExemptionId 1 and zero declarations are excluded, so only exemptions that
                 // were actually declared appear.

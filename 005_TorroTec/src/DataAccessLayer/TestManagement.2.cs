@@ -353,9 +353,11 @@ namespace TorroTec.DataAccessLayer
             }
 
 
-            // Age is measured against today's date, not the salary month, so recomputing a past
-            // month uses the current age.
-            EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, DOB, DateTime.Now.Date);
+            // Age is measured in completed years to the last day of the salary month, so
+            // recomputing a past month uses the age in that month.
+            DateTime AgeDate = new DateTime(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month, DateTime.DaysInMonth(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month));
+            EmployeeAge = AgeDate.Year - DOB.Year;
+            if (DOB.Date > AgeDate.AddYears(-EmployeeAge)) EmployeeAge--;
 
 
 
