@@ -1012,13 +1012,13 @@ namespace TorroTec.DataAccessLayer
             sSql = "select IncomeAfterExemption,ProvidentFund,ProfessionalTax from PRoll_PreviousEmploymentIncomes where EmployeeId=" + EmployeeId + " and FinancialYear=" + FinancialYear.ToString();
             SmartOfficePayroll_FillDataTable(sSql,"",objPRoll_PreviousEmploymentIncomes,"");
 
-            // When previous employment has several rows, only the last row's values are kept. The
-            // SUM above adds all of them.
+            // When previous employment has several rows, every row's values are added, as the
+            // SUM above adds them.
             foreach (DataRow r in objPRoll_PreviousEmploymentIncomes.Rows)
             {
-                TotalIncomePreviousEmployment = Convert.ToDecimal(r["IncomeAfterExemption"]);
-                TotalPFPreviousEmployment = Convert.ToDecimal(r["ProvidentFund"]);
-                TotalPTPreviousEmployment = Convert.ToDecimal(r["ProfessionalTax"]);
+                TotalIncomePreviousEmployment += Convert.ToDecimal(r["IncomeAfterExemption"]);
+                TotalPFPreviousEmployment += Convert.ToDecimal(r["ProvidentFund"]);
+                TotalPTPreviousEmployment += Convert.ToDecimal(r["ProfessionalTax"]);
             }
 
             writelog("TotalannualwithPreviousEmployment from earned-" + TotalannualIncomeas.ToString());

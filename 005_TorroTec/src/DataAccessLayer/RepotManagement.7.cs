@@ -571,13 +571,13 @@ namespace TorroTec.DataAccessLayer
                 strSql = "select IncomeAfterExemption,ProvidentFund,ProfessionalTax from PRoll_PreviousEmploymentIncomes where EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear.ToString();
                 SmartOfficePayroll_FillDataTable(strSql, "", dtblPrevEmployements, "");
 
-                // Only the last previous-employment row survives, since each pass assigns rather
-                // than adds; with none, both values stay 0.
+                // Every previous-employment row is added to the totals; with none, both values
+                // stay 0.
                 foreach (DataRow dr in dtblPrevEmployements.Rows)
                 {
-                    decimalPreEmpIncome = Convert.ToDecimal(dr["IncomeAfterExemption"]);
+                    decimalPreEmpIncome += Convert.ToDecimal(dr["IncomeAfterExemption"]);
                     Convert.ToDecimal(dr["ProvidentFund"]);
-                    decimalPreEmpPTAmt = Convert.ToDecimal(dr["ProfessionalTax"]);
+                    decimalPreEmpPTAmt += Convert.ToDecimal(dr["ProfessionalTax"]);
                 }
 
 
@@ -683,10 +683,9 @@ namespace TorroTec.DataAccessLayer
                     foreach (DataRow dr in dtbl5.Rows)
                     {
                         Section80GTotalQualifiedAmount += Convert.ToDecimal(dr["ActualAmount"]);
-                        // The 80G gross is reset on every row to the running qualified total plus
-                        // that row's declared amount, and the deductible sum goes into the 80CCG
-                        // field, not an 80G one.
-                        Section80GTotalGrossAmount = Section80GTotalQualifiedAmount + Convert.ToDecimal(dr["DeclaredAmount"]);
+                        // The 80G gross accumulates each row's actual plus declared amount, and
+                        // the deductible sum goes into the 80CCG field, not an 80G one.
+                        Section80GTotalGrossAmount += Convert.ToDecimal(dr["ActualAmount"]) + Convert.ToDecimal(dr["DeclaredAmount"]);
                         Section80CCGDeductibleAmount += dr["DeductibleAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["DeductibleAmount"]);
                     }
                     #endregion

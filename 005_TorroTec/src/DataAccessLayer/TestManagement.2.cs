@@ -1165,13 +1165,13 @@ namespace TorroTec.DataAccessLayer
 
             objStrSQL = "select IncomeAfterExemption,ProvidentFund,ProfessionalTax from PRoll_PreviousEmploymentIncomes where EmployeeId=" + EmployeeId + " and FinancialYear=" + FinancialYear + "";
             SmartOfficePayroll_FillDataTable(objStrSQL, "", objPRoll_PreviousEmploymentIncomes, "");
-            // If there are several rows, only the last one is kept. The SUM just above is what
+            // If there are several rows, all of them are added. The SUM just above is what
             // counts toward income.
             foreach (DataRow dr in objPRoll_PreviousEmploymentIncomes.Rows)
             {
-                TotalIncomePreviousEmployment = Convert.ToDecimal(dr["IncomeAfterExemption"]);
-                TotalPFPreviousEmployment = Convert.ToDecimal(dr["ProvidentFund"]);
-                TotalPTPreviousEmployment = Convert.ToDecimal(dr["ProfessionalTax"]);
+                TotalIncomePreviousEmployment += Convert.ToDecimal(dr["IncomeAfterExemption"]);
+                TotalPFPreviousEmployment += Convert.ToDecimal(dr["ProvidentFund"]);
+                TotalPTPreviousEmployment += Convert.ToDecimal(dr["ProfessionalTax"]);
 
             }
 
