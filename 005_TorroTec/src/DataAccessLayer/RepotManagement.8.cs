@@ -134,7 +134,7 @@ namespace TorroTec.DataAccessLayer
 
                     DateTime obj = Convert.ToDateTime(row["RecoverFrom"]);
                     int noofinstall = Convert.ToInt16(row["NoOfInstallement"]);
-                    int empadvId = Convert.ToInt16(row["EmployeeAdvanceId"]);
+                    int empadvId = Convert.ToInt32(row["EmployeeAdvanceId"]);
                     obj = obj.AddMonths(noofinstall);
                     if (obj >= date)
                     {
