@@ -298,11 +298,16 @@ namespace TorroTec.DataAccessLayer
                 {
                     string strQuery = @"SELECT Employees.*, Companies.CompanySName, Companies.CompanyAddress , Departments.DepartmentSName FROM (Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId where EmployeeId=" + employeeId;
                     SmartOfficePayroll_FillDataTable(strQuery, "", dtEmployeeDetail, "");
+                    if (dtEmployeeDetail.Rows.Count == 0)
+                        continue;
 
-                    int EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]), System.DateTime.Now.Date);
+                    DateTime AgeDate = Convert.ToDateTime(SalaryMonthYear), DOB = Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]);
+                    AgeDate = new DateTime(AgeDate.Year, AgeDate.Month, DateTime.DaysInMonth(AgeDate.Year, AgeDate.Month));
+                    int EmployeeAge = AgeDate.Year - DOB.Year;
+                    if (DOB.Date > AgeDate.AddYears(-EmployeeAge)) EmployeeAge--;
 
-                    dtAllEmployees.Rows.Add(dtEmployeeDetail.Rows[0]["EmployeeName"], dtEmployeeDetail.Rows[0]["EmployeeCode"], Convert.ToDateTime(SalaryMonthYear).ToString("dd-MMM-yyyy"), FactoryName, FactoryAct, State, Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOJ"]).ToString("dd-MMM-yyyy"),
-                        Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"), Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOC"]).ToString("dd-MMM-yyyy"), dtEmployeeDetail.Rows[0]["FatherName"], dtEmployeeDetail.Rows[0]["ResidentialAddress"], dtEmployeeDetail.Rows[0]["Gender"],
+                    dtAllEmployees.Rows.Add(dtEmployeeDetail.Rows[0]["EmployeeName"], dtEmployeeDetail.Rows[0]["EmployeeCode"], Convert.ToDateTime(SalaryMonthYear).ToString("dd-MMM-yyyy"), FactoryName, FactoryAct, State, dtEmployeeDetail.Rows[0]["DOJ"] == DBNull.Value ? "" : Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOJ"]).ToString("dd-MMM-yyyy"),
+                        Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"), dtEmployeeDetail.Rows[0]["DOC"] == DBNull.Value ? "" : Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOC"]).ToString("dd-MMM-yyyy"), dtEmployeeDetail.Rows[0]["FatherName"], dtEmployeeDetail.Rows[0]["ResidentialAddress"], dtEmployeeDetail.Rows[0]["Gender"],
                         dtEmployeeDetail.Rows[0]["PFNo"], dtEmployeeDetail.Rows[0]["ESINo"], dtEmployeeDetail.Rows[0]["OfficialMobile"], MasterCompanyName, dtEmployeeDetail.Rows[0]["CompanyAddress"],
                         MasterCompanyName + " & " + dtEmployeeDetail.Rows[0]["CompanyAddress"]?.ToString(), EmployeeAge, dtEmployeeDetail.Rows[0]["Designation"], womenCount, menCount, totalWorkers);
                 }
