@@ -17,6 +17,10 @@ namespace TorroTec.DataAccessLayer
             }
             return new string(Ids.Where(c => char.IsDigit(c) || c == ',' || c == ' ' || c == '-').ToArray());
         }
+        private static decimal SumOrZero(object value)
+        {
+            return value == null || value == DBNull.Value ? 0 : Convert.ToDecimal(value);
+        }
         public void SavePayslipBase64(string EmployeeId, string PayrollMonth, string PayslipBase64)
         {
             try
@@ -83,12 +87,12 @@ namespace TorroTec.DataAccessLayer
                 DataTable dtAdvanceRecovery = new DataTable();
                 strSql = "SELECT PRoll_EmployeeAdvancePaymentDetails.AmountToRecover, PRoll_EmployeeAdvance.AccountNumber, Employees.EmployeeId, Companies.CompanyRemarks, PRoll_Advance.AdvanceCode, PRoll_Advance.AdvanceName FROM     PRoll_EmployeeAdvancePaymentDetails INNER JOIN PRoll_EmployeeAdvance ON PRoll_EmployeeAdvancePaymentDetails.EmployeeAdvanceId = PRoll_EmployeeAdvance.EmployeeAdvanceId AND PRoll_EmployeeAdvancePaymentDetails.EmployeeId = PRoll_EmployeeAdvance.EmployeeId INNER JOIN  Employees ON PRoll_EmployeeAdvancePaymentDetails.EmployeeId = Employees.EmployeeId INNER JOIN  Companies ON Companies.CompanyId = Employees.CompanyId INNER JOIN PRoll_Advance ON PRoll_EmployeeAdvancePaymentDetails.AdvanceId = PRoll_Advance.AdvanceId AND PRoll_Advance.AdvanceId = PRoll_EmployeeAdvance.AdvanceId where  RecoverMontYear=#" + Convert.ToDateTime(PayrollMonth).ToString("yyyy-MM-dd") + "# and Employees.EmployeeId in (" + EmployeeIds + ")";
                 dtAdvanceRecovery = SmartOfficePayroll_ReturnDataTable(strSql, "");
-                   decimal EDLIPanIndiaAmount = Convert.ToDecimal(dtPf.Compute("Sum(EDLIAmount)", ""));
+                   decimal EDLIPanIndiaAmount = SumOrZero(dtPf.Compute("Sum(EDLIAmount)", ""));
                    strAmount = EDLIPanIndiaAmount.ToString("0000000000000000000.00C");
                    dt.Rows.Add("000001", "DEPLINK", objMasterCompany.EDLIPanIndiaAccountNumber, strAmount);
 
              
-                   decimal EPSPanIndiaAmount = Convert.ToDecimal(dtPf.Compute("Sum(EPS)", ""));
+                   decimal EPSPanIndiaAmount = SumOrZero(dtPf.Compute("Sum(EPS)", ""));
                    strAmount = EPSPanIndiaAmount.ToString("0000000000000000000.00C");
                    dt.Rows.Add("000001", "EMPPEN", objMasterCompany.EPSPanIndiaAccountNumber, strAmount);
                //--Start Advance Recovery--------
@@ -156,15 +160,15 @@ namespace TorroTec.DataAccessLayer
                 }
                //--------End Department Account Number-------------------
 
-                decimal PTAmount = Convert.ToDecimal(dtPf.Compute("Sum(PTAmount)", ""));
+                decimal PTAmount = SumOrZero(dtPf.Compute("Sum(PTAmount)", ""));
                 strAmount = PTAmount.ToString("0000000000000000000.00C");
                 dt.Rows.Add("000001", "SPTAX", objMasterCompany.PTPanIndiaAccountNumber, strAmount);
 
-                decimal AdminChargesAmount = Convert.ToDecimal(dtPf.Compute("Sum(EDLIAmount)", ""));
+                decimal AdminChargesAmount = SumOrZero(dtPf.Compute("Sum(EDLIAmount)", ""));
                 strAmount = AdminChargesAmount.ToString("0000000000000000000.00C");
                 dt.Rows.Add("000001", "STAFADM", objMasterCompany.PFAminPanIndiaAccountNumber, strAmount);
 
-                decimal TotalTaxDeducted = Convert.ToDecimal(dtPf.Compute("Sum(TotalTaxDeducted)", ""));
+                decimal TotalTaxDeducted = SumOrZero(dtPf.Compute("Sum(TotalTaxDeducted)", ""));
                 strAmount = TotalTaxDeducted.ToString("0000000000000000000.00C");
                 dt.Rows.Add("000001", "STAFINC", objMasterCompany.StaffITPanIndiaAccountNumber, strAmount);
 
@@ -174,11 +178,11 @@ namespace TorroTec.DataAccessLayer
                 strAmount = InsuranceAmount.ToString("0000000000000000000.00C");
                 dt.Rows.Add("000001", "STAFINS", objMasterCompany.StaffInsurancePanIndiaAccountNumber, strAmount);
 
-                decimal PFAmount = Convert.ToDecimal(dtPf.Compute("Sum(EPF)", ""));
+                decimal PFAmount = SumOrZero(dtPf.Compute("Sum(EPF)", ""));
                 strAmount = PFAmount.ToString("0000000000000000000.00C");
                 dt.Rows.Add("000001", "STAFPRO", objMasterCompany.StaffPanIndiaAccountNumber, strAmount);
 
-                decimal StaffPFAmount = Convert.ToDecimal(dtPf.Compute("Sum(PF)", ""));
+                decimal StaffPFAmount = SumOrZero(dtPf.Compute("Sum(PF)", ""));
                 strAmount = StaffPFAmount.ToString("0000000000000000000.00C");
                 dt.Rows.Add("000001", "STAFPRO", objMasterCompany.StaffPanIndiaAccountNumber, strAmount);
 
