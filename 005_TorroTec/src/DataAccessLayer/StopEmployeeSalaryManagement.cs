@@ -147,8 +147,8 @@ namespace TorroTec.DataAccessLayer
                 if (dataSet.Tables[0].Rows.Count > 0)
                 {
 
-                    // Convert.ToInt16 throws OverflowException for ids above 32767.
-                    objStopEmployeeSalary.StopEmployeeSalaryId = Convert.ToInt16(dataSet.Tables[0].Rows[0]["StopEmployeeSalaryId"]);
+                    // The id is read as a 32-bit integer.
+                    objStopEmployeeSalary.StopEmployeeSalaryId = Convert.ToInt32(dataSet.Tables[0].Rows[0]["StopEmployeeSalaryId"]);
                     objStopEmployeeSalary.EmployeeId = Convert.ToInt32(dataSet.Tables[0].Rows[0]["EmployeeId"]);
                     objStopEmployeeSalary.EmployeeCode = Convert.ToString(dataSet.Tables[0].Rows[0]["EmployeeCode"]);
                     objStopEmployeeSalary.EmployeeName = Convert.ToString(dataSet.Tables[0].Rows[0]["EmployeeName"]);
@@ -186,7 +186,7 @@ namespace TorroTec.DataAccessLayer
                 string SqlCommand = "  SELECT StopEmployeeSalaryId, PRoll_StopEmployeeSalary.EmployeeId, PayrollMonth,"
                                 + "LastModifiedDate, PRoll_StopEmployeeSalary.LastModifiedBy, EmployeeCode, EmployeeName,CompanyId "
                                 + "  FROM PRoll_StopEmployeeSalary INNER JOIN Employees ON PRoll_StopEmployeeSalary.EmployeeId = Employees.EmployeeId "
-                                + "   WHERE PayrollMonth> = '" + PayrollMonth.ToString() + "'";
+                                + "   WHERE PayrollMonth>= #" + PayrollMonth.ToString("yyyy-MM-dd") + "#";
 
                 //Apply Employee Access Criteria
                 EmployeeManagement objEmployeeManagement = new EmployeeManagement();
