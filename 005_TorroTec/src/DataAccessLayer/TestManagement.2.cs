@@ -81,13 +81,12 @@ namespace TorroTec.DataAccessLayer
             IsCalculateHRAMonthly = SmartOfficePayroll_ExecuteScalarBool(objStrSQL, "");
 
             string tmpSalaryMonthVarchar = "";
-            // The month number gets a trailing comma, so month 1 becomes "1,".
-            tmpSalaryMonthVarchar = SalaryMonthDateTime.Month.ToString() + ",";
+            // The month number is wrapped in commas, so month 1 becomes ",1,".
+            tmpSalaryMonthVarchar = "," + SalaryMonthDateTime.Month.ToString() + ",";
 
-            // The match must sit past index 0, so the setting is expected to start with a comma,
-            // such as ",4,10,". A bare "1," also matches inside ",11,", so month 1 is picked up
-            // wherever month 11 is listed.
-            if (tmpTaxCalculationMonth.IndexOf(tmpSalaryMonthVarchar) > 0)
+            // The setting is expected to start with a comma, such as ",4,10,". Wrapping the month
+            // in commas keeps month 1 from matching inside ",11,".
+            if (tmpTaxCalculationMonth.IndexOf(tmpSalaryMonthVarchar) >= 0)
             {
                 IsCalculateTax = true;
             }
@@ -434,9 +433,9 @@ namespace TorroTec.DataAccessLayer
 
                 if (Convert.ToDateTime(DOJ) > SalaryMonthDateTime)
                 {
-                    // For a mid-month joiner, the days from the month start to DOJ are counted.
-                    // These are days before joining, for example 14 for a joiner on the 15th.
-                    diffFromATTDays = CommonFunction.DateDiff_int(DateInterval.Day, SalaryMonthDateTime, Convert.ToDateTime(DOJ));
+                    // For a mid-month joiner, the days from the month start to DOJ are taken off,
+                    // leaving the days employed, for example 16 for a joiner on the 15th.
+                    diffFromATTDays = diffFromATTDays - CommonFunction.DateDiff_int(DateInterval.Day, SalaryMonthDateTime, Convert.ToDateTime(DOJ));
                 }
 
                 if (Convert.ToDateTime(DOR) < startDate)
@@ -452,7 +451,7 @@ namespace TorroTec.DataAccessLayer
 
                 // SalaryCalendayDays minus the adjusted count gives the days that fall outside
                 // employment. When positive, they are added to the absent count. Example: 30
-                // calendar days and a joiner on the 15th give 30 - 14 = 16 days added.
+                // calendar days and a joiner on the 15th give 30 - 16 = 14 days added.
                 decimal DaysNotLeaveResignJoin = SalaryCalendayDays - Convert.ToDecimal(diffFromATTDays);
 
 
@@ -1096,7 +1095,7 @@ namespace TorroTec.DataAccessLayer
 
             foreach (DataRow dr3 in objtmpPRoll_EmployeeActualDeductionSalaryHeads.Rows)
             {
-                string objStrSQL2 = "insert into PRoll_EmployeeActualDeductionSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + dr3["EmployeeId"].ToString() + ",'" + dr3["SalaryMonthYear"].ToString() + "'," + dr3["SalaryHeadId"].ToString() + ",ROUND(" + dr3["ActualDeductionAmount"].ToString() + ",@RoundLength) ";
+                string objStrSQL2 = "insert into PRoll_EmployeeActualDeductionSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + dr3["EmployeeId"].ToString() + ",'" + Convert.ToDateTime(dr3["SalaryMonthYear"]).ToString("yyyy-MM-dd") + "'," + dr3["SalaryHeadId"].ToString() + ",ROUND(" + dr3["ActualDeductionAmount"].ToString() + ",@RoundLength) ";
                 SmartOfficePayroll_ExecuteNonQuery(objStrSQL2, "");
             }
 
