@@ -411,13 +411,13 @@ namespace TorroTec.DataAccessLayer
                         }
                         decimal TempEmployerPF = ArrearAmount * (PF_Employeer_RemainingPercentage / 100);
                         decimal TempemployeerPensionfundAmount = ArrearAmount * (PF_Employeer_PensionfundPercentage / 100);
-                        // With zero pension, the pension share is cleared before being added, so
-                        // the employer PF gets only the remaining percentage.
+                        // With zero pension, the pension share is added to the employer PF and
+                        // then cleared.
                         if (IsZeroPension == true)
                         {
-                            TempemployeerPensionfundAmount = 0;
-
                             TempEmployerPF = TempEmployerPF + TempemployeerPensionfundAmount;
+
+                            TempemployeerPensionfundAmount = 0;
                         }
 
                         decimal TempEmployeerPensionFundPFAmount;

@@ -457,12 +457,12 @@ namespace TorroTec.DataAccessLayer
 
                 decimal EmployerPension = EPSWages * (Employeer_ContributionPercentage / 100);
                 decimal empPensionExc = 0;
-                    // With zero pension, the employer pension is 0 and empPensionExc stays 0, so
-                    // nothing moves to employer PF.
+                    // With zero pension, the whole employer pension moves to employer PF
+                    // (empPensionExc) and the pension is 0.
                     if (IsZeroPension)
                     {
-                        EmployerPension = 0;
                         empPensionExc = EmployerPension;
+                        EmployerPension = 0;
                     }
                     else
                     {

@@ -28,7 +28,7 @@ namespace TorroTec.DataAccessLayer
             {
                 DataRow objActaulEarningRow = objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Select("SalaryHeadId=" + objRow["SalaryHeadId"]).FirstOrDefault();
                 if (objActaulEarningRow != null)
-                    PFGross = PFGross + (Convert.ToDecimal(PFPercentage / 100)) * Convert.ToDecimal(objActaulEarningRow["ActualEarningAmount"]);
+                    PFGross = PFGross + (Convert.ToDecimal(objRow["PFPercentage"]) / 100) * Convert.ToDecimal(objActaulEarningRow["ActualEarningAmount"]);
             }
 
             decimal L_AdditionalEarningPFGross;
@@ -162,8 +162,8 @@ namespace TorroTec.DataAccessLayer
 
                     if (IsZeroPension)
                     {
-                        PFEmployeerPensionFundAmount = 0;
                         L_OnlyPensionAmount = PFEmployeerPensionFundAmount;
+                        PFEmployeerPensionFundAmount = 0;
                     }
                     else if (EmployeeAge < SmartOfficePayroll_ExecuteScalarInt("select top 1 ZeroPensionAge from PRoll_PFZeroPensionSetting " +
                         "  where #" + SalaryMonth + "#>=EffectiveFrom order by EffectiveFrom desc", ""))
