@@ -404,7 +404,7 @@ namespace TorroTec.DataAccessLayer
                     }
                     if (IsBasicGot)
                     {
-                        foreach (DataRow dr in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + startDateCurrent.ToString() + "'"))
+                        foreach (DataRow dr in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + startDateCurrent.ToString("yyyy-MM-dd") + "'"))
                         {
                             Loss += Convert.ToDecimal(dr["ArrearAmount"]);
                         }
@@ -488,7 +488,7 @@ namespace TorroTec.DataAccessLayer
                         }
                         if (IsBasicGot)
                         {
-                            foreach (DataRow dr in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + startDateCurrent.ToString() + "'"))
+                            foreach (DataRow dr in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + startDateCurrent.ToString("yyyy-MM-dd") + "'"))
                             {
                                 temp2 += Convert.ToDecimal(dr["ArrearAmount"]);
                             }

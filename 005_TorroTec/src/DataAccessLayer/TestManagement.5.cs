@@ -70,7 +70,6 @@ namespace TorroTec.DataAccessLayer
                                     foreach (DataRow dr3 in objPRoll_EmployeeActualEarningSalaryHeadsDataTable3.Rows)
                                     {
                                         decimal CurrentAmount = Convert.ToDecimal(dr3["SalaryHeadAmount"]);
-                                        EntitledTotalFBPAmountAtEnd = EntitledTotalFBPAmountAtEnd + CurrentAmount;
                                         if (CurrentAmount > NonTaxableUpperLimit)
                                         {
                                             EntitledTotalFBPAmountAtEnd = EntitledTotalFBPAmountAtEnd + NonTaxableUpperLimit;
@@ -86,7 +85,6 @@ namespace TorroTec.DataAccessLayer
                                     foreach (DataRow drow in objPRoll_EmployeeActualEarningSalaryHeadsDataTable4.Rows)
                                     {
                                         decimal CurrentAmount = Convert.ToDecimal(drow["SalaryHeadAmount"]);
-                                        EntitledTotalFBPAmountAtEnd = EntitledTotalFBPAmountAtEnd + CurrentAmount;
                                         if (CurrentAmount > NonTaxableUpperLimit)
                                         {
                                             ActualFBPAmount = ActualFBPAmount + NonTaxableUpperLimit;
@@ -217,7 +215,7 @@ namespace TorroTec.DataAccessLayer
                         }
                         if (SmartOfficePayroll_ExecuteScalarBool(" select top 1 IsConsiderArrearforHRACalc from PRoll_MasterCompany", ""))
                         {
-                            foreach (DataRow item in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA + " and ArrearEarnedMonth='" + HRAMonthYear.ToString() + "'"))
+                            foreach (DataRow item in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA + " and ArrearEarnedMonth='" + HRAMonthYear.ToString("yyyy-MM-dd") + "'"))
                             {
                                 ArrearHRAMonthlyAmountBeforeSalaryMonth = ArrearHRAMonthlyAmountBeforeSalaryMonth + Convert.ToDecimal(item["ArrearAmount"]);
                             }
@@ -284,7 +282,7 @@ namespace TorroTec.DataAccessLayer
                         }
                         if (SmartOfficePayroll_ExecuteScalarBool("select top 1 IsConsiderArrearforHRACalc from PRoll_MasterCompany", ""))
                         {
-                            foreach (DataRow item in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + HRAMonthYear.ToString() + "'"))
+                            foreach (DataRow item in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + HRAMonthYear.ToString("yyyy-MM-dd") + "'"))
                             {
                                 ActualBasicArrearMonthlyAmountBeforeSalaryMonth = ActualBasicArrearMonthlyAmountBeforeSalaryMonth + Convert.ToDecimal(item["ArrearAmount"]);
                             }
@@ -392,10 +390,9 @@ namespace TorroTec.DataAccessLayer
                 {
                     ActualBaiscHRA = ActualBaiscHRA + Convert.ToDecimal(item["SalaryHeadAmount"]);
                 }
-                DataRow drEHT2 = objtmpTheoriticalSalaryCurrentMonthWithoutFBP.Select("TDSExemptionReferenceId in(2,12)").FirstOrDefault();
-                if (drEHT2 != null)
+                foreach (DataRow drEHT2 in objtmpTheoriticalSalaryCurrentMonthWithoutFBP.Select("TDSExemptionReferenceId in(2,12)"))
                 {
-                    TheoriticalBaiscHRA = Convert.ToDecimal(drEHT2["SalaryHeadAmount"]);
+                    TheoriticalBaiscHRA = TheoriticalBaiscHRA + Convert.ToDecimal(drEHT2["SalaryHeadAmount"]);
                 }
                 TheoriticalBaiscHRA = TheoriticalBaiscHRA * RemainingMonth;
                 TotalActaulBasicHRA = ActualBaiscHRA + TheoriticalBaiscHRA;
@@ -415,10 +412,9 @@ namespace TorroTec.DataAccessLayer
                 {
                     ActualBasicAmount = ActualBasicAmount + Convert.ToDecimal(item["SalaryHeadAmount"]);
                 }
-                DataRow drEHT3 = objtmpTheoriticalSalaryCurrentMonthWithoutFBP.Select("TDSExemptionReferenceId in(2,12)").FirstOrDefault();
-                if (drEHT3 != null)
+                foreach (DataRow drEHT3 in objtmpTheoriticalSalaryCurrentMonthWithoutFBP.Select("TDSExemptionReferenceId in(2,12)"))
                 {
-                    TotalBasicTheoiticalAmount = Convert.ToDecimal(drEHT3["SalaryHeadAmount"]);
+                    TotalBasicTheoiticalAmount = TotalBasicTheoiticalAmount + Convert.ToDecimal(drEHT3["SalaryHeadAmount"]);
                 }
                 TotalBasicTheoiticalAmount = TotalBasicTheoiticalAmount * RemainingMonth;
                 ActualTotalBasicTheoiticalAmount = ActualBasicAmount + TotalBasicTheoiticalAmount;
