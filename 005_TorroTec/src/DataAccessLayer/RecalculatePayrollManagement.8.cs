@@ -167,13 +167,14 @@ namespace TorroTec.DataAccessLayer
                         string tmpExemptionCategory = "";
                         string tmpMaxExemptionLimit = "";
                         tmpExemptionCategory = Convert.ToString(objSourceDataRow["ExemptionCategory"]);
+                        string tmpCategoryFilter = objSourceDataRow["ExemptionCategory"] == DBNull.Value ? "ExemptionCategory IS NULL" : "ExemptionCategory='" + tmpExemptionCategory.Replace("'", "''") + "'";
                         tmpMaxExemptionLimit = Convert.ToString(objSourceDataRow["MaxExemptionLimit"]);
                         int tmpTDSExemptionId = Convert.ToInt16(objSourceDataRow["TDSExemptionId"]);
 
                         // Every exemption in this category is first trimmed to its declared amount
                         // and then to its own separate limit. Rows with exemption id 1 are
                         // skipped.
-                        foreach (DataRow dr in objPRoll_TDSExemptionDataTable.Select("TDSExemptionId<>" + 1 + " and ExemptionCategory='" + tmpExemptionCategory + "'"))
+                        foreach (DataRow dr in objPRoll_TDSExemptionDataTable.Select("TDSExemptionId<>" + 1 + " and " + tmpCategoryFilter))
                         {
                             int TDSExemptionId = 0;
                             decimal SeprateExemptionLimit = 0;
@@ -366,20 +367,20 @@ namespace TorroTec.DataAccessLayer
                             GetNPSEmployerContrDeductibleAmount(objmpEmployeeTDSExemptionDataRow, EmployeeId, SalaryMonth, "L. 80CCD(2)-Contributions made by the employer towards NPS");
                         }
                         decimal tmpQuliFayLimit = 0;
-                        foreach (DataRow dr in objtmpEmployeeTDSExemptionDataTable.Select("TDSExemptionId<>" + 1 + " and ExemptionCategory='" + tmpExemptionCategory + "'"))
+                        foreach (DataRow dr in objtmpEmployeeTDSExemptionDataTable.Select("TDSExemptionId<>" + 1 + " and " + tmpCategoryFilter))
                         {
                             tmpQuliFayLimit += (dr["DeductibleAmount"] == System.DBNull.Value ? 0 : Convert.ToDecimal(dr["DeductibleAmount"]));
                         }
-                        // The category total is capped by the category's maximum limit. This value
-                        // must be numeric, or the conversion throws.
-                        if (tmpQuliFayLimit > Convert.ToDecimal(tmpMaxExemptionLimit))
+                        // The category total is capped by the category's maximum limit, when one is
+                        // stored.
+                        if (tmpMaxExemptionLimit != "" && tmpQuliFayLimit > Convert.ToDecimal(tmpMaxExemptionLimit))
                         {
                             writelog(tmpExemptionCategory + " - Qualify Limit " + tmpQuliFayLimit.ToString() + " - MaxExemptionLimit " + tmpMaxExemptionLimit + "");
                             tmpQuliFayLimit = Convert.ToDecimal(tmpMaxExemptionLimit);
                         }
                         writelog(tmpExemptionCategory + " - Qualify Limit " + tmpQuliFayLimit.ToString() + "");
                         AllchapterITExemptionExceptHRA += tmpQuliFayLimit;
-                        foreach (DataRow dr in objPRoll_TDSExemptionDataTable.Select("ExemptionCategory='" + tmpExemptionCategory + "'"))
+                        foreach (DataRow dr in objPRoll_TDSExemptionDataTable.Select(tmpCategoryFilter))
                         {
                             objPRoll_TDSExemptionDataTable.Rows.Remove(dr);
                         }

@@ -158,10 +158,11 @@ namespace TorroTec.DataAccessLayer
                 String ExemptionCategory = "";
                 String MaxCategoryExemption = "";
                 ExemptionCategory = Convert.ToString(dr1["ExemptionCategory"]);
+                String CategoryFilter = dr1["ExemptionCategory"] == DBNull.Value ? "ExemptionCategory IS NULL" : "ExemptionCategory='" + ExemptionCategory.Replace("'", "''") + "'";
                 MaxCategoryExemption = Convert.ToString(dr1["MaxExemptionLimit"]);
                 Convert.ToInt16(dr1["TDSExemptionId"]);
                 decimal TotalAmountCategorywise = 0;
-                foreach (DataRow dr in objPRoll_TDSExemptionDataTable.Select("TDSExemptionId<>1 and ExemptionCategory='" + ExemptionCategory + "'"))
+                foreach (DataRow dr in objPRoll_TDSExemptionDataTable.Select("TDSExemptionId<>1 and " + CategoryFilter))
                 {
                     TDSExemptionId = 0;
                     TDSExemptionId = Convert.ToInt16(dr["TDSExemptionId"]);
@@ -197,18 +198,18 @@ namespace TorroTec.DataAccessLayer
 
 
 
-                foreach (DataRow dr in objtmpEmployeeTDSExemptionDataTable.Select("TDSExemptionId<>1 and ExemptionCategory='" + ExemptionCategory + "'"))
+                foreach (DataRow dr in objtmpEmployeeTDSExemptionDataTable.Select("TDSExemptionId<>1 and " + CategoryFilter))
                 {
                     TotalAmountCategorywise = TotalAmountCategorywise + Convert.ToDecimal(dr["ActualAmount"]);
                 }
-                if (TotalAmountCategorywise > Convert.ToDecimal(MaxCategoryExemption))
+                if (MaxCategoryExemption != "" && TotalAmountCategorywise > Convert.ToDecimal(MaxCategoryExemption))
                 {
                     TotalAmountCategorywise = Convert.ToDecimal(MaxCategoryExemption);
                 }
                 AllchapterITExemptionExceptHRA = AllchapterITExemptionExceptHRA + TotalAmountCategorywise;
 
 
-                foreach (var row in objPRoll_TDSExemptionDataTable.Select("ExemptionCategory='" + ExemptionCategory + "'"))
+                foreach (var row in objPRoll_TDSExemptionDataTable.Select(CategoryFilter))
                 {
                     objPRoll_TDSExemptionDataTable.Rows.Remove(row);
                 }
@@ -308,7 +309,7 @@ namespace TorroTec.DataAccessLayer
 
                         }
 
-                        if (TotalTaxableIncome > MinAmount && TotalTaxableIncome < MaxAmount)
+                        if (TotalTaxableIncome > MinAmount && TotalTaxableIncome <= MaxAmount)
                         {
                             if (DPercentage == 10 && IsPanAvailable == false) { DPercentage = 20; }
                             decimal DifferenceAmount = TotalTaxableIncome - MinAmount;
