@@ -252,6 +252,7 @@ namespace TorroTec.DataAccessLayer
             tmpPRoll_EmployeeActualEarningSalaryHeadsWithAllComponent = new System.Data.DataTable();
             objtmpPRoll_SalaryStructureHeadsForFBP = new System.Data.DataTable();
             objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsDataTable = new System.Data.DataTable();
+            objPRoll_EmployeeEarnedGrossTheoriticalDataTable = new System.Data.DataTable();
             objtmpTheoriticalSalaryCurrentMonthWithAllSalaryHeadsIncludingFBP = new System.Data.DataTable();
             objtmpTheoriticalSalaryCurrentMonthWithoutFBP = new System.Data.DataTable();
             objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP = new System.Data.DataTable();
@@ -381,6 +382,7 @@ namespace TorroTec.DataAccessLayer
             // loaded.
             IsAttendanceLocked = false; RoundLength = 0; LTAId = 0; EmployeeCode = ""; PANNo = ""; CategoryId = 0; EmployeeCompanyId = 0; Status = "Working";
             IsFinalSettlementDone = false; CheckPANForITCalculation = false; FromDate = ""; ToDate = ""; TotalBonusAmount = 0; BonusId = 0; IsBonusTaxable = false;
+            IsCalculateEarnedGross = false;
             // BonusPercentage resets to 1 rather than 0. A multiplication by it leaves the amount
             // unchanged until a real percentage is loaded, instead of zeroing the bonus.
             TotalBonusTaxableAmount = 0; BonusPercentage = 1; IsBonusPercentageApplicable = false;
