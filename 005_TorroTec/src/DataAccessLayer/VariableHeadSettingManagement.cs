@@ -6,6 +6,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System. Text;
+using System.Globalization;
 using TorroTec.DataAccessLayer;
 using TorroTec.Models;
 
@@ -27,16 +28,16 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 // Rejects a second setting for the same head, structure and pay month. The check
                 // and the insert are separate statements, so two concurrent adds can both pass.
-                string szSQLStr = "select 1 from PRoll_VariableHeadSettings where SalaryHeadId='" + objVariableHeadSetting.SalaryHeadId.ToString() + "' and SalaryStructureId='" + objVariableHeadSetting.SalaryStructureId.ToString() + "' and PayMonth='" + objVariableHeadSetting.PayMonth.ToString() + "'";
+                string szSQLStr = "select 1 from PRoll_VariableHeadSettings where SalaryHeadId='" + objVariableHeadSetting.SalaryHeadId.ToString() + "' and SalaryStructureId='" + objVariableHeadSetting.SalaryStructureId.ToString() + "' and PayMonth='" + objVariableHeadSetting.PayMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 if (SmartOfficePayroll_ExecuteScalarInt(szSQLStr,"") > 0)
                 {
                     // The trailing ", 18, 0" is part of the message text as thrown.
                     throw new Exception("The variable component details have already been entered for the mentioned Salary Structure and Pay Month., 18, 0");
                 }
                 // Every value, numbers and dates included, is sent as a quoted string and left to
-                // the database to convert; DateTime.ToString uses the current culture, so the
-                // stored date depends on the server's locale.
-                szSQLStr = "INSERT INTO PRoll_VariableHeadSettings (SalaryHeadId, SalaryStructureId, CalculateFromMonth, CalculateToMonth, PayMonth, MaxAmount, IsConsiderMinWorkingDaysEmployee, MinWorkingDays) Values ('" + objVariableHeadSetting.SalaryHeadId.ToString() + "', '" + objVariableHeadSetting.SalaryStructureId.ToString() + "', '" + objVariableHeadSetting.CalculateFromMonth.ToString() + "', '" + objVariableHeadSetting.CalculateToMonth.ToString() + "', '" + objVariableHeadSetting.PayMonth.ToString() + "', '" + objVariableHeadSetting.MaxAmount.ToString() + "', '" + objVariableHeadSetting.IsConsiderMinWorkingDaysEmployee.ToString() + "', '" + objVariableHeadSetting.MinWorkingDays.ToString() + "')";
+                // the database to convert; dates and amounts are formatted with the invariant
+                // culture, so the stored values do not depend on the server's locale.
+                szSQLStr = "INSERT INTO PRoll_VariableHeadSettings (SalaryHeadId, SalaryStructureId, CalculateFromMonth, CalculateToMonth, PayMonth, MaxAmount, IsConsiderMinWorkingDaysEmployee, MinWorkingDays) Values ('" + objVariableHeadSetting.SalaryHeadId.ToString() + "', '" + objVariableHeadSetting.SalaryStructureId.ToString() + "', '" + objVariableHeadSetting.CalculateFromMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', '" + objVariableHeadSetting.CalculateToMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', '" + objVariableHeadSetting.PayMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', '" + objVariableHeadSetting.MaxAmount.ToString(CultureInfo.InvariantCulture) + "', '" + objVariableHeadSetting.IsConsiderMinWorkingDaysEmployee.ToString() + "', '" + objVariableHeadSetting.MinWorkingDays.ToString() + "')";
                 SmartOfficePayroll_ExecuteNonQuery(szSQLStr, "");
             }
             finally
@@ -61,9 +62,14 @@ namespace TorroTec.DataAccessLayer
                     // The message says delete although this path is an update.
                     throw new Exception("This Variable Pay has already been paid to employees. You cannot delete., 18, 0");
                 }
-                // The update does not repeat the duplicate check done on add, so it can move a row
-                // onto a head, structure and pay month already taken.
-                szSQLStr = "UPDATE PRoll_VariableHeadSettings SET    SalaryHeadId = '" + objVariableHeadSetting.SalaryHeadId.ToString() + "', SalaryStructureId = '" + objVariableHeadSetting.SalaryStructureId.ToString() + "', CalculateFromMonth = '" + objVariableHeadSetting.CalculateFromMonth.ToString() + "', CalculateToMonth = '" + objVariableHeadSetting.CalculateToMonth.ToString() + "', PayMonth = '" + objVariableHeadSetting.PayMonth.ToString() + "', MaxAmount = '" + objVariableHeadSetting.MaxAmount.ToString() + "', IsConsiderMinWorkingDaysEmployee = '" + objVariableHeadSetting.IsConsiderMinWorkingDaysEmployee.ToString() + "', MinWorkingDays = '" + objVariableHeadSetting.MinWorkingDays.ToString() + "' WHERE  VariableHeadId = '" + objVariableHeadSetting.VariableHeadId.ToString() + "'";
+                // The update repeats the duplicate check done on add, ignoring the row being edited,
+                // so it cannot move a row onto a head, structure and pay month already taken.
+                szSQLStr = "select 1 from PRoll_VariableHeadSettings where SalaryHeadId='" + objVariableHeadSetting.SalaryHeadId.ToString() + "' and SalaryStructureId='" + objVariableHeadSetting.SalaryStructureId.ToString() + "' and PayMonth='" + objVariableHeadSetting.PayMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and VariableHeadId<>'" + objVariableHeadSetting.VariableHeadId.ToString() + "'";
+                if (SmartOfficePayroll_ExecuteScalarInt(szSQLStr, "") > 0)
+                {
+                    throw new Exception("The variable component details have already been entered for the mentioned Salary Structure and Pay Month., 18, 0");
+                }
+                szSQLStr = "UPDATE PRoll_VariableHeadSettings SET    SalaryHeadId = '" + objVariableHeadSetting.SalaryHeadId.ToString() + "', SalaryStructureId = '" + objVariableHeadSetting.SalaryStructureId.ToString() + "', CalculateFromMonth = '" + objVariableHeadSetting.CalculateFromMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', CalculateToMonth = '" + objVariableHeadSetting.CalculateToMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', PayMonth = '" + objVariableHeadSetting.PayMonth.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "', MaxAmount = '" + objVariableHeadSetting.MaxAmount.ToString(CultureInfo.InvariantCulture) + "', IsConsiderMinWorkingDaysEmployee = '" + objVariableHeadSetting.IsConsiderMinWorkingDaysEmployee.ToString() + "', MinWorkingDays = '" + objVariableHeadSetting.MinWorkingDays.ToString() + "' WHERE  VariableHeadId = '" + objVariableHeadSetting.VariableHeadId.ToString() + "'";
                 SmartOfficePayroll_ExecuteNonQuery(szSQLStr, "");
             }
             finally
