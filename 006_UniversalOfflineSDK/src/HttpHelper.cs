@@ -360,6 +360,18 @@ namespace UniversalOfflineSDK
             {
                 bool_Result = false;
                 Errorinfo = ex.Message + "\r\n";
+                WebException webEx = ex as WebException;
+                if (webEx != null && webEx.Response != null)
+                {
+                    webEx.Response.Close();
+                }
+            }
+            finally
+            {
+                if (httpWebRequest != null)
+                {
+                    httpWebRequest.Abort();
+                }
             }
             return bool_Result;
         }//HttpWebRequestPut方法结束
@@ -423,6 +435,18 @@ namespace UniversalOfflineSDK
             {
                 bool_Result = false;
                 Errorinfo = ex.Message + "\r\n";
+                WebException webEx = ex as WebException;
+                if (webEx != null && webEx.Response != null)
+                {
+                    webEx.Response.Close();
+                }
+            }
+            finally
+            {
+                if (httpWebRequest != null)
+                {
+                    httpWebRequest.Abort();
+                }
             }
             return bool_Result;
         }//HttpWebRequestPutRaw方法结束
