@@ -72,9 +72,9 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 int FinancialYear = 0;
                 DateTime pfromdate = Convert.ToDateTime(ValidFrom);
-                // Months 1 and 2 count toward the year before, so 2024-02-15 gives 2023 and
-                // 2024-03-01 gives 2024.
-                if (pfromdate.Month < 3)
+                // Months 1 to 3 count toward the year before, so 2024-03-15 gives 2023 and
+                // 2024-04-01 gives 2024.
+                if (pfromdate.Month < 4)
                 {
                     FinancialYear = pfromdate.Year - 1;
                 }
