@@ -51,6 +51,8 @@ namespace TorroTec.DataAccessLayer
                     IsOnDays = Convert.ToBoolean(objPRoll_EmployeeArrearDataTable.Rows[0]["IsOnDays"]);
                     ParyDays = Convert.ToDecimal(objPRoll_EmployeeArrearDataTable.Rows[0]["ArrearPayDays"]);
                 }
+                StrSQL = "delete from PRoll_EmployeeArrearAmount where ArrearRefMonth=#" + ArrearReferMonthYear.ToString("yyyy-MM-dd") + "# and EmployeeId=" + EmployeeId;
+                SmartOfficePayroll_ExecuteNonQuery(StrSQL, "");
 
 
                 SalaryHeadIds1 = SalaryHeadIds;
@@ -197,9 +199,9 @@ namespace TorroTec.DataAccessLayer
 
                     decimal PF_EmployeeCutOffObj = 0;
                     PF_EmployeeCutOffObj = EmployeePFGrossAmountVariable;
+                    decimal EmployeePFAmountVariable = 0;
                     if (EmployeePFGrossAmountVariable > 0)
                     {
-                        decimal EmployeePFAmountVariable;
 
                         if(IsRestrictEmployeeShare == true)
                         {
@@ -221,12 +223,12 @@ namespace TorroTec.DataAccessLayer
                          
                             EmployeePFAmountVariable = 0;
                             EmployeePFAmountVariable = EmployeePFGrossAmountVariable * (PF_EmployeePercentage / 100);
-                            SupplementaryEmployeePF = EmployeePFAmountVariable;
+                            SupplementaryEmployeePF = SupplementaryEmployeePF + EmployeePFAmountVariable;
                         
                         
                     }
                     StrSQL = "update PRoll_EmployeeArrearAmount  " +
-                        " set EmployeePFGrossAmount=" + EmployeePFGrossAmountVariable.ToString() + ",EmployeePFAmount=" + SupplementaryEmployeePF.ToString() + "" +
+                        " set EmployeePFGrossAmount=" + EmployeePFGrossAmountVariable.ToString() + ",EmployeePFAmount=" + EmployeePFAmountVariable.ToString() + "" +
                         "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd")+"#";
                     SmartOfficePayroll_ExecuteNonQuery(StrSQL, "");
 
@@ -296,12 +298,12 @@ namespace TorroTec.DataAccessLayer
 
                     EmployerEPSPFCurrentValue = SmartOfficePayroll_ExecuteScalarDecimal("select  PFEmployeerPensionFundAmount from PRoll_ActualEmployeePF_ESI_PT_Deductions " +
                    "  where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "#", "");
-                    EmployerEPSPFDiffValue = EmployerEPSPFCurrentValue + SupplementaryEmployerPensionFundPFAmount;
+                    EmployerEPSPFDiffValue = EmployerEPSPFCurrentValue + EmployerPensionFundAmountVariable;
 
                     if (EmployerEPSPFCurrentValue >= MaxEPSContri)
                     {
-                        SupplementaryEmployerPF = SupplementaryEmployerPF + SupplementaryEmployerPensionFundPFAmount;
-                        SupplementaryEmployerPensionFundPFAmount = 0;
+                        SupplementaryEmployerPF = SupplementaryEmployerPF + EmployerPensionFundAmountVariable;
+                        SupplementaryEmployerPensionFundPFAmount = SupplementaryEmployerPensionFundPFAmount - EmployerPensionFundAmountVariable;
                     }
                     else if (EmployerEPSPFDiffValue >= MaxEPSContri)
                     {
@@ -309,10 +311,10 @@ namespace TorroTec.DataAccessLayer
                         decimal EmployerEPSPFDiffValue2 = 0;
 
                         EmployerEPSPFDiffValue1 = MaxEPSContri - EmployerEPSPFCurrentValue;
-                        EmployerEPSPFDiffValue2 = SupplementaryEmployerPensionFundPFAmount - EmployerEPSPFDiffValue1;
+                        EmployerEPSPFDiffValue2 = EmployerPensionFundAmountVariable - EmployerEPSPFDiffValue1;
 
                         SupplementaryEmployerPF = SupplementaryEmployerPF + EmployerEPSPFDiffValue2;
-                        SupplementaryEmployerPensionFundPFAmount = EmployerEPSPFDiffValue1;
+                        SupplementaryEmployerPensionFundPFAmount = SupplementaryEmployerPensionFundPFAmount - EmployerEPSPFDiffValue2;
                     }
 
 
@@ -477,7 +479,7 @@ namespace TorroTec.DataAccessLayer
              PresentDays = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays "+
                       "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString("yyyy-MM-dd") + "#", "");
           PresentDays2 = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays "+
-                         "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer1Month.ToString("yyyy-MM-dd") + "#", "");
+                         "  from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#" + LOPReversalRefer2Month.ToString("yyyy-MM-dd") + "#", "");
                 decimal LOPReversalAmount = 0;
                 decimal LOPReversalAmount2 = 0;
 
@@ -495,6 +497,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     decimal LOPReversalAmount4 = 0;
                     LOPReversalAmount4 = (LOPReversalAmount2 / PresentDays2) * LOPReversal2Days;
+                    LOPReversalAmount3 = LOPReversalAmount3 + LOPReversalAmount4;
                 }
 
                 if (IsLOPReversal1Applicable == true)
