@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using System.Data;
+using TorroTec.DataAccessLayer;
+using Xunit;
+
+namespace Tests.TorroTec
+{
+    /// <summary>
+    /// Payroll reports of ReportControllerManagement, run on the payroll test database.
+    /// </summary>
+    [Collection("Database")]
+    public class ReportControllerTests
+    {
+        /// <summary>
+        /// An employee moved from TWPL to NEW after April 2024 (the audit row of the move is
+        /// effective from June): April's ESI register shows the company of April, TWPL.
+        /// </summary>
+        [Fact]
+        public void ESIRegister_ShowsTheCompanyBeforeALaterTransfer()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_ESIGroup (ESIGroupName, ESINumber) values (1, '31000123450000999')");
+            db.SmartOfficePayroll_ExecuteNonQuery("update Companies set ESIGroupId=(select max(ESIGroupId) from PRoll_ESIGroup)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into EmployeesAudit (EmployeeId, EmployeeName, EmployeeCode, Gender, CompanyId, DepartmentId, CategoryId, EmployeeCodeInDevice, EmployementType, Status, EffectiveFrom) select EmployeeId, EmployeeName, EmployeeCode, Gender, CompanyId, DepartmentId, CategoryId, EmployeeCodeInDevice, 'Permanent', Status, #2024-06-01# from Employees");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into Companies (CompanyFName, CompanySName, RecordStatus, ESIGroupId) values ('New Works Pvt Ltd', 'NEW', 1, (select max(ESIGroupId) from PRoll_ESIGroup))");
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set IsESINo=1, ESINo='1234567890', ESIDispensary='Pune', CompanyId=(select max(CompanyId) from Companies)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_ActualEmployeePF_ESI_PT_Deductions (EmployeeId, SalaryMonthYear, ESIGrossAmount, EmployeeESIAmount, EmployerESIAmount) values (" + db.EmployeeId + ", #2024-04-01#, 20000, 150, 650)");
+
+            DataSet ds = new RepotManagement().ESIMonthlyReport(db.EmployeeId.ToString(), "2024-04-01", " order by stringCode,NumericCode");
+            List<DataTable> dtlist = new ReportControllerManagement().ESIRegister_Click(ds, "2024-04-01");
+
+            Assert.Equal("TWPL", dtlist[1].Rows[0]["CompanySName"]);
+        }
+    }
+}
