@@ -771,6 +771,15 @@ namespace TorroTec
             return Convert.ToInt32(dd);
         }
 
+        // Age in completed years on the last day of Month's month.
+        public static int AgeAtMonthEnd(DateTime DOB, DateTime Month)
+        {
+            DateTime AgeDate = new DateTime(Month.Year, Month.Month, DateTime.DaysInMonth(Month.Year, Month.Month));
+            int Age = AgeDate.Year - DOB.Year;
+            if (DOB.Date > AgeDate.AddYears(-Age)) Age--;
+            return Age;
+        }
+
         public static long DateDiff_Long(DateInterval objDateInterval, DateTime Date1, DateTime Date2)
         {
             double dd = 0;

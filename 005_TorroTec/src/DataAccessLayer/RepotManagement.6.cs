@@ -115,9 +115,7 @@ namespace TorroTec.DataAccessLayer
                 // slab follows the employee's age in the reported year. With DOB left at
                 // DateTime.MinValue, age is very large and matches only a slab whose MaxAge covers
                 // it.
-                DateTime AgeDate = new DateTime(EndMonth.Year, EndMonth.Month, DateTime.DaysInMonth(EndMonth.Year, EndMonth.Month));
-                age = AgeDate.Year - DOB.Year;
-                if (DOB.Date > AgeDate.AddYears(-age)) age--;
+                age = CommonFunction.AgeAtMonthEnd(DOB, EndMonth);
 
                 // TDSExemptionId 1 and zero declarations are excluded, so only exemptions that
                 // were actually declared appear.

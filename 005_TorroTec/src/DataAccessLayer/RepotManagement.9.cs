@@ -301,10 +301,7 @@ namespace TorroTec.DataAccessLayer
                     if (dtEmployeeDetail.Rows.Count == 0)
                         continue;
 
-                    DateTime AgeDate = Convert.ToDateTime(SalaryMonthYear), DOB = Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]);
-                    AgeDate = new DateTime(AgeDate.Year, AgeDate.Month, DateTime.DaysInMonth(AgeDate.Year, AgeDate.Month));
-                    int EmployeeAge = AgeDate.Year - DOB.Year;
-                    if (DOB.Date > AgeDate.AddYears(-EmployeeAge)) EmployeeAge--;
+                    int EmployeeAge = CommonFunction.AgeAtMonthEnd(Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]), Convert.ToDateTime(SalaryMonthYear));
 
                     dtAllEmployees.Rows.Add(dtEmployeeDetail.Rows[0]["EmployeeName"], dtEmployeeDetail.Rows[0]["EmployeeCode"], Convert.ToDateTime(SalaryMonthYear).ToString("dd-MMM-yyyy"), FactoryName, FactoryAct, State, dtEmployeeDetail.Rows[0]["DOJ"] == DBNull.Value ? "" : Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOJ"]).ToString("dd-MMM-yyyy"),
                         Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"), dtEmployeeDetail.Rows[0]["DOC"] == DBNull.Value ? "" : Convert.ToDateTime(dtEmployeeDetail.Rows[0]["DOC"]).ToString("dd-MMM-yyyy"), dtEmployeeDetail.Rows[0]["FatherName"], dtEmployeeDetail.Rows[0]["ResidentialAddress"], dtEmployeeDetail.Rows[0]["Gender"],

@@ -354,9 +354,7 @@ namespace TorroTec.DataAccessLayer
 
             // Age is measured in completed years to the last day of the salary month, so
             // recomputing a past month uses the age in that month.
-            DateTime AgeDate = new DateTime(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month, DateTime.DaysInMonth(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month));
-            EmployeeAge = AgeDate.Year - DOB.Year;
-            if (DOB.Date > AgeDate.AddYears(-EmployeeAge)) EmployeeAge--;
+            EmployeeAge = CommonFunction.AgeAtMonthEnd(DOB, SalaryMonthDateTime);
 
 
 
