@@ -7,8 +7,8 @@ using Microsoft.Reporting.WinForms;
 using pelteLin;
 using pelteLin_Library.ClassObj;
 using pelteLin_Library.Data_Access_Layler;
-using Tests.Library001;
-using Tests.Payroll004;
+using Tests.Library;
+using Tests.Payroll;
 using Xunit;
 
 namespace Tests.Reports

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using SmartOfficePayroll.Reports;
-using Tests.Payroll004;
+using Tests.Payroll;
 using Xunit;
 
 namespace Tests.Reports

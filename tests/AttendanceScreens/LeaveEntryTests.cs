@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using pelteLin;
+using pelteLin_Library.ClassObj;
+using pelteLin_Library.Data_Access_Layler;
+using TorroTec;
+using Xunit;
+
+namespace Tests.AttendanceScreens
+{
+    [Collection("Database")]
+    public class LeaveEntryTests
+    {
+        [Fact]
+        public void LeaveAssignedFromTheEntriesScreenIsSavedAndListed()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // The first login's upgrade steps add the leave types; CL is one of them.
+            int LeaveTypeId = Convert.ToInt32(Screens.Select("select LeaveTypeId from LeaveTypes where LeaveTypeCode='CL'").Rows[0][0]);
+            Screens.Sql("insert into EmployeesLeavesBalance(EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values(1," + LeaveTypeId + ",10,2025)");
+
+            string message = "";
+            string listed;
+            using (frmEmployeeLeaveEntries frmList = new frmEmployeeLeaveEntries())
+            {
+                frmList.Show();
+                Screens.Control<DateTimePicker>(frmList, "dtp_FromDate").Value = new DateTime(2025, 3, 1);
+                Screens.Control<DateTimePicker>(frmList, "dtp_ToDate").Value = new DateTime(2025, 3, 31);
+
+                Screens.Drive(() => Screens.Field<ToolStripButton>(frmList, "toolStripButton1").PerformClick(), dialog =>
+                {
+                    if (dialog is frmAssignEmployeeLeaveEntry)
+                    {
+                        Screens.Control<ComboBox>(dialog, "drp_LeaveType").SelectedValue = LeaveTypeId;
+                        Screens.Control<DateTimePicker>(dialog, "dtp_FromDate").Value = new DateTime(2025, 3, 4);
+                        Screens.Control<DateTimePicker>(dialog, "dtp_ToDate").Value = new DateTime(2025, 3, 5);
+                        Screens.Control<DataGridView>(dialog, "DG_Employee").Rows[0].Cells["chk_Emp"].Value = true;
+                        Screens.Control<Button>(dialog, "btn_AssignLeave").PerformClick();
+                    }
+                    else if (dialog is frm_MessageBox)
+                    {
+                        message = Screens.Control<TextBox>(dialog, "txt_Message").Text;
+                    }
+                });
+                DataGridViewRow row = Screens.Control<DataGridView>(frmList, "DG_EmployeeLeaveEntry").Rows.Cast<DataGridViewRow>().Single();
+                listed = row.Cells["EmployeeCode"].Value + " " + row.Cells["LeaveTypeCode"].Value + " " + row.Cells["TotalLeaveDays"].Value;
+            }
+
+            Assert.Contains("Leave Assigned Successfully for Employee-E101", message);
+            // 4 and 5 March: both days count, as they do in the balance.
+            Assert.Equal("E101 CL 2", listed);
+            Assert.Equal(8.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1").Rows[0][0]));
+        }
+
+        [Fact]
+        public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) select 1,LeaveTypeId,#2025-03-04#,#2025-03-04#,'1',1 from LeaveTypes where LeaveTypeCode='CL'");
+
+            List<string> texts;
+            using (frmEmployeeLeaveEntries frmList = new frmEmployeeLeaveEntries())
+            {
+                frmList.Show();
+                Screens.Control<DateTimePicker>(frmList, "dtp_FromDate").Value = new DateTime(2025, 3, 1);
+                Screens.Control<DateTimePicker>(frmList, "dtp_ToDate").Value = new DateTime(2025, 3, 31);
+                Screens.Control<ComboBox>(frmList, "drp_Company").SelectedValue = 1;
+                DataGridViewRow row = Screens.Control<DataGridView>(frmList, "DG_EmployeeLeaveEntry").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal("C1 D1 CAT", row.Cells["CompanySName"].Value + " " + row.Cells["DepartmentSName"].Value + " " + row.Cells["CategorySName"].Value);
+                row.Selected = true;
+
+                // The delete button acts on its mouse-down; its question is answered Yes.
+                ToolStripButton btnDelete = Screens.Field<ToolStripButton>(frmList, "toolStripButton2");
+                texts = Screens.Drive(() => typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(btnDelete, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }), null, DialogResult.Yes);
+            }
+
+            Assert.Contains(texts, text => text.Contains("Deleted Successfully"));
+            Assert.Equal(0, Screens.Select("select * from EmployeeLeaveEntries").Rows.Count);
+        }
+
+        [Fact]
+        public void ViewOnlyUserCannotDeleteALeaveEntryAfterTheGridReloads()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) select 1,LeaveTypeId,#2025-03-04#,#2025-03-04#,'1',1 from LeaveTypes where LeaveTypeCode='CL'");
+            // A non-admin user of company 1 with only the leave entries' view permission (59), signed in.
+            Screens.Sql("insert into SystemUsers(LoginName,LoginPassword,IsAdmin,RoleName,RecordStatus) values('viewer','" + CommonFunction.Encrypt("viewer") + "',0,'viewer',1)");
+            Screens.Sql("insert into UserCompanies(UserId,CompanyId) select UserId,1 from SystemUsers where LoginName='viewer'");
+            Screens.Sql("insert into UserPermissions(UserId,PermissionId) select UserId,59 from SystemUsers where LoginName='viewer'");
+            SystemUser objSystemUser = new SystemUser { LoginName = "viewer", LoginPassword = CommonFunction.Encrypt("viewer") };
+            MasterDetail objMasterDetail = new MasterDetail();
+            Assert.Equal("", new LoginDAL().UserLogin(ref objSystemUser, ref objMasterDetail, false, false));
+            User.objSystemUser = objSystemUser;
+            User.objMasterDetail = objMasterDetail;
+
+            using (frmEmployeeLeaveEntries frmList = new frmEmployeeLeaveEntries())
+            {
+                frmList.Show();
+                Screens.Control<DateTimePicker>(frmList, "dtp_FromDate").Value = new DateTime(2025, 3, 1);
+                Screens.Control<DateTimePicker>(frmList, "dtp_ToDate").Value = new DateTime(2025, 3, 31);
+                // Typing in the code box reloads the grid.
+                Screens.Control<TextBox>(frmList, "txt_EmpCode").Text = "E101";
+                Screens.Control<DataGridView>(frmList, "DG_EmployeeLeaveEntry").Rows.Cast<DataGridViewRow>().Single().Selected = true;
+
+                // The user can press the delete button only while it is enabled; its question is answered Yes.
+                ToolStripButton btnDelete = Screens.Field<ToolStripButton>(frmList, "toolStripButton2");
+                if (btnDelete.Enabled)
+                    Screens.Drive(() => typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(btnDelete, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }), null, DialogResult.Yes);
+            }
+
+            Assert.Equal(1, Screens.Select("select * from EmployeeLeaveEntries").Rows.Count);
+        }
+    }
+}
