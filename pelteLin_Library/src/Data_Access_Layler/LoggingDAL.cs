@@ -9,7 +9,7 @@ namespace pelteLin_Library.Data_Access_Layler
     {
         /// <summary>
         /// Writes one line to AppChangeLog with the logged-in user and this machine's address.
-        /// The table comes with the 8.1 to 8.2 upgrade; before it exists nothing is written, so
+        /// The table comes with the 8.1 to 8.4 upgrade; before it exists nothing is written, so
         /// the change being logged is never undone by its log.
         /// </summary>
         public void InserLog(string Message)

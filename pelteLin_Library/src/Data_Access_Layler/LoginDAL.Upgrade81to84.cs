@@ -12,7 +12,7 @@ namespace pelteLin_Library.Data_Access_Layler
     public partial class LoginDAL : DatabaseGlobal
     {
 
-        private string OfficueSuite81to82(ref ClassObj.MasterDetail objMasterDetail)
+        private string OfficeSuite81to84(ref ClassObj.MasterDetail objMasterDetail)
         {
             string strSQL = string.Empty;
             string strVersion = "";

@@ -450,7 +450,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 OfficeSuite51to52, OfficeSuite52to53, OfficeSuite53to54, OfficeSuite54to55, OfficeSuite55to56, OfficeSuite56to57,
                 OfficeSuite57to58, OfficeSuite58to59, OfficeSuite59to60, OfficeSuite60to61, OfficeSuite61to62, OfficeSuite62to63,
                 OfficeSuite63to64, OfficeSuite64to65, OfficeSuite65to66, OfficeSuite66to67, OfficeSuite67to68, OfficeSuite68to69,
-                OfficeSuite69to70, OfficueSuite70to71, OfficeSuite71to72, OfficueSuite72to81, OfficueSuite81to82, OfficueSuite84to85 })
+                OfficeSuite69to70, OfficueSuite70to71, OfficeSuite71to72, OfficueSuite72to81, OfficeSuite81to84, OfficueSuite84to85 })
             {
                 strMessage = objUpgradeStep(ref objMasterDetail);
                 if (strMessage != "")
