@@ -22,19 +22,19 @@ namespace pelteLin_Library.Data_Access_Layler
             // column or table that already exists.
             var strsql = string.Empty;
 
-            var cord = "";
+            var strVersion = "";
 
             strsql = "Select Version from MasterSettings";
-            cord = eTime_ExecuteScalar(strsql).ToString();
+            strVersion = eTime_ExecuteScalar(strsql).ToString();
 
             // The comparison is ordinal and case-sensitive, so the stored text must match one of
             // these strings character for character, spacing included. Any other value leaves the
             // database untouched, including the 8.1 text written at the end of this method. That
             // is what stops the steps from running again once the stamp is in place.
-            if (cord.Equals("Pelvalio Smart Office Suite 7.2") || cord.Equals("Pelvalio Smart Office Suite 7.5") ||
-                cord.Equals("Pelvalio Smart Office Suite 7.6") || cord.Equals("Pelvalio Smart Office Suite 7.7") ||
-                cord.Equals("Pelvalio Smart Office Suite 7.8") || cord.Equals("Pelvalio Smart Office Suite 7.9") ||
-                cord.Equals("Pelvalio Smart Office Suite 8.0"))
+            if (strVersion.Equals("Pelvalio Smart Office Suite 7.2") || strVersion.Equals("Pelvalio Smart Office Suite 7.5") ||
+                strVersion.Equals("Pelvalio Smart Office Suite 7.6") || strVersion.Equals("Pelvalio Smart Office Suite 7.7") ||
+                strVersion.Equals("Pelvalio Smart Office Suite 7.8") || strVersion.Equals("Pelvalio Smart Office Suite 7.9") ||
+                strVersion.Equals("Pelvalio Smart Office Suite 8.0"))
             {
                 #region For Access DB
 
