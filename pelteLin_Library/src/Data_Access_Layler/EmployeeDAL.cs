@@ -421,10 +421,10 @@ namespace pelteLin_Library.Data_Access_Layler
             Int32 LocationCount = 0;
             Int32 DesignationCount = 0;
             string Sql_Cmd = "select count(*) from Locations where LocationName='" + SqlText(Location) + "'";
-            object Budget_Line_Item = eTime_ExecuteScalar(Sql_Cmd);
-            if (Budget_Line_Item != null)
+            object objLocationCount = eTime_ExecuteScalar(Sql_Cmd);
+            if (objLocationCount != null)
             {
-                LocationCount = Convert.ToInt16(Budget_Line_Item);
+                LocationCount = Convert.ToInt16(objLocationCount);
             }
             if (LocationCount == 0)
             {
@@ -434,10 +434,10 @@ namespace pelteLin_Library.Data_Access_Layler
             }
 
             Sql_Cmd = "select count(*) from Designations where DesignationsName='" + SqlText(Designation) + "'";
-            object Budget_Line_Item1 = eTime_ExecuteScalar(Sql_Cmd);
-            if (Budget_Line_Item1 != null)
+            object objDesignationCount = eTime_ExecuteScalar(Sql_Cmd);
+            if (objDesignationCount != null)
             {
-                DesignationCount = Convert.ToInt16(Budget_Line_Item1);
+                DesignationCount = Convert.ToInt16(objDesignationCount);
             }
             if (DesignationCount == 0)
             {
