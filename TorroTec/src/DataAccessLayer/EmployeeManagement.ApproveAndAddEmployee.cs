@@ -27,7 +27,7 @@ namespace TorroTec.DataAccessLayer
                 query = "select count(*) from Employees where EmployeeId=" + SqlNumber(ManagerId) + " and IsCompnayHead=1";
                 bool IsCompHead = SmartOfficePayroll_ExecuteScalarBool(query, "");
                 query = "select count(*) from Employees where EmployeeId=" + SqlNumber(ManagerId) + " and IsDepartmentHead=1";
-                bool IsDepHeadibutionHead = SmartOfficePayroll_ExecuteScalarBool(query, "");
+                bool IsDepHead = SmartOfficePayroll_ExecuteScalarBool(query, "");
                 query = "select count(*) from EmployeeReportingManagers where ReportingManagerId=" + SqlNumber(ManagerId) + " and EmployeeId=" + SqlNumber(EmployeeId) + " and ManagerLevel='Primary'";
                 bool IsPriManager = SmartOfficePayroll_ExecuteScalarBool(query, "");
                 query = "select count(*) from EmployeeReportingManagers where ReportingManagerId=" + SqlNumber(ManagerId) + " and EmployeeId=" + SqlNumber(EmployeeId) + " and ManagerLevel='Secondary'";
@@ -83,7 +83,7 @@ namespace TorroTec.DataAccessLayer
 
                 query = "select count(*) from ApprovalWorkFlow where WorkFlowType='" + SqlText(EntityName) + "' and IsDepartmentHead=1 and CategoryId in (0," + CatNo.ToString() + ")";
                 int DHCount = SmartOfficePayroll_ExecuteScalarInt(query, "");
-                if (DHCount > 0 & IsDepHeadibutionHead)
+                if (DHCount > 0 & IsDepHead)
                 {
                     if (IsApproved)
                         query = "Update " + MultiApproverTableName + " set IsDepartmentHeadApproved=1,DepartmentHeadId=" + SqlNumber(ManagerId) + ",DepartmentHeadRemarks='" + SqlText(ManagerRemarks) + "',DepartmentHeadLastModified='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where " + FilterExpression;
