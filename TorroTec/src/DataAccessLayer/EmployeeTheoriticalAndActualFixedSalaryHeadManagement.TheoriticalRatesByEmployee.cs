@@ -92,7 +92,7 @@ namespace TorroTec.DataAccessLayer
                 objEmployeeTheoriticalFixedSalaryRateDetails.CompanySName = ObjExistingRecord[0].CompanySName;
                 objEmployeeTheoriticalFixedSalaryRateDetails.DepartmentSName = ObjExistingRecord[0].DepartmentSName;
                 objEmployeeTheoriticalFixedSalaryRateDetails.DOJ = ObjExistingRecord[0].DOJ;
-                int variable1 = 1;
+                int SlotNo = 1;
                 // Each structure head takes the slot number equal to its position in the structure
                 // list, counting from 1. The position is counted whether or not the head matched
                 // anything. For example, if the third head has no earning or deduction rate, slot
@@ -109,7 +109,7 @@ namespace TorroTec.DataAccessLayer
                     // head has both an earning rate and a deduction row, only the earning slot is
                     // filled for that position. The deduction slot with the same number stays
                     // empty.
-                    if (variable1 == 1 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    if (SlotNo == 1 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId1 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName1 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
@@ -118,105 +118,105 @@ namespace TorroTec.DataAccessLayer
                         // than zero. Zero or a negative value marks it as not lump sum.
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId1LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 2 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 2 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId2 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName2 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId2Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId2LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 3 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 3 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId3 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName3 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId3Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId3LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 4 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 4 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId4 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName4 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId4Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId4LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 5 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 5 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId5 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName5 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId5Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId5LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 6 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 6 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId6 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName6 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId6Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId6LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 7 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 7 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId7 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName7 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId7Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId7LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 8 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 8 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId8 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName8 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId8Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId8LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 9 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 9 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId9 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName9 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId9Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId9LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 10 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 10 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId10 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName10 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId10Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId10LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 11 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 11 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId11 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName11 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId11Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId11LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 12 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 12 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId12 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName12 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId12Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId12LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 13 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 13 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId13 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName13 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId13Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId13LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 14 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 14 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId14 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName14 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId14Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId14LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 15 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
+                    else if (SlotNo == 15 && ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId) != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId15 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadId;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadName15 = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadName;
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadId15Amount = ObjExistingRecord.Find(p => p.SalaryHeadId == objSalaryStructureHead.SalaryHeadId).SalaryHeadAmount;
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadId15LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 1 && dr1 != null)
+                    else if (SlotNo == 1 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId1 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName1 = Convert.ToString(dr1["SalaryHeadName"]);
@@ -226,98 +226,98 @@ namespace TorroTec.DataAccessLayer
                         // than zero means lump sum.
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId1LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 2 && dr1 != null)
+                    else if (SlotNo == 2 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId2 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName2 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId2Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId2LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 3 && dr1 != null)
+                    else if (SlotNo == 3 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId3 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName3 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId3Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId3LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 4 && dr1 != null)
+                    else if (SlotNo == 4 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId4 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName4 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId4Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId4LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 5 && dr1 != null)
+                    else if (SlotNo == 5 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId5 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName5 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId5Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId5LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 6 && dr1 != null)
+                    else if (SlotNo == 6 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId6 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName6 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId6Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId6LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 7 && dr1 != null)
+                    else if (SlotNo == 7 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId7 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName7 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId7Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId7LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 8 && dr1 != null)
+                    else if (SlotNo == 8 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId8 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName8 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId8Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId8LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 9 && dr1 != null)
+                    else if (SlotNo == 9 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId9 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName9 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId9Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId9LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 10 && dr1 != null)
+                    else if (SlotNo == 10 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId10 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName10 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId10Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId10LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 11 && dr1 != null)
+                    else if (SlotNo == 11 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId11 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName11 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId11Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId11LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 12 && dr1 != null)
+                    else if (SlotNo == 12 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId12 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName12 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId12Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId12LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 13 && dr1 != null)
+                    else if (SlotNo == 13 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId13 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName13 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId13Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId13LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 14 && dr1 != null)
+                    else if (SlotNo == 14 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId14 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName14 = Convert.ToString(dr1["SalaryHeadName"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId14Amount = Convert.ToDecimal(dr1["SalaryHeadAmount"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.IsSalaryHeadDeductionIdId14LumpSum = objSalaryStructureHead.LumpSum > 0 ? true : false;
                     }
-                    else if (variable1 == 15 && dr1 != null)
+                    else if (SlotNo == 15 && dr1 != null)
                     {
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionId15 = Convert.ToInt32(dr1["SalaryHeadId"]);
                         objEmployeeTheoriticalFixedSalaryRateDetails.SalaryHeadDeductionName15 = Convert.ToString(dr1["SalaryHeadName"]);
@@ -326,7 +326,7 @@ namespace TorroTec.DataAccessLayer
                     }
                     // Only positions 1 to 15 match a branch. Structure heads past the fifteenth
                     // still advance the counter, but they are never written to the record.
-                    variable1++;
+                    SlotNo++;
                 }
                 // The earning total adds only the amounts in slots 1 to 10, so amounts placed in
                 // slots 11 to 15 are not counted here. Any slot never filled keeps its default
