@@ -820,11 +820,11 @@ namespace TorroTec.DataAccessLayer
             {
                 earnings.Add(new Models.Earning { EarningId = Convert.ToInt32(dr["AdditionalEarningId"]), EarningName = Convert.ToString(dr["AdditionalEarningName"]), EarningAmount = dr["Amount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["Amount"]), IsPayInSalaryPayslip = true, DepartmentSName = Convert.ToString(dr["DepartmentSName"]) });
             }
-            foreach (string[] Table in new[] { new[] { "7", "AdditionalDeductionId", "AdditionalDeductionName", "Amount" }, new[] { "8", "AdvanceId", "AdvanceName", "AmountRecovered" }, new[] { "9", "LoanId", "LoanName", "AmountRecovered" } })
+            foreach (var Source in new[] { new { Table = 7, Id = "AdditionalDeductionId", Name = "AdditionalDeductionName", Amount = "Amount" }, new { Table = 8, Id = "AdvanceId", Name = "AdvanceName", Amount = "AmountRecovered" }, new { Table = 9, Id = "LoanId", Name = "LoanName", Amount = "AmountRecovered" } })
             {
-                foreach (DataRow dr in ds.Tables[Convert.ToInt32(Table[0])].Rows)
+                foreach (DataRow dr in ds.Tables[Source.Table].Rows)
                 {
-                    deductions.Add(new Models.Deduction { DeductionId = Convert.ToInt32(dr[Table[1]]), DeductionName = Convert.ToString(dr[Table[2]]), DeductionAmount = dr[Table[3]] == DBNull.Value ? 0 : Convert.ToDecimal(dr[Table[3]]), DepartmentSName = Convert.ToString(dr["DepartmentSName"]) });
+                    deductions.Add(new Models.Deduction { DeductionId = Convert.ToInt32(dr[Source.Id]), DeductionName = Convert.ToString(dr[Source.Name]), DeductionAmount = dr[Source.Amount] == DBNull.Value ? 0 : Convert.ToDecimal(dr[Source.Amount]), DepartmentSName = Convert.ToString(dr["DepartmentSName"]) });
                 }
             }
             foreach (DataRow dr in ds.Tables[10].Rows)
