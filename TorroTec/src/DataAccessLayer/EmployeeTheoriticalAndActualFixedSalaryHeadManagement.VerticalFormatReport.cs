@@ -24,8 +24,6 @@ namespace TorroTec.DataAccessLayer
         /// </summary>
         public DataTable GetEmployeeEarnedFixedSalaryRateDetailsDataTable_CustomizeReport_VerticalFormat(DateTime SalaryMonthYearDateTime, string EmployeeIds, string APIAccountName = "")
         {
-            // Never used; the returned table comes from the helper call at the end.
-            DataTable dt_NEW = new DataTable();
             // Only the date part goes into the query, with a four-digit year, two-digit month and
             // two-digit day. Most branches compare their month column to this text with equality, so
             // such a branch only returns rows whose stored date is exactly this day. The columns
