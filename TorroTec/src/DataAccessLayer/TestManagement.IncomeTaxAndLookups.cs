@@ -390,7 +390,6 @@ namespace TorroTec.DataAccessLayer
         public DataTable GetHoldEmployeesSalarysDataTable()
         {
             var VarDs = new DataSet();
-            var VarHoldEmployeesSalarysList = new List<HoldEmployeesSalary>();
 
             try
             {
@@ -410,10 +409,8 @@ namespace TorroTec.DataAccessLayer
 
         public DataTable GetFaqDataTable(string head)
         {
-            var ass = new DataSet();
             var VarDataTable = new DataTable();
             string VarUpdateOrInsert = string.Empty;
-            var VarFaqList = new List<AssetItem>();
 
             try
             {
@@ -433,10 +430,8 @@ namespace TorroTec.DataAccessLayer
 
         public DataTable GetFaq1DataTable()
         {
-            var ass = new DataSet();
             var VarDataTable = new DataTable();
             string VarUpdateOrInsert = string.Empty;
-            var VarFaqList = new List<AssetItem>();
 
             try
             {
