@@ -264,7 +264,7 @@ namespace TorroTec.DataAccessLayer
 
                     TotalActaulBasicHRAMonth = ActualBaiscHRAMonth + TheoriticalBaiscHRAMonth + ArrearBaiscHRAMonth;
 
-                    Rentpaid10PerBasicHRAMonth = RentPaid - (TotalActaulBasicHRAMonth * Convert.ToDecimal(10) / 100);
+                    Rentpaid10PerBasicHRAMonth = RentPaid - (TotalActaulBasicHRAMonth * 10 / 100);
                     TotalRentpaid10PerBasicAmount = TotalRentpaid10PerBasicAmount + Rentpaid10PerBasicHRAMonth;
 
                     decimal Basic40PerHRAMonth = 0;
@@ -300,11 +300,11 @@ namespace TorroTec.DataAccessLayer
 
                     if (!ActualRentIsMetro)
                     {
-                        Basic40PerHRAMonth = (TotalBasicMonthlyAmountBeforeSalaryMonth * Convert.ToDecimal(40) / 100);
+                        Basic40PerHRAMonth = (TotalBasicMonthlyAmountBeforeSalaryMonth * 40 / 100);
                     }
                     else
                     {
-                        Basic40PerHRAMonth = (TotalBasicMonthlyAmountBeforeSalaryMonth * Convert.ToDecimal(50) / 100);
+                        Basic40PerHRAMonth = (TotalBasicMonthlyAmountBeforeSalaryMonth * 50 / 100);
                     }
                     TotalBasic40PerAmount = TotalBasic40PerAmount + Basic40PerHRAMonth;
 
@@ -396,7 +396,7 @@ namespace TorroTec.DataAccessLayer
                 }
                 TheoriticalBaiscHRA = TheoriticalBaiscHRA * RemainingMonth;
                 TotalActaulBasicHRA = ActualBaiscHRA + TheoriticalBaiscHRA;
-                Rentpaid10PerBasicHRA = RentPaid - (TotalActaulBasicHRA * Convert.ToDecimal(10) / 100);
+                Rentpaid10PerBasicHRA = RentPaid - (TotalActaulBasicHRA * 10 / 100);
 
 
                 decimal ActualBasicAmount = 0;
@@ -420,11 +420,11 @@ namespace TorroTec.DataAccessLayer
                 ActualTotalBasicTheoiticalAmount = ActualBasicAmount + TotalBasicTheoiticalAmount;
                 if (IsMetro == 0)
                 {
-                    Basic40Per = (ActualTotalBasicTheoiticalAmount * Convert.ToDecimal(40) / 100);
+                    Basic40Per = (ActualTotalBasicTheoiticalAmount * 40 / 100);
                 }
                 else
                 {
-                    Basic40Per = (ActualTotalBasicTheoiticalAmount * Convert.ToDecimal(50) / 100);
+                    Basic40Per = (ActualTotalBasicTheoiticalAmount * 50 / 100);
                 }
 
                 decimal TotalHRAMonthlyAmountBeforeSalaryMonth = 0;
