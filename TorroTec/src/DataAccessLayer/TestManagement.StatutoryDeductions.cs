@@ -85,7 +85,7 @@ namespace TorroTec.DataAccessLayer
                 IsPFApplicable = true;
                 PF_EmployeePFAmount = 0;
                 PF_EmployeeVolPFAmount = 0;
-                PF_EmployeePFAmount = (decimal)(EmployeePFGross * (PF_EmployeePercentage / 100));
+                PF_EmployeePFAmount = EmployeePFGross * (PF_EmployeePercentage / 100);
                 SqlString = "select top 1 * from PRoll_EmployeesVolPF " +
                 "  where EmployeeId=" + EmployeeId + " and #" + SalaryMonth + "#>= EffectiveFrom and RecordStatus=1 order by EffectiveFrom desc";
                 SmartOfficePayroll_FillDataTable(SqlString, "", objtmpPRoll_EmployeesVolPF, "");
@@ -129,7 +129,7 @@ namespace TorroTec.DataAccessLayer
 
                         VolPFGross = VolPFGross + L_AdditionalEarningVACollectionAmount;
 
-                        PF_EmployeeVolPFAmount = (decimal)(VolPFGross * (Convert.ToDecimal(VolPFPercentage) / 100));
+                        PF_EmployeeVolPFAmount = VolPFGross * (VolPFPercentage / 100);
 
                     }
                     else if (objtmpPRoll_EmployeesVolPF.Select("IsPFVolPercent='false' and PFVolAmount>0").Length > 0)
@@ -158,7 +158,7 @@ namespace TorroTec.DataAccessLayer
                         }
                     }
                     objStringBuilder.AppendLine("EmployerPFGross is - " + EmployerPFGross.ToString());
-                    PFEmployeerPensionFundAmount = (decimal)(EmployerPFGross * (PF_Employeer_PensionfundPercentage / 100));
+                    PFEmployeerPensionFundAmount = EmployerPFGross * (PF_Employeer_PensionfundPercentage / 100);
 
                     if (IsZeroPension)
                     {
@@ -186,12 +186,12 @@ namespace TorroTec.DataAccessLayer
                     }
                     decimal L_RemainingPercentage = 0;
                     L_RemainingPercentage = PF_Employeer_RemainingPercentage;
-                    PFEmployeerPFAmount = (decimal)(EmployerPFGross * (L_RemainingPercentage / 100));
+                    PFEmployeerPFAmount = EmployerPFGross * (L_RemainingPercentage / 100);
 
                     PFEmployeerPFAmount = PFEmployeerPFAmount + L_OnlyPensionAmount;
-                    AccNo2Amount = (decimal)(EmployeePFGross * AccNo2Percentage / 100);
-                    AccNo21Amount = (decimal)(EmployerPFGross * AccNo21Percentage / 100);
-                    AccNo22Amount = (decimal)(EmployerPFGross * AccNo22Percentage / 100);
+                    AccNo2Amount = EmployeePFGross * AccNo2Percentage / 100;
+                    AccNo21Amount = EmployerPFGross * AccNo21Percentage / 100;
+                    AccNo22Amount = EmployerPFGross * AccNo22Percentage / 100;
 
                 }
 
@@ -268,16 +268,16 @@ namespace TorroTec.DataAccessLayer
 
                 if (ESICGross <= ESIC_CutOff)
                 {
-                    EmployeeESIAmount = (decimal)(ESIGross * (ESIC_EmployeePercentage / 100));
-                    EmployerESIAmount = (decimal)(ESIGross * (ESIC_EmployeerPercentage / 100));
+                    EmployeeESIAmount = ESIGross * (ESIC_EmployeePercentage / 100);
+                    EmployerESIAmount = ESIGross * (ESIC_EmployeerPercentage / 100);
                     objStringBuilder.AppendLine("ESIGross is - " + ESIGross.ToString());
                 }
                 else
                 {
                     if (IsRestrictESIEmployeerShare)
                     {
-                        EmployeeESIAmount = (decimal)(ESIGross * (ESIC_EmployeePercentage / 100));
-                        EmployerESIAmount = (decimal)(ESIGross * (ESIC_EmployeerPercentage / 100));
+                        EmployeeESIAmount = ESIGross * (ESIC_EmployeePercentage / 100);
+                        EmployerESIAmount = ESIGross * (ESIC_EmployeerPercentage / 100);
                         objStringBuilder.AppendLine("ESIGross is - " + ESIGross.ToString());
                     }
                 }
