@@ -164,7 +164,7 @@ namespace TorroTec.DataAccessLayer
                         }
                         else
                         {
-                            objEmployeeGrossCTC.EmployeeId = Convert.ToInt32(EmployeeId);
+                            objEmployeeGrossCTC.EmployeeId = EmployeeId;
                             objEmployeeGrossCTC.CTC = 0;
                             objEmployeeGrossCTC.GrossSalary = 0;
                             objEmployeeGrossCTC.EffectiveFrom = EffectiveFrom;

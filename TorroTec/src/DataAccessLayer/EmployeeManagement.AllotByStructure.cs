@@ -169,7 +169,7 @@ namespace TorroTec.DataAccessLayer
                                 // The scalar read returns the stored rate, and the rate is used as
                                 // this head's amount for the month.
                                 MRate = SmartOfficePayroll_ExecuteScalarDecimal(iQuery, "");
-                                dr["SalaryHeadAmount"] = Convert.ToDecimal(MRate);
+                                dr["SalaryHeadAmount"] = MRate;
                             }
                         }
                         if (dsHeads.Tables.Count > 0)
@@ -203,7 +203,7 @@ namespace TorroTec.DataAccessLayer
                             {                                
                                 // With no CTC record, CTC and Gross both become 0. Formulas based
                                 // on them then evaluate against zero rather than failing.
-                                empGrossCTC.EmployeeId = Convert.ToInt32(eid);
+                                empGrossCTC.EmployeeId = eid;
                                 empGrossCTC.CTC = 0;
                                 empGrossCTC.GrossSalary = 0;
                                 empGrossCTC.EffectiveFrom =EffectiveFrom;                                

@@ -494,7 +494,7 @@ namespace TorroTec.DataAccessLayer
                             PFTotal = PFTotal + Convert.ToInt64(Amount);
                         }
                         else
-                            PFTotal = PFTotal + Convert.ToDecimal(Amount);
+                            PFTotal = PFTotal + Amount;
                     }
                 }
                 foreach (DataRow drTax in PTRates.Rows)
