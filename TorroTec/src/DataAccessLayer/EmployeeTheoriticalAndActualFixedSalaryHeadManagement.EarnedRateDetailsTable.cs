@@ -329,7 +329,7 @@ namespace TorroTec.DataAccessLayer
                                     }
 
                                     drR[AdvancePaymentName.ToString().Replace(" ", "")] = AmountAdvanceRecovered;
-                                    DeductionTotal += Convert.ToDecimal(AmountAdvanceRecovered);
+                                    DeductionTotal += AmountAdvanceRecovered;
                                 }
 
                             }
