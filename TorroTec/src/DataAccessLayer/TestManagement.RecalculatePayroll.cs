@@ -450,7 +450,7 @@ namespace TorroTec.DataAccessLayer
                 // SalaryCalendayDays minus the adjusted count gives the days that fall outside
                 // employment. When positive, they are added to the absent count. Example: 30
                 // calendar days and a joiner on the 15th give 30 - 16 = 14 days added.
-                decimal DaysNotLeaveResignJoin = SalaryCalendayDays - Convert.ToDecimal(diffFromATTDays);
+                decimal DaysNotLeaveResignJoin = SalaryCalendayDays - diffFromATTDays;
 
 
                 if (DaysNotLeaveResignJoin > 0)
