@@ -6,7 +6,7 @@ namespace TorroTec.Models
         /// The member order fixes the underlying values, 0 to 2, so reordering changes any stored
         /// numbers.
         /// </summary>
-        public enum StateList123 { Karnataka, Rajasthan, Kerla }
+        public enum StateList { Karnataka, Rajasthan, Kerla }
 
     }
 }
