@@ -35,7 +35,7 @@ namespace TorroTec.DataAccessLayer
             try
             {
                 OpenConnection();
-                DataTable dtEhitcT = new DataTable();
+                DataTable dtPRoll_EmployeeTaxComputation = new DataTable();
                 DataTable dtPRoll_EmployeeOtherIncome = new DataTable();
                 DataTable dtPRoll_EmployeeActualEarningSalaryHeads = new DataTable();
                 DataTable dtPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails = new DataTable();
@@ -94,7 +94,7 @@ namespace TorroTec.DataAccessLayer
                 }
 
 
-                SmartOfficePayroll_FillDataTable(QSQL, "", dtEhitcT, "");
+                SmartOfficePayroll_FillDataTable(QSQL, "", dtPRoll_EmployeeTaxComputation, "");
 
                 QSQL = " select * from PRoll_EmployeeOtherIncome where EmployeeId in(" + EmployeeId + ") and FinancialYear=" + FinancialYear.ToString();
 
@@ -357,7 +357,7 @@ namespace TorroTec.DataAccessLayer
                     }
                 }
 
-                dsMain.Tables.Add(dtEhitcT);
+                dsMain.Tables.Add(dtPRoll_EmployeeTaxComputation);
                 dsMain.Tables.Add(dtPRoll_EmployeeOtherIncome);
                 dsMain.Tables.Add(dtPRoll_EmployeeActualEarningSalaryHeads);
                 dsMain.Tables.Add(dtPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails);
