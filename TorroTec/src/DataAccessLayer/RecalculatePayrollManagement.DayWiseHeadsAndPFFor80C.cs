@@ -388,7 +388,7 @@ namespace TorroTec.DataAccessLayer
 
 
 
-                string Query = @"insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount,IsSalaryStop) select " + EmployeeId + ",'" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd")  + "'," + objSalaryHead.SalaryHeadId + "," + Convert.ToDecimal(AmountToRegister).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + IsSalaryOnStop;                
+                string Query = @"insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount,IsSalaryStop) select " + EmployeeId + ",'" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd")  + "'," + objSalaryHead.SalaryHeadId + "," + AmountToRegister.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + IsSalaryOnStop;                
 
                 SmartOfficePayroll_ExecuteNonQuery(Query);
 

@@ -526,11 +526,11 @@ namespace TorroTec.DataAccessLayer
                                     // 3000 with 30 calendar days and 25 pay days gives 3000/30*25
                                     // = 2500. This uses the converted result, including the 0
                                     // fallback.
-                                    ActualDeductionAmount = (Convert.ToDecimal(PayrollProcessEarningAmount2) / SalaryCalendayDays) * PayDays;
+                                    ActualDeductionAmount = (PayrollProcessEarningAmount2 / SalaryCalendayDays) * PayDays;
                                 }
                                 else
                                 {
-                                    ActualDeductionAmount = Convert.ToDecimal(PayrollProcessEarningAmount2);
+                                    ActualDeductionAmount = PayrollProcessEarningAmount2;
                                 }
                                 // Negative amounts are clamped to 0 unless the head allows
                                 // negative values.

@@ -106,7 +106,7 @@ namespace TorroTec.DataAccessLayer
                         {
                             dr.DateOfJoiningEPF = doj.ToString("dd/MM/yyyy");
                         }
-                        else if (Convert.ToDateTime(employee.DateOfJoiningPF) == DateTime.MinValue)
+                        else if (employee.DateOfJoiningPF == DateTime.MinValue)
                         {
                             dr.DateOfJoiningEPF = doj.ToString("dd/MM/yyyy");
                         }
@@ -134,7 +134,7 @@ namespace TorroTec.DataAccessLayer
                         {
                             dr.DateOfExitingEPF = dor.ToString("dd/MM/yyyy");
                         }
-                        else if (Convert.ToDateTime(employee.DateOfExitPF) == DateTime.MinValue)
+                        else if (employee.DateOfExitPF == DateTime.MinValue)
                         {
                             dr.DateOfExitingEPF = dor.ToString("dd/MM/yyyy");
                         }
