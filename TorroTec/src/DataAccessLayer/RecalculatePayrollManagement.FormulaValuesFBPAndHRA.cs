@@ -8,6 +8,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Mvc;
+using TorroTec.Common;
 namespace TorroTec.DataAccessLayer
 {
     public partial class RecalculatePayrollManagement : DatabaseGlobal
@@ -398,13 +399,13 @@ namespace TorroTec.DataAccessLayer
                 decimal Loss = 0.0M;
                 if (startDateCurrent <= SalaryMonthDateTime)
                 {
-                    foreach (DataRow dr in objtmpPRoll_EmployeeActualEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and SalaryMonthYear='" + startDateCurrent.ToString("yyyy-MM-dd") + "'"))
+                    foreach (DataRow dr in objtmpPRoll_EmployeeActualEarningSalaryAsOf.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA + " and SalaryMonthYear='" + startDateCurrent.ToString("yyyy-MM-dd") + "'"))
                     {
                         Earned += Convert.ToDecimal(dr["SalaryHeadAmount"]);
                     }
                     if (IsBasicGot)
                     {
-                        foreach (DataRow dr in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + startDateCurrent.ToString("yyyy-MM-dd") + "'"))
+                        foreach (DataRow dr in objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA + " and ArrearEarnedMonth='" + startDateCurrent.ToString("yyyy-MM-dd") + "'"))
                         {
                             Loss += Convert.ToDecimal(dr["ArrearAmount"]);
                         }
@@ -412,7 +413,7 @@ namespace TorroTec.DataAccessLayer
                 }
                 else
                 {
-                    foreach (DataRow dr in objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsProjectionStatuoryDataTable.Select("TDSExemptionReferenceId=3"))
+                    foreach (DataRow dr in objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsProjectionStatuoryDataTable.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA))
                     {
                         Earned += Convert.ToDecimal(dr["SalaryHeadAmount"]);
                     }

@@ -10,6 +10,7 @@ using System.Web;
 using System.Security.Cryptography;
 using NCalc;
 using System.Device.Location;
+using TorroTec.Common;
 
 namespace TorroTec.DataAccessLayer
 {
@@ -77,7 +78,7 @@ namespace TorroTec.DataAccessLayer
                     if (BeginSalaryMonth <= SalaryMonthDateTime)
                     {
 
-                        foreach (DataRow dr in objtmpPRoll_EmployeeActualEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and SalaryMonthYear='" + BeginSalaryMonth.ToString("yyyy-MM-dd") + "'"))
+                        foreach (DataRow dr in objtmpPRoll_EmployeeActualEarningSalaryAsOf.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA + " and SalaryMonthYear='" + BeginSalaryMonth.ToString("yyyy-MM-dd") + "'"))
                         {
                             TotalIncomeAmount += Convert.ToDecimal(dr["SalaryHeadAmount"]);
                         }
@@ -87,7 +88,7 @@ namespace TorroTec.DataAccessLayer
                     {
                         // The projection rows are not filtered by month, so each future month adds
                         // the same projected total once more.
-                        foreach (DataRow dr in objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsProjectionStatuoryDataTable.Select("TDSExemptionReferenceId=3"))
+                        foreach (DataRow dr in objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsProjectionStatuoryDataTable.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA))
                         {
                             TotalIncomeAmount += Convert.ToDecimal(dr["SalaryHeadAmount"]);
                         }

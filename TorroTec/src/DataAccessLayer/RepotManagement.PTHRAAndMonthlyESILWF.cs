@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Text.RegularExpressions;
 
 using TorroTec.Models;
+using TorroTec.Common;
 
 namespace TorroTec.DataAccessLayer
 {
@@ -190,7 +191,7 @@ namespace TorroTec.DataAccessLayer
                 DateTime RentCalculationToDate = EndMonth;
                 decimal TotalHRA1 = 0;
                 decimal ActualHRAReceived = 0;
-                foreach (DataRow dr in objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsDataTable.Select("TDSExemptionReferenceId=3"))
+                foreach (DataRow dr in objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsDataTable.Select("TDSExemptionReferenceId=" + (int)TDSReference.HRA))
                 {
                     ActualHRAReceived += Convert.ToDecimal(dr["SalaryHeadAmount"]);
                 }
