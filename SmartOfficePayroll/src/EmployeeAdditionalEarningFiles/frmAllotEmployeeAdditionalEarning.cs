@@ -62,7 +62,7 @@ namespace SmartOfficePayroll.EmployeeAdditionalEarningFiles
         /// </summary>
         private void PopulateDataGrid()
         {
-            TorroTec.DataAccessLayer.EmployeeManagement objEmployeement = new TorroTec.DataAccessLayer.EmployeeManagement();
+            EmployeeManagement objEmployeement = new EmployeeManagement();
             string filter = GenarateFilterExpression();
             string sortExpression = "";
             pelteLin_Library.Data_Access_Layler.DataGridDAL DataRetrive = new DataGridDAL();
