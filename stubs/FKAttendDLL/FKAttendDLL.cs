@@ -12,6 +12,8 @@ public static class FKAttendDLL
     private const int RUN_SUCCESS = 1;
     private const int ERR_NOT_CONNECTED = -1;
     private const int ERR_NO_DATA = -2;
+    /// <summary>The handle of the one connection.</summary>
+    private const int HANDLE = 1;
 
     private class User
     {
@@ -51,7 +53,7 @@ public static class FKAttendDLL
                 connected = new Device();
                 devices.Add(key, connected);
             }
-            return RUN_SUCCESS;
+            return HANDLE;
         }
     }
 
@@ -69,10 +71,10 @@ public static class FKAttendDLL
             connected = null;
     }
 
-    /// <summary>1: the device takes enroll numbers as strings (the _StringID calls).</summary>
+    /// <summary>RUN_SUCCESS: the device takes enroll numbers as strings (the _StringID calls).</summary>
     public static int FK_GetIsSupportStringID(int anHandleIndex)
     {
-        return Connected(anHandleIndex) == null ? ERR_NOT_CONNECTED : 1;
+        return Connected(anHandleIndex) == null ? ERR_NOT_CONNECTED : RUN_SUCCESS;
     }
 
     public static int FK_EnableDevice(int anHandleIndex, int anEnableFlag)
@@ -213,7 +215,7 @@ public static class FKAttendDLL
         return RUN_SUCCESS;
     }
 
-    /// <summary>The next listed record; -2 once all have been handed out.</summary>
+    /// <summary>The next listed record; ERR_NO_DATA once all have been handed out.</summary>
     public static int FK_GetAllUserID_StringID(int anHandleIndex, ref string apEnrollNumber, ref int anBackupNumber, ref int anMachinePrivilege, ref int anEnableFlag)
     {
         Device device = Connected(anHandleIndex);
@@ -253,6 +255,6 @@ public static class FKAttendDLL
     private static Device Connected(int anHandleIndex)
     {
         lock (devices)
-            return anHandleIndex == 1 ? connected : null;
+            return anHandleIndex == HANDLE ? connected : null;
     }
 }
