@@ -55,7 +55,7 @@ namespace FaceTerminal
         private readonly List<Record> records = new List<Record>();
         private readonly JObject config = new JObject();   // SetConfigParam's fields as the set-calls store them
         private readonly JObject settings = new JObject(); // the other settings, by name
-        private TimeSpan clock;                             // the terminal's clock less this machine's (setTime)
+        private TimeSpan clockOffset;                       // the terminal's clock less this machine's (setTime)
         private readonly Dictionary<string, Func<Dictionary<string, string>, JObject>> routes;
         private HttpListener listener;
         private Thread worker;
@@ -102,7 +102,7 @@ namespace FaceTerminal
                 ["POST /device/setActScreenImg"] = Image("img", "actScreenImg"),
                 ["POST /setNetInfo"] = Store(settings, "isDHCPMod", "ip", "gateway", "subnetMask", "DNS"),
                 ["POST /setWifi"] = f => Succeeded(settings["wifi"] = JObject.Parse(Field(f, "wifiMsg"))),
-                ["POST /setTime"] = f => { clock = DateTimeOffset.FromUnixTimeSeconds(long.Parse(Field(f, "timestamp"))) - DateTimeOffset.Now; return Succeeded(null); },
+                ["POST /setTime"] = f => { clockOffset = DateTimeOffset.FromUnixTimeSeconds(long.Parse(Field(f, "timestamp"))) - DateTimeOffset.Now; return Succeeded(null); },
                 ["PUT /device/screenSaverTime"] = Keep("time", "screenSaverTime"),
                 ["POST /device/setScreenMode"] = Keep("screenMode", "screenMode"),
                 ["POST /restartDevice"] = f => Succeeded(null),
@@ -298,7 +298,7 @@ namespace FaceTerminal
         {
             config.RemoveAll();
             settings.RemoveAll();
-            clock = TimeSpan.Zero;
+            clockOffset = TimeSpan.Zero;
             if (Field(fields, "delete") == "true")
             {
                 persons.Clear();
@@ -320,7 +320,7 @@ namespace FaceTerminal
             {
                 id = id, name = "", idcardNum = "", iDNumber = "", tag = "", phone = "",
                 facePermission = 2, idCardPermission = 2, faceAndCardPermission = 2, iDPermission = 2,
-                createTime = (DateTimeOffset.Now + clock).ToUnixTimeMilliseconds()
+                createTime = (DateTimeOffset.Now + clockOffset).ToUnixTimeMilliseconds()
             };
             Apply(person, json);
             persons.Add(person);
