@@ -119,7 +119,7 @@ namespace System.Data.OleDb
             }
             else if (message.StartsWith("table ") && message.EndsWith(" already exists"))
             {
-                message = "Table '" + message.Substring(6, message.Length - 6 - " already exists".Length).Trim('"') + "' already exists.";
+                message = "Table '" + message.Substring("table ".Length, message.Length - "table ".Length - " already exists".Length).Trim('"') + "' already exists.";
             }
             else if (message.StartsWith("duplicate column name: "))
             {
