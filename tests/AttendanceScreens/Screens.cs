@@ -82,14 +82,13 @@ namespace Tests.AttendanceScreens
                     texts.Add(objForm.Text + (msg != null ? ": " + msg.GetValue(objForm) : ""));
                     // Handled from the dialog's own message loop, not inside this tick, so that a
                     // dialog the handler opens in turn is met by a later tick.
-                    Form objDialog = objForm;
-                    objDialog.BeginInvoke(new Action(() =>
+                    objForm.BeginInvoke(new Action(() =>
                     {
                         if (msg == null && onDialog != null)
-                            onDialog(objDialog);
+                            onDialog(objForm);
                         else if (msg != null)
-                            objDialog.DialogResult = answer;
-                        objDialog.Close();
+                            objForm.DialogResult = answer;
+                        objForm.Close();
                     }));
                 }
             };
