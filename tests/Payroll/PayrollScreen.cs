@@ -27,7 +27,7 @@ namespace Tests.Payroll
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => CloseModals();
                 timer.Start();
-                System.Threading.ThreadExceptionEventHandler handler = (s, e) => { failure = failure ?? e.Exception; };
+                ThreadExceptionEventHandler handler = (s, e) => { failure = failure ?? e.Exception; };
                 Application.ThreadException += handler;
                 try { body(); }
                 catch (Exception ex) { failure = ex; }
