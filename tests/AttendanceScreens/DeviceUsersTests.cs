@@ -52,7 +52,7 @@ namespace Tests.AttendanceScreens
             Assert.True(objDevice.SSR_GetAllUserInfo(1, out code, out name, out password, out privilege, out enabled));
             Assert.Equal(2, privilege);
         }
-    
+
         [Fact]
         public void UsersOfAnFkTerminalAreReadThroughItsDeviceListAndTheirPrivilegeWritten()
         {

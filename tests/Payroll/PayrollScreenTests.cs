@@ -123,6 +123,7 @@ namespace Tests.Payroll
             DataTable dtInstalments = db.Rows("select * from PRoll_EmployeeAdvancePaymentDetails where EmployeeId=? order by RecoverMontYear", db.EmployeeId);
             Assert.Equal(PayrollDatabase.Month.AddMonths(1), Convert.ToDateTime(dtInstalments.Rows[0]["RecoverMontYear"]));
         }
+
         [Fact]
         public void FBPDeclarationIsSavedForTheFinancialYear()
         {
@@ -226,6 +227,7 @@ namespace Tests.Payroll
             Assert.DoesNotContain("PF_EmployeePFAmount", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.DoesNotContain("PTAmount", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         }
+
         /// <summary>
         /// On the payroll run's own test database (Basic 20000 and HRA 8000 a month, paid on pay
         /// days), April 2024 processed with all 30 days paid: the grid shows Basic 20000, and
@@ -426,6 +428,7 @@ namespace Tests.Payroll
                 Assert.Contains("E101", wb.Worksheet(1).RangeUsed().Cells().Select(c => c.GetString()));
             }
         }
+
         [Fact]
         public void PFRegisterShowsTheMonthsContribution()
         {
