@@ -31,5 +31,24 @@ namespace Tests.TorroTec
 
             Assert.Equal("TWPL", dtlist[1].Rows[0]["CompanySName"]);
         }
+
+        /// <summary>
+        /// An employee paid gratuity in two parts gets two rows in the gratuity report, one for
+        /// each payment.
+        /// </summary>
+        [Fact]
+        public void GratuityReport_ShowsEachPaymentOnce()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            foreach (string Amount in new[] { "50000", "7692" })
+            {
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeGratuityDisbrusment (EmployeeId, GratuityAmount, PaymentMode, PayMonth, DateOfPayment, NoOfYears) values (" + db.EmployeeId + ", " + Amount + ", 'Bank', #2024-04-01#, #2024-04-01#, '5')");
+            }
+
+            DataSet ds = new RepotManagement().EmployeeGratuityReport("Employees.EmployeeId in(" + db.EmployeeId + ")");
+            List<DataTable> dtlist = new ReportControllerManagement().EmployeeGratuityReport_Click(ds);
+
+            Assert.Equal(2, dtlist[0].Rows.Count);
+        }
     }
 }

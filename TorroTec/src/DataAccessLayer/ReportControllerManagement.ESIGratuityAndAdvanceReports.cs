@@ -212,8 +212,8 @@ namespace TorroTec.DataAccessLayer
         }
 
         /// <summary>
-        /// Builds the gratuity payout table from Tables[0]. Every source row is matched against all
-        /// rows with the same EmployeeId, so an employee with n rows produces n² output rows.
+        /// Builds the gratuity payout table from Tables[0], one row per source row: each employee is
+        /// visited once and the inner loop takes that employee's rows.
         /// </summary>
         public List<DataTable> EmployeeGratuityReport_Click(DataSet objDataSet)
         {
@@ -222,7 +222,7 @@ namespace TorroTec.DataAccessLayer
 
             DataTable objDtblIndividualEmpReport = objDataSet.Tables[0];
             
-            foreach (DataRow objDataRow in objDtblIndividualEmpReport.Rows)
+            foreach (DataRow objDataRow in objDtblIndividualEmpReport.Select().GroupBy(objDataRow => objDataRow["EmployeeId"]).Select(x => x.First()))
             {
                 foreach (DataRow drFindEmployee in objDtblIndividualEmpReport.Select("EmployeeId=" + (objDataRow["EmployeeId"] == null ? "" : objDataRow["EmployeeId"].ToString())))
                 {
