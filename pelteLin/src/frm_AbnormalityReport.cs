@@ -298,8 +298,9 @@ namespace pelteLin
         }
 
         /// <summary>
-        /// Turns the screen filters into a WHERE fragment. It returns department ids in [0],
-        /// employee ids in [1] and the total from the lookup in [2].
+        /// Turns the screen filters into a WHERE fragment. The lookup fills its second, third and
+        /// fourth arguments with employee ids, department ids and quoted device codes, so it returns
+        /// employee ids in [0], department ids in [1] and device codes in [2].
         /// </summary>
         public string[] GetEmployeesIdsDepartmentIds()
         {
