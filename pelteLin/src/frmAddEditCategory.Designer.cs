@@ -219,10 +219,10 @@ namespace pelteLin
             this.drp_RoundOff.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.drp_RoundOff.FormattingEnabled = true;
             this.drp_RoundOff.Items.AddRange(new object[] {
-            "In punch + 1 mins",
-            "Shift End Time",
-            "No System Entry (S.E) +Present",
-            "No System Entry (S.E) +Absent"});
+            "0",
+            "15",
+            "30",
+            "60"});
             this.drp_RoundOff.Location = new System.Drawing.Point(766, 269);
             this.drp_RoundOff.Name = "drp_RoundOff";
             this.drp_RoundOff.Size = new System.Drawing.Size(74, 24);

@@ -51,10 +51,8 @@ namespace pelteLin
             chk_TotalMonthlyHr.Checked = Convert.ToBoolean(objSet.KeepTotMonHrsToMaxMonHrs);
             chk_ConsiderWOHODuration.Checked = Convert.ToBoolean(objSet.IsConsiderWOHODuration);
             txt_DailyHrsDuration.Text = objSet.DailyHrsDuration.ToString();
-            // SelectedValue matches against the list's ValueMember, so the list must be bound
-            // before this runs. On a list with an empty ValueMember, setting it throws
-            // InvalidOperationException.
-            drp_RoundOff.SelectedValue = objSet.RoundOffToNearest;
+            // The stored minutes ("0", "15", "30" or "60") select the item of the same text.
+            drp_RoundOff.Text = objSet.RoundOffToNearest;
             chk_IsSetMissedPunchStatus.Checked = Convert.ToBoolean(objSet.IsSetMissedPunchStatus);
             chk_IsConMissPunchInPrAb.Checked = Convert.ToBoolean(objSet.IsConMissPunchInPrAb);
             chk_IsCheckMissPunchForAll.Checked = Convert.ToBoolean(objSet.IsCheckMissPunchForAll);

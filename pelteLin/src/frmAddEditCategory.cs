@@ -192,7 +192,7 @@ public partial class frmAddEditCategory : Form
             Param.Add("KeepTotMonHrsToMaxMonHrs", Convert.ToInt32(chk_TotalMonthlyHr.Checked));
             Param.Add("IsConsiderWOHODuration", Convert.ToInt32(chk_ConsiderWOHODuration.Checked));
             Param.Add("DailyHrsDuration",string.IsNullOrWhiteSpace(txt_DailyHrsDuration.Text) ? 0 : Convert.ToDouble(txt_DailyHrsDuration.Text));
-            Param.Add("RoundOffToNearest",Convert.ToString(drp_RoundOff.SelectedValue));
+            Param.Add("RoundOffToNearest",drp_RoundOff.Text);
             
             Param.Add("IsWeeklyOff2", Convert.ToInt16(chk_IsWeeklyOff2.Checked));
             Param.Add("WeeklyOff2Day", drp_WeeklyOff2.Text);

@@ -43,6 +43,39 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void CategoryRoundOffOf30MinutesIsStoredAndKeptByTheEdit()
+        {
+            Screens.NewDatabaseWithEmployee();
+            frmMain main = new frmMain();
+            main.Show();
+            Screens.Drive(() => Screens.Field<ToolStripMenuItem>(main, "categoryToolStripMenuItem").PerformClick(), dialog =>
+            {
+                if (dialog is frmCategory)
+                {
+                    Screens.Control<Button>(dialog, "btn_Add").PerformClick();
+                    DataGridView grid = Screens.Control<DataGridView>(dialog, "DG_Category");
+                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["CategoryName"];
+                    Screens.Control<Button>(dialog, "btn_Edit").PerformClick();
+                }
+                else if (dialog is frmAddEditCategory frmEdit)
+                {
+                    // Added with a round-off of 30 minutes; the edit keeps the round-off it loads.
+                    if (frmEdit.CategoryId == 0)
+                    {
+                        Screens.Control<MaskedTextBox>(dialog, "txt_MinOT").Text = "30";
+                        Screens.Control<ComboBox>(dialog, "drp_RoundOff").SelectedItem = "30";
+                    }
+                    Screens.Control<TextBox>(dialog, "txt_CategotyName").Text = "Day Staff";
+                    Screens.Control<TextBox>(dialog, "txt_ShortName").Text = "DS";
+                    Screens.Control<Button>(dialog, "btn_Save").PerformClick();
+                }
+            });
+            main.Hide();
+
+            Assert.Equal("30", Screens.Select("select RoundOffToNearest from Categories where CategoryName='Day Staff'").Rows[0][0]);
+        }
+
+        [Fact]
         public void CategoryWithNonNumericDailyHrsDurationIsRefusedWithAMessageAndNotSaved()
         {
             Screens.NewDatabaseWithEmployee();
