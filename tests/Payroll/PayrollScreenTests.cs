@@ -99,6 +99,26 @@ namespace Tests.Payroll
         }
 
         [Fact]
+        public void AllotScreenOpenedOnAStoredEarningUpdatesIt()
+        {
+            PayrollDatabase db = PayrollDatabase.New();
+            int AdditionalEarningId = db.Insert("insert into PRoll_AdditionalEarning(AdditionalEarningName,Description,ModeOfPayment,JVID,IsTaxable) values(?,'','',0,1)", "Incentive");
+            int EmployeeAdditionalEarningId = db.Insert("insert into PRoll_EmployeeAdditionalEarnings(EmployeeId,AdditionalEarningId,PayMonth,Amount,FormulaId,FromMonth,ToMonth) values(?,?,?,1500,0,?,?)", db.EmployeeId, AdditionalEarningId, PayrollDatabase.Month, PayrollDatabase.Month, PayrollDatabase.Month);
+            PayrollScreen screen = new PayrollScreen();
+
+            screen.Run(() =>
+            {
+                frmAllotEmployeeAdditionalEarning frm = PayrollScreen.Show(new frmAllotEmployeeAdditionalEarning { EmployeeAdditionalEarningId = EmployeeAdditionalEarningId });
+                Tick(PayrollScreen.Control<DataGridView>(frm, "DG_Employee"), db.EmployeeId);
+                PayrollScreen.Control<TextBox>(frm, "txt_amount").Text = "2000";
+                PayrollScreen.Click(frm, "btn_AllotEmployeeAdditionalEarning_Click");
+            });
+
+            DataRow objRow = db.Rows("select * from PRoll_EmployeeAdditionalEarnings where EmployeeId=?", db.EmployeeId).Rows.Cast<DataRow>().Single();
+            Assert.Equal(2000m, Convert.ToDecimal(objRow["Amount"]));
+        }
+
+        [Fact]
         public void AdvanceIsRecordedApprovedForTheEmployee()
         {
             PayrollDatabase db = PayrollDatabase.New();

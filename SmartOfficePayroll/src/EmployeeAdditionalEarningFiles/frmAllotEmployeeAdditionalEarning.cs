@@ -312,7 +312,17 @@ namespace SmartOfficePayroll.EmployeeAdditionalEarningFiles
                 return;
             }
             EmployeeAdditionalEarningManagement OBJDAL = new EmployeeAdditionalEarningManagement();
-            OBJDAL.AddEmployeeAdditionalEarnings(_EmployeeAdditionalEarning);
+            // A stored earning loaded for a non-zero id is updated in place and stays with its employee.
+            if (EmployeeAdditionalEarningId != 0)
+            {
+                _EmployeeAdditionalEarning.EmployeeAdditionalEarningId = EmployeeAdditionalEarningId;
+                _EmployeeAdditionalEarning.EmployeeId = OBJDAL.GetEmployeeAdditionalEarningsDetails(EmployeeAdditionalEarningId).EmployeeId;
+                OBJDAL.UpdateEmployeeAdditionalEarnings(_EmployeeAdditionalEarning);
+            }
+            else
+            {
+                OBJDAL.AddEmployeeAdditionalEarnings(_EmployeeAdditionalEarning);
+            }
             MessageBox.Show("Employee Additional Earning Saved Successfully.", "Additional Earning", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.Close();
             IsDirtyLoad = false;
