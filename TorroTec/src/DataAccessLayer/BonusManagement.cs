@@ -128,10 +128,8 @@ namespace TorroTec.DataAccessLayer
                     objBonus.IsConsiderMinWorkEmployee = Convert.ToBoolean(dtst.Tables[0].Rows[0]["IsConsiderMinWorkEmployee"]);
                     // Nullable columns fall back to 0 or false. Columns without a DBNull check
                     // throw if they hold NULL.
-                    objBonus.MinWorkingDay = (dtst.Tables[0].Rows[0]["MinWorkingDay"] != DBNull.Value) ? Convert.ToInt16(dtst.Tables[0].Rows[0]["MinWorkingDay"]) : 0;
-                    // MaxBonus is read as an integer, so a stored fraction is rounded by
-                    // Convert.ToInt32 before it reaches the float property.
-                    objBonus.MaxBonus = (dtst.Tables[0].Rows[0]["MaxBonus"] == DBNull.Value) ? 0 : Convert.ToInt32(dtst.Tables[0].Rows[0]["MaxBonus"]);
+                    objBonus.MinWorkingDay = (dtst.Tables[0].Rows[0]["MinWorkingDay"] != DBNull.Value) ? Convert.ToSingle(dtst.Tables[0].Rows[0]["MinWorkingDay"]) : 0;
+                    objBonus.MaxBonus = (dtst.Tables[0].Rows[0]["MaxBonus"] == DBNull.Value) ? 0 : Convert.ToSingle(dtst.Tables[0].Rows[0]["MaxBonus"]);
                     objBonus.IsTaxable = (dtst.Tables[0].Rows[0]["IsTaxable"] != DBNull.Value) && Convert.ToBoolean(dtst.Tables[0].Rows[0]["IsTaxable"]);
                     objBonus.IsPTApplicableOnBonus = Convert.ToBoolean(dtst.Tables[0].Rows[0]["IsPTApplicableOnBonus"]);
                     objBonus.Description = Convert.ToString(dtst.Tables[0].Rows[0]["Description"]);

@@ -31,10 +31,6 @@ namespace TorroTec.Models
         public bool IsPTApplicableOnBonus { get; set; }
         [DisplayName("Taxable")]
         public bool IsTaxable { get; set; }
-        /// <summary>
-        /// Held as a float, but GetBonusDetails reads it through Convert.ToInt32, so fractions do
-        /// not survive a round trip.
-        /// </summary>
         [DisplayName("Max Bonus")]
         public float MaxBonus { get; set; }
         public int FormulaId { get; set; }
