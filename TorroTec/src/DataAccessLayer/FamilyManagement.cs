@@ -45,6 +45,8 @@ namespace TorroTec.DataAccessLayer
                     objEmployeeFamily.IsCoveredUnderMediclaim = Convert.ToBoolean(objDataTable.Rows[0]["IsCoveredUnderMediclaim"]);
                     objEmployeeFamily.Profession = Convert.ToString(objDataTable.Rows[0]["Profession"]);
                     objEmployeeFamily.Relationship = Convert.ToString(objDataTable.Rows[0]["Relationship"]);
+                    objEmployeeFamily.Remarks = Convert.ToString(objDataTable.Rows[0]["Remarks"]);
+                    objEmployeeFamily.Address = Convert.ToString(objDataTable.Rows[0]["Address"]);
 
                 }
             }
