@@ -9,6 +9,9 @@ namespace TorroTec.Models
         public string ESIDepositedChequeNumber { get; set; }
         public DateTime ESIDepositedDate { get; set; }
         public decimal ITAmountDeposited { get; set; }
+        public string ITChallanNo { get; set; }
+        public string ITDepositedChequeNumber { get; set; }
+        public DateTime ITDepositedDate { get; set; }
         public int MonthlyPF_PT_ESI_ITChallanId { get; set; }
         public DateTime PayrollMonth { get; set; }
         public decimal PFAmountDeposited { get; set; }
