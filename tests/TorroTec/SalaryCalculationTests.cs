@@ -8,7 +8,7 @@ namespace Tests.TorroTec
 {
     /// <summary>
     /// The arrear worked out by the payroll run (arrear head 15 on the structure) for an employee
-    /// flagged for zero pension.
+    /// flagged for zero pension, and the employee's theoretical rates for a month.
     /// </summary>
     [Collection("Database")]
     public class SalaryCalculationTests
@@ -36,6 +36,23 @@ namespace Tests.TorroTec
 
             DataRow dr = db.Rows("select EmployerPFGrossAmount, EmployerPFAmount, EmployerPensionFundAmount from PRoll_EmployeeArrearAmount where EmployeeId=" + db.EmployeeId).Rows[0];
             Assert.Equal(new[] { 15000m, 1800m, 0m }, dr.ItemArray.Select(Convert.ToDecimal));
+        }
+
+        /// <summary>
+        /// A structure of eleven earning heads (Basic 20000, HRA 8000 and nine of 1000) fills
+        /// slots 1 to 11 of the employee's theoretical rates; the earning total takes them all.
+        /// </summary>
+        [Fact]
+        public void TheTheoreticalEarningTotalTakesEveryFilledSlot()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            for (int DisplayOrder = 3; DisplayOrder <= 11; DisplayOrder++)
+            {
+                int SalaryHeadId = db.AddHead(db.SmartOfficePayroll_ExecuteScalarInt("select max(SalaryStructureId) from PRoll_SalaryStructure"), "Head" + DisplayOrder, DisplayOrder, "Fixed", 0);
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) values (" + db.EmployeeId + ", #2024-04-01#, " + SalaryHeadId + ", 1000)");
+            }
+
+            Assert.Equal(37000m, new EmployeeTheoriticalAndActualFixedSalaryHeadManagement().GetEmployeeTheoriticalFixedSalaryRateDetailsByEmployeeId(db.EmployeeId, new DateTime(2024, 4, 1)).EarningTheoriticalTotal);
         }
     }
 }
