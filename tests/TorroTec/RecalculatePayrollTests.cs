@@ -85,5 +85,21 @@ namespace Tests.TorroTec
             new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2025-02-01", 0);
             Assert.NotEqual(DBNull.Value, db.Rows(strTaxRow).Rows[0]["TaxableAmount"]);
         }
+
+        /// <summary>
+        /// An employee with no salary-calculate-from date stored (as the attendance suite adds
+        /// them) is paid from joining: for all 30 days, the month's 20000 Basic and 8000 HRA.
+        /// </summary>
+        [Fact]
+        public void AnEmployeeWithoutASalaryStartDateIsPaidFromJoining()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set SalaryCalculateFrom=null");
+
+            new OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2024, 4, 1), 30);
+            Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
+
+            Assert.Equal(28000m, Convert.ToDecimal(db.Rows("select GrossTotal from PRoll_EmployeeNetEarnings where EmployeeId=" + db.EmployeeId + " and PayrollMonth=#2024-04-01#").Rows[0][0]));
+        }
     }
 }

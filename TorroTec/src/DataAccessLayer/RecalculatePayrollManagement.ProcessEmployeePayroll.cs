@@ -121,12 +121,13 @@ namespace TorroTec.DataAccessLayer
                 CategoryId = objEmployeeDataTable.Rows[0]["CategoryId"] != System.DBNull.Value ? Convert.ToInt16(objEmployeeDataTable.Rows[0]["CategoryId"]) : 0;
                 // Date columns that are null get sentinel values so that the comparisons below
                 // behave predictably. 3000-01-01 means "not yet" (no resignation, no hold, no
-                // leaving date). 1900-01-01 stands for an unknown joining date. DOB falls back to
-                // 1987-01-01.
+                // leaving date). 1900-01-01 stands for an unknown joining date and for no
+                // salary-calculate-from date, so salary is then counted from joining. DOB falls
+                // back to 1987-01-01.
                 ResignationSubmittedOn = objEmployeeDataTable.Rows[0]["ResignationSubmittedOn"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["ResignationSubmittedOn"]);
                 FinalSettlementSalaryHoldFrom = objEmployeeDataTable.Rows[0]["FinalSettlementSalaryHoldFrom"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["FinalSettlementSalaryHoldFrom"]);
                 IsFinalSettlementDone = (objEmployeeDataTable.Rows[0]["IsFinalSettlementDone"] != System.DBNull.Value && Convert.ToBoolean(objEmployeeDataTable.Rows[0]["IsFinalSettlementDone"]));
-                SalaryCalculateFrom = objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"]);
+                SalaryCalculateFrom = objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"] == System.DBNull.Value ? Convert.ToDateTime("1900-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"]);
                 DOR = objEmployeeDataTable.Rows[0]["DOR"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["DOR"]);
                 TentativeLeavingDate = objEmployeeDataTable.Rows[0]["TentativeLeavingDate"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["TentativeLeavingDate"]);
                 // SalaryCalculateTo follows DOR, so with no relieving date it is 3000-01-01.
