@@ -164,11 +164,12 @@ namespace TorroTec.DataAccessLayer
 
                 // A null date becomes "3000-01-01", which ranks after any salary month. With that,
                 // the comparisons below treat a missing resignation, hold or leaving date as "not
-                // yet".
+                // yet". A missing salary-calculate-from date becomes "1900-01-01", so salary is
+                // counted from joining.
                 ResignationSubmittedOn = objEmployeeDataTable.Rows[0]["ResignationSubmittedOn"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["ResignationSubmittedOn"]);
                 FinalSettlementSalaryHoldFrom = objEmployeeDataTable.Rows[0]["FinalSettlementSalaryHoldFrom"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["FinalSettlementSalaryHoldFrom"]);
                 IsFinalSettlementDone = objEmployeeDataTable.Rows[0]["IsFinalSettlementDone"] != System.DBNull.Value ? Convert.ToBoolean(objEmployeeDataTable.Rows[0]["IsFinalSettlementDone"]) : false;
-                SalaryCalculateFrom = objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"]);
+                SalaryCalculateFrom = objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"] == System.DBNull.Value ? Convert.ToDateTime("1900-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["SalaryCalculateFrom"]);
                 DOR = objEmployeeDataTable.Rows[0]["DOR"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["DOR"]);
                 TentativeLeavingDate = objEmployeeDataTable.Rows[0]["TentativeLeavingDate"] == System.DBNull.Value ? Convert.ToDateTime("3000-01-01") : Convert.ToDateTime(objEmployeeDataTable.Rows[0]["TentativeLeavingDate"]);
                 // SalaryCalculateTo follows DOR, so it also takes the 3000-01-01 value when no
