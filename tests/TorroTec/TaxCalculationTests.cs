@@ -9,7 +9,7 @@ namespace Tests.TorroTec
     /// <summary>
     /// The tax steps of the payroll run, as the earned-salary screen runs it: the chapter VI-A
     /// exemptions of the year, taken category by category (February 2025, a month listed for
-    /// tax), and the income of previous employers.
+    /// tax), the income of previous employers and the employer NPS cap of the new regime.
     /// </summary>
     [Collection("Database")]
     public class TaxCalculationTests
@@ -57,6 +57,32 @@ namespace Tests.TorroTec
 
             DataRow dr = db.Rows("select TotalIncomePreviousEmployment, TotalPFPreviousEmployment, TotalPTPreviousEmployment from PRoll_EmployeeTaxComputation where EmployeeId=" + db.EmployeeId).Rows[0];
             Assert.Equal(new[] { 240000m, 16000m, 2000m }, dr.ItemArray.Select(Convert.ToDecimal));
+        }
+
+        /// <summary>
+        /// Under the new regime a Government company's employer NPS contribution (80CCD(2)) is
+        /// capped at the government percentage (stored as 14, like the private one) of the year's
+        /// Basic: 14% of 12 × 20000 = 33600.
+        /// </summary>
+        [Fact]
+        public void GovernmentEmployerNPSIsCappedAtTheGovernmentPercentageOfBasic()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_MasterCompany set TaxCalculationMonth=',', MasterCompanyType='Government'");
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set IsZeroITDeduction=1");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_TDSRef (TDSRef) values ('Tax - Basic')");
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set TDSExemptionReferenceId=(select max(TDSRefId) from PRoll_TDSRef) where SalaryHeadId=" + db.BasicId);
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into proll_NPS80CCDLimit (EffectiveFinancialYear, NPSGovermentPercentage, NPSPrivatePercentage) values (2024, 14, 10)");
+            // The categories are text, as the program writes them (the base schema types them Number).
+            db.SmartOfficePayroll_ExecuteNonQuery("alter table PRoll_TDSExemption alter column ExemptionCategory Text(255)");
+            db.SmartOfficePayroll_ExecuteNonQuery("alter table PRoll_TDSExemption alter column ExcelExemptionCategory Text(200)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_TDSExemption (ExemptionName, SeprateExemptionLimit, EffectiveFinancialYear, ExemptionCategory, ExcelExemptionCategory, MaxExemptionLimit) values ('Employer NPS', 999999, 2024, 'L. 80CCD(2)-Contributions made by the employer towards NPS', '80CCD(2)_EmployerNPSContribution', 999999)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeTDSExemption (EmployeeId, FinancialYear, TDSExemptionId, DeclaredAmount, ActualAmount) values (" + db.EmployeeId + ", 2024, (select max(TDSExemptionId) from PRoll_TDSExemption), 100000, 100000)");
+
+            new OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2024, 4, 1), 30);
+            Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
+
+            Assert.Equal(33600m, Convert.ToDecimal(db.Rows("select DeductibleAmount from PRoll_EmployeeTDSExemption where EmployeeId=" + db.EmployeeId).Rows[0][0]));
         }
     }
 }

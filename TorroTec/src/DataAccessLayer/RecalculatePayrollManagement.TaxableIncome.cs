@@ -562,11 +562,13 @@ namespace TorroTec.DataAccessLayer
                 // fraction here. For example, 10 becomes 0.10.
                 NPSPercentage = NPSPercentage / 100;
                 decimal TotalEligible80CCd2Amount = TotalBasicDAAmountFinancialYearAmount * Convert.ToDecimal(NPSPercentage);
-                // A company typed exactly "Government" uses the government percentage instead.
+                // A company typed exactly "Government" uses the government percentage instead,
+                // stored and turned into a fraction the same way.
                 if (MasterCompanyType == "Government")
                 {
                     Query = "Select NPSGovermentPercentage from proll_NPS80CCDLimit where EffectiveFinancialYear=" + FinancialYear.ToString();
                     decimal NPSGovermentPercentage = SmartOfficePayroll_ExecuteScalarDecimal(Query, "");
+                    NPSGovermentPercentage = NPSGovermentPercentage / 100;
                     TotalEligible80CCd2Amount = TotalBasicDAAmountFinancialYearAmount * Convert.ToDecimal(NPSGovermentPercentage);
                 }
                 if (DeductibleAmount > TotalEligible80CCd2Amount)
