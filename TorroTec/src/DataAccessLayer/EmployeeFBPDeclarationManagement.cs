@@ -58,7 +58,7 @@ namespace TorroTec.DataAccessLayer
                     string FBPMonthFrom = CommonFunction.GetFinancialYearBeginDateByYear(FinancialYear);
                     string FBPMonthEnd = CommonFunction.GetFinancialYearEndYearDateByYear(FinancialYear);
                     string fBPMonthTo = CommonFunction.GetFinancialYearEndDateByYear(FinancialYear);
-                    DateTime EmpStarted = Convert.ToDateTime(drEmp["SalaryCalculateFrom"] == DBNull.Value ? "3000-01-01" : drEmp["SalaryCalculateFrom"]);
+                    DateTime EmpStarted = Convert.ToDateTime(drEmp["SalaryCalculateFrom"] == DBNull.Value ? "1900-01-01" : drEmp["SalaryCalculateFrom"]);
                     DateTime fromdate = Convert.ToDateTime(FBPMonthFrom);
                     DateTime ToDate = Convert.ToDateTime(fBPMonthTo);
                     decimal nonTaxableUpperLimit = objSalaryHeadManagement.GetNonTaxableUpperLimitBySalaryHead(SalaryStructureId, fromdate.ToString("yyyy-MM-dd"), SalaryHeadId);
