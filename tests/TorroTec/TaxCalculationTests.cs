@@ -73,9 +73,6 @@ namespace Tests.TorroTec
             db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_TDSRef (TDSRef) values ('Tax - Basic')");
             db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set TDSExemptionReferenceId=(select max(TDSRefId) from PRoll_TDSRef) where SalaryHeadId=" + db.BasicId);
             db.SmartOfficePayroll_ExecuteNonQuery("insert into proll_NPS80CCDLimit (EffectiveFinancialYear, NPSGovermentPercentage, NPSPrivatePercentage) values (2024, 14, 10)");
-            // The categories are text, as the program writes them (the base schema types them Number).
-            db.SmartOfficePayroll_ExecuteNonQuery("alter table PRoll_TDSExemption alter column ExemptionCategory Text(255)");
-            db.SmartOfficePayroll_ExecuteNonQuery("alter table PRoll_TDSExemption alter column ExcelExemptionCategory Text(200)");
             db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_TDSExemption (ExemptionName, SeprateExemptionLimit, EffectiveFinancialYear, ExemptionCategory, ExcelExemptionCategory, MaxExemptionLimit) values ('Employer NPS', 999999, 2024, 'L. 80CCD(2)-Contributions made by the employer towards NPS', '80CCD(2)_EmployerNPSContribution', 999999)");
             db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeTDSExemption (EmployeeId, FinancialYear, TDSExemptionId, DeclaredAmount, ActualAmount) values (" + db.EmployeeId + ", 2024, (select max(TDSExemptionId) from PRoll_TDSExemption), 100000, 100000)");
 

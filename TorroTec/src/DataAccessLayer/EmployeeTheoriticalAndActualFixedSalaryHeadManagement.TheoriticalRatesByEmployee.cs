@@ -48,9 +48,7 @@ namespace TorroTec.DataAccessLayer
                 // the conversions.
                 OpenConnection();
                 string StrSqlQuery;
-                // The rate table declares its column as employeeid; the alias gives the name the
-                // conversion below matches against the EmployeeId property.
-                StrSqlQuery = "SELECT EmployeeFixedEarningSalaryRateDetailsId, PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails.EmployeeId AS EmployeeId, Employees.CompanyId, Employees.DepartmentId, Employees.CategoryId, DOJ, CategoryName, CategorySName, CompanySName, DepartmentSName, PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails.SalaryMonthYear, SalaryHeadAmount, PRoll_SalaryHeads.SalaryHeadId, SalaryHeadName " +
+                StrSqlQuery = "SELECT EmployeeFixedEarningSalaryRateDetailsId, PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails.EmployeeId, Employees.CompanyId, Employees.DepartmentId, Employees.CategoryId, DOJ, CategoryName, CategorySName, CompanySName, DepartmentSName, PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails.SalaryMonthYear, SalaryHeadAmount, PRoll_SalaryHeads.SalaryHeadId, SalaryHeadName " +
                                          " FROM PRoll_SalaryHeads INNER JOIN ((((PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails INNER JOIN Employees ON PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails.EmployeeId = Employees.EmployeeId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) ON PRoll_SalaryHeads.SalaryHeadId = PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails.SalaryHeadId " +
                                          " Where Employees.EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 // The earning table must be filled before the DataSet is assembled below. The
