@@ -56,6 +56,32 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void LeaveRefusedForWantOfBalanceLeavesTheLeaveItWouldHaveReplaced()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // An approved CL on 4 and 5 March; PL, which may not go below zero, has 1 day left.
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) select 1,LeaveTypeId,#2025-03-04#,#2025-03-05#,'1',1 from LeaveTypes where LeaveTypeCode='CL'");
+            Screens.Sql("update LeaveTypes set IsAllowNegativeBalance=0 where LeaveTypeCode='PL'");
+            int LeaveTypeId = Convert.ToInt32(Screens.Select("select LeaveTypeId from LeaveTypes where LeaveTypeCode='PL'").Rows[0][0]);
+            Screens.Sql("insert into EmployeesLeavesBalance(EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values(1," + LeaveTypeId + ",1,2025)");
+
+            string message = "";
+            using (frmAssignEmployeeLeaveEntry frm = new frmAssignEmployeeLeaveEntry())
+            {
+                frm.Show();
+                Screens.Control<ComboBox>(frm, "drp_LeaveType").SelectedValue = LeaveTypeId;
+                Screens.Control<DateTimePicker>(frm, "dtp_FromDate").Value = new DateTime(2025, 3, 4);
+                Screens.Control<DateTimePicker>(frm, "dtp_ToDate").Value = new DateTime(2025, 3, 5);
+                Screens.Control<DataGridView>(frm, "DG_Employee").Rows[0].Cells["chk_Emp"].Value = true;
+                Screens.Drive(() => Screens.Control<Button>(frm, "btn_AssignLeave").PerformClick(), dialog => message = Screens.Control<TextBox>(dialog, "txt_Message").Text);
+            }
+
+            Assert.Contains("No more leaves are available for this leave type for Employee-E101", message);
+            Assert.Equal("CL 2025-03-04 2025-03-05", string.Join(" ", Screens.Select("select LeaveTypeCode,LeaveDate,ToDate from EmployeeLeaveEntries inner join LeaveTypes on EmployeeLeaveEntries.LeaveTypeId=LeaveTypes.LeaveTypeId").Rows.Cast<System.Data.DataRow>()
+                .Select(r => r[0] + " " + Convert.ToDateTime(r[1]).ToString("yyyy-MM-dd") + " " + Convert.ToDateTime(r[2]).ToString("yyyy-MM-dd"))));
+        }
+
+        [Fact]
         public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
         {
             Screens.NewDatabaseWithEmployee();

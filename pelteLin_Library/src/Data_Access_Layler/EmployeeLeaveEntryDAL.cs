@@ -177,9 +177,8 @@ namespace pelteLin_Library.Data_Access_Layler
                     }
                     else
                     {
-                        CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                         Query = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + nextyear;
-                        leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query));
+                        leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query)) + GetEmployeeReplacedLeaveDays(objEmployeeLeaveEntry);
 
                         if (nextyear != initialyear)
                         {
@@ -191,6 +190,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved) == false)
                         {
 
+                            CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                             Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Reason) + "','" + SqlText(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + SqlText(objEmployeeLeaveEntry.ManagerRemarks) + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ")";
                             eTime_ExecuteNonQuery(Query);
                             objLoggingManagement.InserLog(" Added New Record in  EmployeeLeaveEntries for EmployeeId" + objEmployeeLeaveEntry.EmployeeId.ToString() + "in LeaveType" + objEmployeeLeaveEntry.LeaveTypeId);
@@ -199,6 +199,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         }
                         else if ((leavebalance > 0 && leavebalance >= days) || IsAllowNegativeBalance == true)
                         {
+                            CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                             Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct,LeaveSubCategory)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Reason) + "','" + SqlText(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + SqlText(objEmployeeLeaveEntry.ManagerRemarks) + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ",'" + SqlText(objEmployeeLeaveEntry.LeaveSubCategory) + "')";
                             eTime_ExecuteNonQuery(Query);
                             objLoggingManagement.InserLog(" Added New Record in  EmployeeLeaveEntries for EmployeeId" + objEmployeeLeaveEntry.EmployeeId.ToString() + "in LeaveType" + objEmployeeLeaveEntry.LeaveTypeId);
@@ -469,12 +470,12 @@ namespace pelteLin_Library.Data_Access_Layler
 
                         else
                         {
-                        CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                         Query = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                        leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query));
+                        leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query)) + GetEmployeeReplacedLeaveDays(objEmployeeLeaveEntry);
                         double days = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
                         if ((leavebalance > 0 && leavebalance >= days) || IsAllowNegativeBalance == true)
                         {
+                            CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                             Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct,LeaveSubCategory)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Reason) + "','" + SqlText(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + SqlText(objEmployeeLeaveEntry.ManagerRemarks) + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ",'" + SqlText(objEmployeeLeaveEntry.LeaveSubCategory) + "')";
                             eTime_ExecuteNonQuery(Query);
 
@@ -547,12 +548,12 @@ namespace pelteLin_Library.Data_Access_Layler
                         }
                         else
                         { 
-                        CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                         Query = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                        leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query));
+                        leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query)) + GetEmployeeReplacedLeaveDays(objEmployeeLeaveEntry);
                         double days = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
                         if ((leavebalance > 0 && leavebalance >= days) || IsAllowNegativeBalance == true)
                         {
+                            CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                             Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession,LastModifiedDate,LeaveApplicationStatus,AppliedDate,ApprovedDeclinedDate,ManagerRemarks,IsAutoDeduct,LeaveSubCategory)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Reason) + "','" + SqlText(objEmployeeLeaveEntry.ContactNumber) + "','" + objEmployeeLeaveEntry.ApplicableSession + "','" + objEmployeeLeaveEntry.LastModifiedDate + "','" + objEmployeeLeaveEntry.LeaveApplicationStatus + "',#" + objEmployeeLeaveEntry.AppliedDate + "#,#" + objEmployeeLeaveEntry.ApprovedDeclinedDate + "#,'" + SqlText(objEmployeeLeaveEntry.ManagerRemarks) + "'," + objEmployeeLeaveEntry.IsAutoDeduct + ",'" + SqlText(objEmployeeLeaveEntry.LeaveSubCategory) + "')";
                             eTime_ExecuteNonQuery(Query);
 
@@ -607,12 +608,12 @@ namespace pelteLin_Library.Data_Access_Layler
                 }
                 else
                 {
-                    CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                     Query = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                    leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query));
+                    leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query)) + GetEmployeeReplacedLeaveDays(objEmployeeLeaveEntry);
                     double days = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
                     if ((leavebalance > 0 && leavebalance >= days) || IsAllowNegativeBalance == true)
                     {
+                        CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
                         Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
                         eTime_ExecuteNonQuery(Query);
 
@@ -719,6 +720,25 @@ namespace pelteLin_Library.Data_Access_Layler
             dr.Close();
         }
 
+
+        /// <summary>
+        /// The days CheckEmployeeLeaveEntry gives back to this leave type's balance for the new
+        /// leave: the part within its dates of each approved leave of the type that it deletes or
+        /// cuts (a leave begun before the new one and ending within it is left out).
+        /// </summary>
+        private double GetEmployeeReplacedLeaveDays(EmployeeLeaveEntry objEmployeeLeaveEntry)
+        {
+            double days = 0;
+            DateTime FromDate = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate);
+            DateTime ToDate = Convert.ToDateTime(objEmployeeLeaveEntry.ToDate);
+            foreach (DataRow dr in eTime_FillDataTable("select LeaveDate,ToDate,LeaveStatus from EmployeeLeaveEntries where EmployeeId=? and LeaveTypeId=? and IsApproved<>0 and LeaveDate<=? and ToDate>=? and (LeaveDate>=? or ToDate>?)", objEmployeeLeaveEntry.EmployeeId, objEmployeeLeaveEntry.LeaveTypeId, ToDate, FromDate, FromDate, ToDate).Rows)
+            {
+                DateTime LeaveDate = Convert.ToDateTime(dr["LeaveDate"]) > FromDate ? Convert.ToDateTime(dr["LeaveDate"]) : FromDate;
+                DateTime LeaveToDate = Convert.ToDateTime(dr["ToDate"]) < ToDate ? Convert.ToDateTime(dr["ToDate"]) : ToDate;
+                days += CommonFunction.GetLeaveDays(LeaveDate.ToString("yyyy-MM-dd"), LeaveToDate.ToString("yyyy-MM-dd"), dr["LeaveStatus"].ToString());
+            }
+            return days;
+        }
 
         public void CheckEmployeeLeaveEntryMultiAproval(EmployeeLeaveEntry objEmployeeLeaveEntry)
         {
