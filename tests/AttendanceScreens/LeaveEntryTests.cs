@@ -82,6 +82,29 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void ApprovedLeaveCutByANewOneGivesBackTheDayItNoLongerCovers()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // An approved CL from 3 to 5 March, already taken from the 10 days of CL.
+            int LeaveTypeId = Convert.ToInt32(Screens.Select("select LeaveTypeId from LeaveTypes where LeaveTypeCode='CL'").Rows[0][0]);
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) values(1," + LeaveTypeId + ",#2025-03-03#,#2025-03-05#,'1',1)");
+            Screens.Sql("insert into EmployeesLeavesBalance(EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values(1," + LeaveTypeId + ",7,2025)");
+
+            using (frmAssignEmployeeLeaveEntry frm = new frmAssignEmployeeLeaveEntry())
+            {
+                frm.Show();
+                Screens.Control<ComboBox>(frm, "drp_LeaveType").SelectedValue = LeaveTypeId;
+                Screens.Control<DateTimePicker>(frm, "dtp_FromDate").Value = new DateTime(2025, 3, 5);
+                Screens.Control<DateTimePicker>(frm, "dtp_ToDate").Value = new DateTime(2025, 3, 6);
+                Screens.Control<DataGridView>(frm, "DG_Employee").Rows[0].Cells["chk_Emp"].Value = true;
+                Screens.Drive(() => Screens.Control<Button>(frm, "btn_AssignLeave").PerformClick());
+            }
+
+            // 3 and 4 March stay, 5 and 6 March are the new leave: 4 days of the 10.
+            Assert.Equal(6.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1").Rows[0][0]));
+        }
+
+        [Fact]
         public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
         {
             Screens.NewDatabaseWithEmployee();

@@ -673,6 +673,12 @@ namespace pelteLin_Library.Data_Access_Layler
                     string strQuery = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + days + " where LeaveTypeId=" + dr["LeaveTypeId"].ToString() + " and EmployeeId=" + dr["EmployeeId"].ToString() + " and LeaveYear=" + Convert.ToDateTime(dr["LeaveDate"]).Year;
                     eTime_ExecuteNonQuery(strQuery);
                 }
+                else if (Convert.ToBoolean(dr["IsApproved"]) && Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
+                {
+                    double days = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, dr["ToDate"].ToString(), dr["LeaveStatus"].ToString());
+                    string strQuery = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + days + " where LeaveTypeId=" + dr["LeaveTypeId"].ToString() + " and EmployeeId=" + dr["EmployeeId"].ToString() + " and LeaveYear=" + Convert.ToDateTime(dr["LeaveDate"]).Year;
+                    eTime_ExecuteNonQuery(strQuery);
+                }
             }
             dr.Close();
             strSearchFilter = "select * from EmployeeLeaveEntries where LeaveDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and LeaveDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId + " and EmployeeLeaveEntryId<>" + objEmployeeLeaveEntry.EmployeeLeaveEntryId;
@@ -724,14 +730,14 @@ namespace pelteLin_Library.Data_Access_Layler
         /// <summary>
         /// The days CheckEmployeeLeaveEntry gives back to this leave type's balance for the new
         /// leave: the part within its dates of each approved leave of the type that it deletes or
-        /// cuts (a leave begun before the new one and ending within it is left out).
+        /// cuts.
         /// </summary>
         private double GetEmployeeReplacedLeaveDays(EmployeeLeaveEntry objEmployeeLeaveEntry)
         {
             double days = 0;
             DateTime FromDate = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate);
             DateTime ToDate = Convert.ToDateTime(objEmployeeLeaveEntry.ToDate);
-            foreach (DataRow dr in eTime_FillDataTable("select LeaveDate,ToDate,LeaveStatus from EmployeeLeaveEntries where EmployeeId=? and LeaveTypeId=? and IsApproved<>0 and LeaveDate<=? and ToDate>=? and (LeaveDate>=? or ToDate>?)", objEmployeeLeaveEntry.EmployeeId, objEmployeeLeaveEntry.LeaveTypeId, ToDate, FromDate, FromDate, ToDate).Rows)
+            foreach (DataRow dr in eTime_FillDataTable("select LeaveDate,ToDate,LeaveStatus from EmployeeLeaveEntries where EmployeeId=? and LeaveTypeId=? and IsApproved<>0 and LeaveDate<=? and ToDate>=?", objEmployeeLeaveEntry.EmployeeId, objEmployeeLeaveEntry.LeaveTypeId, ToDate, FromDate).Rows)
             {
                 DateTime LeaveDate = Convert.ToDateTime(dr["LeaveDate"]) > FromDate ? Convert.ToDateTime(dr["LeaveDate"]) : FromDate;
                 DateTime LeaveToDate = Convert.ToDateTime(dr["ToDate"]) < ToDate ? Convert.ToDateTime(dr["ToDate"]) : ToDate;
