@@ -28,9 +28,13 @@ namespace Tests.AttendanceScreens
                 }
                 else if (dialog is frmAddEditCategory frmEdit)
                 {
-                    // Added with a Min OT of 30, then renamed; the edit keeps the Min OT it loads.
+                    // Added with a Min OT of 30 and a round-off of 30 minutes, then renamed; the
+                    // edit keeps the Min OT and the round-off it loads.
                     if (frmEdit.CategoryId == 0)
+                    {
                         Screens.Control<MaskedTextBox>(dialog, "txt_MinOT").Text = "30";
+                        Screens.Control<ComboBox>(dialog, "drp_RoundOff").SelectedItem = "30";
+                    }
                     Screens.Control<TextBox>(dialog, "txt_CategotyName").Text = frmEdit.CategoryId == 0 ? "Day Staff" : "Night Staff";
                     Screens.Control<TextBox>(dialog, "txt_ShortName").Text = frmEdit.CategoryId == 0 ? "DS" : "NS";
                     Screens.Control<Button>(dialog, "btn_Save").PerformClick();
@@ -40,39 +44,7 @@ namespace Tests.AttendanceScreens
 
             Assert.Equal(new[] { "Category CAT ", "Night Staff NS 30" }, Screens.Select("select CategoryName, CategorySName, MinOT from Categories where RecordStatus=1 order by CategoryId")
                 .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
-        }
-
-        [Fact]
-        public void CategoryRoundOffOf30MinutesIsStoredAndKeptByTheEdit()
-        {
-            Screens.NewDatabaseWithEmployee();
-            frmMain main = new frmMain();
-            main.Show();
-            Screens.Drive(() => Screens.Field<ToolStripMenuItem>(main, "categoryToolStripMenuItem").PerformClick(), dialog =>
-            {
-                if (dialog is frmCategory)
-                {
-                    Screens.Control<Button>(dialog, "btn_Add").PerformClick();
-                    DataGridView grid = Screens.Control<DataGridView>(dialog, "DG_Category");
-                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["CategoryName"];
-                    Screens.Control<Button>(dialog, "btn_Edit").PerformClick();
-                }
-                else if (dialog is frmAddEditCategory frmEdit)
-                {
-                    // Added with a round-off of 30 minutes; the edit keeps the round-off it loads.
-                    if (frmEdit.CategoryId == 0)
-                    {
-                        Screens.Control<MaskedTextBox>(dialog, "txt_MinOT").Text = "30";
-                        Screens.Control<ComboBox>(dialog, "drp_RoundOff").SelectedItem = "30";
-                    }
-                    Screens.Control<TextBox>(dialog, "txt_CategotyName").Text = "Day Staff";
-                    Screens.Control<TextBox>(dialog, "txt_ShortName").Text = "DS";
-                    Screens.Control<Button>(dialog, "btn_Save").PerformClick();
-                }
-            });
-            main.Hide();
-
-            Assert.Equal("30", Screens.Select("select RoundOffToNearest from Categories where CategoryName='Day Staff'").Rows[0][0]);
+            Assert.Equal("30", Screens.Select("select RoundOffToNearest from Categories where CategoryName='Night Staff'").Rows[0][0]);
         }
 
         [Fact]

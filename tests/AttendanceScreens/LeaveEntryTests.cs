@@ -55,6 +55,22 @@ namespace Tests.AttendanceScreens
             Assert.Equal(8.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1").Rows[0][0]));
         }
 
+        /// <summary>Assigns the leave to the first employee on frmAssignEmployeeLeaveEntry; returns the message shown.</summary>
+        private static string AssignLeave(int LeaveTypeId, DateTime FromDate, DateTime ToDate)
+        {
+            string message = "";
+            using (frmAssignEmployeeLeaveEntry frm = new frmAssignEmployeeLeaveEntry())
+            {
+                frm.Show();
+                Screens.Control<ComboBox>(frm, "drp_LeaveType").SelectedValue = LeaveTypeId;
+                Screens.Control<DateTimePicker>(frm, "dtp_FromDate").Value = FromDate;
+                Screens.Control<DateTimePicker>(frm, "dtp_ToDate").Value = ToDate;
+                Screens.Control<DataGridView>(frm, "DG_Employee").Rows[0].Cells["chk_Emp"].Value = true;
+                Screens.Drive(() => Screens.Control<Button>(frm, "btn_AssignLeave").PerformClick(), dialog => message = Screens.Control<TextBox>(dialog, "txt_Message").Text);
+            }
+            return message;
+        }
+
         [Fact]
         public void LeaveRefusedForWantOfBalanceLeavesTheLeaveItWouldHaveReplaced()
         {
@@ -65,18 +81,7 @@ namespace Tests.AttendanceScreens
             int LeaveTypeId = Convert.ToInt32(Screens.Select("select LeaveTypeId from LeaveTypes where LeaveTypeCode='PL'").Rows[0][0]);
             Screens.Sql("insert into EmployeesLeavesBalance(EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values(1," + LeaveTypeId + ",1,2025)");
 
-            string message = "";
-            using (frmAssignEmployeeLeaveEntry frm = new frmAssignEmployeeLeaveEntry())
-            {
-                frm.Show();
-                Screens.Control<ComboBox>(frm, "drp_LeaveType").SelectedValue = LeaveTypeId;
-                Screens.Control<DateTimePicker>(frm, "dtp_FromDate").Value = new DateTime(2025, 3, 4);
-                Screens.Control<DateTimePicker>(frm, "dtp_ToDate").Value = new DateTime(2025, 3, 5);
-                Screens.Control<DataGridView>(frm, "DG_Employee").Rows[0].Cells["chk_Emp"].Value = true;
-                Screens.Drive(() => Screens.Control<Button>(frm, "btn_AssignLeave").PerformClick(), dialog => message = Screens.Control<TextBox>(dialog, "txt_Message").Text);
-            }
-
-            Assert.Contains("No more leaves are available for this leave type for Employee-E101", message);
+            Assert.Contains("No more leaves are available for this leave type for Employee-E101", AssignLeave(LeaveTypeId, new DateTime(2025, 3, 4), new DateTime(2025, 3, 5)));
             Assert.Equal("CL 2025-03-04 2025-03-05", string.Join(" ", Screens.Select("select LeaveTypeCode,LeaveDate,ToDate from EmployeeLeaveEntries inner join LeaveTypes on EmployeeLeaveEntries.LeaveTypeId=LeaveTypes.LeaveTypeId").Rows.Cast<System.Data.DataRow>()
                 .Select(r => r[0] + " " + Convert.ToDateTime(r[1]).ToString("yyyy-MM-dd") + " " + Convert.ToDateTime(r[2]).ToString("yyyy-MM-dd"))));
         }
@@ -90,15 +95,7 @@ namespace Tests.AttendanceScreens
             Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) values(1," + LeaveTypeId + ",#2025-03-03#,#2025-03-05#,'1',1)");
             Screens.Sql("insert into EmployeesLeavesBalance(EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values(1," + LeaveTypeId + ",7,2025)");
 
-            using (frmAssignEmployeeLeaveEntry frm = new frmAssignEmployeeLeaveEntry())
-            {
-                frm.Show();
-                Screens.Control<ComboBox>(frm, "drp_LeaveType").SelectedValue = LeaveTypeId;
-                Screens.Control<DateTimePicker>(frm, "dtp_FromDate").Value = new DateTime(2025, 3, 5);
-                Screens.Control<DateTimePicker>(frm, "dtp_ToDate").Value = new DateTime(2025, 3, 6);
-                Screens.Control<DataGridView>(frm, "DG_Employee").Rows[0].Cells["chk_Emp"].Value = true;
-                Screens.Drive(() => Screens.Control<Button>(frm, "btn_AssignLeave").PerformClick());
-            }
+            AssignLeave(LeaveTypeId, new DateTime(2025, 3, 5), new DateTime(2025, 3, 6));
 
             // 3 and 4 March stay, 5 and 6 March are the new leave: 4 days of the 10.
             Assert.Equal(6.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1").Rows[0][0]));
