@@ -773,11 +773,10 @@ namespace TorroTec.DataAccessLayer
                                         NonTaxableUpperLimit = Convert.ToDecimal(drStructureHead["NonTaxableUpperLimit"]);
 
                                     DataRow drPaid = dtSection10SalaryHeads.Select("EmployeeId=" + EmployeeId + " and SalaryMonthYear='" + BeginDate.ToString("yyyy-MM-dd") + "' and SalaryHeadName='" + SalaryHeadName + "'").FirstOrDefault();
-                                    // When no paid row is found for the employee, the locked
-                                    // monthly details are tried; that lookup has no employee
-                                    // filter.
+                                    // When no paid row is found for the employee, the
+                                    // employee's locked monthly details are tried.
                                     if (drPaid == null)
-                                        drPaid = EmployeeMonthlyLockedDetailsdt.Select("SalaryMonthYear='" + BeginDate.ToString("yyyy-MM-dd") + "' and SalaryHeadName='" + SalaryHeadName + "'").FirstOrDefault();
+                                        drPaid = EmployeeMonthlyLockedDetailsdt.Select("EmployeeId=" + EmployeeId + " and SalaryMonthYear='" + BeginDate.ToString("yyyy-MM-dd") + "' and SalaryHeadName='" + SalaryHeadName + "'").FirstOrDefault();
 
                                     decimal LimitedAmount = 0;
                                     if (drPaid != null && NonTaxableUpperLimit > 0)
