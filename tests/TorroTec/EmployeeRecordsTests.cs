@@ -1,0 +1,48 @@
+using System;
+using System.Globalization;
+using TorroTec.DataAccessLayer;
+using TorroTec.Models;
+using Xunit;
+
+namespace Tests.TorroTec
+{
+    /// <summary>
+    /// An employee's own records kept by the payroll library (family members), saved and read
+    /// back on the payroll test database.
+    /// </summary>
+    [Collection("Database")]
+    public class EmployeeRecordsTests
+    {
+        /// <summary>Runs the action with the thread's culture set to the named one.</summary>
+        private static void InCulture(string Name, Action action)
+        {
+            CultureInfo objCulture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(Name);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = objCulture;
+            }
+        }
+
+        /// <summary>
+        /// A family member born on 5 December 1990, added on a machine with a day-first culture
+        /// (en-GB), reads back born on 5 December 1990.
+        /// </summary>
+        [Fact]
+        public void FamilyMemberBirthDateKeepsItsDayAndMonth()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            FamilyManagement objFamily = new FamilyManagement();
+            EmployeeFamily objMember = new EmployeeFamily { EmployeeId = db.EmployeeId, Name = "Ravi Patil", DateOfBirth = new DateTime(1990, 12, 5) };
+
+            InCulture("en-GB", () => objFamily.AddEmployeeFamilyMember(objMember));
+            objMember.EmployeeFamilyMemberId = db.SmartOfficePayroll_ExecuteScalarInt("select max(EmployeeFamilyMemberId) from EmployeeFamilyMember");
+
+            Assert.Equal(new DateTime(1990, 12, 5), objFamily.GetEmployeeFamilyMemberDetailsById(objMember.EmployeeFamilyMemberId, db.EmployeeId).DateOfBirth);
+        }
+    }
+}
