@@ -30,7 +30,8 @@ namespace Tests.TorroTec
 
         /// <summary>
         /// A family member born on 5 December 1990, added on a machine with a day-first culture
-        /// (en-GB), reads back born on 5 December 1990.
+        /// (en-GB), reads back born on 5 December 1990; updated there to 3 November 1991, reads
+        /// back born on 3 November 1991.
         /// </summary>
         [Fact]
         public void FamilyMemberBirthDateKeepsItsDayAndMonth()
@@ -43,6 +44,11 @@ namespace Tests.TorroTec
             objMember.EmployeeFamilyMemberId = db.SmartOfficePayroll_ExecuteScalarInt("select max(EmployeeFamilyMemberId) from EmployeeFamilyMember");
 
             Assert.Equal(new DateTime(1990, 12, 5), objFamily.GetEmployeeFamilyMemberDetailsById(objMember.EmployeeFamilyMemberId, db.EmployeeId).DateOfBirth);
+
+            objMember.DateOfBirth = new DateTime(1991, 11, 3);
+            InCulture("en-GB", () => objFamily.UpdateEmployeeFamilyMember(objMember));
+
+            Assert.Equal(new DateTime(1991, 11, 3), objFamily.GetEmployeeFamilyMemberDetailsById(objMember.EmployeeFamilyMemberId, db.EmployeeId).DateOfBirth);
         }
     }
 }
