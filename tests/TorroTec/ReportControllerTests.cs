@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using TorroTec.DataAccessLayer;
 using Xunit;
 
@@ -49,6 +50,25 @@ namespace Tests.TorroTec
             List<DataTable> dtlist = new ReportControllerManagement().EmployeeGratuityReport_Click(ds);
 
             Assert.Equal(2, dtlist[0].Rows.Count);
+        }
+
+        /// <summary>
+        /// An employee who resigned in April 2024 with no supplementary ESI and zero pay days in
+        /// April, whose zero-pay-days reason for April is 3, is listed in the supplementary ESI
+        /// challan with reason code 3.
+        /// </summary>
+        [Fact]
+        public void ESISuppChallan_ListsALeaverWithZeroPayDaysAndItsReason()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set Status='Resigned', DOR=#2024-04-01#, IsESINo=1, ESINo='1234567890'");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeActualPresentDays (EmployeeId, SalaryMonthYear, SalaryPayDays) values (" + db.EmployeeId + ", #2024-04-01#, 0)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into Proll_EmployeesZeroPayDaysESIReason (EmployeeId, PayrollMonth, ReasonCode) values (" + db.EmployeeId + ", #2024-04-01#, '3')");
+
+            DataSet ds = new RepotManagement().ESISuppChallan(db.EmployeeId.ToString(), "2024-04-01");
+            List<DataTable> dtlist = new ReportControllerManagement().ESISuppChallanReport_Click(ds, "0");
+
+            Assert.Equal("3", dtlist[0].Rows.Cast<DataRow>().Single()["ReasonCode"]);
         }
     }
 }

@@ -70,8 +70,7 @@ namespace TorroTec.DataAccessLayer
                 // working. A working employee with no record is never listed.
                 if (drFindESIRecords!=null ||EmployeeStatus!="Working")
                 {
-                    // PayMonthYear stays empty when there is no insurance record. That empty value
-                    // is then passed to the zero-pay-days reason lookup below.
+                    // PayMonthYear stays empty when there is no insurance record.
                     string PayMonthYear = "";
                     decimal ESIGrossAmount = 0;
                     decimal ArrearAmount = 0;
@@ -108,7 +107,7 @@ namespace TorroTec.DataAccessLayer
                             {
                                 // When pay days are zero, this reason code replaces the "2" set
                                 // above for employees who have left.
-                                string ReasonCode = objEmployeeManagement.GetESIZeroPayDaysReasonCode(PayMonthYear, EmployeeId);
+                                string ReasonCode = objEmployeeManagement.GetESIZeroPayDaysReasonCode(Convert.ToDateTime(drFindTDSRecords["SalaryMonthYear"]).ToString("yyyy-MM-dd"), EmployeeId);
                                 objESIChallanReportDataSet.ReasonCode = ReasonCode;
                                 if (EmployeeStatus != "Working")
                                 {

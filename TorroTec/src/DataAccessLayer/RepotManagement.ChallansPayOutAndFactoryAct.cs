@@ -225,7 +225,7 @@ namespace TorroTec.DataAccessLayer
 
 
 
-                strQuery = "select EmployeeId,SalaryPayDays  from PRoll_EmployeeActualPresentDays where EmployeeId in (" + EmployeeIds + ") and SalaryMonthYear=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "# ";
+                strQuery = "select EmployeeId,SalaryPayDays,SalaryMonthYear  from PRoll_EmployeeActualPresentDays where EmployeeId in (" + EmployeeIds + ") and SalaryMonthYear=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "# ";
                 DataTable dtPayDays = new DataTable();
                 SmartOfficePayroll_FillDataTable(strQuery, "", dtPayDays, "");
 
