@@ -124,11 +124,12 @@ namespace TorroTec.DataAccessLayer
                         }
 
                         // Any exception raised inside the try block, including a failing
-                        // reason-code lookup, drops this employee's row silently.
+                        // reason-code lookup, goes on to the caller, as in the other reports.
                         objESIChallanReportDataTable.AddESIChallanReportRow(objESIChallanReportDataSet);
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
 
                 }
