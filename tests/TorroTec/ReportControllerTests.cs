@@ -70,5 +70,24 @@ namespace Tests.TorroTec
 
             Assert.Equal("3", dtlist[0].Rows.Cast<DataRow>().Single()["ReasonCode"]);
         }
+
+        /// <summary>
+        /// An employee of team Alpha with LWF deducted in April 2024 is shown in April's LWF
+        /// register under team Alpha.
+        /// </summary>
+        [Fact]
+        public void LWFRegister_ShowsTheEmployeesTeam()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_ESIGroup (ESIGroupName, ESINumber) values (1, '31000123450000999')");
+            db.SmartOfficePayroll_ExecuteNonQuery("update Companies set ESIGroupId=(select max(ESIGroupId) from PRoll_ESIGroup)");
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set Team='Alpha'");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_ActualEmployeePF_ESI_PT_Deductions (EmployeeId, SalaryMonthYear, LWFEmployeeContri, LWFEmployerContri) values (" + db.EmployeeId + ", #2024-04-01#, 6, 12)");
+
+            DataSet ds = new RepotManagement().LWFMonthlyReport(db.EmployeeId.ToString(), "2024-04-01");
+            List<DataTable> dtlist = new ReportControllerManagement().LWFRegister_Click(ds, "2024-04-01");
+
+            Assert.Equal("Alpha", dtlist[0].Rows[0]["Team"]);
+        }
     }
 }

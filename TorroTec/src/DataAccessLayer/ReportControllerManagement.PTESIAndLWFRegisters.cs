@@ -277,7 +277,7 @@ namespace TorroTec.DataAccessLayer
                 dr.EmployeeCode = dtrow["EmployeeCode"].ToString();
                 dr.EmployeeName = dtrow["EmployeeName"].ToString();
                 dr.Grade = dtrow["Grade"].ToString();
-                dr.Team = dtrow["EmployeeName"].ToString();
+                dr.Team = dtrow["Team"].ToString();
                 dr.Designation = dtrow["Designation"].ToString();
                 dr.MasterCompanyName = MasterCompanyName;
                 dr.MasterCompanyAddress = MasterCompanyAddress;
