@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.TorroTec
 {
     /// <summary>
-    /// An employee's own records kept by the payroll library (family members), saved and read
-    /// back on the payroll test database.
+    /// An employee's own records kept by the payroll library (family members, expense claims),
+    /// saved and read back on the payroll test database.
     /// </summary>
     [Collection("Database")]
     public class EmployeeRecordsTests
@@ -49,6 +49,18 @@ namespace Tests.TorroTec
             InCulture("en-GB", () => objFamily.UpdateEmployeeFamilyMember(objMember));
 
             Assert.Equal(new DateTime(1991, 11, 3), objFamily.GetEmployeeFamilyMemberDetailsById(objMember.EmployeeFamilyMemberId, db.EmployeeId).DateOfBirth);
+        }
+
+        /// <summary>An expense claim of employee 40000 loads with its employee.</summary>
+        [Fact]
+        public void ExpenseClaimOfAnEmployeeAbove32767Loads()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            ExpenseClaimManagement objClaims = new ExpenseClaimManagement();
+            objClaims.AddExpenseClaim(new ExpenseClaim { EmployeeID = 40000, PayrollMonth = new DateTime(2024, 4, 1), InvoiceDate = new DateTime(2024, 4, 15), ApprovedOn = new DateTime(2024, 4, 20), InvoiceNumber = "INV-1", Amount = 1200 });
+            int ClaimId = db.SmartOfficePayroll_ExecuteScalarInt("select max(EmployeeExpenseClaimId) from PRoll_EmployeeExpenseClaim");
+
+            Assert.Equal(40000, objClaims.GetExpenseClaimDetails(ClaimId).EmployeeID);
         }
     }
 }

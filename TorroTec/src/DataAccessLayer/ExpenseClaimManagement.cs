@@ -201,8 +201,8 @@ namespace TorroTec.DataAccessLayer
                 CloseConnection();
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    objExpenseClaim.EmployeeExpenseClaimId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeExpenseClaimId"]);
-                    objExpenseClaim.EmployeeID = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
+                    objExpenseClaim.EmployeeExpenseClaimId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeExpenseClaimId"]);
+                    objExpenseClaim.EmployeeID = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
                     objExpenseClaim.PayrollMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayrollMonth"]);
                     objExpenseClaim.InvoiceNumber = Convert.ToString(objDataSet.Tables[0].Rows[0]["InvoiceNumber"]);
                     objExpenseClaim.InvoiceDate = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["InvoiceDate"]);
