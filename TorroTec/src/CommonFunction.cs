@@ -483,6 +483,15 @@ namespace TorroTec
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 SpreadsheetDocument objSpreadsheetDocument = SpreadsheetDocument.Create(memoryStream, SpreadsheetDocumentType.Workbook);
+                // One sheet: the column names in the first row, then a row of text for each row of dt.
+                SheetData objSheetData = new SheetData(new Row(dt.Columns.Cast<DataColumn>().Select(dc => new Cell { DataType = CellValues.String, CellValue = new CellValue(dc.ColumnName) })));
+                foreach (DataRow dr in dt.Rows)
+                {
+                    objSheetData.AppendChild(new Row(dr.ItemArray.Select(value => new Cell { DataType = CellValues.String, CellValue = new CellValue(Convert.ToString(value)) })));
+                }
+                WorksheetPart objWorksheetPart = objSpreadsheetDocument.AddWorkbookPart().AddNewPart<WorksheetPart>();
+                objWorksheetPart.Worksheet = new Worksheet(objSheetData);
+                objSpreadsheetDocument.WorkbookPart.Workbook = new Workbook(new Sheets(new Sheet { Id = objSpreadsheetDocument.WorkbookPart.GetIdOfPart(objWorksheetPart), SheetId = 1, Name = "Sheet1" }));
                 // Remember to always call Save when you are finished with the document.
                 objSpreadsheetDocument.WorkbookPart.Workbook.Save();
                 objSpreadsheetDocument.Close();

@@ -1,0 +1,32 @@
+using System.Data;
+using System.IO;
+using ClosedXML.Excel;
+using Xunit;
+
+namespace Tests.TorroTec
+{
+    /// <summary>Helpers of the payroll library's CommonFunction.</summary>
+    public class CommonFunctionTests
+    {
+        /// <summary>
+        /// A table of one employee exported as a workbook opens with the column names in the
+        /// first row and the employee's code and name in the second.
+        /// </summary>
+        [Fact]
+        public void ExportedTableOpensAsAWorkbookWithItsRows()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("EmployeeCode");
+            dt.Columns.Add("EmployeeName");
+            dt.Rows.Add("E001", "Asha Patil");
+
+            byte[] document = global::TorroTec.CommonFunction.ExportToCSVFileOpenXML(dt);
+
+            using (XLWorkbook wb = new XLWorkbook(new MemoryStream(document)))
+            {
+                IXLWorksheet ws = wb.Worksheet(1);
+                Assert.Equal(new[] { "EmployeeCode", "EmployeeName", "E001", "Asha Patil" }, new[] { ws.Cell(1, 1).GetString(), ws.Cell(1, 2).GetString(), ws.Cell(2, 1).GetString(), ws.Cell(2, 2).GetString() });
+            }
+        }
+    }
+}
