@@ -9,7 +9,8 @@ namespace Tests.TorroTec
     /// <summary>
     /// The tax steps of the payroll run, as the earned-salary screen runs it: the chapter VI-A
     /// exemptions of the year, taken category by category (February 2025, a month listed for
-    /// tax), the income of previous employers and the employer NPS cap of the new regime.
+    /// tax), the income of previous employers and the employer NPS cap of the new regime; and
+    /// the tax of TestManagement's run in an employee's last month.
     /// </summary>
     [Collection("Database")]
     public class TaxCalculationTests
@@ -80,6 +81,27 @@ namespace Tests.TorroTec
             Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
 
             Assert.Equal(33600m, Convert.ToDecimal(db.Rows("select DeductibleAmount from PRoll_EmployeeTDSExemption where EmployeeId=" + db.EmployeeId).Rows[0][0]));
+        }
+
+        /// <summary>
+        /// TestManagement's run for an employee relieved on 10 February 2025 (resigned, salary
+        /// held), taxable through a previous employer's income: no whole month is left after
+        /// February, so February bears the tax still due instead of the run dividing by zero.
+        /// </summary>
+        [Fact]
+        public void TestRunTaxesTheMonthOfAnEmployeeRelievedEarlyInIt()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.AddStatutory();
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_PF_ESICRates set AccNo2Percentage=0.5, AccNo22Percentage=0");
+            // Head 2 (HRA here) is the overtime head to this run, which needs its formula.
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('OT', '0', '')");
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set FormulaId=(select max(FormulaId) from PRoll_Formula) where SalaryHeadId=2");
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_MasterCompany set TaxCalculationMonth=','");
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set ResignationSubmittedOn=#2025-01-10#, FinalSettlementSalaryHoldFrom=#2025-02-01#, TentativeLeavingDate=#2025-02-10#, DOR=#2025-02-10#");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_PreviousEmploymentIncomes (EmployeeId, FinancialYear, IncomeAfterExemption, ProvidentFund, ProfessionalTax, RawTax, EducationCess, SurCharge) values (" + db.EmployeeId + ", 2024, 900000, 0, 0, 0, 0, 0)");
+
+            Assert.Equal("", new TestManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2025-02-01"));
         }
     }
 }

@@ -366,6 +366,8 @@ namespace TorroTec.DataAccessLayer
                     {
                         RemainingMonth = CommonFunction.DateDiff_int(DateInterval.Month, SalaryMonth, (FinancialYear + 1).ToString() + "-03-30");
                     }
+                    if (RemainingMonth == 0)
+                        RemainingMonth = 1;
                     if (IsCalculateTax)
                     {
                         CurrentMonthTax = TaxToBeDeducted / RemainingMonth;
