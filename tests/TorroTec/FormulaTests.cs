@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using TorroTec.DataAccessLayer;
 using Xunit;
 
@@ -62,6 +63,25 @@ namespace Tests.TorroTec
 
             DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPYearly where EmployeeId=" + db.EmployeeId + " and SalaryHeadId=" + FuelId + " and FinancialYear=2024");
             Assert.Equal(12000m, Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]));
+        }
+
+        /// <summary>
+        /// An FBP arrear earned in February 2025 raises the entitlement of the financial year
+        /// 2024-25 (April to March), not that of 2025-26.
+        /// </summary>
+        [Fact]
+        public void FBPArrearRaisesTheEntitlementOfTheFinancialYearItIsEarnedIn()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            foreach (int FinancialYear in new[] { 2024, 2025 })
+            {
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeFBPMonthly (EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear) values (" + db.EmployeeId + ", " + db.HraId + ", 12000, 0, " + FinancialYear + ")");
+            }
+
+            new EmployeeFBPDeclarationManagement().InsertEmployeeArrearAmount(db.EmployeeId, db.HraId, 500, new DateTime(2025, 2, 1));
+
+            DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId + " order by FinancialYear");
+            Assert.Equal(new[] { 12500m, 12000m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["YearlyTotalEntitlement"])));
         }
     }
 }

@@ -348,7 +348,7 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
                 
-                string FinancialYear = ArrearEarnedMonth.ToString("yyyy");
+                string FinancialYear = CommonFunction.GetFinancialYearByPayrollMonth(ArrearEarnedMonth).ToString();
                 string deletequery = "delete from PRoll_EmployeeArrearAmount where EmployeeId=" + EmployeeId.ToString() + " and SalaryHeadId=" + SalaryHeadId.ToString() + " and ArrearEarnedMonth='" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "'";
                 SmartOfficePayroll_ExecuteNonQuery(deletequery);
                 string query = "insert into PRoll_EmployeeArrearAmount(EmployeeId,SalaryHeadId,ArrearAmount,ArrearRefMonth,ArrearEarnedMonth) Values(" + EmployeeId.ToString() + "," + SalaryHeadId.ToString() + "," + ArrearAmount.ToString() + ",'" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "','" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "')";
