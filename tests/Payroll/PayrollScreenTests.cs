@@ -118,23 +118,31 @@ namespace Tests.Payroll
             Assert.Equal(2000m, Convert.ToDecimal(objRow["Amount"]));
         }
 
+        /// <summary>
+        /// Saves on the advance screen an advance of 12000 issued this month and recovered from
+        /// the next, in the given number of instalments: a new one, or the stored one of the id.
+        /// </summary>
+        private static void SaveAdvance(PayrollScreen screen, int EmployeeId, int AdvanceId, int EmployeeAdvanceId, string Instalments)
+        {
+            screen.Run(() =>
+            {
+                frmEmployeeAdvanceDetails frm = PayrollScreen.Show(new frmEmployeeAdvanceDetails { EmployeeId = EmployeeId, EmployeeAdvanceId = EmployeeAdvanceId });
+                PayrollScreen.Control<ComboBox>(frm, "cbox_advance").SelectedValue = AdvanceId.ToString();
+                PayrollScreen.Control<DateTimePicker>(frm, "dtp_issuedate").Value = PayrollDatabase.Month;
+                PayrollScreen.Control<DateTimePicker>(frm, "dtp_recoverfrom").Value = PayrollDatabase.Month.AddMonths(1);
+                PayrollScreen.Control<TextBox>(frm, "txt_pricncipleamount").Text = "12000";
+                PayrollScreen.Control<TextBox>(frm, "txt_noofinstallment").Text = Instalments;
+                PayrollScreen.Click(frm, "btn_Save_Click");
+            });
+        }
+
         [Fact]
         public void AdvanceIsRecordedApprovedForTheEmployee()
         {
             PayrollDatabase db = PayrollDatabase.New();
             int AdvanceId = db.Insert("insert into PRoll_Advance(AdvanceCode,AdvanceName,Description,JVId) values(?,?,'',0)", "SAL", "Salary Advance");
-            PayrollScreen screen = new PayrollScreen();
 
-            screen.Run(() =>
-            {
-                frmEmployeeAdvanceDetails frm = PayrollScreen.Show(new frmEmployeeAdvanceDetails { EmployeeId = db.EmployeeId });
-                PayrollScreen.Control<ComboBox>(frm, "cbox_advance").SelectedValue = AdvanceId.ToString();
-                PayrollScreen.Control<DateTimePicker>(frm, "dtp_issuedate").Value = PayrollDatabase.Month;
-                PayrollScreen.Control<DateTimePicker>(frm, "dtp_recoverfrom").Value = PayrollDatabase.Month.AddMonths(1);
-                PayrollScreen.Control<TextBox>(frm, "txt_pricncipleamount").Text = "12000";
-                PayrollScreen.Control<TextBox>(frm, "txt_noofinstallment").Text = "12";
-                PayrollScreen.Click(frm, "btn_Save_Click");
-            });
+            SaveAdvance(new PayrollScreen(), db.EmployeeId, AdvanceId, 0, "12");
 
             DataRow objRow = db.Rows("select * from PRoll_EmployeeAdvance where EmployeeId=?", db.EmployeeId).Rows.Cast<DataRow>().Single();
             Assert.Equal(12000m, Convert.ToDecimal(objRow["PrincipalAmount"]));
@@ -142,6 +150,33 @@ namespace Tests.Payroll
             // The instalments are recovered month by month from the recover-from month.
             DataTable dtInstalments = db.Rows("select * from PRoll_EmployeeAdvancePaymentDetails where EmployeeId=? order by RecoverMontYear", db.EmployeeId);
             Assert.Equal(PayrollDatabase.Month.AddMonths(1), Convert.ToDateTime(dtInstalments.Rows[0]["RecoverMontYear"]));
+        }
+
+        /// <summary>
+        /// Under an advance policy of at most 12 instalments, with no advance beside a running
+        /// one, the stored advance is edited to 10 instalments, then to 18: the policy's refusal
+        /// is shown and the advance keeps its 10 instalments.
+        /// </summary>
+        [Fact]
+        public void AdvanceEditRefusedByThePolicyKeepsTheAdvance()
+        {
+            PayrollDatabase db = PayrollDatabase.New();
+            int AdvanceId = db.Insert("insert into PRoll_Advance(AdvanceCode,AdvanceName,Description,JVId) values(?,?,'',0)", "SAL", "Salary Advance");
+            int AdvancePolicyId = db.Insert("insert into proll_AdvancePolicy(IsAllowAdvanceIfRunningAdvance,MaxNoOfInstallmentForAdvance) values(0,12)");
+            db.Exec("update Employees set AdvancePolicyId=? where EmployeeId=?", AdvancePolicyId, db.EmployeeId);
+            PayrollScreen screen = new PayrollScreen();
+
+            SaveAdvance(screen, db.EmployeeId, AdvanceId, 0, "12");
+            foreach (string Instalments in new[] { "10", "18" })
+            {
+                SaveAdvance(screen, db.EmployeeId, AdvanceId, Convert.ToInt32(db.Rows("select EmployeeAdvanceId from PRoll_EmployeeAdvance where EmployeeId=?", db.EmployeeId).Rows[0][0]), Instalments);
+            }
+
+            Assert.Equal("Salary Advance Updated Successfully.", screen.Messages[1].Trim());
+            Assert.EndsWith("maximum of 12 installments", screen.Messages[2]);
+            DataRow objRow = db.Rows("select * from PRoll_EmployeeAdvance where EmployeeId=?", db.EmployeeId).Rows.Cast<DataRow>().Single();
+            Assert.Equal(10, Convert.ToInt32(objRow["NoOfInstallement"]));
+            Assert.Equal(10, db.Rows("select * from PRoll_EmployeeAdvancePaymentDetails where EmployeeAdvanceId=?", objRow["EmployeeAdvanceId"]).Rows.Count);
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace TorroTec.DataAccessLayer
         {
             AdvancePolicyManagement objAdvancePolicyManagement = new AdvancePolicyManagement();
             var objAdvancePolicy = objAdvancePolicyManagement.GetGetAdvancePolicyDetails(objEmployee.AdvancePolicyId);
-            string cmdCheck = string.Format("select  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0", objEmployee.EmployeeId);
+            string cmdCheck = string.Format("select  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0 and EmployeeAdvanceId<>{1}", objEmployee.EmployeeId, objEmployeeAdvance.EmployeeAdvanceId);
             if (SmartOfficePayroll_ExecuteScalarBool(cmdCheck))
             {
                 return "one of your existing salary advances is currently in Applied status. So You are Not unable to process a new salary advance request at this time";
@@ -45,7 +45,7 @@ namespace TorroTec.DataAccessLayer
             {
                 cmdCheck = string.Format("select 1 from PRoll_EmployeeAdvancePaymentDetails " +
                     " where  employeeid={0} " +
-                    " and (IsRecovered=0 or IsRecovered is null)", objEmployee.EmployeeId);
+                    " and (IsRecovered=0 or IsRecovered is null) and (EmployeeAdvanceId<>{1} or EmployeeAdvanceId is null)", objEmployee.EmployeeId, objEmployeeAdvance.EmployeeAdvanceId);
                 if (SmartOfficePayroll_ExecuteScalarBool(cmdCheck))
                 {
                     return objEmployee.EmployeeName + "(" + objEmployee.EmployeeCode + ") it cannot be processed at this time. According to our advance policy, additional advances are not permitted while a current advance is still outstanding.";
@@ -56,7 +56,7 @@ namespace TorroTec.DataAccessLayer
                 var appliedDate = Convert.ToDateTime(objEmployeeAdvance.AppliedOn);
                 var StartDateOfYear = appliedDate.Year.ToString() + "-01-01";
                 var EndDateOfYear = appliedDate.Year.ToString() + "-12-31";
-                cmdCheck = string.Format("select  sum(AmountToRecover)  from PRoll_EmployeeAdvancePaymentDetails where EmployeeId={0} and RecoverMontYear between '{1}' and '{2}'", objEmployee.EmployeeId, StartDateOfYear, EndDateOfYear);
+                cmdCheck = string.Format("select  sum(AmountToRecover)  from PRoll_EmployeeAdvancePaymentDetails where EmployeeId={0} and RecoverMontYear between '{1}' and '{2}' and (EmployeeAdvanceId<>{3} or EmployeeAdvanceId is null)", objEmployee.EmployeeId, StartDateOfYear, EndDateOfYear, objEmployeeAdvance.EmployeeAdvanceId);
                 if ((SmartOfficePayroll_ExecuteScalarDecimal(cmdCheck) + objEmployeeAdvance.PrincipalAmount) > objAdvancePolicy.MaxEligibleAdvanceAmount)
                 {
                     return $"{objEmployee.EmployeeName}({objEmployee.EmployeeCode}) your advance request cannot be applied, as it exceeds the allowable limit of {objAdvancePolicy.MaxEligibleAdvanceAmount}";
@@ -321,12 +321,30 @@ namespace TorroTec.DataAccessLayer
                     cmdCheck = "select AppliedOn from PRoll_EmployeeAdvance where EmployeeAdvanceId = " + objEmployeeAdvance.EmployeeAdvanceId.ToString() + " ";
                     objEmployeeAdvance.AppliedOn = SmartOfficePayroll_ExecuteScalarDateTime(cmdCheck);
 
+                    // What the re-add below would refuse (the same advance stored twice, the advance
+                    // policy) is checked here, this advance left out, before it is deleted.
+                    if (SmartOfficePayroll_ReturnDataTableWithParameters("select 1 from PRoll_EmployeeAdvance where EmployeeId=? and AdvanceId=? and PrincipalAmount=? and IssueDate=? and RecoverFrom=? and EmployeeAdvanceId<>?",
+                        objEmployeeAdvance.EmployeeId, objEmployeeAdvance.AdvanceId, objEmployeeAdvance.PrincipalAmount, objEmployeeAdvance.IssueDate.Date, objEmployeeAdvance.RecoverFrom.Date, objEmployeeAdvance.EmployeeAdvanceId).Rows.Count > 0)
+                    {
+                        return "Advance is already exists.";
+                    }
+                    var objEmployee = new EmployeeManagement().GetEmployeeDetails(objEmployeeAdvance.EmployeeId);
+                    string strPolicyCheck = objEmployee.AdvancePolicyId > 0 ? ValidateEmployeeAdvancePolicy(objEmployeeAdvance, objEmployee) : "";
+                    if (!string.IsNullOrWhiteSpace(strPolicyCheck))
+                    {
+                        return strPolicyCheck;
+                    }
+
                     cmdCheck = "delete from PRoll_EmployeeAdvancePaymentDetails where EmployeeAdvanceId =" + objEmployeeAdvance.EmployeeAdvanceId.ToString();
                     SmartOfficePayroll_ExecuteNonQuery(cmdCheck);
 
                     cmdCheck = "delete from PRoll_EmployeeAdvance where EmployeeAdvanceId =" + objEmployeeAdvance.EmployeeAdvanceId.ToString();
                     SmartOfficePayroll_ExecuteNonQuery(cmdCheck);
-                    AddEmployeeAdvance(objEmployeeAdvance);
+                    cmdCheck = AddEmployeeAdvance(objEmployeeAdvance);
+                    if (cmdCheck != "Advance Updated Successfully.")
+                    {
+                        return cmdCheck;
+                    }
 
                 }
             }
