@@ -66,6 +66,25 @@ namespace Tests.TorroTec
         }
 
         /// <summary>
+        /// A monthly FBP head of 1000 allotted for the first time in April 2024: the year's
+        /// entitlement counts April's 1000 and projects it over May to March, 12000.
+        /// </summary>
+        [Fact]
+        public void AllotSalary_MonthlyFBPHeadCountsTheMonthAllotted()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
+            int FuelId = db.AddHead(SalaryStructureId, "Fuel", 3, "LumpSum", 0);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set LumpSum=1000 where SalaryHeadId=" + FuelId);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryHeads set IsFBP=1, FBPType='Monthly', ApplicableDesignation='0' where SalaryHeadId=" + FuelId);
+
+            new EmployeeManagement().AllotAmountToSalaryHeadsByEmployeeId(db.EmployeeId, new DateTime(2024, 4, 1), new DateTime(2024, 4, 1), "Salary Structure");
+
+            DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId + " and SalaryHeadId=" + FuelId + " and FinancialYear=2024");
+            Assert.Equal(12000m, Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]));
+        }
+
+        /// <summary>
         /// An FBP arrear earned in February 2025 raises the entitlement of the financial year
         /// 2024-25 (April to March), not that of 2025-26.
         /// </summary>

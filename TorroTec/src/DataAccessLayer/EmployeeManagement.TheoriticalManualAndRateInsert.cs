@@ -207,6 +207,110 @@ namespace TorroTec.DataAccessLayer
                         fBPMonthWiseAmountSoFar = SmartOfficePayroll_ExecuteScalarDecimal(sqlQuery, "");
                         totalFBPYearlyAmountSoFar += fBPMonthWiseAmountSoFar;
 
+                        // The month's row is written here, before the FBP entitlement below sums
+                        // the year's rows with it.
+                        //Formula CalcType
+                        if (dtSalaryHeadsOfSalaryStructuresActive.Select("SalaryHeadId=" + MainSalaryHeadId + " and CalcType<>'Manual'").FirstOrDefault() != null)
+                        {
+                            sqlQuery = "delete from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
+                           " where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + MainSalaryHeadId +
+                           " and SalaryMonthYear=#" + SalarymonthYear + "#";
+                            SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
+
+                            // Convert.ToInt32 on a decimal rounds to the nearest whole number,
+                            // with halves going to the even neighbour. For example, 1234.5 becomes
+                            // 1234 and 1235.5 becomes 1236.
+                            if (IsRoundFigureSalaryHeadAmount)
+                            {
+                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails" +
+                     " (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) " +
+                     "SELECT " + EmployeeId + ", '" + SalarymonthYear + "', " + MainSalaryHeadId + "," + Convert.ToInt32(EmployeeSalaryHeadAmount).ToString();
+
+                            }
+                            else
+                            {
+                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails" +
+                    " (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) " +
+                    "SELECT " + EmployeeId + ", '" + SalarymonthYear + "', " + MainSalaryHeadId + "," + EmployeeSalaryHeadAmount.ToString();
+
+                            }
+
+                            //Salary Update Audit Log Operation
+                            SalaryHeadManagement objSalaryHeadManagement = new SalaryHeadManagement();
+                            string strSalaryHeadName = objSalaryHeadManagement.GetSalaryHeadNameBySalaryHeadId(Convert.ToInt32(MainSalaryHeadId));
+                            string strAuditLogDescription = "SalaryHeadAmount - " + EmployeeSalaryHeadAmount + " and SalaryMonthYear " + SalarymonthYear +
+                                " and SalaryHeadName " + strSalaryHeadName + " from " + "AssignSalaryHead" + " Screen CalcType Formula";
+                            objAuditLogManagement.AddAuditLogEntryWithEmployee(EmployeeId, strAuditLogDescription);
+
+                            // The audit entry is written before this insert runs. If the insert
+                            // throws, the audit entry is already recorded.
+                            SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
+                        }
+                        //Manual CalcType
+                        else if (dtSalaryHeadsOfSalaryStructuresActive.Select("SalaryHeadId=" + MainSalaryHeadId + " and CalcType='Manual' and IsCarryForwardValueNextMonth=1")
+                            .FirstOrDefault() != null)
+                        {
+                            SmartOfficePayroll_ExecuteNonQuery("delete from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
+                                             " where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + MainSalaryHeadId + " and SalaryMonthYear=#" + SalarymonthYear + "#", "");
+                            // Carry-forward order: take the previous month's amount, raise a
+                            // negative amount to 0, then replace it with the given amount when
+                            // there is no previous-month row or when TakePreValue is false.
+                            decimal EmployeeSalaryHeadAmountPreviousMonth = 0;
+                            decimal previousMonthExactSalaryHeadAmount = 0;
+                            previousMonthExactSalaryHeadAmount = EmployeeSalaryHeadAmountPreviousMonth = SmartOfficePayroll_ExecuteScalarDecimal("select top 1 isnull(SalaryHeadAmount,0) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
+                                      " where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + MainSalaryHeadId + " and SalaryMonthYear=#" + SalaryMonthDate.AddMonths(-1).ToString("yyyy-MM-dd") + "#", "");
+                            if (EmployeeSalaryHeadAmountPreviousMonth < 0)
+                            {
+                                EmployeeSalaryHeadAmountPreviousMonth = 0;
+                            }
+
+                            // This existence check decides whether a previous month is present.
+                            // The scalar read above is not relied on for that when no row exists.
+                            if (SmartOfficePayroll_ExecuteScalarInt("select 1 from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails" +
+                                    " where EmployeeId=" + EmployeeId + "  and SalaryHeadId=" + MainSalaryHeadId + " and SalaryMonthYear=#" + SalaryMonthDate.AddMonths(-1).ToString("yyyy-MM-dd") + "#", "") == 0)
+                            {
+                                EmployeeSalaryHeadAmountPreviousMonth = EmployeeSalaryHeadAmount;
+                            }
+
+                            // With TakePreValue false the given amount is always stored, even when
+                            // a previous-month value exists.
+                            if (!TakePreValue)
+                            {
+                                EmployeeSalaryHeadAmountPreviousMonth = EmployeeSalaryHeadAmount;
+                            }
+
+                            if (IsRoundFigureSalaryHeadAmount)
+                            {
+                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
+                "(EmployeeId, SalaryMonthYear,SalaryHeadId, SalaryHeadAmount)  " +
+                "SELECT " + EmployeeId + ",'" + SalarymonthYear +
+                "'," + MainSalaryHeadId + "," + Convert.ToInt32(EmployeeSalaryHeadAmountPreviousMonth).ToString();
+                            }
+                            else
+                            {
+                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
+                 "(EmployeeId, SalaryMonthYear,SalaryHeadId, SalaryHeadAmount)  " +
+                 "SELECT " + EmployeeId + ",'" + SalarymonthYear +
+                 "'," + MainSalaryHeadId + "," + EmployeeSalaryHeadAmountPreviousMonth.ToString();
+                            }
+
+                            //Salary Update Audit Log Operation
+                            SalaryHeadManagement objSalaryHeadManagement = new SalaryHeadManagement();
+                            string strSalaryHeadName = objSalaryHeadManagement.GetSalaryHeadNameBySalaryHeadId(Convert.ToInt32(MainSalaryHeadId));
+                            string strAuditLogDescription = "SalaryHeadAmount - " + EmployeeSalaryHeadAmount + " and " +
+                                 "SalaryMonthYear - " + SalarymonthYear + " and SalaryHeadName - " + strSalaryHeadName + " " +
+                                 "and " + "PreviousMonthExactSalaryHeadAmount - " + previousMonthExactSalaryHeadAmount + " " +
+                                 "and " + "FunctionCalledFrom - " + FunctionCalledFrom + " " +
+                                 "and " + "MainSalaryHeadIds - " + MainSalaryHeadIds + " and " +
+                                 "MainSalaryHeadAmounts - " + MainSalaryHeadAmounts + " " +
+                                 "and TakePreValue - " + TakePreValue + " " +
+                                 "from AssignSalaryHead" + " Screen CalcType Manual";
+                            objAuditLogManagement.AddAuditLogEntryWithEmployee(EmployeeId, strAuditLogDescription);
+
+                            // As in the formula branch, the audit entry precedes the insert.
+                            SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
+                        }
+
                         // The head counts as FBP when ApplicableDesignation is '0' or contains the
                         // employee's designation. Quotes in the designation are doubled so they
                         // stay inside the LIKE literal.
@@ -386,108 +490,6 @@ namespace TorroTec.DataAccessLayer
                                 SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
                             }
 
-                        }
-
-                        //Formula CalcType
-                        if (dtSalaryHeadsOfSalaryStructuresActive.Select("SalaryHeadId=" + MainSalaryHeadId + " and CalcType<>'Manual'").FirstOrDefault() != null)
-                        {
-                            sqlQuery = "delete from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                           " where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + MainSalaryHeadId +
-                           " and SalaryMonthYear=#" + SalarymonthYear + "#";
-                            SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
-
-                            // Convert.ToInt32 on a decimal rounds to the nearest whole number,
-                            // with halves going to the even neighbour. For example, 1234.5 becomes
-                            // 1234 and 1235.5 becomes 1236.
-                            if (IsRoundFigureSalaryHeadAmount)
-                            {
-                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails" +
-                     " (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) " +
-                     "SELECT " + EmployeeId + ", '" + SalarymonthYear + "', " + MainSalaryHeadId + "," + Convert.ToInt32(EmployeeSalaryHeadAmount).ToString();
-
-                            }
-                            else
-                            {
-                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails" +
-                    " (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) " +
-                    "SELECT " + EmployeeId + ", '" + SalarymonthYear + "', " + MainSalaryHeadId + "," + EmployeeSalaryHeadAmount.ToString();
-
-                            }
-
-                            //Salary Update Audit Log Operation
-                            SalaryHeadManagement objSalaryHeadManagement = new SalaryHeadManagement();
-                            string strSalaryHeadName = objSalaryHeadManagement.GetSalaryHeadNameBySalaryHeadId(Convert.ToInt32(MainSalaryHeadId));
-                            string strAuditLogDescription = "SalaryHeadAmount - " + EmployeeSalaryHeadAmount + " and SalaryMonthYear " + SalarymonthYear +
-                                " and SalaryHeadName " + strSalaryHeadName + " from " + "AssignSalaryHead" + " Screen CalcType Formula";
-                            objAuditLogManagement.AddAuditLogEntryWithEmployee(EmployeeId, strAuditLogDescription);
-
-                            // The audit entry is written before this insert runs. If the insert
-                            // throws, the audit entry is already recorded.
-                            SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
-                        }
-                        //Manual CalcType
-                        else if (dtSalaryHeadsOfSalaryStructuresActive.Select("SalaryHeadId=" + MainSalaryHeadId + " and CalcType='Manual' and IsCarryForwardValueNextMonth=1")
-                            .FirstOrDefault() != null)
-                        {
-                            SmartOfficePayroll_ExecuteNonQuery("delete from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                                             " where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + MainSalaryHeadId + " and SalaryMonthYear=#" + SalarymonthYear + "#", "");
-                            // Carry-forward order: take the previous month's amount, raise a
-                            // negative amount to 0, then replace it with the given amount when
-                            // there is no previous-month row or when TakePreValue is false.
-                            decimal EmployeeSalaryHeadAmountPreviousMonth = 0;
-                            decimal previousMonthExactSalaryHeadAmount = 0;
-                            previousMonthExactSalaryHeadAmount = EmployeeSalaryHeadAmountPreviousMonth = SmartOfficePayroll_ExecuteScalarDecimal("select top 1 isnull(SalaryHeadAmount,0) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                                      " where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + MainSalaryHeadId + " and SalaryMonthYear=#" + SalaryMonthDate.AddMonths(-1).ToString("yyyy-MM-dd") + "#", "");
-                            if (EmployeeSalaryHeadAmountPreviousMonth < 0)
-                            {
-                                EmployeeSalaryHeadAmountPreviousMonth = 0;
-                            }
-
-                            // This existence check decides whether a previous month is present.
-                            // The scalar read above is not relied on for that when no row exists.
-                            if (SmartOfficePayroll_ExecuteScalarInt("select 1 from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails" +
-                                    " where EmployeeId=" + EmployeeId + "  and SalaryHeadId=" + MainSalaryHeadId + " and SalaryMonthYear=#" + SalaryMonthDate.AddMonths(-1).ToString("yyyy-MM-dd") + "#", "") == 0)
-                            {
-                                EmployeeSalaryHeadAmountPreviousMonth = EmployeeSalaryHeadAmount;
-                            }
-
-                            // With TakePreValue false the given amount is always stored, even when
-                            // a previous-month value exists.
-                            if (!TakePreValue)
-                            {
-                                EmployeeSalaryHeadAmountPreviousMonth = EmployeeSalaryHeadAmount;
-                            }
-
-                            if (IsRoundFigureSalaryHeadAmount)
-                            {
-                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                "(EmployeeId, SalaryMonthYear,SalaryHeadId, SalaryHeadAmount)  " +
-                "SELECT " + EmployeeId + ",'" + SalarymonthYear +
-                "'," + MainSalaryHeadId + "," + Convert.ToInt32(EmployeeSalaryHeadAmountPreviousMonth).ToString();
-                            }
-                            else
-                            {
-                                sqlQuery = "INSERT INTO PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                 "(EmployeeId, SalaryMonthYear,SalaryHeadId, SalaryHeadAmount)  " +
-                 "SELECT " + EmployeeId + ",'" + SalarymonthYear +
-                 "'," + MainSalaryHeadId + "," + EmployeeSalaryHeadAmountPreviousMonth.ToString();
-                            }
-
-                            //Salary Update Audit Log Operation
-                            SalaryHeadManagement objSalaryHeadManagement = new SalaryHeadManagement();
-                            string strSalaryHeadName = objSalaryHeadManagement.GetSalaryHeadNameBySalaryHeadId(Convert.ToInt32(MainSalaryHeadId));
-                            string strAuditLogDescription = "SalaryHeadAmount - " + EmployeeSalaryHeadAmount + " and " +
-                                 "SalaryMonthYear - " + SalarymonthYear + " and SalaryHeadName - " + strSalaryHeadName + " " +
-                                 "and " + "PreviousMonthExactSalaryHeadAmount - " + previousMonthExactSalaryHeadAmount + " " +
-                                 "and " + "FunctionCalledFrom - " + FunctionCalledFrom + " " +
-                                 "and " + "MainSalaryHeadIds - " + MainSalaryHeadIds + " and " +
-                                 "MainSalaryHeadAmounts - " + MainSalaryHeadAmounts + " " +
-                                 "and TakePreValue - " + TakePreValue + " " +
-                                 "from AssignSalaryHead" + " Screen CalcType Manual";
-                            objAuditLogManagement.AddAuditLogEntryWithEmployee(EmployeeId, strAuditLogDescription);
-
-                            // As in the formula branch, the audit entry precedes the insert.
-                            SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
                         }
 
                     }
