@@ -66,11 +66,10 @@ namespace Tests.TorroTec
         }
 
         /// <summary>
-        /// A monthly FBP head of 1000 allotted for the first time in April 2024: the year's
-        /// entitlement counts April's 1000 and projects it over May to March, 12000.
+        /// A monthly FBP head of 1000 on the structure, allotted for the first time in the given
+        /// month of the financial year 2024-25: the year's entitlement.
         /// </summary>
-        [Fact]
-        public void AllotSalary_MonthlyFBPHeadCountsTheMonthAllotted()
+        private static decimal MonthlyFBPEntitlementAllottedIn(DateTime Month)
         {
             PayrollDatabase db = PayrollDatabase.Create();
             int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
@@ -78,10 +77,24 @@ namespace Tests.TorroTec
             db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set LumpSum=1000 where SalaryHeadId=" + FuelId);
             db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryHeads set IsFBP=1, FBPType='Monthly', ApplicableDesignation='0' where SalaryHeadId=" + FuelId);
 
-            new EmployeeManagement().AllotAmountToSalaryHeadsByEmployeeId(db.EmployeeId, new DateTime(2024, 4, 1), new DateTime(2024, 4, 1), "Salary Structure");
+            new EmployeeManagement().AllotAmountToSalaryHeadsByEmployeeId(db.EmployeeId, Month, Month, "Salary Structure");
 
             DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId + " and SalaryHeadId=" + FuelId + " and FinancialYear=2024");
-            Assert.Equal(12000m, Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]));
+            return Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]);
+        }
+
+        /// <summary>April 2024's 1000, projected over May to March: 12000.</summary>
+        [Fact]
+        public void AllotSalary_MonthlyFBPHeadCountsTheMonthAllotted()
+        {
+            Assert.Equal(12000m, MonthlyFBPEntitlementAllottedIn(new DateTime(2024, 4, 1)));
+        }
+
+        /// <summary>February 2025's 1000, projected over March: 2000.</summary>
+        [Fact]
+        public void AllotSalary_MonthlyFBPHeadAllottedInFebruaryIsProjectedOverMarch()
+        {
+            Assert.Equal(2000m, MonthlyFBPEntitlementAllottedIn(new DateTime(2025, 2, 1)));
         }
 
         /// <summary>

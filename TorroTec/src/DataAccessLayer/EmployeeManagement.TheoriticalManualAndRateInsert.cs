@@ -136,7 +136,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     FinancialYear = SalaryMonthDate.Year - 1;
                     StrFinancialYearBeginDate = CommonFunction.GetFinancialYearBeginDateByYear(FinancialYear);
-                    StrFinancialYearEndDate = CommonFunction.GetFinancialYearEndDateByYear(FinancialYear);
+                    StrFinancialYearEndDate = CommonFunction.GetFinancialYearEndYearDateByYear(FinancialYear);
                 }
                 DateTime dtFinancialYearBeginDate = Convert.ToDateTime(StrFinancialYearBeginDate).Date;
                 DateTime dtFinancialYearEndDate = Convert.ToDateTime(StrFinancialYearEndDate).Date;
