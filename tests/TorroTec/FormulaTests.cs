@@ -115,5 +115,23 @@ namespace Tests.TorroTec
             DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId + " order by FinancialYear");
             Assert.Equal(new[] { 12500m, 12000m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["YearlyTotalEntitlement"])));
         }
+
+        /// <summary>
+        /// An FBP arrear entered again for its month (500, then 700) replaces the first: the
+        /// entitlement of 12000 is raised by 700.
+        /// </summary>
+        [Fact]
+        public void FBPArrearEnteredAgainForItsMonthReplacesTheFirst()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeFBPMonthly (EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear) values (" + db.EmployeeId + ", " + db.HraId + ", 12000, 0, 2024)");
+
+            foreach (decimal ArrearAmount in new[] { 500m, 700m })
+            {
+                new EmployeeFBPDeclarationManagement().InsertEmployeeArrearAmount(db.EmployeeId, db.HraId, ArrearAmount, new DateTime(2024, 6, 1));
+            }
+
+            Assert.Equal(12700m, db.SmartOfficePayroll_ExecuteScalarDecimal("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId));
+        }
     }
 }

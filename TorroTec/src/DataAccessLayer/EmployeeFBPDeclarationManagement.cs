@@ -349,6 +349,10 @@ namespace TorroTec.DataAccessLayer
                 OpenConnection();
                 
                 string FinancialYear = CommonFunction.GetFinancialYearByPayrollMonth(ArrearEarnedMonth).ToString();
+                // An arrear entered again for its month replaces the one stored, which the entitlement
+                // already holds; the entitlement is raised by the difference.
+                DataTable dtReplacedArrear = SmartOfficePayroll_ReturnDataTableWithParameters("select sum(ArrearAmount) from PRoll_EmployeeArrearAmount where EmployeeId=? and SalaryHeadId=? and ArrearEarnedMonth=?", EmployeeId, SalaryHeadId, ArrearEarnedMonth.Date);
+                decimal ReplacedArrearAmount = dtReplacedArrear.Rows[0][0] == DBNull.Value ? 0 : Convert.ToDecimal(dtReplacedArrear.Rows[0][0]);
                 string deletequery = "delete from PRoll_EmployeeArrearAmount where EmployeeId=" + EmployeeId.ToString() + " and SalaryHeadId=" + SalaryHeadId.ToString() + " and ArrearEarnedMonth='" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "'";
                 SmartOfficePayroll_ExecuteNonQuery(deletequery);
                 string query = "insert into PRoll_EmployeeArrearAmount(EmployeeId,SalaryHeadId,ArrearAmount,ArrearRefMonth,ArrearEarnedMonth) Values(" + EmployeeId.ToString() + "," + SalaryHeadId.ToString() + "," + ArrearAmount.ToString() + ",'" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "','" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "')";
@@ -356,7 +360,7 @@ namespace TorroTec.DataAccessLayer
                 string checkQuery = "SELECT COUNT(*) FROM PRoll_EmployeeFBPMonthly where EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear + " and SalaryHeadId=" + SalaryHeadId.ToString() + " ";
                 if (SmartOfficePayroll_ExecuteScalarInt(checkQuery) > 0)
                 {
-                    string query1 = " update PRoll_EmployeeFBPMonthly set YearlyTotalEntitlement=YearlyTotalEntitlement+" + ArrearAmount.ToString() + " where EmployeeId=" + EmployeeId.ToString()
+                    string query1 = " update PRoll_EmployeeFBPMonthly set YearlyTotalEntitlement=YearlyTotalEntitlement+" + (ArrearAmount - ReplacedArrearAmount).ToString() + " where EmployeeId=" + EmployeeId.ToString()
                         + " and FinancialYear=" + FinancialYear  + " and SalaryHeadId=" + SalaryHeadId.ToString() ;
                     SmartOfficePayroll_ExecuteNonQuery(query1);
                 }
