@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using TorroTec.DataAccessLayer;
 using Xunit;
 
@@ -62,6 +63,75 @@ namespace Tests.TorroTec
 
             DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPYearly where EmployeeId=" + db.EmployeeId + " and SalaryHeadId=" + FuelId + " and FinancialYear=2024");
             Assert.Equal(12000m, Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]));
+        }
+
+        /// <summary>
+        /// A monthly FBP head of 1000 on the structure, allotted for the first time in the given
+        /// month of the financial year 2024-25: the year's entitlement.
+        /// </summary>
+        private static decimal MonthlyFBPEntitlementAllottedIn(DateTime Month)
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
+            int FuelId = db.AddHead(SalaryStructureId, "Fuel", 3, "LumpSum", 0);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set LumpSum=1000 where SalaryHeadId=" + FuelId);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryHeads set IsFBP=1, FBPType='Monthly', ApplicableDesignation='0' where SalaryHeadId=" + FuelId);
+
+            new EmployeeManagement().AllotAmountToSalaryHeadsByEmployeeId(db.EmployeeId, Month, Month, "Salary Structure");
+
+            DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId + " and SalaryHeadId=" + FuelId + " and FinancialYear=2024");
+            return Convert.ToDecimal(dt.Rows[0]["YearlyTotalEntitlement"]);
+        }
+
+        /// <summary>April 2024's 1000, projected over May to March: 12000.</summary>
+        [Fact]
+        public void AllotSalary_MonthlyFBPHeadCountsTheMonthAllotted()
+        {
+            Assert.Equal(12000m, MonthlyFBPEntitlementAllottedIn(new DateTime(2024, 4, 1)));
+        }
+
+        /// <summary>February 2025's 1000, projected over March: 2000.</summary>
+        [Fact]
+        public void AllotSalary_MonthlyFBPHeadAllottedInFebruaryIsProjectedOverMarch()
+        {
+            Assert.Equal(2000m, MonthlyFBPEntitlementAllottedIn(new DateTime(2025, 2, 1)));
+        }
+
+        /// <summary>
+        /// An FBP arrear earned in February 2025 raises the entitlement of the financial year
+        /// 2024-25 (April to March), not that of 2025-26.
+        /// </summary>
+        [Fact]
+        public void FBPArrearRaisesTheEntitlementOfTheFinancialYearItIsEarnedIn()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            foreach (int FinancialYear in new[] { 2024, 2025 })
+            {
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeFBPMonthly (EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear) values (" + db.EmployeeId + ", " + db.HraId + ", 12000, 0, " + FinancialYear + ")");
+            }
+
+            new EmployeeFBPDeclarationManagement().InsertEmployeeArrearAmount(db.EmployeeId, db.HraId, 500, new DateTime(2025, 2, 1));
+
+            DataTable dt = db.Rows("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId + " order by FinancialYear");
+            Assert.Equal(new[] { 12500m, 12000m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["YearlyTotalEntitlement"])));
+        }
+
+        /// <summary>
+        /// An FBP arrear entered again for its month (500, then 700) replaces the first: the
+        /// entitlement of 12000 is raised by 700.
+        /// </summary>
+        [Fact]
+        public void FBPArrearEnteredAgainForItsMonthReplacesTheFirst()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeFBPMonthly (EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear) values (" + db.EmployeeId + ", " + db.HraId + ", 12000, 0, 2024)");
+
+            foreach (decimal ArrearAmount in new[] { 500m, 700m })
+            {
+                new EmployeeFBPDeclarationManagement().InsertEmployeeArrearAmount(db.EmployeeId, db.HraId, ArrearAmount, new DateTime(2024, 6, 1));
+            }
+
+            Assert.Equal(12700m, db.SmartOfficePayroll_ExecuteScalarDecimal("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=" + db.EmployeeId));
         }
     }
 }
