@@ -102,6 +102,21 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void MigratedLeaveOfAnEmployeeWithNoBalanceRowIsSaved()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // CL allows 10 days a year; E101 has no balance row for 2025.
+            int LeaveTypeId = Convert.ToInt32(Screens.Select("select LeaveTypeId from LeaveTypes where LeaveTypeCode='CL'").Rows[0][0]);
+            EmployeeLeaveEntry objLeave = new EmployeeLeaveEntry { EmployeeIds = new System.Collections.ArrayList { "1" }, EmployeeCodes = new System.Collections.ArrayList { "E101" }, LeaveTypeId = LeaveTypeId, LeaveDate = "2025-03-04", ToDate = "2025-03-05", LeaveStatus = "1", IsApproved = 1 };
+
+            string message = new EmployeeLeaveEntryDAL().AssignEmployeeLeaveEntryForMigration(objLeave, "");
+
+            Assert.Contains("Leave Assigned Successfully for Employee-E101", message);
+            Assert.Equal(1, Screens.Select("select * from EmployeeLeaveEntries where EmployeeId=1 and LeaveDate=#2025-03-04# and ToDate=#2025-03-05#").Rows.Count);
+            Assert.Equal(8.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1 and LeaveYear=2025").Rows[0][0]));
+        }
+
+        [Fact]
         public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
         {
             Screens.NewDatabaseWithEmployee();

@@ -604,35 +604,31 @@ namespace pelteLin_Library.Data_Access_Layler
 
                     Query = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear)values('" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + "','" + AutoCredit + "'," + year + ")";
                     eTime_ExecuteNonQuery(Query);
-                    leavecountepty++;
+                }
+                Query = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
+                leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query)) + GetEmployeeReplacedLeaveDays(objEmployeeLeaveEntry);
+                double days = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
+                if ((leavebalance > 0 && leavebalance >= days) || IsAllowNegativeBalance == true)
+                {
+                    CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
+                    Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
+                    eTime_ExecuteNonQuery(Query);
+
+                    if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
+                    {
+                        Query = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + days + " where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
+                        eTime_ExecuteNonQuery(Query);
+                    }
+
+                    messages += "Leave Assigned Successfully for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[leavecountepty].ToString() + Environment.NewLine;
+
                 }
                 else
                 {
-                    Query = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                    leavebalance = Convert.ToDouble(eTime_ExecuteScalar(Query)) + GetEmployeeReplacedLeaveDays(objEmployeeLeaveEntry);
-                    double days = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
-                    if ((leavebalance > 0 && leavebalance >= days) || IsAllowNegativeBalance == true)
-                    {
-                        CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
-                        Query = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + objEmployeeLeaveEntry.ApprovedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','" + objEmployeeLeaveEntry.LastModifiedBy + "','" + SqlText(objEmployeeLeaveEntry.Remarks) + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
-                        eTime_ExecuteNonQuery(Query);
-
-                        if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
-                        {
-                            Query = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + days + " where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                            eTime_ExecuteNonQuery(Query);
-                        }
-
-                        messages += "Leave Assigned Successfully for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[leavecountepty].ToString() + Environment.NewLine;
-
-                    }
-                    else
-                    {
-                        messages += "No more leaves are available for this leave type for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[leavecountepty].ToString() + Environment.NewLine;
-                    }
-
-                    leavecountepty++;
+                    messages += "No more leaves are available for this leave type for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[leavecountepty].ToString() + Environment.NewLine;
                 }
+
+                leavecountepty++;
             }
             return messages;
         }
