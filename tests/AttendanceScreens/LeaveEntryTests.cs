@@ -117,6 +117,20 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void LeaveWithALaterEndDateMovesItsApprovalRowsToTheNewDates()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // A CL from 4 to 5 March waits for role group 1; it is changed to end on 6 March.
+            Screens.Sql("insert into EmployeeLeaveEntryApprovals(LeaveTypeId,EmployeeId,LeaveFromDate,ToDate,RoleGroupId,IsApproved) values(1,1,#2025-03-04#,#2025-03-05#,1,0)");
+            EmployeeLeaveEntry objLeave = new EmployeeLeaveEntry { EmployeeIds = new System.Collections.ArrayList { "1" }, LeaveTypeId = 1, LeaveDate = "2025-03-04", ToDate = "2025-03-06", OlderFromDate = "2025-03-04", OlderToDate = "2025-03-05" };
+
+            new EmployeeLeaveEntryDAL().AssignEmployeeLeaveEntryForMultiApprovalUpdate(objLeave);
+
+            System.Data.DataRow row = Screens.Select("select LeaveFromDate,ToDate from EmployeeLeaveEntryApprovals").Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal("2025-03-04 2025-03-06", Convert.ToDateTime(row[0]).ToString("yyyy-MM-dd") + " " + Convert.ToDateTime(row[1]).ToString("yyyy-MM-dd"));
+        }
+
+        [Fact]
         public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
         {
             Screens.NewDatabaseWithEmployee();

@@ -357,14 +357,15 @@ namespace pelteLin_Library.Data_Access_Layler
                 pelteLin_Library.ClassObj.Staff emp = EmpMgn.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
 
                 string DefinedWorkFlowId = EmpMgn.GetLeaveApprovalWorkFlowId(emp.Location);
-                if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate && objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)
+                if (objEmployeeLeaveEntry.LeaveDate != objEmployeeLeaveEntry.OlderFromDate || objEmployeeLeaveEntry.ToDate != objEmployeeLeaveEntry.OlderToDate)
                 {
                     string Query = "select * from EmployeeLeaveEntryApprovals where  EmployeeId=" + EmployeeId + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
                     DataTable dt1 = new DataTable();
                     eTime_FillDataTable(Query, "", dt1);
                     foreach (DataRow r in dt1.Rows)
                     {
-                        Query = "Update EmployeeLeaveEntryApprovals set LeaveFromDate=#" + objEmployeeLeaveEntry.LeaveDate + "#,ToDate=#" + objEmployeeLeaveEntry.ToDate + "'  where  EmployeeId=" + EmployeeId + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
+                        Query = "Update EmployeeLeaveEntryApprovals set LeaveFromDate=#" + objEmployeeLeaveEntry.LeaveDate + "#,ToDate=#" + objEmployeeLeaveEntry.ToDate + "#  where  EmployeeId=" + EmployeeId + " and LeaveFromDate=#" + objEmployeeLeaveEntry.OlderFromDate + "# and ToDate=#" + objEmployeeLeaveEntry.OlderToDate + "#";
+                        eTime_ExecuteNonQuery(Query);
 
                     }
                 }
