@@ -2496,7 +2496,7 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         // Any failure in this block skips the IsAttShowHeader column and the
                         // SystemUsers insert, which come later in it.
-                        strSQL = "ALTER TABLE MASTERSETTINGS ADD MEMOALLEMPSUBJECT (VARCHAR2(250),MEMOALLEMPTEXT VARCHAR2(250))";
+                        strSQL = "ALTER TABLE MASTERSETTINGS ADD (MEMOALLEMPSUBJECT VARCHAR2(250),MEMOALLEMPTEXT VARCHAR2(250))";
                         eTime_ExecuteNonQuery(strSQL);
                         strSQL = "Update MasterSettings set MemoAllEmpSubject='',MemoAllEmpText=''";
                         eTime_ExecuteNonQuery(strSQL);
