@@ -169,7 +169,7 @@ namespace pelteLin
                     int leavecarrymaxlimit = 0;
                     leavecarrymaxlimit = objLeaveType.LeaveCarryMaxLimit;
 
-                    Staff emp = empDAL.GetEmployeeDetails(Convert.ToInt16(item["EmployeeId"]));
+                    Staff emp = empDAL.GetEmployeeDetails(Convert.ToInt32(item["EmployeeId"]));
                     bool IsValidLeaveForEmployee = false;
                     double TotalCredited = 0;
                     double TotalTaken = 0;

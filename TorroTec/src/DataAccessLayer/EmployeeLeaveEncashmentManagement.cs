@@ -515,7 +515,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     // Convert.ToInt16 throws OverflowException for ids above 32767.
                     objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeLeaveEncashmentId"]);
-                    objEmployeeLeaveEncashment.EmployeeId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeeLeaveEncashment.EmployeeId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeLeaveEncashment.LeaveTypeId = Convert.ToInt16(ds.Tables[0].Rows[0]["LeaveTypeId"]);
                     objEmployeeLeaveEncashment.FormulaId = ds.Tables[0].Rows[0]["FormulaId"] != System.DBNull.Value ? Convert.ToInt16(ds.Tables[0].Rows[0]["FormulaId"]) : 0;
                     objEmployeeLeaveEncashment.MaxAmount = Convert.ToDecimal(ds.Tables[0].Rows[0]["MaxAmount"]);

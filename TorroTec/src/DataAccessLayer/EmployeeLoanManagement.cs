@@ -235,7 +235,7 @@ namespace TorroTec.DataAccessLayer
                 SmartOfficePayroll_FillDataTable(sSql, ""  /*dummy*/, dt_EmployeeLoanPaymentDetails, "");
                 if (dt_EmployeeLoanPaymentDetails.Rows.Count > 0)
                 {
-                    EmployeeId = Convert.ToInt16(dt_EmployeeLoanPaymentDetails.Rows[0]["EmployeeId"]);
+                    EmployeeId = Convert.ToInt32(dt_EmployeeLoanPaymentDetails.Rows[0]["EmployeeId"]);
                     LoanId = Convert.ToInt16(dt_EmployeeLoanPaymentDetails.Rows[0]["LoanId"]);
                     // This is the part of the installment being removed from the edited month. For
                     // example, an old amount of 1000 and a new amount of 600 leave 400 to move
@@ -320,7 +320,7 @@ namespace TorroTec.DataAccessLayer
                 if (result.Tables[0].Rows.Count > 0)
                 {
                     EmployeeLoan.EmployeeLoanId = Convert.ToInt16(result.Tables[0].Rows[0]["EmployeeLoanId"]);
-                    EmployeeLoan.EmployeeId = Convert.ToInt16(result.Tables[0].Rows[0]["EmployeeId"]);
+                    EmployeeLoan.EmployeeId = Convert.ToInt32(result.Tables[0].Rows[0]["EmployeeId"]);
                     EmployeeLoan.LoanId = Convert.ToInt16(result.Tables[0].Rows[0]["LoanId"]);
                     EmployeeLoan.FinancialInstitutionId = Convert.ToInt16(result.Tables[0].Rows[0]["FinancialInstitutionId"]);
                     EmployeeLoan.LoanAccountNo = Convert.ToString(result.Tables[0].Rows[0]["LoanAccountNo"]);
@@ -559,7 +559,7 @@ namespace TorroTec.DataAccessLayer
                 SmartOfficePayroll_FillDataTable(sqlEmployeeLoan, ""  /*dummy*/, dt_EmployeeLoan, "");
                 if (dt_EmployeeLoan.Rows.Count > 0)
                 {
-                    EmployeeId = Convert.ToInt16(dt_EmployeeLoan.Rows[0]["EmployeeId"]);
+                    EmployeeId = Convert.ToInt32(dt_EmployeeLoan.Rows[0]["EmployeeId"]);
                     LoanId = Convert.ToInt16(dt_EmployeeLoan.Rows[0]["LoanId"]);
                     RecoverFrom = Convert.ToDateTime(dt_EmployeeLoan.Rows[0]["RecoverFrom"]);
                     NoOfInstallement = Convert.ToInt16(dt_EmployeeLoan.Rows[0]["NoOfInstallement"]);

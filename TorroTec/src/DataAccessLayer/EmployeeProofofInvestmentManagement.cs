@@ -557,7 +557,7 @@ namespace TorroTec.DataAccessLayer
                     // Without a matching row, the employee fields keep their defaults.
                     if (PRoll_Row != null)
                     {
-                        Model.EmployeeId = Convert.ToInt16(PRoll_Row["EmployeeId"]);
+                        Model.EmployeeId = Convert.ToInt32(PRoll_Row["EmployeeId"]);
                         Model.FinancialYear = Convert.ToInt16(PRoll_Row["FinancialYear"]);
                         // Database nulls become 0 or false instead of throwing on conversion.
                         Model.DeclaredAmount = (PRoll_Row["DeclaredAmount"] == System.DBNull.Value) ? 0 : Convert.ToDecimal(PRoll_Row["DeclaredAmount"]);
@@ -820,7 +820,7 @@ namespace TorroTec.DataAccessLayer
                 {
                     Model.OtherIncomeId = Convert.ToInt16(TablePRoll_EmployeeTDSExemption.Tables[0].Rows[0]["OtherIncomeId"]);
                     Model.FinancialYear = Convert.ToInt16(TablePRoll_EmployeeTDSExemption.Tables[0].Rows[0]["FinancialYear"]);
-                    Model.EmployeeId = Convert.ToInt16(TablePRoll_EmployeeTDSExemption.Tables[0].Rows[0]["EmployeeId"]);
+                    Model.EmployeeId = Convert.ToInt32(TablePRoll_EmployeeTDSExemption.Tables[0].Rows[0]["EmployeeId"]);
                     Model.OtherIncome1Name = Convert.ToString(TablePRoll_EmployeeTDSExemption.Tables[0].Rows[0]["OtherIncome1Name"]);
                     Model.OtherIncome2Name = Convert.ToString(TablePRoll_EmployeeTDSExemption.Tables[0].Rows[0]["OtherIncome2Name"]);
                     // Nullable amount columns default to 0. IncomeFromHouseProperty and

@@ -530,7 +530,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 }
                 else
                 {
-                    objEmployeeLeaveEntry.EmployeeId = Convert.ToInt16(EmployeeId);
+                    objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(EmployeeId);
                     Query = "select count(*) from EmployeesLeavesBalance where EmployeeId = " + objEmployeeLeaveEntry.EmployeeId.ToString() + " and LeaveTypeId = " + objEmployeeLeaveEntry.LeaveTypeId.ToString() + " and LeaveYear=" + year;
                     int i = Convert.ToInt16(eTime_ExecuteScalar(Query));
                     if (i == 0)
@@ -594,7 +594,7 @@ namespace pelteLin_Library.Data_Access_Layler
                 AttendanceLogDAL objDBNew = new AttendanceLogDAL();
                 objDBNew.UpdateAttendanceEntryDateRange(EmployeeId, objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate);
 
-                objEmployeeLeaveEntry.EmployeeId = Convert.ToInt16(EmployeeId);
+                objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(EmployeeId);
                 Query = "select count(*) from EmployeesLeavesBalance where EmployeeId = " + objEmployeeLeaveEntry.EmployeeId.ToString() + " and LeaveTypeId = " + objEmployeeLeaveEntry.LeaveTypeId.ToString() + " and LeaveYear=" + year;
                 int i = Convert.ToInt16(eTime_ExecuteScalar(Query));
                 if (i == 0)
@@ -1260,7 +1260,7 @@ namespace pelteLin_Library.Data_Access_Layler
             if (dr != null)
             {
                 objEmployeeLeaveEntry.ApprovedBy = dr["ApprovedBy"].ToString();
-                objEmployeeLeaveEntry.EmployeeId = Convert.ToInt16(dr["EmployeeId"].ToString());
+                objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(dr["EmployeeId"].ToString());
                 objEmployeeLeaveEntry.LeaveTypeId = Convert.ToInt16(dr["LeaveTypeId"].ToString());
                 objEmployeeLeaveEntry.IsApproved = Convert.ToInt16(dr["IsApproved"]);
                 objEmployeeLeaveEntry.LastModifiedBy = dr["LastModifiedBy"].ToString();
