@@ -12,6 +12,7 @@ namespace pelteLin
     {
         /// <summary>Comma-separated employee ids, set by the opener.</summary>
         public string EmployeeIds = string.Empty;
+        /// <summary>Comma-separated leave type ids, one for each entry of EmployeeIds, set by the opener.</summary>
         public string LeaveTypeId = "0";
         public double LeaveBalance = 0;
         public string Year = string.Empty;
@@ -45,7 +46,10 @@ namespace pelteLin
                 return;
             }
             LeaveBalance = Convert.ToDouble(txt_LeaveBalance.Text);
-            new EmployeeLeaveEntryDAL().UpdateEmployeeLeaveBalanceByEmployeeIds(EmployeeIds, LeaveTypeId, LeaveBalance, Year);
+            string[] LeaveTypeIds = LeaveTypeId.Split(',');
+            string[] Ids = EmployeeIds.Split(',');
+            for (int i = 0; i < Ids.Length; i++)
+                new EmployeeLeaveEntryDAL().UpdateEmployeeLeaveBalanceByEmployeeIds(Ids[i], LeaveTypeIds[i], LeaveBalance, Year);
             isDirtyLoad = false;
             MessageBox.Show("Employee Leave Balance Updated Successfully.", "Update Employee Leave Balance", MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();

@@ -1387,7 +1387,7 @@ namespace pelteLin
             // used.
             UpdateEmployeeLeaveBalance f = new UpdateEmployeeLeaveBalance();
             f.EmployeeIds = EmployeeIds;
-            f.LeaveTypeId = leaveTypeId;
+            f.LeaveTypeId = LeaveTypeIds2;
             f.LeaveBalance = 0;
             f.Year = drp_Year.Text;
             f.ShowDialog();

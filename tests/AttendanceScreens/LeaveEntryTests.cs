@@ -102,6 +102,33 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void BalanceEditedFromTheLeaveSummaryGoesToTheLeaveTypeOfEachSelectedCell()
+        {
+            Screens.NewDatabaseWithEmployee();
+
+            using (frmEmployeesLeaveSummary frm = new frmEmployeesLeaveSummary())
+            {
+                frm.Show();
+                DataGridView grid = Screens.Control<DataGridView>(frm, "DG_EmployeeLeaveSummary");
+                grid.ClearSelection();
+                // The CL and PL balance cells of E101 are selected.
+                foreach (string header in new[] { "CL-Balance", "PL-Balance" })
+                {
+                    DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == header);
+                    grid.Rows[0].Cells[column.Index].Selected = true;
+                }
+                Screens.Drive(() => Screens.Field<ToolStripMenuItem>(frm, "editEmployeeLeaveBalanceToolStripMenuItem").PerformClick(), dialog =>
+                {
+                    Screens.Control<TextBox>(dialog, "txt_LeaveBalance").Text = "5";
+                    Screens.Control<Button>(dialog, "btn_Update").PerformClick();
+                });
+            }
+
+            Assert.Equal("CL 5, PL 5", string.Join(", ", Screens.Select("select LeaveTypeCode,LeaveBalance from EmployeesLeavesBalance inner join LeaveTypes on EmployeesLeavesBalance.LeaveTypeId=LeaveTypes.LeaveTypeId where EmployeeId=1 order by LeaveTypeCode").Rows.Cast<System.Data.DataRow>()
+                .Select(r => r[0] + " " + Convert.ToDouble(r[1]))));
+        }
+
+        [Fact]
         public void LeaveEntryIsListedByCompanyAndDeletedFromTheEntriesScreen()
         {
             Screens.NewDatabaseWithEmployee();
