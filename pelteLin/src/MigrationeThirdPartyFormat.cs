@@ -354,14 +354,15 @@ namespace pelteLin
                             // blank IsRecieveNotification becomes 0.
                             using (OleDbCommand cmdEmployee = new OleDbCommand("insert into Employees(EmployeeName,EmployeeCode,StringCode,NumericCode,Gender,CompanyId,DepartmentId,Designation,CategoryId,DOJ,DOC,DOR,EmployeeCodeInDevice,EmployeeRFIDNumber,EmployementType,Status,EmployeeDevicePassword,EmployeeDeviceGroup,FatherName,MotherName,ResidentialAddress,PermanentAddress,ContactNo,Email,DOB,PlaceOfBirth,Nomenee1,Nomenee2,Remarks,RecordStatus,Location,BLOODGROUP,WorkPlace,ExtensionNo,LoginName,LoginPassword,Grade,Team,IsRecieveNotification,LastModifiedBy,ShiftType) values('" + EscapeQuotes(drEmployee["EmployeeName"]) + "','" + EscapeQuotes(drEmployee["EmployeeCode"]) + "','" + EscapeQuotes(drEmployee["StringCode"]) + "','" + EscapeQuotes(drEmployee["NumericCode"]) + "','" + EscapeQuotes(drEmployee["Gender"]) + "','" + strCompanyId + "','" + strDepartmentId + "','" + EscapeQuotes(drEmployee["Designation"]) + "','" + strCategoryId + "','" + Convert.ToDateTime(drEmployee["DOJ"]).ToString("yyyy-MM-dd") + "','" + Convert.ToDateTime(drEmployee["DOC"]).ToString("yyyy-MM-dd") + "','" + Convert.ToDateTime(drEmployee["DOR"]).ToString("yyyy-MM-dd") + "','" + EscapeQuotes(drEmployee["EmployeeCodeInDevice"]) + "','" + EscapeQuotes(drEmployee["EmployeeRFIDNumber"]) + "','" + EscapeQuotes(drEmployee["EmployementType"]) + "','" + EscapeQuotes(drEmployee["Status"]) + "','" + EscapeQuotes(drEmployee["EmployeeDevicePassword"]) + "','" + EscapeQuotes(drEmployee["EmployeeDeviceGroup"]) + "','" + EscapeQuotes(drEmployee["FatherName"]) + "','" + EscapeQuotes(drEmployee["MotherName"]) + "','" + EscapeQuotes(drEmployee["ResidentialAddress"]) + "','" + EscapeQuotes(drEmployee["PermanentAddress"]) + "','" + EscapeQuotes(drEmployee["ContactNo"]) + "','" + EscapeQuotes(drEmployee["Email"]) + "','" + Convert.ToDateTime(drEmployee["DOB"]).ToString("yyyy-MM-dd") + "','" + EscapeQuotes(drEmployee["PlaceOfBirth"]) + "','" + EscapeQuotes(drEmployee["Nomenee1"]) + "','" + EscapeQuotes(drEmployee["Nomenee2"]) + "','" + EscapeQuotes(drEmployee["Remarks"]) + "','" + EscapeQuotes(drEmployee["RecordStatus"]) + "','" + EscapeQuotes(drEmployee["Location"]) + "','" + EscapeQuotes(drEmployee["BLOODGROUP"]) + "','" + EscapeQuotes(drEmployee["WorkPlace"]) + "','" + EscapeQuotes(drEmployee["ExtensionNo"]) + "','" + EscapeQuotes(drEmployee["LoginName"]) + "','','" + EscapeQuotes(drEmployee["Grade"]) + "','" + EscapeQuotes(drEmployee["Team"]) + "','" + (drEmployee["IsRecieveNotification"].ToString() != "" ? Convert.ToInt32(Convert.ToBoolean(drEmployee["IsRecieveNotification"])).ToString() : "0") + "','" + EscapeQuotes(drEmployee["LastModifiedBy"]) + "','Single Shift in a Day')", cnSmart))
                             {
-                                // An insert failure caught here is not added to strBuilder, and
+                                // An insert failure caught here is added to strBuilder, and
                                 // progress still advances for that employee.
                                 try
                                 {
                                     cmdEmployee.ExecuteNonQuery();
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    strBuilder.AppendLine("EmployeeCode-" + drEmployee["EmployeeCode"]?.ToString() + ",Error-" + ex.Message);
                                 }
                             }
                         }
@@ -847,8 +848,10 @@ namespace pelteLin
                 }
             }
             #endregion
-            // Shown after every ticked phase finishes, whatever per-row errors occurred.
-            MessageBox.Show("The Migration process from Third Party to torraNiaSmartOfficeSuite has been Completed Successfully.", "Migrate from ThirdParty to torraNiaSmartOfficeSuite", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // Shown after every ticked phase finishes; the rows that failed, if any, are listed
+            // instead of the success message.
+            string strErrors = strBuilder.ToString() + strDeviceBuilder + strOutDoorBuilder + strLeaveBuilder;
+            MessageBox.Show(strErrors == "" ? "The Migration process from Third Party to torraNiaSmartOfficeSuite has been Completed Successfully." : "These rows were not migrated:\n" + strErrors, "Migrate from ThirdParty to torraNiaSmartOfficeSuite", MessageBoxButtons.OK, strErrors == "" ? MessageBoxIcon.Information : MessageBoxIcon.Error);
         }
 
         private void btn_FilePath_Click(object sender, EventArgs e)

@@ -43,8 +43,7 @@ namespace Tests.AttendanceScreens
             Screens.Sql("select * into DeviceLogs_2_2025 from DeviceLogs where DeviceLogId=0");
             // The source: the base schema's tables, with the same masters, E101 and a new E102, a
             // terminal and their punches in February and March.
-            string strSource = Path.Combine(Path.GetTempPath(), "Screens", Guid.NewGuid().ToString("N") + ".sql");
-            File.WriteAllText(strSource, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql")) + @"
+            List<string> texts = Migrate(@"
 INSERT INTO Companies (CompanyFName, CompanySName, RecordStatus) VALUES ('Company', 'C1', 1);
 INSERT INTO Departments (DepartmentFName, DepartmentSName, CompanyId, RecordStatus) VALUES ('Department', 'D1', 1, 1);
 INSERT INTO Categories (CategoryName, CategorySName, RecordStatus) VALUES ('Category', 'CAT', 1);
@@ -56,6 +55,22 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
 INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES (#2025-03-31#, 6, '101', #2025-03-03 09:00#, 'in', 'in');
 INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection) VALUES (#2025-03-31#, 6, '102', #2025-03-03 09:05#, 'in', 'in');
 ");
+
+            Func<string, string> Listed = strSql => string.Join(" ", Screens.Select(strSql).Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Contains(texts, text => text.Contains("Completed Successfully"));
+            Assert.Equal("E101 E102", Listed("select EmployeeCode from Employees order by EmployeeCode"));
+            Assert.Equal("101 102", Listed("select UserId from DeviceLogs_2_2025 order by UserId"));
+            Assert.Equal("101 102", Listed("select UserId from DeviceLogs_3_2025 order by UserId"));
+        }
+
+        /// <summary>
+        /// Imports employees and punches from a source database of the base schema plus
+        /// strSourceRows through the migration screen; returns the texts of the dialogs met.
+        /// </summary>
+        private static List<string> Migrate(string strSourceRows)
+        {
+            string strSource = Path.Combine(Path.GetTempPath(), "Screens", Guid.NewGuid().ToString("N") + ".sql");
+            File.WriteAllText(strSource, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql")) + strSourceRows);
 
             Exception error = null;
             List<string> texts;
@@ -75,13 +90,24 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
                         Application.DoEvents();
                 });
             }
-
-            Func<string, string> Listed = strSql => string.Join(" ", Screens.Select(strSql).Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Null(error);
-            Assert.Contains(texts, text => text.Contains("Completed Successfully"));
-            Assert.Equal("E101 E102", Listed("select EmployeeCode from Employees order by EmployeeCode"));
-            Assert.Equal("101 102", Listed("select UserId from DeviceLogs_2_2025 order by UserId"));
-            Assert.Equal("101 102", Listed("select UserId from DeviceLogs_3_2025 order by UserId"));
+            return texts;
+        }
+
+        [Fact]
+        public void ThirdPartyEmployeeThatIsNotImportedIsReportedInsteadOfSuccess()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // E102 has no date of birth.
+            List<string> texts = Migrate(@"
+INSERT INTO Companies (CompanyFName, CompanySName, RecordStatus) VALUES ('Company', 'C1', 1);
+INSERT INTO Departments (DepartmentFName, DepartmentSName, CompanyId, RecordStatus) VALUES ('Department', 'D1', 1, 1);
+INSERT INTO Categories (CategoryName, CategorySName, RecordStatus) VALUES ('Category', 'CAT', 1);
+INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, DOJ, DOC, DOR, Status, RecordStatus) VALUES ('E102', 'Ravi', '102', 1, 1, 1, #2020-01-01#, #2020-01-01#, #3000-01-01#, 'Working', 1);
+");
+
+            Assert.DoesNotContain(texts, text => text.Contains("Completed Successfully"));
+            Assert.Contains(texts, text => text.Contains("EmployeeCode-E102"));
         }
 
         [Fact]
