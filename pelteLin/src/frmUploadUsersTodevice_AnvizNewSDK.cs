@@ -912,7 +912,7 @@ namespace pelteLin
                             SetGridStatusColumn(objGridSelectedDataGridViewRow, "Disconnect Ok");
                             // A logout removes the connected row for that index.
                             // IsAnyDeviceConnected and the upload loop then skip the device.
-                            foreach (DataGridViewRow drGrid in dg_ConnectedDevices.Rows)
+                            foreach (DataGridViewRow drGrid in dg_ConnectedDevices.Rows.Cast<DataGridViewRow>().ToList())
                             {
                                 if (Convert.ToString(drGrid.Cells["ConnectedDeviceId"].Value) == Devidx.ToString())
                                 {

@@ -141,5 +141,27 @@ namespace Tests.AttendanceScreens
 
             Assert.Equal(new[] { "101 User101 Administrator card 601 password 12", "101 Asha Administrator card 601 password 12" }, listed);
         }
+
+        [Fact]
+        public void AnvizTerminalThatLogsOutLeavesTheConnectedList()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into Devices(DeviceFName,DeviceSName,IpAddress,CommKey,ConnectionType,DeviceModel) values('Gate','G5','127.0.5.5','0','TCP/IP','')");
+
+            using (frmUploadUsersTodevice_AnvizNewSDK frm = new frmUploadUsersTodevice_AnvizNewSDK())
+            {
+                frm.Show();
+                Screens.Control<DataGridView>(frm, "DG_Devices").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["IpAddress"].Value.ToString() == "127.0.5.5").Cells["chk_clm"].Value = true;
+                Screens.Control<Button>(frm, "btn_ConnectDevice").PerformClick();
+                // Each call reads the terminal's replies, as the screen's timer does.
+                System.Reflection.MethodInfo GetDeviceEntries = frm.GetType().GetMethod("GetDeviceEntries", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                GetDeviceEntries.Invoke(frm, null);
+                DataGridView connected = Screens.Control<DataGridView>(frm, "dg_ConnectedDevices");
+                AnvizDemo.AnvizNew.CCHex_ClientDisconnect(frm.anviz_handle, Convert.ToInt32(connected.Rows[0].Cells["ConnectedDeviceId"].Value));
+                GetDeviceEntries.Invoke(frm, null);
+
+                Assert.Equal(0, connected.Rows.Count);
+            }
+        }
     }
 }
