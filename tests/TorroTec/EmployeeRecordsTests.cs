@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.TorroTec
 {
     /// <summary>
-    /// An employee's own records kept by the payroll library (family members, expense claims),
-    /// saved and read back on the payroll test database.
+    /// An employee's own records kept by the payroll library (family members, expense claims,
+    /// salary stops), saved and read back on the payroll test database.
     /// </summary>
     [Collection("Database")]
     public class EmployeeRecordsTests
@@ -61,6 +61,28 @@ namespace Tests.TorroTec
             int ClaimId = db.SmartOfficePayroll_ExecuteScalarInt("select max(EmployeeExpenseClaimId) from PRoll_EmployeeExpenseClaim");
 
             Assert.Equal(40000, objClaims.GetExpenseClaimDetails(ClaimId).EmployeeID);
+        }
+
+        /// <summary>
+        /// A salary stop from April 2024, edited to stop from February 2025: April's net earnings
+        /// are no longer on stop and February's are.
+        /// </summary>
+        [Fact]
+        public void SalaryStopMovedToALaterMonthReleasesTheEarlierOne()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            foreach (string Month in new[] { "2024-04-01", "2025-02-01" })
+            {
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeNetEarnings (EmployeeId, PayrollMonth, NetEarning, IsSalaryOnStop) values (" + db.EmployeeId + ", #" + Month + "#, 28000, 0)");
+            }
+            StopEmployeeSalaryManagement objStops = new StopEmployeeSalaryManagement();
+            objStops.AddStopEmployeeSalary(new StopEmployeeSalary { EmployeeIds = db.EmployeeId.ToString(), PayrollMonth = new DateTime(2024, 4, 1), LastModifiedBy = "smart" });
+            int StopId = db.SmartOfficePayroll_ExecuteScalarInt("select max(StopEmployeeSalaryId) from PRoll_StopEmployeeSalary");
+
+            objStops.UpdateStopEmployeeSalary(new StopEmployeeSalary { StopEmployeeSalaryId = StopId, EmployeeId = db.EmployeeId, PayrollMonth = new DateTime(2025, 2, 1), LastModifiedBy = "smart" });
+
+            Assert.False(Convert.ToBoolean(db.Rows("select IsSalaryOnStop from PRoll_EmployeeNetEarnings where PayrollMonth=#2024-04-01#").Rows[0][0]));
+            Assert.True(Convert.ToBoolean(db.Rows("select IsSalaryOnStop from PRoll_EmployeeNetEarnings where PayrollMonth=#2025-02-01#").Rows[0][0]));
         }
     }
 }

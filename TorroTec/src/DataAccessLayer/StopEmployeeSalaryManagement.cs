@@ -88,8 +88,12 @@ namespace TorroTec.DataAccessLayer
             {
                 OpenConnection();
 
-                // Only the stop row, the hold date and the net earnings of the single stop month
-                // are changed. Other created months keep their current IsSalaryOnStop value.
+                // The net earnings from the old stop month onward are released first, as the delete
+                // does; those from the new stop month onward are put on stop below, as the add does.
+                string SqlCommandRelease = "update PRoll_EmployeeNetEarnings set IsSalaryOnStop=0 where EmployeeId=" + objStopEmployeeSalary.EmployeeId.ToString()
+                                            + " and PayrollMonth>=(select PayrollMonth from PRoll_StopEmployeeSalary WHERE StopEmployeeSalaryId = " + objStopEmployeeSalary.StopEmployeeSalaryId.ToString() + ")";
+                SmartOfficePayroll_ExecuteNonQuery(SqlCommandRelease, string.Empty);
+
                 string SqlCommandupdate = " UPDATE PRoll_StopEmployeeSalary SET "
                        + "   EmployeeId = '" + objStopEmployeeSalary.EmployeeId.ToString()
                                 + "', PayrollMonth = '" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd")
@@ -107,7 +111,7 @@ namespace TorroTec.DataAccessLayer
 
 
                 string pUpdateNetEarnings = " update PRoll_EmployeeNetEarnings set IsSalaryOnStop=1 where EmployeeId='" + objStopEmployeeSalary.EmployeeId.ToString()
-                                            + "' and PayrollMonth=#" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd") + "#";
+                                            + "' and PayrollMonth>=#" + objStopEmployeeSalary.PayrollMonth.ToString("yyyy-MM-dd") + "#";
                 
                  SmartOfficePayroll_ExecuteNonQuery(pUpdateNetEarnings, string.Empty);
 
