@@ -89,5 +89,25 @@ namespace Tests.TorroTec
 
             Assert.Equal("Alpha", dtlist[0].Rows[0]["Team"]);
         }
+
+        /// <summary>
+        /// A daily-wage employee with an ESI number who worked 1 and 2 April 2024 and was absent
+        /// on 3 April is shown in the daily ESI challan with 2 pay days.
+        /// </summary>
+        [Fact]
+        public void ESIDailyChallan_ShowsTheDaysPaid()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("update Employees set IsESINo=1, ESINo='1234567890'");
+            foreach (string Day in new[] { "01", "02", "03" })
+            {
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into Proll_EmployeeDailyStatuory (EmployeeId, AttendanceDate, ESIGrossAmount) values (" + db.EmployeeId + ", #2024-04-" + Day + "#, 700)");
+                db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeDailyActualPresentDays (EmployeeId, AttendanceDate, AbsentDays) values (" + db.EmployeeId + ", #2024-04-" + Day + "#, " + (Day == "03" ? "1" : "0") + ")");
+            }
+
+            List<DataTable> dtlist = new ReportControllerManagement().ESIDailyChallanReport_Click(db.EmployeeId.ToString(), "2024-04-01", "2024-04-30");
+
+            Assert.Equal("2", dtlist[0].Rows.Cast<DataRow>().Single()["PayDays"]);
+        }
     }
 }

@@ -309,9 +309,9 @@ namespace TorroTec.DataAccessLayer
                     }
                     foreach (System.Data.DataRow row in datatableLeave)
                     {
-                        // Unlike NCP days in the PF report, AbsentDays is summed as a value here,
-                        // so fractional or multi-day values add in full.
-                        PayDays += Convert.ToDecimal(row["AbsentDays"]);
+                        // Each row is one day; the part of it not absent is paid, so a half-day
+                        // absence pays half a day.
+                        PayDays += 1 - Convert.ToDecimal(row["AbsentDays"]);
                     }
 
                     dr.ESIGross = ESIGross.ToString();
