@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.TorroTec
 {
     /// <summary>
-    /// An employee's own records kept by the payroll library (family members, expense claims,
-    /// salary stops), saved and read back on the payroll test database.
+    /// Records kept by the payroll library (an employee's family members, expense claims and salary
+    /// stops, the bonuses), saved and read back on the payroll test database.
     /// </summary>
     [Collection("Database")]
     public class EmployeeRecordsTests
@@ -83,6 +83,33 @@ namespace Tests.TorroTec
 
             Assert.False(Convert.ToBoolean(db.Rows("select IsSalaryOnStop from PRoll_EmployeeNetEarnings where PayrollMonth=#2024-04-01#").Rows[0][0]));
             Assert.True(Convert.ToBoolean(db.Rows("select IsSalaryOnStop from PRoll_EmployeeNetEarnings where PayrollMonth=#2025-02-01#").Rows[0][0]));
+        }
+
+        /// <summary>
+        /// A bonus capped at 1250.5 with a minimum of 12.5 working days, added on a machine with a
+        /// comma-decimal culture (de-DE), reads back there capped at 1250.5 with 12.5 days; updated
+        /// there to a cap of 2500.75, reads back capped at 2500.75.
+        /// </summary>
+        [Fact]
+        public void BonusFractionsSavedUnderACommaCultureReadBackTheSame()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            BonusManagement objBonuses = new BonusManagement();
+            Bonus objBonus = new Bonus { BonusName = "Diwali", CalculateFromDate = new DateTime(2024, 4, 1), CalculateToDate = new DateTime(2025, 3, 1), PayMonthYear = new DateTime(2025, 2, 1), MinWorkingDay = 12.5f, MaxBonus = 1250.5f, SalaryHeadIds = db.BasicId.ToString() };
+            Bonus objRead = null;
+
+            InCulture("de-DE", () => objBonuses.AddBonus(objBonus));
+            objBonus.BonusId = db.SmartOfficePayroll_ExecuteScalarInt("select max(BonusId) from PRoll_Bonus");
+            InCulture("de-DE", () => objRead = objBonuses.GetBonusDetails(objBonus.BonusId));
+
+            Assert.Equal(1250.5f, objRead.MaxBonus);
+            Assert.Equal(12.5f, objRead.MinWorkingDay);
+
+            objBonus.MaxBonus = 2500.75f;
+            InCulture("de-DE", () => objBonuses.UpdateBonus(objBonus));
+            InCulture("de-DE", () => objRead = objBonuses.GetBonusDetails(objBonus.BonusId));
+
+            Assert.Equal(2500.75f, objRead.MaxBonus);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TorroTec.Models;
 using System.Data;
+using System.Globalization;
 namespace TorroTec.DataAccessLayer
 {
     /// <summary>
@@ -43,10 +44,10 @@ namespace TorroTec.DataAccessLayer
                 int FormulaId = objBonus.FormulaId;
 
 
-                // Booleans go in as the text True or False and floats as their ToString form
+                // Booleans go in as the text True or False and floats in invariant-culture form
                 // inside quotes. The database has to convert these strings into the column types.
                 string strQuery = ("INSERT INTO PRoll_Bonus " + "(BonusName, CalculateFromDate, CalculateToDate, PayMonthYear," + "IsConsiderMinWorkEmployee, MinWorkingDay, IsPTApplicableOnBonus, IsTaxable, MaxBonus, Description, SalaryHeadIds,FormulaId)" + " Values" + "('" + BonusName + "', '" + CalculateFromDate + "', '" + CalculateToDate + "', '" + PayMonthYear
-                    + "', '" + IsConsiderMinWorkEmployee.ToString() + "', '" + MinWorkingDay.ToString() + "', '" + IsPTApplicableOnBonus.ToString() + "','" + IsTaxable.ToString() + "', '" + MaxBonus.ToString()
+                    + "', '" + IsConsiderMinWorkEmployee.ToString() + "', '" + MinWorkingDay.ToString(CultureInfo.InvariantCulture) + "', '" + IsPTApplicableOnBonus.ToString() + "','" + IsTaxable.ToString() + "', '" + MaxBonus.ToString(CultureInfo.InvariantCulture)
                      + "', '" + Description + "', '" + SalaryHeadIds + "','" + FormulaId.ToString()
 
                 + "')");
@@ -81,8 +82,8 @@ namespace TorroTec.DataAccessLayer
 
                 // The WHERE clause matches one row by BonusId. An id with no row updates nothing
                 // and raises no error.
-                string strQuery = "UPDATE PRoll_Bonus SET BonusName = '" + BonusName + "', CalculateFromDate = '" + CalculateFromDate + "',CalculateToDate = '" + CalculateToDate + "', PayMonthYear = '" + PayMonthYear + "', IsConsiderMinWorkEmployee = '" + IsConsiderMinWorkEmployee.ToString() + "', MinWorkingDay = '" + MinWorkingDay.ToString()
-                + "',IsPTApplicableOnBonus = '" + IsPTApplicableOnBonus.ToString() + "',IsTaxable = '" + IsTaxable.ToString() + "', MaxBonus = '" + MaxBonus.ToString() + "',Description = '" + Description + "',FormulaId = '" + FormulaId.ToString() + "',SalaryHeadIds = '" + SalaryHeadIds
+                string strQuery = "UPDATE PRoll_Bonus SET BonusName = '" + BonusName + "', CalculateFromDate = '" + CalculateFromDate + "',CalculateToDate = '" + CalculateToDate + "', PayMonthYear = '" + PayMonthYear + "', IsConsiderMinWorkEmployee = '" + IsConsiderMinWorkEmployee.ToString() + "', MinWorkingDay = '" + MinWorkingDay.ToString(CultureInfo.InvariantCulture)
+                + "',IsPTApplicableOnBonus = '" + IsPTApplicableOnBonus.ToString() + "',IsTaxable = '" + IsTaxable.ToString() + "', MaxBonus = '" + MaxBonus.ToString(CultureInfo.InvariantCulture) + "',Description = '" + Description + "',FormulaId = '" + FormulaId.ToString() + "',SalaryHeadIds = '" + SalaryHeadIds
                                 + "' WHERE  BonusId = " + BonusId.ToString() + " ";
 
                 this.SmartOfficePayroll_ExecuteNonQuery(strQuery, "");
