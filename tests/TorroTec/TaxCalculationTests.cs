@@ -9,8 +9,9 @@ namespace Tests.TorroTec
     /// <summary>
     /// The tax steps of the payroll run, as the earned-salary screen runs it: the chapter VI-A
     /// exemptions of the year, taken category by category (February 2025, a month listed for
-    /// tax), the income of previous employers and the employer NPS cap of the new regime; and
-    /// the tax of TestManagement's run in an employee's last month.
+    /// tax), the income of previous employers, a head's monthly non-taxable limit and the
+    /// employer NPS cap of the new regime; and the tax of TestManagement's run in an employee's
+    /// last month.
     /// </summary>
     [Collection("Database")]
     public class TaxCalculationTests
@@ -81,6 +82,28 @@ namespace Tests.TorroTec
             Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
 
             Assert.Equal(33600m, Convert.ToDecimal(db.Rows("select DeductibleAmount from PRoll_EmployeeTDSExemption where EmployeeId=" + db.EmployeeId).Rows[0][0]));
+        }
+
+        /// <summary>
+        /// A Conveyance head of 1000 a month, taxable beyond its first 1600 a month and projected
+        /// over the months left, is not taxed at all, in February or in March: February 2025's
+        /// taxable income stays the previous employer's 900000, lowered by neither month.
+        /// </summary>
+        [Fact]
+        public void AHeadUnderItsNonTaxableLimitLowersNoOtherIncome()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_MasterCompany set TaxCalculationMonth=',2,'");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_PreviousEmploymentIncomes (EmployeeId, FinancialYear, IncomeAfterExemption, ProvidentFund, ProfessionalTax, RawTax, EducationCess, SurCharge) values (" + db.EmployeeId + ", 2024, 900000, 0, 0, 0, 0, 0)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_TDSRef (TDSRef, IsTaxable) values ('Tax - Conveyance', 1)");
+            int ConveyanceId = db.AddHead(db.SmartOfficePayroll_ExecuteScalarInt("select max(SalaryStructureId) from PRoll_SalaryStructure"), "Conveyance", 3, "Fixed", 0);
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set TDSExemptionReferenceId=(select max(TDSRefId) from PRoll_TDSRef), NonTaxableUpperLimit=1600, IsConsiderFutureTaxProjection=1 where SalaryHeadId=" + ConveyanceId);
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) values (" + db.EmployeeId + ", #2025-02-01#, " + ConveyanceId + ", 1000)");
+
+            new OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2025, 2, 1), 28);
+            Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2025-02-01", 0));
+
+            Assert.Equal(900000m, Convert.ToDecimal(db.Rows("select TaxableIncome from PRoll_EmployeeTaxComputation where EmployeeId=" + db.EmployeeId).Rows[0][0]));
         }
 
         /// <summary>

@@ -230,7 +230,7 @@ namespace TorroTec.DataAccessLayer
                                     NTR = NonTaxableUpperLimit;
                                     NTR = NTR * Convert.ToDecimal(totalmonthcount);
 
-                                    TotalAnualIncome = TotalAnualIncome - NTR;
+                                    TotalAnualIncome = Math.Max(TotalAnualIncome - NTR, 0);
                                 }
                             }
                             #endregion

@@ -1054,7 +1054,7 @@ namespace TorroTec.DataAccessLayer
                         // A head is projected into future months when its TDS reference is 8, or
                         // when it accepts no declaration and is not an open component. Negative
                         // amounts count as 0, and the monthly non-taxable limit is subtracted
-                        // before the total is multiplied by the remaining months.
+                        // (down to 0) before the total is multiplied by the remaining months.
                         if (TDSExemptionReferenceId == 8 || (Section10 == false && IsOpenComponent == false))
                         {
                             decimal SalaryHeadAmount = Convert.ToDecimal(r1["SalaryHeadAmount"]);
@@ -1064,7 +1064,7 @@ namespace TorroTec.DataAccessLayer
                             }
                             if (NonTaxableUpperLimit > 0)
                             {
-                                SalaryHeadAmount = SalaryHeadAmount - NonTaxableUpperLimit;
+                                SalaryHeadAmount = Math.Max(SalaryHeadAmount - NonTaxableUpperLimit, 0);
                             }
                             TheoriticalIncomeAmountAfterExemption += SalaryHeadAmount;
                             DataRow res = tmpPRoll_SalaryStructureHeads.Select("SalaryHeadId=" + SalaryHeadId).FirstOrDefault();
