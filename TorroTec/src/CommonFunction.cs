@@ -1369,26 +1369,16 @@ namespace TorroTec
 
         private static int CellReferenceToIndex(Cell cell)
         {
-            int index = 0;
+            int index = -1;
             string reference = cell.CellReference.ToString().ToUpper();
             reference = System.Text.RegularExpressions.Regex.Replace(reference, @"[\d-]", string.Empty);
-            bool ReferanceHasSingleLetter = false;
-            if (reference.Length > 1)
-            {
-                ReferanceHasSingleLetter = true;
-                reference = reference.Substring(1);
-            }
 
             foreach (char ch in reference)
             {
                 if (Char.IsLetter(ch))
                 {
                     int value = (int)ch - (int)'A';
-                    index = (index == 0) ? value : ((index + 1) * 26) + value;
-                    if (ReferanceHasSingleLetter)
-                    {
-                        index = index + 26;
-                    }
+                    index = ((index + 1) * 26) + value;
                 }
                 else
                 {

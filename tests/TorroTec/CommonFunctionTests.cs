@@ -28,5 +28,30 @@ namespace Tests.TorroTec
                 Assert.Equal(new[] { "EmployeeCode", "EmployeeName", "E001", "Asha Patil" }, new[] { ws.Cell(1, 1).GetString(), ws.Cell(1, 2).GetString(), ws.Cell(2, 1).GetString(), ws.Cell(2, 2).GetString() });
             }
         }
+
+        /// <summary>
+        /// A sheet of 54 columns (A to BB) read back: the cells of AA and BA land in columns 27
+        /// and 53 of the table, each under its own heading.
+        /// </summary>
+        [Fact]
+        public void CellsBeyondColumnZLandInTheirOwnColumns()
+        {
+            string FilePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                IXLWorksheet ws = wb.AddWorksheet("Balance");
+                for (int Column = 1; Column <= 54; Column++)
+                {
+                    ws.Cell(1, Column).Value = "Leave" + Column;
+                }
+                ws.Cell("AA2").Value = "aa";
+                ws.Cell("BA2").Value = "ba";
+                wb.SaveAs(FilePath);
+            }
+
+            DataTable dt = global::TorroTec.CommonFunction.ReadXLSXFile_DataTable(FilePath);
+
+            Assert.Equal(new[] { "aa", "ba" }, new[] { dt.Rows[0]["Leave27"].ToString(), dt.Rows[0]["Leave53"].ToString() });
+        }
     }
 }
