@@ -8,7 +8,8 @@ namespace Tests.TorroTec
 {
     /// <summary>
     /// The arrear worked out by the payroll run (arrear head 15 on the structure) for an employee
-    /// flagged for zero pension, and the employee's theoretical rates for a month.
+    /// flagged for zero pension, the employee's theoretical rates for a month and the month's
+    /// figures of the earned salary.
     /// </summary>
     [Collection("Database")]
     public class SalaryCalculationTests
@@ -53,6 +54,25 @@ namespace Tests.TorroTec
             }
 
             Assert.Equal(37000m, new EmployeeTheoriticalAndActualFixedSalaryHeadManagement().GetEmployeeTheoriticalFixedSalaryRateDetailsByEmployeeId(db.EmployeeId, new DateTime(2024, 4, 1)).EarningTheoriticalTotal);
+        }
+
+        /// <summary>
+        /// The month's figures of the earned salary: a theoretical deduction of 200 for April
+        /// 2024 and an advance of 5000 issued on 1 April, in a paid month, come back in the
+        /// theoretical deduction (19th) and advance disbursement (23rd) tables.
+        /// </summary>
+        [Fact]
+        public void TheMonthsFiguresHoldTheTheoreticalDeductionsAndTheAdvancesIssued()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeTheoriticalFixedDeductionRates (EmployeeId, SalaryMonthYear, SalaryHeadId, SalaryHeadAmount) values (" + db.EmployeeId + ", #2024-04-01#, " + db.HraId + ", 200)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Advance (AdvanceName) values ('Salary Advance')");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeAdvance (EmployeeId, AdvanceId, IssueDate, LumpSum) values (" + db.EmployeeId + ", (select max(AdvanceId) from PRoll_Advance), #2024-04-01#, 5000)");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_EmployeeNetEarnings (EmployeeId, PayrollMonth, SalaryStructureId) select EmployeeId, #2024-04-01#, SalaryStructureId from Employees");
+
+            DataSet ds = new EmployeeTheoriticalAndActualFixedSalaryHeadManagement().GetEmployeeActualFixedSalaryRateDetailsDataSet(0, "2024-04-01", "Employees.EmployeeId in (" + db.EmployeeId + ")", true);
+
+            Assert.Equal(new[] { 200m, 5000m }, new[] { ds.Tables[18].AsEnumerable().Sum(r => Convert.ToDecimal(r["SalaryHeadAmount"])), ds.Tables[22].AsEnumerable().Sum(r => Convert.ToDecimal(r["LumpSum"])) });
         }
     }
 }

@@ -415,6 +415,15 @@ namespace TorroTec.DataAccessLayer
                 }
                 SmartOfficePayroll_FillDataTable(Qry, "", dtTheoriticalEarningSalaryHeads, "");
 
+                //Fixed Deduction Salary Heads
+
+                Qry = "SELECT IsAllowNegativeValue,EmployeeFixedDeductionRateId, EmployeeCode,SalaryStructureId, EmployeeName,Designation, DOJ,Employees.IFSCCode,Employees.AccountHolder,Employees.BankAccountNumber,Employees.FatherName,Gender, Employees.CompanyId, Employees.DepartmentId,Grade,Team,Location, CompanySName, DepartmentSName,CategorySName, StringCode, PRoll_EmployeeTheoriticalFixedDeductionRates.EmployeeId, SalaryMonthYear, PRoll_EmployeeTheoriticalFixedDeductionRates.SalaryHeadId, SalaryHeadAmount, SalaryHeadName, IsShownInPayslip, IsPayInSalaryPayslip, IsPayInReimbrusmentPayslip, IsShowInGrossRate, IsPaidInSalary, DisplayOrderId, PRoll_SalaryHeads.ModeOfPayment " +
+                    " , PRoll_SalaryHeads.SalaryHeadPrintName " +
+                    "  FROM ((((PRoll_EmployeeTheoriticalFixedDeductionRates INNER JOIN Employees ON PRoll_EmployeeTheoriticalFixedDeductionRates.EmployeeId = Employees.EmployeeId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN PRoll_SalaryHeads ON PRoll_EmployeeTheoriticalFixedDeductionRates.SalaryHeadId = PRoll_SalaryHeads.SalaryHeadId " +
+                    " where  "
+                  + declareWhereClause2 + " and SalaryMonthYear=#" + SalaryMonthYear + "#" + (string.IsNullOrWhiteSpace(FilterExpression) ? "" : " and " + FilterExpression) + " and Employees.RecordStatus=1  order by NumericCode,StringCode ";
+                SmartOfficePayroll_FillDataTable(Qry, "", dtTheoriticalDeductionSalaryHeads, "");
+
                 //Actual Deduction Salary Heads
 
                 if (string.IsNullOrWhiteSpace(FilterExpression))
@@ -502,6 +511,14 @@ namespace TorroTec.DataAccessLayer
                       + declareWhereClause1 + " and IsRecoveredInFullSettlement is null and  RecoverMontYear=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "# and " + FilterExpression + " and Employees.RecordStatus=1  order by NumericCode,StringCode ";
                 }
                 SmartOfficePayroll_FillDataTable(Qry, "", dtActualEmployeeAdvanceDeductions, "");
+
+                //Actual Fixed Advance Deduction
+
+                Qry = "SELECT PRoll_EmployeeAdvance.EmployeeAdvanceId, Employees.EmployeeCode, Employees.EmployeeName, Employees.DOJ, Employees.CategoryId, Employees.CompanyId, Employees.DepartmentId, Companies.CompanySName, Departments.DepartmentSName, PRoll_EmployeeAdvance.EmployeeId, PRoll_EmployeeAdvance.IssueDate, PRoll_EmployeeAdvance.LumpSum, PRoll_Advance.AdvanceName, PRoll_Advance.AdvanceId " +
+                    "  FROM (((((PRoll_EmployeeAdvance INNER JOIN Employees ON PRoll_EmployeeAdvance.EmployeeId = Employees.EmployeeId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN PRoll_Advance ON PRoll_EmployeeAdvance.AdvanceId = PRoll_Advance.AdvanceId) INNER JOIN PRoll_EmployeeNetEarnings ON (PRoll_EmployeeAdvance.IssueDate = PRoll_EmployeeNetEarnings.PayrollMonth) AND (PRoll_EmployeeAdvance.EmployeeId = PRoll_EmployeeNetEarnings.EmployeeId) " +
+                    " where  "
+                  + declareWhereClause1 + " and IssueDate=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#" + (string.IsNullOrWhiteSpace(FilterExpression) ? "" : " and " + FilterExpression) + " and Employees.RecordStatus=1  order by NumericCode,StringCode ";
+                SmartOfficePayroll_FillDataTable(Qry, "", DtAdvanceDisbrusment, "");
                  
 
                 //Actual Loan Advance Deduction
