@@ -326,11 +326,11 @@ namespace TorroTec
             DateTime dte = Convert.ToDateTime(PayrollMonth);
             if (dte.Month <= 3)
             {
-                return dte.Year + "-03-30";
+                return dte.Year + "-03-31";
             }
             else
             {
-                return (dte.Year + 1) + "-03-30";
+                return (dte.Year + 1) + "-03-31";
             }
 
         }
@@ -340,11 +340,11 @@ namespace TorroTec
             DateTime dte = Convert.ToDateTime(PayrollMonth);
             if (dte.Month <= 3)
             {
-                return Convert.ToDateTime((dte.Year) + "-03-30");
+                return Convert.ToDateTime((dte.Year) + "-03-31");
             }
             else
             {
-                return Convert.ToDateTime((dte.Year + 1) + "-03-30");
+                return Convert.ToDateTime((dte.Year + 1) + "-03-31");
             }
 
         }
