@@ -302,6 +302,11 @@ namespace UniversalOfflineSDK
                     contentResultPersonDelete.msg = contentResultPersonDeleteTemporary.msg;
                     contentResultPersonDelete.result = contentResultPersonDeleteTemporary.result;
                     contentResultPersonDelete.success = contentResultPersonDeleteTemporary.success;
+                    // A reply without data (e.g. an error reply) keeps the empty lists.
+                    if (contentResultPersonDeleteTemporary.data == null)
+                    {
+                        return contentResultPersonDelete;
+                    }
                     // Each comma-separated ID in the reply becomes one list entry, e.g. "a,b"
                     // gives ["a","b"]. The entries are appended to the lists created with the
                     // result object.

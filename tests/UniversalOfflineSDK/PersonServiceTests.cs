@@ -58,6 +58,24 @@ namespace Tests.UniversalOfflineSDK
         }
 
         [Fact]
+        public void PersonDelete_TerminalRefuses_ReportsItsMessage()
+        {
+            string address;
+            Terminal terminal = StartTerminal("12345678", out address);
+            try
+            {
+                var deleted = new PersonService(address, "87654321").PersonDelete(new List<string> { "7" });
+
+                Assert.False(deleted.success);
+                Assert.Equal("password error", deleted.msg);
+            }
+            finally
+            {
+                terminal.Stop();
+            }
+        }
+
+        [Fact]
         public void PersonUpdateAndRecordDelete_AgainstTerminal_NameChangesAndPersonsRecordsGo()
         {
             string records = Path.GetTempFileName(), address;
