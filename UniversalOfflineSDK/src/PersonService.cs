@@ -308,13 +308,13 @@ namespace UniversalOfflineSDK
                         return contentResultPersonDelete;
                     }
                     // Each comma-separated ID in the reply becomes one list entry, e.g. "a,b"
-                    // gives ["a","b"]. The entries are appended to the lists created with the
-                    // result object.
-                    foreach (var item in contentResultPersonDeleteTemporary.data.effective.Split(',').ToList())
+                    // gives ["a","b"], and a blank string none. The entries are appended to the
+                    // lists created with the result object.
+                    foreach (var item in contentResultPersonDeleteTemporary.data.effective.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList())
                     {
                         contentResultPersonDelete.data.effective.Add(item);
                     }
-                    foreach (var item in contentResultPersonDeleteTemporary.data.invalid.Split(',').ToList())
+                    foreach (var item in contentResultPersonDeleteTemporary.data.invalid.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList())
                     {
                         contentResultPersonDelete.data.invalid.Add(item);
                     }

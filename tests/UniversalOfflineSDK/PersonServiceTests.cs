@@ -47,6 +47,7 @@ namespace Tests.UniversalOfflineSDK
                 Assert.Equal("Asha & Co+1", created.data.name);
                 Assert.Equal(new[] { "7:Asha & Co+1" }, listed.data.Select(p => p.id + ":" + p.name));
                 Assert.Equal(new[] { "7" }, deleted.data.effective);
+                Assert.Empty(deleted.data.invalid);
                 Assert.True(deleted.success, deleted.msg);
                 Assert.True(listedAfter.success);
                 Assert.Empty(listedAfter.data);
