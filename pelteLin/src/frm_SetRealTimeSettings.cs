@@ -142,9 +142,10 @@ namespace pelteLin
         }
         private void SendData(ref StringBuilder jsonStringBuilder)
         {
-            // ComKey must be numeric, or Convert.ToInt32 throws. If Start returns 0 or less, the
-            // builder still holds the request JSON when control returns.
-            int loDeviceStatus = socKetClient.Start(IPAddress, 5005, Convert.ToInt32(ComKey), null);
+            // A blank ComKey is 0, as in TestConnection; other text must be numeric, or
+            // Convert.ToInt32 throws. If Start returns 0 or less, the builder still holds the
+            // request JSON when control returns.
+            int loDeviceStatus = socKetClient.Start(IPAddress, 5005, ComKey.Trim() == "" ? 0 : Convert.ToInt32(ComKey.Trim()), null);
             if (loDeviceStatus > 0)
             {
                 byte[] data = Encoding.UTF8.GetBytes(jsonStringBuilder.ToString());

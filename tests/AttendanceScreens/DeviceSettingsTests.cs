@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using pelteLin;
 using Xunit;
@@ -49,6 +50,38 @@ namespace Tests.AttendanceScreens
 
             Assert.Equal("10.0.0.7:9999", read);
             Assert.Equal("10.0.0.8:6001", pushed);
+        }
+
+        [Fact]
+        public void ServerAddressIsPushedToASmart5TerminalWhoseCommKeyIsBlank()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into Devices(DeviceFName,DeviceSName,IpAddress,CommKey,ConnectionType,DeviceModel) values('Gate','G6','127.0.5.6','','TCP/IP','Smart5')");
+            Screens.Sql("update MasterSettings set DeviceType='Smart5'");
+            IndigoFaceTerminal.Terminal terminal = new IndigoFaceTerminal.Terminal("127.0.5.6", 5005, 0);
+            terminal.Start();
+            try
+            {
+                List<string> texts;
+                using (frm_SetRealTimeSettings frm = new frm_SetRealTimeSettings())
+                {
+                    frm.Show();
+                    Screens.Control<TextBox>(frm, "txt_serverHost").Text = "10.0.0.9";
+                    Screens.Control<TextBox>(frm, "txt_serverPort").Text = "6002";
+                    texts = Screens.Drive(() =>
+                    {
+                        Screens.Control<Button>(frm, "btn_SaveSettings").PerformClick();
+                        Screens.Control<Button>(frm, "btn_Set").PerformClick();
+                    });
+                }
+
+                Assert.Contains(texts, text => text.Contains("Set Successfuly for Device - G6"));
+                Assert.Contains("10.0.0.9", terminal.Settings);
+            }
+            finally
+            {
+                terminal.Stop();
+            }
         }
     }
 }
