@@ -911,7 +911,7 @@ namespace pelteLin
 
         private void BG_UnBlock_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            BlockUnblockUserInDevice("2019-07-11 00:00:00", "2026-07-11 00:00:00", false);
+            BlockUnblockUserInDevice("2019-07-11 00:00:00", "3000-01-01 00:00:00", false);
         }
 
         /// <summary>

@@ -143,6 +143,39 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void SelvoTroUserUnblockedCanPassFromNowOn()
+        {
+            Screens.NewDatabaseWithEmployee();
+            string address;
+            FaceTerminal.Terminal terminal = Tests.UniversalOfflineSDK.PersonServiceTests.StartTerminal("12345678", out address);
+            try
+            {
+                Assert.True(new global::UniversalOfflineSDK.PersonService(address, "12345678").PersonCreate(new global::UniversalOfflineSDK.PersonCreateParam { id = "101", name = "Asha" }).success);
+                Screens.Sql("insert into Devices(DeviceFName,DeviceSName,IpAddress,CommKey,ConnectionType,DeviceModel) values('Gate','G7','" + address + "','12345678','TCP/IP','')");
+
+                using (frmUploadUsersTodevice_SelvoTro frm = new frmUploadUsersTodevice_SelvoTro())
+                {
+                    frm.Show();
+                    Screens.Control<DataGridView>(frm, "DG_Devices").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["IpAddress"].Value.ToString() == address).Cells["chk_clm"].Value = true;
+                    Screens.Control<DataGridView>(frm, "dg_EmployeesBio").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["EmployeeCodeInDevice"].Value.ToString() == "101").Cells["chk_AllEmp"].Value = true;
+                    System.ComponentModel.BackgroundWorker worker = Screens.Field<System.ComponentModel.BackgroundWorker>(frm, "BG_UnBlock");
+                    // As the Unblock Users button (hidden on this screen) does.
+                    worker.RunWorkerAsync();
+                    for (DateTime end = DateTime.Now.AddMinutes(1); worker.IsBusy && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                        Application.DoEvents();
+                }
+
+                // The terminal's pass window of person 101.
+                object person = ((System.Collections.IEnumerable)Screens.Field<object>(terminal, "persons")).Cast<object>().Single();
+                Assert.True((DateTime?)person.GetType().GetField("permissionEnd").GetValue(person) > DateTime.Now);
+            }
+            finally
+            {
+                terminal.Stop();
+            }
+        }
+
+        [Fact]
         public void AnvizTerminalThatLogsOutLeavesTheConnectedList()
         {
             Screens.NewDatabaseWithEmployee();
