@@ -833,7 +833,12 @@ namespace pelteLin
                             leaveEntry.LastModifiedBy = User.objSystemUser.LoginName;
                             leaveEntry.LeaveStatus = strLoCustom;
                             EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
-                            objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntry(leaveEntry, "");
+                            // A leave refused (no balance, locked month, ...) is listed with its reason.
+                            string strResult = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntry(leaveEntry, "");
+                            if (!strResult.StartsWith("Leave Assigned Successfully"))
+                            {
+                                strLeaveBuilder.Append(strResult);
+                            }
                         }
                         catch (Exception ex)
                         {

@@ -67,7 +67,7 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
         /// Imports employees and punches from a source database of the base schema plus
         /// strSourceRows through the migration screen; returns the texts of the dialogs met.
         /// </summary>
-        private static List<string> Migrate(string strSourceRows)
+        private static List<string> Migrate(string strSourceRows, bool blnLeaves = false)
         {
             string strSource = Path.Combine(Path.GetTempPath(), "Screens", Guid.NewGuid().ToString("N") + ".sql");
             File.WriteAllText(strSource, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql")) + strSourceRows);
@@ -81,6 +81,7 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
                 Screens.Control<TextBox>(frm, "txt_FilePath").Text = Path.ChangeExtension(strSource, ".mdb");
                 Screens.Control<CheckBox>(frm, "chk_Employee").Checked = true;
                 Screens.Control<CheckBox>(frm, "chk_DeviceLogs").Checked = true;
+                Screens.Control<CheckBox>(frm, "chk_LeaveEntries").Checked = blnLeaves;
                 BackgroundWorker worker = Screens.Field<BackgroundWorker>(frm, "backgroundWorker1");
                 worker.RunWorkerCompleted += (s, e) => error = e.Error;
                 texts = Screens.Drive(() =>
@@ -108,6 +109,26 @@ INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, Company
 
             Assert.DoesNotContain(texts, text => text.Contains("Completed Successfully"));
             Assert.Contains(texts, text => text.Contains("EmployeeCode-E102"));
+        }
+
+        [Fact]
+        public void ThirdPartyLeaveThatIsRefusedIsReportedInsteadOfSuccess()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // A day of marriage leave (a type new here, no negative balance) of E101, who has no balance of it.
+            List<string> texts = Migrate(@"
+ALTER TABLE LeaveTypes ADD COLUMN LeaveTypeFName Text, LeaveTypeSName Text, IsAllowNegativeBalance Number;
+CREATE TABLE LeaveEntries (LeaveEntryId AUTOINCREMENT Not Null Primary key, EmployeeId Number, LeaveTypeId Number, LeaveStatus Text(50), FromDate DateTime, ToDate DateTime, IsApproved Number, ApprovedBy Text(50), Remarks Text(255), LastModifiedBy Text(50));
+INSERT INTO Companies (CompanyFName, CompanySName, RecordStatus) VALUES ('Company', 'C1', 1);
+INSERT INTO Departments (DepartmentFName, DepartmentSName, CompanyId, RecordStatus) VALUES ('Department', 'D1', 1, 1);
+INSERT INTO Categories (CategoryName, CategorySName, RecordStatus) VALUES ('Category', 'CAT', 1);
+INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, DOJ, DOC, DOR, DOB, Status, RecordStatus) VALUES ('E101', 'Asha', '101', 1, 1, 1, #2020-01-01#, #2020-01-01#, #3000-01-01#, #1990-01-01#, 'Working', 1);
+INSERT INTO LeaveTypes (LeaveTypeFName, LeaveTypeSName, YearlyLimit, RecordStatus, IsAllowNegativeBalance) VALUES ('Marriage Leave', 'ML', 3, 1, 0);
+INSERT INTO LeaveEntries (EmployeeId, LeaveTypeId, LeaveStatus, FromDate, ToDate, IsApproved) VALUES (1, 1, 'FullDay', #2025-03-04#, #2025-03-04#, 1);
+", true);
+
+            Assert.DoesNotContain(texts, text => text.Contains("Completed Successfully"));
+            Assert.Contains(texts, text => text.Contains("No Leave Balance for Employee-E101"));
         }
 
         [Fact]
