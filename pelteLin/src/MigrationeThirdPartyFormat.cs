@@ -706,7 +706,12 @@ namespace pelteLin
                         {
                             htEmployeeSpecialEntry.Add("ODApplicationStatus", "Applied");
                         }
-                        new EmployeeSpecialEntryDAL().AssignEmployeeSpecialEntry(htEmployeeSpecialEntry, "");
+                        // An entry refused (a locked month) is listed with its reason.
+                        string strResult = new EmployeeSpecialEntryDAL().AssignEmployeeSpecialEntry(htEmployeeSpecialEntry, "");
+                        if (strResult != "")
+                        {
+                            strOutDoorBuilder.AppendLine(strResult);
+                        }
                         totalCount = totalCount + 1;
                         progress = (int)(((double)totalCount / (double)dtSpecialEntries.Rows.Count) * 100);
                         toolStripProgressBar1.Value = progress;

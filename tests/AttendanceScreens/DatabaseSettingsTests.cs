@@ -67,7 +67,7 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
         /// Imports employees and punches from a source database of the base schema plus
         /// strSourceRows through the migration screen; returns the texts of the dialogs met.
         /// </summary>
-        private static List<string> Migrate(string strSourceRows, bool blnLeaves = false)
+        private static List<string> Migrate(string strSourceRows, string strAlsoChecked = null)
         {
             string strSource = Path.Combine(Path.GetTempPath(), "Screens", Guid.NewGuid().ToString("N") + ".sql");
             File.WriteAllText(strSource, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmartOffice.sql")) + strSourceRows);
@@ -81,7 +81,8 @@ INSERT INTO DeviceLogs (DownloadDate, DeviceId, UserId, LogDate, Direction, AttD
                 Screens.Control<TextBox>(frm, "txt_FilePath").Text = Path.ChangeExtension(strSource, ".mdb");
                 Screens.Control<CheckBox>(frm, "chk_Employee").Checked = true;
                 Screens.Control<CheckBox>(frm, "chk_DeviceLogs").Checked = true;
-                Screens.Control<CheckBox>(frm, "chk_LeaveEntries").Checked = blnLeaves;
+                if (strAlsoChecked != null)
+                    Screens.Control<CheckBox>(frm, strAlsoChecked).Checked = true;
                 BackgroundWorker worker = Screens.Field<BackgroundWorker>(frm, "backgroundWorker1");
                 worker.RunWorkerCompleted += (s, e) => error = e.Error;
                 texts = Screens.Drive(() =>
@@ -125,10 +126,29 @@ INSERT INTO Categories (CategoryName, CategorySName, RecordStatus) VALUES ('Cate
 INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, DOJ, DOC, DOR, DOB, Status, RecordStatus) VALUES ('E101', 'Asha', '101', 1, 1, 1, #2020-01-01#, #2020-01-01#, #3000-01-01#, #1990-01-01#, 'Working', 1);
 INSERT INTO LeaveTypes (LeaveTypeFName, LeaveTypeSName, YearlyLimit, RecordStatus, IsAllowNegativeBalance) VALUES ('Marriage Leave', 'ML', 3, 1, 0);
 INSERT INTO LeaveEntries (EmployeeId, LeaveTypeId, LeaveStatus, FromDate, ToDate, IsApproved) VALUES (1, 1, 'FullDay', #2025-03-04#, #2025-03-04#, 1);
-", true);
+", "chk_LeaveEntries");
 
             Assert.DoesNotContain(texts, text => text.Contains("Completed Successfully"));
             Assert.Contains(texts, text => text.Contains("No Leave Balance for Employee-E101"));
+        }
+
+        [Fact]
+        public void ThirdPartyOutdoorEntryInALockedMonthIsReportedInsteadOfSuccess()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into PRoll_Month(PayrollMonth,PayrollBeginDate,PayrollEndDate,SalaryCalendayDays,IsAttendanceLocked) values(#2025-02-01#,#2025-02-01#,#2025-02-28#,28,1)");
+            // An approved outdoor day of E101 in February, whose attendance is locked here.
+            List<string> texts = Migrate(@"
+CREATE TABLE SpecialEntries (SpecialEntryId AUTOINCREMENT Not Null Primary key, EmployeeId Number, Duration Number, FromDate DateTime, ToDate DateTime, BeginTime Text(50), EndTime Text(50), IsApproved Number, ApprovedBy Text(50), Remarks Text(255), LastModifiedBy Text(50));
+INSERT INTO Companies (CompanyFName, CompanySName, RecordStatus) VALUES ('Company', 'C1', 1);
+INSERT INTO Departments (DepartmentFName, DepartmentSName, CompanyId, RecordStatus) VALUES ('Department', 'D1', 1, 1);
+INSERT INTO Categories (CategoryName, CategorySName, RecordStatus) VALUES ('Category', 'CAT', 1);
+INSERT INTO Employees (EmployeeCode, EmployeeName, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, DOJ, DOC, DOR, DOB, Status, RecordStatus) VALUES ('E101', 'Asha', '101', 1, 1, 1, #2020-01-01#, #2020-01-01#, #3000-01-01#, #1990-01-01#, 'Working', 1);
+INSERT INTO SpecialEntries (EmployeeId, Duration, FromDate, ToDate, BeginTime, EndTime, IsApproved) VALUES (1, 540, #2025-02-03#, #2025-02-03#, '09:00', '18:00', 1);
+", "chk_SpecialEntries");
+
+            Assert.DoesNotContain(texts, text => text.Contains("Completed Successfully"));
+            Assert.Contains(texts, text => text.Contains("Attendance has been locked"));
         }
 
         [Fact]
