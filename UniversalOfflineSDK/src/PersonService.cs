@@ -302,14 +302,19 @@ namespace UniversalOfflineSDK
                     contentResultPersonDelete.msg = contentResultPersonDeleteTemporary.msg;
                     contentResultPersonDelete.result = contentResultPersonDeleteTemporary.result;
                     contentResultPersonDelete.success = contentResultPersonDeleteTemporary.success;
+                    // A reply without data (e.g. an error reply) keeps the empty lists.
+                    if (contentResultPersonDeleteTemporary.data == null)
+                    {
+                        return contentResultPersonDelete;
+                    }
                     // Each comma-separated ID in the reply becomes one list entry, e.g. "a,b"
-                    // gives ["a","b"]. The entries are appended to the lists created with the
-                    // result object.
-                    foreach (var item in contentResultPersonDeleteTemporary.data.effective.Split(',').ToList())
+                    // gives ["a","b"], and a blank string none. The entries are appended to the
+                    // lists created with the result object.
+                    foreach (var item in contentResultPersonDeleteTemporary.data.effective.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList())
                     {
                         contentResultPersonDelete.data.effective.Add(item);
                     }
-                    foreach (var item in contentResultPersonDeleteTemporary.data.invalid.Split(',').ToList())
+                    foreach (var item in contentResultPersonDeleteTemporary.data.invalid.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList())
                     {
                         contentResultPersonDelete.data.invalid.Add(item);
                     }

@@ -706,7 +706,12 @@ namespace pelteLin
                         {
                             htEmployeeSpecialEntry.Add("ODApplicationStatus", "Applied");
                         }
-                        new EmployeeSpecialEntryDAL().AssignEmployeeSpecialEntry(htEmployeeSpecialEntry, "");
+                        // An entry refused (a locked month) is listed with its reason.
+                        string strResult = new EmployeeSpecialEntryDAL().AssignEmployeeSpecialEntry(htEmployeeSpecialEntry, "");
+                        if (strResult != "")
+                        {
+                            strOutDoorBuilder.AppendLine(strResult);
+                        }
                         totalCount = totalCount + 1;
                         progress = (int)(((double)totalCount / (double)dtSpecialEntries.Rows.Count) * 100);
                         toolStripProgressBar1.Value = progress;
@@ -833,7 +838,12 @@ namespace pelteLin
                             leaveEntry.LastModifiedBy = User.objSystemUser.LoginName;
                             leaveEntry.LeaveStatus = strLoCustom;
                             EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
-                            objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntry(leaveEntry, "");
+                            // A leave refused (no balance, locked month, ...) is listed with its reason.
+                            string strResult = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntry(leaveEntry, "");
+                            if (!strResult.StartsWith("Leave Assigned Successfully"))
+                            {
+                                strLeaveBuilder.Append(strResult);
+                            }
                         }
                         catch (Exception ex)
                         {

@@ -47,9 +47,28 @@ namespace Tests.UniversalOfflineSDK
                 Assert.Equal("Asha & Co+1", created.data.name);
                 Assert.Equal(new[] { "7:Asha & Co+1" }, listed.data.Select(p => p.id + ":" + p.name));
                 Assert.Equal(new[] { "7" }, deleted.data.effective);
+                Assert.Empty(deleted.data.invalid);
                 Assert.True(deleted.success, deleted.msg);
                 Assert.True(listedAfter.success);
                 Assert.Empty(listedAfter.data);
+            }
+            finally
+            {
+                terminal.Stop();
+            }
+        }
+
+        [Fact]
+        public void PersonDelete_TerminalRefuses_ReportsItsMessage()
+        {
+            string address;
+            Terminal terminal = StartTerminal("12345678", out address);
+            try
+            {
+                var deleted = new PersonService(address, "87654321").PersonDelete(new List<string> { "7" });
+
+                Assert.False(deleted.success);
+                Assert.Equal("password error", deleted.msg);
             }
             finally
             {
