@@ -85,6 +85,21 @@ namespace Tests.Library
         }
 
         [Fact]
+        public void ClimbMovesTheLogsIntoTheirMonthTable()
+        {
+            NewDatabase();
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            objSettingsDAL.ExecuteNonQuery("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,AlternateAttDirection) values(#2025-03-05#,1,'101',#2025-03-04 09:00#,'in','out','alt')");
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+
+            Assert.Equal("", Login("smart", "smart", ref objSystemUser, ref objMasterDetail));
+
+            Assert.Equal(new[] { "101 in out alt" }, new DataGridDAL().getDataGridRecordsWithSQL("select UserId, Direction, AttDirection, AlternateAttDirection from DeviceLogs_3_2025").Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            Assert.Equal(0, new DataGridDAL().getDataGridRecordsWithSQL("select * from DeviceLogs").Rows.Count);
+        }
+
+        [Fact]
         public void WrongPasswordGivesNoUserAndLeavesTheDatabaseAlone()
         {
             NewDatabase();

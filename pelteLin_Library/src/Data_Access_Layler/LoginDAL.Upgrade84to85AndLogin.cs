@@ -409,9 +409,9 @@ namespace pelteLin_Library.Data_Access_Layler
                                 eTime_ExecuteNonQuery(tblQuery);
                             }
 
-                            // The column list leaves out DeviceLogId, so the month table numbers
-                            // its own rows.
-                            string insertQuery = "Insert into " + tName + " select DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved from DeviceLogs where LogDate between #" + date1 + "# and #" + date2 + "#";
+                            // The target columns are named, leaving out DeviceLogId, so the month
+                            // table numbers its own rows and each value goes to its own column.
+                            string insertQuery = "Insert into " + tName + " (DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved) select DownloadDate, DeviceId, UserId, LogDate, Direction, AttDirection, AlternateAttDirection, StatusCode, WorkCode, Duration, Remarks, SMSFlag, VerificationMode, IsApproved from DeviceLogs where LogDate between #" + date1 + "# and #" + date2 + "#";
                             eTime_ExecuteNonQuery(insertQuery);
 
                             // The delete runs only after the copy statement, so a month's rows are
