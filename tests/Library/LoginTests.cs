@@ -100,6 +100,23 @@ namespace Tests.Library
         }
 
         [Fact]
+        public void ClimbMovesNewLogsIntoAMonthTableThatAlreadyExists()
+        {
+            NewDatabase();
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            // March 2025 already has its month table, and a new log of March waits in DeviceLogs.
+            objSettingsDAL.ExecuteNonQuery("CREATE TABLE DeviceLogs_3_2025 (DeviceLogId AUTOINCREMENT Not Null, DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,Constraint DeviceLogs_3_2025_PK Primary Key (DeviceLogId))");
+            objSettingsDAL.ExecuteNonQuery("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection) values(#2025-03-05#,1,'101',#2025-03-04 09:00#,'in','in')");
+            SystemUser objSystemUser = null;
+            MasterDetail objMasterDetail = null;
+
+            Assert.Equal("", Login("smart", "smart", ref objSystemUser, ref objMasterDetail));
+
+            Assert.Equal(new object[] { "101" }, new DataGridDAL().getDataGridRecordsWithSQL("select UserId from DeviceLogs_3_2025").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(0, new DataGridDAL().getDataGridRecordsWithSQL("select * from DeviceLogs").Rows.Count);
+        }
+
+        [Fact]
         public void WrongPasswordGivesNoUserAndLeavesTheDatabaseAlone()
         {
             NewDatabase();

@@ -372,41 +372,49 @@ namespace pelteLin_Library.Data_Access_Layler
                         // table behind.
                         if (recCount > 0)
                         {
-                            if (pelteLin.DatabaseGlobal.DatabaseType == "SQL Server")
+                            // The CREATE fails when the month's table already exists; that error is
+                            // ignored, so the month's new logs go into the table already there.
+                            try
                             {
-                                string tblQueryS = "CREATE TABLE dbo." + tName + "(DeviceLogId int IDENTITY(1,1) NOT NULL,"
-                                + "	DownloadDate datetime NOT NULL,"
-                                + "DeviceId int NOT NULL,"
-                                + "UserId varchar(50) NOT NULL,"
-                                + "LogDate datetime NOT NULL,"
-                                + "Direction varchar(10) NOT NULL,"
-                                + "AttDirection varchar(10) NOT NULL,"
-                                + "AlternateAttDirection varchar(10) NULL,"
-                                + "StatusCode varchar(10) NULL,"
-                                + "WorkCode varchar(10) NULL,"
-                                + "Duration int NULL,"
-                                + "Remarks varchar(500) NULL,"
-                                + "SMSFlag int NULL,"
-                                + "VerificationMode varchar(50) NULL,"
-                                + "IsApproved int NULL)";
-                                eTime_ExecuteNonQuery(tblQueryS);
-                                tblQueryS = "CREATE NONCLUSTERED INDEX IX_LogDate_UserId_DeviceId_" + tName + " ON " + tName + " (LogDate ASC,UserId ASC,DeviceId ASC)";
-                                eTime_ExecuteNonQuery(tblQueryS);
-                                // IGNORE_DUP_KEY = ON makes SQL Server drop rows that repeat a
-                                // (UserId, LogDate) pair during the copy instead of failing the
-                                // insert.
-                                tblQueryS = "CREATE UNIQUE NONCLUSTERED INDEX IX_UserIdLogDate_" + tName + " ON " + tName + " (UserId ASC,LogDate ASC)WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, SORT_IN_TEMPDB = OFF, IGNORE_DUP_KEY = ON, DROP_EXISTING = OFF, ONLINE = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON)";
-                                eTime_ExecuteNonQuery(tblQueryS);
-                            }
-                            else if (pelteLin.DatabaseGlobal.DatabaseType == "MS Access")
-                            {
-                                string tblQuery = "CREATE TABLE " + tName + " (DeviceLogId AUTOINCREMENT Not Null, DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,Constraint " + tName + "_PK Primary Key (DeviceLogId))";
-                                eTime_ExecuteNonQuery(tblQuery);
+                                if (pelteLin.DatabaseGlobal.DatabaseType == "SQL Server")
+                                {
+                                    string tblQueryS = "CREATE TABLE dbo." + tName + "(DeviceLogId int IDENTITY(1,1) NOT NULL,"
+                                    + "	DownloadDate datetime NOT NULL,"
+                                    + "DeviceId int NOT NULL,"
+                                    + "UserId varchar(50) NOT NULL,"
+                                    + "LogDate datetime NOT NULL,"
+                                    + "Direction varchar(10) NOT NULL,"
+                                    + "AttDirection varchar(10) NOT NULL,"
+                                    + "AlternateAttDirection varchar(10) NULL,"
+                                    + "StatusCode varchar(10) NULL,"
+                                    + "WorkCode varchar(10) NULL,"
+                                    + "Duration int NULL,"
+                                    + "Remarks varchar(500) NULL,"
+                                    + "SMSFlag int NULL,"
+                                    + "VerificationMode varchar(50) NULL,"
+                                    + "IsApproved int NULL)";
+                                    eTime_ExecuteNonQuery(tblQueryS);
+                                    tblQueryS = "CREATE NONCLUSTERED INDEX IX_LogDate_UserId_DeviceId_" + tName + " ON " + tName + " (LogDate ASC,UserId ASC,DeviceId ASC)";
+                                    eTime_ExecuteNonQuery(tblQueryS);
+                                    // IGNORE_DUP_KEY = ON makes SQL Server drop rows that repeat a
+                                    // (UserId, LogDate) pair during the copy instead of failing the
+                                    // insert.
+                                    tblQueryS = "CREATE UNIQUE NONCLUSTERED INDEX IX_UserIdLogDate_" + tName + " ON " + tName + " (UserId ASC,LogDate ASC)WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, SORT_IN_TEMPDB = OFF, IGNORE_DUP_KEY = ON, DROP_EXISTING = OFF, ONLINE = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON)";
+                                    eTime_ExecuteNonQuery(tblQueryS);
+                                }
+                                else if (pelteLin.DatabaseGlobal.DatabaseType == "MS Access")
+                                {
+                                    string tblQuery = "CREATE TABLE " + tName + " (DeviceLogId AUTOINCREMENT Not Null, DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,Constraint " + tName + "_PK Primary Key (DeviceLogId))";
+                                    eTime_ExecuteNonQuery(tblQuery);
 
-                                // On Access, the unique (UserId, LogDate) index makes a duplicate
-                                // punch fail the insert.
-                                tblQuery = "CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + tName + " (UserId ASC, LogDate ASC)";
-                                eTime_ExecuteNonQuery(tblQuery);
+                                    // On Access, the unique (UserId, LogDate) index makes a duplicate
+                                    // punch fail the insert.
+                                    tblQuery = "CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + tName + " (UserId ASC, LogDate ASC)";
+                                    eTime_ExecuteNonQuery(tblQuery);
+                                }
+                            }
+                            catch (Exception)
+                            {
                             }
 
                             // The target columns are named, leaving out DeviceLogId, so the month
