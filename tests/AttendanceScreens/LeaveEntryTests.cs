@@ -131,6 +131,21 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void MultiApprovalLeaveOverAnApprovedLeaveDeletesItAndGivesBackItsDays()
+        {
+            Screens.NewDatabaseWithEmployee();
+            // An approved CL on 4 and 5 March, taken from the 10 days of CL.
+            int LeaveTypeId = Convert.ToInt32(Screens.Select("select LeaveTypeId from LeaveTypes where LeaveTypeCode='CL'").Rows[0][0]);
+            Screens.Sql("insert into EmployeeLeaveEntries(EmployeeId,LeaveTypeId,LeaveDate,ToDate,LeaveStatus,IsApproved) values(1," + LeaveTypeId + ",#2025-03-04#,#2025-03-05#,'1',1)");
+            Screens.Sql("insert into EmployeesLeavesBalance(EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values(1," + LeaveTypeId + ",8,2025)");
+
+            new EmployeeLeaveEntryDAL().CheckEmployeeLeaveEntryMultiAproval(new EmployeeLeaveEntry { EmployeeId = 1, LeaveDate = "2025-03-03", ToDate = "2025-03-07", IsApproved = 1 });
+
+            Assert.Equal(0, Screens.Select("select * from EmployeeLeaveEntries").Rows.Count);
+            Assert.Equal(10.0, Convert.ToDouble(Screens.Select("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=1").Rows[0][0]));
+        }
+
+        [Fact]
         public void BalanceEditedFromTheLeaveSummaryGoesToTheLeaveTypeOfEachSelectedCell()
         {
             Screens.NewDatabaseWithEmployee();

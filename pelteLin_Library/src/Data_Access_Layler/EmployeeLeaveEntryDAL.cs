@@ -745,7 +745,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void CheckEmployeeLeaveEntryMultiAproval(EmployeeLeaveEntry objEmployeeLeaveEntry)
         {
-            String strSearchFilter = "select * from EmployeeLeaveEntryApprovals where LeaveFromDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and LeaveToDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId;
+            String strSearchFilter = "select * from EmployeeLeaveEntries where LeaveDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and ToDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId + " and EmployeeLeaveEntryId<>" + objEmployeeLeaveEntry.EmployeeLeaveEntryId;
             OleDbDataReader dr = eTime_ExecuteReader(strSearchFilter);
             while (dr.Read())
             {
