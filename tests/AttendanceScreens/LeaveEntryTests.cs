@@ -146,6 +146,18 @@ namespace Tests.AttendanceScreens
         }
 
         [Fact]
+        public void DatesSplitAtTheWeeklyOffKeepTheWorkingDaysAfterTheLastOne()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("update Categories set IsWeeklyOff1=1, WeeklyOff1Day='Sunday'");
+            EmployeeLeaveEntryDAL objDAL = new EmployeeLeaveEntryDAL();
+
+            // Monday 3 to Wednesday 12 March 2025, Sunday 9 March off; then 3 to 5 March, no day off.
+            Assert.Equal(new object[] { "2025-03-03,2025-03-08", "2025-03-10,2025-03-12" }, objDAL.SplitDateWithWOAndHO("1", new DateTime(2025, 3, 3), new DateTime(2025, 3, 12)).ToArray());
+            Assert.Equal(new object[] { "2025-03-03,2025-03-05" }, objDAL.SplitDateWithWOAndHO("1", new DateTime(2025, 3, 3), new DateTime(2025, 3, 5)).ToArray());
+        }
+
+        [Fact]
         public void BalanceEditedFromTheLeaveSummaryGoesToTheLeaveTypeOfEachSelectedCell()
         {
             Screens.NewDatabaseWithEmployee();

@@ -88,6 +88,8 @@ namespace pelteLin_Library.Data_Access_Layler
                 if (isadded)
                     fromdate = FromDate.ToString("yyyy-MM-dd");
             }
+            if (Convert.ToDateTime(fromdate) <= ToDate)
+                dt.Add(fromdate + "," + ToDate.ToString("yyyy-MM-dd"));
 
             return dt;
 
