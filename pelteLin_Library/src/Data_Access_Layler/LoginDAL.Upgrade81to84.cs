@@ -1520,6 +1520,8 @@ namespace pelteLin_Library.Data_Access_Layler
 
                         strSQL = "CREATE TABLE dbo.PRoll_Sec10ExemptionLimit(Sec10ExemptionLimitId  int IDENTITY (1, 1) NOT NULL,FinancialYear int,TDSRefId int,ExemptionLimit int)";
                         eTime_ExecuteNonQuery(strSQL);
+                        strSQL = "Insert into PRoll_TDSRef(TDSRef,IsTaxable,IsDisplayInForm16Gross,IsDisplayInFormSec10Exemption)values('Childrean Education Allowance',0,1,1)";
+                        eTime_ExecuteNonQuery(strSQL);
                         strSQL = "Insert into PRoll_Sec10ExemptionLimit(FinancialYear,TDSRefId,ExemptionLimit)values(2016,13,1600)";
                         eTime_ExecuteNonQuery(strSQL);
                         strSQL = "Insert into PRoll_Sec10ExemptionLimit(FinancialYear,TDSRefId,ExemptionLimit)values(2016,14,1250)";
@@ -2223,7 +2225,8 @@ namespace pelteLin_Library.Data_Access_Layler
                     {
                         // The DDL here is Access syntax, AUTOINCREMENT and Number, so on SQL
                         // Server the CREATE throws. The TDSRef row and the Sec10 seed rows in this
-                        // block are then not inserted. Line 1336 is where they are seeded.
+                        // block are then not inserted. The block that creates the table in SQL
+                        // Server form, above, is where they are seeded.
                         strSQL = "CREATE TABLE dbo.PRoll_Sec10ExemptionLimit(Sec10ExemptionLimitId AUTOINCREMENT Not Null Primary key,FinancialYear Number,TDSRefId Number,ExemptionLimit Number)";
                         eTime_ExecuteNonQuery(strSQL);
                         strSQL = "Insert into PRoll_TDSRef(TDSRef,IsTaxable,IsDisplayInForm16Gross,IsDisplayInFormSec10Exemption)values('Childrean Education Allowance',0,1,1)";
