@@ -1517,7 +1517,7 @@ namespace pelteLin_Library.Data_Access_Layler
                         try
                         {
                             {
-                                sqlstr = "CREATE TABLE EMPAUTOLEAVEALLOTHISTORY(EMPAUTOLEAVEALLOTHISTORYID NUMBER(10,0) , EMPLOYEEID NUMBER(10,0) NOT NULL, LEAVETYPEID NUMBER(10,0) NOT NULL, AUTOALLOTEDON DATE NOT NULL)";
+                                sqlstr = "CREATE TABLE EMPLOYEELEAVECREDITHISTORY(EMPLOYEELEAVECREDITHISTORYID NUMBER(10,0) , EMPLOYEEID NUMBER(10,0) NOT NULL, LEAVETYPEID NUMBER(10,0) NOT NULL, CREDITEDDATE DATE NOT NULL, CREDITEDCYCLE DATE NOT NULL, CREDITED FLOAT(126) NOT NULL)";
                                 this.eTime_ExecuteNonQuery(sqlstr);
                             }
                         }
