@@ -152,9 +152,11 @@ namespace Tests.AttendanceScreens
             Screens.Sql("update Categories set IsWeeklyOff1=1, WeeklyOff1Day='Sunday'");
             EmployeeLeaveEntryDAL objDAL = new EmployeeLeaveEntryDAL();
 
-            // Monday 3 to Wednesday 12 March 2025, Sunday 9 March off; then 3 to 5 March, no day off.
+            // Monday 3 to Wednesday 12 March 2025, Sunday 9 March off; then 3 to 5 March, no day off;
+            // then 9 to 12 March, starting on the day off.
             Assert.Equal(new object[] { "2025-03-03,2025-03-08", "2025-03-10,2025-03-12" }, objDAL.SplitDateWithWOAndHO("1", new DateTime(2025, 3, 3), new DateTime(2025, 3, 12)).ToArray());
             Assert.Equal(new object[] { "2025-03-03,2025-03-05" }, objDAL.SplitDateWithWOAndHO("1", new DateTime(2025, 3, 3), new DateTime(2025, 3, 5)).ToArray());
+            Assert.Equal(new object[] { "2025-03-10,2025-03-12" }, objDAL.SplitDateWithWOAndHO("1", new DateTime(2025, 3, 9), new DateTime(2025, 3, 12)).ToArray());
         }
 
         [Fact]

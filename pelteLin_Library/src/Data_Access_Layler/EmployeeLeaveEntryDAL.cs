@@ -72,12 +72,14 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 if (wodates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
-                    dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
+                    if (fromdate != FromDate.ToString("yyyy-MM-dd"))
+                        dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     fromdate = FromDate.ToString("yyyy-MM-dd");
                 }
                 else if (HOdates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
-                    dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
+                    if (fromdate != FromDate.ToString("yyyy-MM-dd"))
+                        dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     fromdate = FromDate.ToString("yyyy-MM-dd");
                 }
                 bool isadded = false;
