@@ -102,5 +102,18 @@ namespace Tests.AttendanceScreens
             Assert.Equal(new[] { "101 09:30 in 5", "102 09:30 in 5" }, Screens.Select("select UserId, LogDate, Direction, DeviceId from DeviceLogs_3_2025 order by UserId")
                 .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + Convert.ToDateTime(r[1]).ToString("HH:mm") + " " + r[2] + " " + r[3]));
         }
+
+        [Fact]
+        public void WebDeviceLogsOfTheMonthTableAreListedByAFilterNamingTheLogTable()
+        {
+            Screens.NewDatabaseWithEmployee();
+            Screens.Sql("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection) values(#2025-03-05#,1,'101',#2025-03-04 09:00#,'in','in')");
+            new pelteLin_Library.Data_Access_Layler.MigrationDAL().TransferLogstoMonthWiseTable();
+            pelteLin_Library.Data_Access_Layler.DataGridDAL objDAL = new pelteLin_Library.Data_Access_Layler.DataGridDAL();
+
+            // March 2025 alone, then December 2024 to March 2025.
+            foreach (string[] request in new[] { new[] { "WebDeviceLog", "2025-03-01" }, new[] { "BackupWebDeviceLog", "2025-03-01" }, new[] { "WebDeviceLog", "2024-12-01" } })
+                Assert.Equal(new object[] { "101" }, objDAL.getDataGridRecordsWithMaxRecords(request[0], "DeviceLogs.UserId='101'", 0, request[1], "2025-03-31").Rows.Cast<System.Data.DataRow>().Select(r => r["UserId"]));
+        }
     }
 }

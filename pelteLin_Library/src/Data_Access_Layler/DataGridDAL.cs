@@ -1377,12 +1377,14 @@ namespace pelteLin_Library.Data_Access_Layler
                                 int DMonth1 = FromDate1.Month, DYear = FromDate1.Year;
                                 string WebdevicelogRecord = "DeviceLogs_" + DMonth1.ToString() + "_" + DYear.ToString();
                                 strSQL = vw_WebDeviceLog.Replace("DeviceLogs", WebdevicelogRecord);
+                                FilterExpression = DefaultFilterExpression.Replace("DeviceLogs", WebdevicelogRecord);
                             }
                             else if (EntityName == "BackupWebDeviceLog")
                             {
                                 int DMonth1 = FromDate1.Month, DYear = FromDate1.Year;
                                 string WebBackupdevicelogRecord = "DeviceLogs_" + DMonth1.ToString() + "_" + DYear.ToString();
                                 strSQL = vw_BackupWebDeviceLog.Replace("DeviceLogs", WebBackupdevicelogRecord);
+                                FilterExpression = DefaultFilterExpression.Replace("DeviceLogs", WebBackupdevicelogRecord);
                             }
                             else if (EntityName == "AttendanceLogs")
                             {
@@ -1432,6 +1434,7 @@ namespace pelteLin_Library.Data_Access_Layler
                                 int DMonth2 = FromDate1.Month, DYear = FromDate1.Year;
                                 string webdevicelogRecord = "DeviceLogs_" + DMonth2.ToString() + "_" + DYear.ToString();
                                 strSQL = vw_WebDeviceLog.Replace("DeviceLogs", webdevicelogRecord);
+                                FilterExpression = DefaultFilterExpression.Replace("DeviceLogs", webdevicelogRecord);
                             }
                             else if (EntityName == "BackupWebDeviceLog")
                             {
