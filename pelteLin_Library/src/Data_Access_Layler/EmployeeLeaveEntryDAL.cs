@@ -72,12 +72,14 @@ namespace pelteLin_Library.Data_Access_Layler
             {
                 if (wodates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
-                    dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
+                    if (fromdate != FromDate.ToString("yyyy-MM-dd"))
+                        dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     fromdate = FromDate.ToString("yyyy-MM-dd");
                 }
                 else if (HOdates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
-                    dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
+                    if (fromdate != FromDate.ToString("yyyy-MM-dd"))
+                        dt.Add(fromdate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     fromdate = FromDate.ToString("yyyy-MM-dd");
                 }
                 bool isadded = false;
@@ -88,6 +90,8 @@ namespace pelteLin_Library.Data_Access_Layler
                 if (isadded)
                     fromdate = FromDate.ToString("yyyy-MM-dd");
             }
+            if (Convert.ToDateTime(fromdate) <= ToDate)
+                dt.Add(fromdate + "," + ToDate.ToString("yyyy-MM-dd"));
 
             return dt;
 
@@ -745,7 +749,7 @@ namespace pelteLin_Library.Data_Access_Layler
 
         public void CheckEmployeeLeaveEntryMultiAproval(EmployeeLeaveEntry objEmployeeLeaveEntry)
         {
-            String strSearchFilter = "select * from EmployeeLeaveEntryApprovals where LeaveFromDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and LeaveToDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId;
+            String strSearchFilter = "select * from EmployeeLeaveEntries where LeaveDate>=#" + objEmployeeLeaveEntry.LeaveDate + "# and ToDate<=#" + objEmployeeLeaveEntry.ToDate + "# and EmployeeId=" + objEmployeeLeaveEntry.EmployeeId + " and EmployeeLeaveEntryId<>" + objEmployeeLeaveEntry.EmployeeLeaveEntryId;
             OleDbDataReader dr = eTime_ExecuteReader(strSearchFilter);
             while (dr.Read())
             {
