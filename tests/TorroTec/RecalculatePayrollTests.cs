@@ -101,5 +101,28 @@ namespace Tests.TorroTec
 
             Assert.Equal(28000m, Convert.ToDecimal(db.Rows("select GrossTotal from PRoll_EmployeeNetEarnings where EmployeeId=" + db.EmployeeId + " and PayrollMonth=#2024-04-01#").Rows[0][0]));
         }
+
+        /// <summary>
+        /// A head worked out at the payroll run from Component{EmployeePF} waits for the PF even
+        /// when another structure's formula names the employer PF: PF 1800, paid for 20 of 30
+        /// days, gives 1200.
+        /// </summary>
+        [Fact]
+        public void AHeadFromThePFWaitsForThePFWhenTheEmployerPFFormulaIsOnAnotherStructure()
+        {
+            PayrollDatabase db = PayrollDatabase.Create();
+            db.AddStatutory();
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('Employer share', 'Component{EmployerPF}', '')");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('PF refund', 'Component{EmployeePF}', '')");
+            int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
+            int RefundId = db.AddHead(SalaryStructureId, "PF Refund", 3, "Formula", db.SmartOfficePayroll_ExecuteScalarInt("select max(FormulaId) from PRoll_Formula"));
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set IsCalOnPayrollProcess=1, CalcWhilePayrollProcessOrder=1, IsCalculateBasicDaily=0, IsCalculateDAOnSlab=0, IsCalculateShiftAllowance=0, IsCalculateOTCalculation=0 where SalaryHeadId=" + RefundId);
+
+            new OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2024, 4, 1), 20);
+            Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
+
+            DataTable dt = db.Rows("select SalaryHeadAmount from PRoll_EmployeeActualEarningSalaryHeads where EmployeeId=" + db.EmployeeId + " and SalaryMonthYear=#2024-04-01# and SalaryHeadId=" + RefundId);
+            Assert.Equal(1200m, Convert.ToDecimal(dt.Rows[0]["SalaryHeadAmount"]));
+        }
     }
 }

@@ -376,19 +376,21 @@ namespace TorroTec.DataAccessLayer
         {
             int FormulaId = 0;
             string sqlQuery1 = "";
-            sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{EmployerPF}%'";
+            // Each formula is looked for among this structure's heads worked out at the payroll run.
+            string strInStructure = " and FormulaId in (select FormulaId from PRoll_SalaryStructureHeads where SalaryStructureId=" + SqlNumber(SalaryStructureId) + " and IsCalOnPayrollProcess=1)";
+            sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{EmployerPF}%'" + strInStructure;
             FormulaId = this.SmartOfficePayroll_ExecuteScalarInt(sqlQuery1, "");
             if (FormulaId == 0)
             {
-                sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{EmployeePF}%'";
+                sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{EmployeePF}%'" + strInStructure;
                 FormulaId = this.SmartOfficePayroll_ExecuteScalarInt(sqlQuery1, "");
                 if (FormulaId == 0)
                 {
-                    sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{EmployerESIC}%'";
+                    sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{EmployerESIC}%'" + strInStructure;
                     FormulaId = this.SmartOfficePayroll_ExecuteScalarInt(sqlQuery1, "");
                     if (FormulaId == 0)
                     {
-                        sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{ESI}%'";
+                        sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%Component{ESI}%'" + strInStructure;
                         FormulaId = this.SmartOfficePayroll_ExecuteScalarInt(sqlQuery1, "");
                     }
                 }
