@@ -1613,9 +1613,9 @@ namespace pelteLin_Library.Data_Access_Layler
                         try
                         {
                             {
-                                sqlstr = "ALTER TABLE LEAVETYPES ALTER COLUMN YEARLYLIMIT FLOAT(126))";
+                                sqlstr = "ALTER TABLE LEAVETYPES MODIFY YEARLYLIMIT FLOAT(126)";
                                 this.eTime_ExecuteNonQuery(sqlstr);
-                                sqlstr = "ALTER TABLE LeaveTypes alter column CarryForwardLimit FLOAT(126))";
+                                sqlstr = "ALTER TABLE LEAVETYPES MODIFY CARRYFORWARDLIMIT FLOAT(126)";
                                 this.eTime_ExecuteNonQuery(sqlstr);
                             }
                         }
