@@ -310,8 +310,12 @@ namespace TorroTec
             info.RedirectStandardError = true;
             info.RedirectStandardOutput = true;
             process = Process.Start(info);
+            // Both pipes are read as the job writes, else a full pipe blocks it; the wait ends
+            // when the job does, at most after the 20 seconds it was given.
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
 
-            System.Threading.Thread.Sleep(20000);
+            process.WaitForExit(20000);
         }
 
         public static void KillAllJavaProcess()

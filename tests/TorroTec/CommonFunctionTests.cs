@@ -53,5 +53,23 @@ namespace Tests.TorroTec
 
             Assert.Equal(new[] { "aa", "ba" }, new[] { dt.Rows[0]["Leave27"].ToString(), dt.Rows[0]["Leave53"].ToString() });
         }
+
+        /// <summary>
+        /// A batch job that writes much output (here 256 KB) runs to its end: the file it
+        /// writes last is there when RunBatFile returns.
+        /// </summary>
+        [Fact]
+        public void BatchJobWithMuchOutputRunsToItsEnd()
+        {
+            string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Folder);
+            string BatFile = Path.Combine(Folder, "fvu.sh");
+            File.WriteAllText(BatFile, "#!/bin/sh\nhead -c 262144 /dev/zero\nhead -c 262144 /dev/zero >&2\necho done > done.txt\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + BatFile).WaitForExit();
+
+            global::TorroTec.CommonFunction.RunBatFile(BatFile, Folder);
+
+            Assert.True(File.Exists(Path.Combine(Folder, "done.txt")));
+        }
     }
 }
