@@ -103,12 +103,12 @@ namespace Tests.TorroTec
         }
 
         /// <summary>
-        /// A head worked out at the payroll run from Component{EmployeePF} waits for the PF even
-        /// when another structure's formula names the employer PF: PF 1800, paid for 20 of 30
-        /// days, gives 1200.
+        /// Heads worked out at the payroll run from Component{EmployeePF} and from {PTGross} wait
+        /// for them even when another structure's formula names them first. For 20 of 30 days:
+        /// PF 1800 gives 1200, PT gross 20333 gives 13555.
         /// </summary>
         [Fact]
-        public void AHeadFromThePFWaitsForThePFWhenTheEmployerPFFormulaIsOnAnotherStructure()
+        public void HeadsFromThePFAndThePTGrossWaitForThemWhenAnotherStructuresFormulaNamesThem()
         {
             PayrollDatabase db = PayrollDatabase.Create();
             db.AddStatutory();
@@ -116,13 +116,16 @@ namespace Tests.TorroTec
             db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('PF refund', 'Component{EmployeePF}', '')");
             int SalaryStructureId = db.SmartOfficePayroll_ExecuteScalarInt("select SalaryStructureId from Employees where EmployeeId=" + db.EmployeeId);
             int RefundId = db.AddHead(SalaryStructureId, "PF Refund", 3, "Formula", db.SmartOfficePayroll_ExecuteScalarInt("select max(FormulaId) from PRoll_Formula"));
-            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set IsCalOnPayrollProcess=1, CalcWhilePayrollProcessOrder=1, IsCalculateBasicDaily=0, IsCalculateDAOnSlab=0, IsCalculateShiftAllowance=0, IsCalculateOTCalculation=0 where SalaryHeadId=" + RefundId);
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('Other PT', '{PTGross}*2', '')");
+            db.SmartOfficePayroll_ExecuteNonQuery("insert into PRoll_Formula (FormulaName, Expression, Component) values ('PT share', '{PTGross}', '')");
+            int PTShareId = db.AddHead(SalaryStructureId, "PT Share", 4, "Formula", db.SmartOfficePayroll_ExecuteScalarInt("select max(FormulaId) from PRoll_Formula"));
+            db.SmartOfficePayroll_ExecuteNonQuery("update PRoll_SalaryStructureHeads set IsCalOnPayrollProcess=1, CalcWhilePayrollProcessOrder=1, IsCalculateBasicDaily=0, IsCalculateDAOnSlab=0, IsCalculateShiftAllowance=0, IsCalculateOTCalculation=0 where SalaryHeadId in (" + RefundId + ", " + PTShareId + ")");
 
             new OverrideManagement().AddOverridePayDays(db.EmployeeId, new DateTime(2024, 4, 1), 20);
             Assert.Equal("", new RecalculatePayrollManagement().RecalculatePayroll(db.EmployeeId.ToString(), "2024-04-01", 0));
 
-            DataTable dt = db.Rows("select SalaryHeadAmount from PRoll_EmployeeActualEarningSalaryHeads where EmployeeId=" + db.EmployeeId + " and SalaryMonthYear=#2024-04-01# and SalaryHeadId=" + RefundId);
-            Assert.Equal(1200m, Convert.ToDecimal(dt.Rows[0]["SalaryHeadAmount"]));
+            DataTable dt = db.Rows("select SalaryHeadId, SalaryHeadAmount from PRoll_EmployeeActualEarningSalaryHeads where EmployeeId=" + db.EmployeeId + " and SalaryMonthYear=#2024-04-01# and SalaryHeadId in (" + RefundId + ", " + PTShareId + ") order by SalaryHeadId");
+            Assert.Equal(new[] { 1200m, 13555m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["SalaryHeadAmount"])));
         }
     }
 }

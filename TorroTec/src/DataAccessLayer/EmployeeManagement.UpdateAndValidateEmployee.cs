@@ -405,7 +405,7 @@ namespace TorroTec.DataAccessLayer
         {
             int FormulaId = 0;
             string sqlQuery1 = "";
-            sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%{PTGross}%'";
+            sqlQuery1 = "select FormulaId from PRoll_Formula where Expression like '%{PTGross}%' and FormulaId in (select FormulaId from PRoll_SalaryStructureHeads where SalaryStructureId=" + SqlNumber(SalaryStructureId) + " and IsCalOnPayrollProcess=1)";
             FormulaId = this.SmartOfficePayroll_ExecuteScalarInt(sqlQuery1, "");
             if (FormulaId == 0) { return false; }
             sqlQuery1 = "Select 1 from PRoll_SalaryStructureHeads where SalaryStructureId=" + SqlNumber(SalaryStructureId) + " and FormulaId=" + FormulaId.ToString() + " and IsCalOnPayrollProcess=1";
